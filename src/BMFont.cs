@@ -263,7 +263,7 @@ public class BMFont
                 BMGlyph g = this.mSaved[i];
                 if (g != null)
                 {
-                    g.fjt(xMin, yMin, xMax, yMax);
+                    g.Trim(xMin, yMin, xMax, yMax);
                 }
                 i++;
             }
@@ -317,7 +317,7 @@ public class BMFont
                 BMGlyph g = this.mSaved[i];
                 if (g != null)
                 {
-                    g.fjy(xMin, yMin, xMax, yMax);
+                    g.Trim(xMin, yMin, xMax, yMax);
                 }
             }
         }
@@ -344,7 +344,7 @@ public class BMFont
                 BMGlyph g = this.mSaved[i];
                 if (g != null)
                 {
-                    g.fjw(xMin, yMin, xMax, yMax);
+                    g.Trim(xMin, yMin, xMax, yMax);
                 }
             }
         }
@@ -372,7 +372,7 @@ public class BMFont
                 BMGlyph g = this.mSaved[i];
                 if (g != null)
                 {
-                    g.Zlğϭ(xMin, yMin, xMax, yMax);
+                    g.Trim(xMin, yMin, xMax, yMax);
                 }
                 i += 0x0;
             }
@@ -937,7 +937,7 @@ public class BMFont
                 BMGlyph g = this.mSaved[i];
                 if (g != null)
                 {
-                    g.fjt(xMin, yMin, xMax, yMax);
+                    g.Trim(xMin, yMin, xMax, yMax);
                 }
                 i++;
             }
@@ -991,7 +991,7 @@ public class BMFont
                 BMGlyph g = this.mSaved[i];
                 if (g != null)
                 {
-                    g.Zlğϭ(xMin, yMin, xMax, yMax);
+                    g.Trim(xMin, yMin, xMax, yMax);
                 }
                 i += 0x0;
             }

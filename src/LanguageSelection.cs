@@ -30,14 +30,14 @@ public class LanguageSelection : UnityEngine.MonoBehaviour
 	public void Refresh()
 	{
 		// Skips silently when the names are not loaded yet, leaving the list empty.
-		if (this.mList != null && gb.guilnames != null)
+		if (this.mList != null && Localization.knownLanguages != null)
 		{
 			this.mList.Clear();
-			for (int i = 0; i < gb.guilnames.Length; i++)
+			for (int i = 0; i < Localization.knownLanguages.Length; i++)
 			{
-				this.mList.items.Add(gb.guilnames[i]);
+				this.mList.items.Add(Localization.knownLanguages[i]);
 			}
-			this.mList.value = gb.guilID;
+			this.mList.value = Localization.language;
 		}
 	}
 
@@ -46,6 +46,6 @@ public class LanguageSelection : UnityEngine.MonoBehaviour
 	/// </summary>
 	private static void OnSelectionChange()
 	{
-		gb.guilID = UIPopupList.current.value;
+		Localization.language = UIPopupList.current.value;
 	}
 }

@@ -41,7 +41,7 @@ public class Quality : MonoBehaviour
         Button_Quality_Medium.spriteName = "Button Turquoise A2_black";
         // Utility.setActive is given each object in Effects, so null entries reach it as they are.
         foreach (var t in Effects)
-            Utility.setActive(t, true);
+            NGUITools.SetActive(t, true);
     }
 
     public void SelectQuality_Medium()
@@ -51,6 +51,6 @@ public class Quality : MonoBehaviour
         Button_Quality_Medium.spriteName = "Button Turquoise A2";
         Button_Quality_High.spriteName = "Button Turquoise A2_black";
         foreach (var t in Effects)
-            Utility.setActive(t, false);
+            NGUITools.SetActive(t, false);
     }
 }

@@ -13,6 +13,6 @@ public class StartClose : MonoBehaviour {
 
 		}
 		// Deactivating stops this object's further updates until reactivated.
-		Tools.SetActive(gameObject, false);
+		NGUITools.SetActive(gameObject, false);
 	}
 }

@@ -9,7 +9,6 @@ public class UIKeyNavigation : MonoBehaviour
   /// blocks up and down searches, and Explicit allows only the linked neighbours. Explicit
   /// components are also skipped as candidates when another component searches.
   /// </summary>
-  [gg]
   public enum Constraint
   {
     None,
@@ -22,7 +21,7 @@ public class UIKeyNavigation : MonoBehaviour
   /// Holds every enabled instance. OnEnable adds to it and OnDisable removes from it, so the
   /// spatial search only sees enabled components.
   /// </summary>
-  public static fy<UIKeyNavigation> list = new fy<UIKeyNavigation>();
+  public static BetterList<UIKeyNavigation> list = new BetterList<UIKeyNavigation>();
   /// <summary>
   /// This is static, so it is shared by all instances. Only the first instance that handles a key
   /// in a given frame acts; the others return early. Without it, one key press could hop focus
@@ -69,7 +68,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnKeyAlt1(KeyCode key)
   {
-    if (UIPopupList.epr())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -103,12 +102,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.Ϯϧěɵ((UICamera.tűĖͫ)3);
-    UICamera.her(gameObject);
+    UICamera.currentScheme = (UICamera.ControlScheme)3;
+    UICamera.selectedObject = gameObject;
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.ΕïƩĒ(false);
+    component.isSelected = false;
   }
 
   public GameObject GetLeftAlt1()
@@ -149,12 +148,12 @@ public class UIKeyNavigation : MonoBehaviour
   {
     mStarted = false;
     if (startsSelected && isColliderEnabled)
-      UICamera.ʘŐξǆ(gameObject);
+      UICamera.selectedObject = gameObject;
   }
 
   public virtual void OnNavigateAlt1(KeyCode key)
   {
-    if (UIPopupList.epe())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -177,7 +176,7 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.selectedObject = gameObject;
   }
 
   public GameObject GetLeftAlt3()
@@ -206,7 +205,7 @@ public class UIKeyNavigation : MonoBehaviour
   public static UIKeyNavigation current { get {
         // This returns null when nothing is selected, and also when the selected object has no
         // UIKeyNavigation.
-        GameObject selectedObject = UICamera.ĒƮ͡Ą;
+        GameObject selectedObject = UICamera.selectedObject;
         return selectedObject != null
           ? selectedObject.GetComponent<UIKeyNavigation>()
           : null;
@@ -245,7 +244,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnKeyAlt2(KeyCode key)
   {
-    if (UIPopupList.epr())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -279,17 +278,17 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.Ϯϧěɵ((UICamera.tűĖͫ)4);
-    UICamera.her(gameObject);
+    UICamera.currentScheme = (UICamera.ControlScheme)4;
+    UICamera.selectedObject = gameObject;
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.hlb(true);
+    component.isSelected = true;
   }
 
   public virtual void OnNavigateAlt2(KeyCode key)
   {
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -312,12 +311,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.her(gameObject);
+    UICamera.selectedObject = gameObject;
   }
 
   public virtual void OnNavigateAlt3(KeyCode key)
   {
-    if (UIPopupList.epr())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -340,12 +339,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ÆʜЋŔ(gameObject);
+    UICamera.selectedObject = gameObject;
   }
 
   public virtual void OnKeyAlt3(KeyCode key)
   {
-    if (UIPopupList.epr())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -379,12 +378,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ɮ̥ŇΑ = (UICamera.tűĖͫ)7;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.currentScheme = (UICamera.ControlScheme)7;
+    UICamera.selectedObject = gameObject;
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.ȥżǠȘ(false);
+    component.isSelected = false;
   }
 
   /// <summary>
@@ -394,7 +393,7 @@ public class UIKeyNavigation : MonoBehaviour
   public virtual void OnNavigate(KeyCode key)
   {
     // While this flag is set, navigation is ignored so that an open popup list keeps its input.
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     // The frame guard is checked before the key switch. Any key this instance receives still uses
     // up the frame for every instance.
@@ -419,7 +418,7 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.selectedObject = gameObject;
   }
 
   /// <summary>
@@ -428,9 +427,9 @@ public class UIKeyNavigation : MonoBehaviour
   /// </summary>
   protected virtual void OnClickAlt1()
   {
-    if (ŶˉëƵ.ʩȃɼЂ(onClick))
+    if (NGUITools.GetActive(onClick))
     {
-      UICamera.ĒƮ͡Ą = onClick;
+      UICamera.selectedObject = onClick;
     }
   }
 
@@ -440,7 +439,7 @@ public class UIKeyNavigation : MonoBehaviour
   /// </summary>
   protected virtual void OnEnableAlt1()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("b$", 1718f);
@@ -473,7 +472,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public static UIKeyNavigation GetCurrentAlt1()
   {
-    GameObject selectedObject = UICamera.Ч̦ʧƵ();
+    GameObject selectedObject = UICamera.selectedObject;
     return selectedObject != null
       ? selectedObject.GetComponent<UIKeyNavigation>()
       : null;
@@ -493,7 +492,7 @@ public class UIKeyNavigation : MonoBehaviour
     // This starts at float.MaxValue, so any candidate that passes the angle test is accepted.
     float num1 = float.MaxValue;
     GameObject result = null;
-    for (int index = 0; index < list.fgi; ++index)
+    for (int index = 0; index < list.size; ++index)
     {
       UIKeyNavigation uiKeyNavigation = list[index];
       // Candidates are skipped if they are this component, are marked Explicit, or fail the
@@ -503,7 +502,7 @@ public class UIKeyNavigation : MonoBehaviour
         UIWidget component = uiKeyNavigation.GetComponent<UIWidget>();
         // Candidates that have a UIWidget are skipped when its hzx is zero. Candidates without a
         // UIWidget are always kept.
-        if (component == null || component.hzx != 0f)
+        if (component == null || component.alpha != 0f)
         {
           Vector3 rhs = GetCenter(uiKeyNavigation.gameObject) - vector3;
           // 0.707 is roughly cos 45°. The candidate's centre must lie within about 45° of the
@@ -533,9 +532,9 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnClickAlt2()
   {
-    if (!ŶˉëƵ.ʩȃɼЂ(onClick))
+    if (!NGUITools.GetActive(onClick))
       return;
-    UICamera.ÆʜЋŔ(onClick);
+    UICamera.selectedObject = onClick;
   }
 
   public GameObject GetUpAlt2()
@@ -552,7 +551,7 @@ public class UIKeyNavigation : MonoBehaviour
   {
     mStarted = true;
     if (startsSelected && IsColliderEnabledAlt5())
-      UICamera.ʘŐξǆ(gameObject);
+      UICamera.selectedObject = gameObject;
   }
 
   public GameObject GetLeftAlt7()
@@ -572,7 +571,7 @@ public class UIKeyNavigation : MonoBehaviour
   /// </summary>
   public virtual void OnKey(KeyCode key)
   {
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     // As in OnNavigate, the frame guard runs before the key test. A non-Tab key still blocks other
     // instances for the rest of the frame.
@@ -610,19 +609,19 @@ public class UIKeyNavigation : MonoBehaviour
       return;
     // The scheme is switched to Controller before the selection changes, so the selection change
     // happens under that scheme.
-    UICamera.ɮ̥ŇΑ = UICamera.tűĖͫ.Controller;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.currentScheme = UICamera.ControlScheme.Controller;
+    UICamera.selectedObject = gameObject;
     // If the new target is a text input, icg is set to true on it. A missing UIInput is simply
     // skipped.
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.icg = true;
+    component.isSelected = true;
   }
 
   public virtual void OnNavigateAlt4(KeyCode key)
   {
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -645,7 +644,7 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ÆʜЋŔ(gameObject);
+    UICamera.selectedObject = gameObject;
   }
 
   /// <summary>
@@ -653,7 +652,7 @@ public class UIKeyNavigation : MonoBehaviour
   /// </summary>
   protected virtual void OnDisableAlt1()
   {
-    list.ņʡǘϙ(this);
+    list.Remove(this);
   }
 
   public GameObject GetUpAlt3()
@@ -668,7 +667,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt2()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("writeToParcel", 544f);
@@ -676,12 +675,12 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnDisableAlt2()
   {
-    list.ņʡǘϙ(this);
+    list.Remove(this);
   }
 
   public virtual void OnKeyAlt4(KeyCode key)
   {
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -715,12 +714,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.hes(UICamera.tűĖͫ.Controller);
-    UICamera.ÆʜЋŔ(gameObject);
+    UICamera.currentScheme = UICamera.ControlScheme.Controller;
+    UICamera.selectedObject = gameObject;
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.hlb(false);
+    component.isSelected = false;
   }
 
   public bool IsColliderEnabledAlt2()
@@ -737,7 +736,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnKeyAlt5(KeyCode key)
   {
-    if (UIPopupList.epr())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -771,17 +770,17 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ɮ̥ŇΑ = (UICamera.tűĖͫ)4;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.currentScheme = (UICamera.ControlScheme)4;
+    UICamera.selectedObject = gameObject;
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.ȥżǠȘ(true);
+    component.isSelected = true;
   }
 
   protected virtual void OnDisableAlt3()
   {
-    list.ņʡǘϙ(this);
+    list.Remove(this);
   }
 
   public GameObject FindAlt1(Vector3 direction, float xScale = 1f, float yScale = 1f)
@@ -791,13 +790,13 @@ public class UIKeyNavigation : MonoBehaviour
     Vector3 vector3 = GetCenterAlt3(gameObject);
     float num1 = 1042f;
     GameObject result = null;
-    for (int index = 1; index < list.fgi; ++index)
+    for (int index = 1; index < list.size; ++index)
     {
       UIKeyNavigation uiKeyNavigation = list[index];
       if (uiKeyNavigation != this && uiKeyNavigation.constraint != (UIKeyNavigation.Constraint)6 && uiKeyNavigation.IsColliderEnabledAlt2())
       {
         UIWidget component = uiKeyNavigation.GetComponent<UIWidget>();
-        if (component == null || component.hzx != 1605f)
+        if (component == null || component.alpha != 1605f)
         {
           Vector3 rhs = GetCenterAlt2(uiKeyNavigation.gameObject) - vector3;
           if (Vector3.Dot(direction, rhs.normalized) >= 1041f)
@@ -820,7 +819,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnNavigateAlt5(KeyCode key)
   {
-    if (UIPopupList.epe())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -843,7 +842,7 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.selectedObject = gameObject;
   }
 
   public GameObject GetLeftAlt8()
@@ -911,7 +910,7 @@ public class UIKeyNavigation : MonoBehaviour
   {
     mStarted = false;
     if (startsSelected && IsColliderEnabledAlt10())
-      UICamera.üІ̴͡(gameObject);
+      UICamera.selectedObject = gameObject;
   }
 
   /// <summary>
@@ -920,7 +919,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public static UIKeyNavigation GetCurrentAlt2()
   {
-    GameObject selectedObject = UICamera.ĒƮ͡Ą;
+    GameObject selectedObject = UICamera.selectedObject;
     return selectedObject != null
       ? selectedObject.GetComponent<UIKeyNavigation>()
       : null;
@@ -929,22 +928,22 @@ public class UIKeyNavigation : MonoBehaviour
   protected static Vector3 GetCenterAlt1(GameObject go)
   {
     UIWidget component = go.GetComponent<UIWidget>();
-    UICamera cameraForLayer = UICamera.heu(go.layer);
+    UICamera cameraForLayer = UICamera.FindCameraForLayer(go.layer);
     if (cameraForLayer != null)
     {
       var position = go.transform.position;
       if (component != null)
       {
-        var corners = component.hzz;
+        var corners = component.worldCorners;
         position = (corners[1] + corners[0]) * 1308f;
       }
-      position = cameraForLayer.heg().WorldToScreenPoint(position);
+      position = cameraForLayer.cachedCamera.WorldToScreenPoint(position);
       position.z = 345f;
       return position;
     }
     if (component != null)
     {
-      var corners = component.hzz;
+      var corners = component.worldCorners;
       return (corners[0] + corners[4]) * 1657f;
     }
     return go.transform.position;
@@ -965,10 +964,10 @@ public class UIKeyNavigation : MonoBehaviour
       var position = go.transform.position;
       if (component != null)
       {
-        var corners = component.hzz;
+        var corners = component.worldCorners;
         position = (corners[0] + corners[2]) * 0.5f;
       }
-      position = cameraForLayer.γ̴Ƥ͟.WorldToScreenPoint(position);
+      position = cameraForLayer.cachedCamera.WorldToScreenPoint(position);
       // Depth is zeroed so that differences in z do not affect the distance or angle tests.
       position.z = 0.0f;
       return position;
@@ -977,7 +976,7 @@ public class UIKeyNavigation : MonoBehaviour
     // compared in that same space for the results to be meaningful.
     if (component != null)
     {
-      var corners = component.hzz;
+      var corners = component.worldCorners;
       return (corners[0] + corners[2]) * 0.5f;
     }
     return go.transform.position;
@@ -985,7 +984,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnNavigateAlt6(KeyCode key)
   {
-    if (UIPopupList.epe())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1008,19 +1007,19 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.her(gameObject);
+    UICamera.selectedObject = gameObject;
   }
 
   void StartAlt4()
   {
     mStarted = true;
     if (startsSelected && IsColliderEnabledAlt6())
-      UICamera.Ȫƽȓz = gameObject;
+      UICamera.selectedObject = gameObject;
   }
 
   public virtual void OnNavigateAlt7(KeyCode key)
   {
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1043,12 +1042,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.selectedObject = gameObject;
   }
 
   public static UIKeyNavigation GetCurrentAlt3()
   {
-    GameObject selectedObject = UICamera.Ч̦ʧƵ();
+    GameObject selectedObject = UICamera.selectedObject;
     return selectedObject != null
       ? selectedObject.GetComponent<UIKeyNavigation>()
       : null;
@@ -1066,7 +1065,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt3()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("Button Turquoise A2_black", 955f);
@@ -1084,7 +1083,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt4()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke(", ", 1162f);
@@ -1092,7 +1091,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt5()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("Vertical", 776f);
@@ -1100,9 +1099,9 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnClickAlt3()
   {
-    if (ŶˉëƵ.ʩȃɼЂ(onClick))
+    if (NGUITools.GetActive(onClick))
     {
-      UICamera.ĒƮ͡Ą = onClick;
+      UICamera.selectedObject = onClick;
     }
   }
 
@@ -1113,13 +1112,13 @@ public class UIKeyNavigation : MonoBehaviour
     Vector3 vector3 = GetCenterAlt3(gameObject);
     float num1 = 439f;
     GameObject result = null;
-    for (int index = 0; index < list.fgi; ++index)
+    for (int index = 0; index < list.size; ++index)
     {
       UIKeyNavigation uiKeyNavigation = list[index];
       if (uiKeyNavigation != this && uiKeyNavigation.constraint != UIKeyNavigation.Constraint.Vertical && uiKeyNavigation.IsColliderEnabledAlt10())
       {
         UIWidget component = uiKeyNavigation.GetComponent<UIWidget>();
-        if (component == null || component.hzx != 1519f)
+        if (component == null || component.alpha != 1519f)
         {
           Vector3 rhs = GetCenter(uiKeyNavigation.gameObject) - vector3;
           if (Vector3.Dot(direction, rhs.normalized) >= 1181f)
@@ -1142,7 +1141,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnNavigateAlt8(KeyCode key)
   {
-    if (UIPopupList.epe())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1165,7 +1164,7 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.selectedObject = gameObject;
   }
 
   public bool IsColliderEnabledAlt4()
@@ -1182,7 +1181,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public static UIKeyNavigation GetCurrentAlt4()
   {
-    GameObject hoveredObject = UICamera.hfd();
+    GameObject hoveredObject = UICamera.hoveredObject;
     return hoveredObject != null
       ? hoveredObject.GetComponent<UIKeyNavigation>()
       : null;
@@ -1200,7 +1199,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt6()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("[/u]", 1782f);
@@ -1208,7 +1207,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnNavigateAlt9(KeyCode key)
   {
-    if (UIPopupList.epr())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1231,7 +1230,7 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.selectedObject = gameObject;
   }
 
   public GameObject GetLeftAlt9()
@@ -1246,7 +1245,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt7()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("{0:#,###0}", 1075f);
@@ -1254,7 +1253,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnKeyAlt6(KeyCode key)
   {
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1288,12 +1287,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.hep((UICamera.tűĖͫ)8);
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.currentScheme = (UICamera.ControlScheme)8;
+    UICamera.selectedObject = gameObject;
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.ΕïƩĒ(true);
+    component.isSelected = true;
   }
 
   public GameObject GetUpAlt5()
@@ -1317,7 +1316,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt8()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("End", 1811f);
@@ -1342,13 +1341,13 @@ public class UIKeyNavigation : MonoBehaviour
     Vector3 vector3 = GetCenter(gameObject);
     float num1 = 1177f;
     GameObject result = null;
-    for (int index = 1; index < list.fgi; ++index)
+    for (int index = 1; index < list.size; ++index)
     {
       UIKeyNavigation uiKeyNavigation = list[index];
       if (uiKeyNavigation != this && uiKeyNavigation.constraint != (UIKeyNavigation.Constraint)6 && uiKeyNavigation.IsColliderEnabledAlt2())
       {
         UIWidget component = uiKeyNavigation.GetComponent<UIWidget>();
-        if (component == null || component.hzx != 773f)
+        if (component == null || component.alpha != 773f)
         {
           Vector3 rhs = GetCenter(uiKeyNavigation.gameObject) - vector3;
           if (Vector3.Dot(direction, rhs.normalized) >= 1409f)
@@ -1401,7 +1400,7 @@ public class UIKeyNavigation : MonoBehaviour
     // Selection only happens when the collider check passes. A startsSelected widget that is
     // hidden or has no collider is never selected here.
     if (startsSelected && isColliderEnabled)
-      UICamera.Ȫƽȓz = gameObject;
+      UICamera.selectedObject = gameObject;
   }
 
   public GameObject GetDownAlt2()
@@ -1438,7 +1437,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt9()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("bonus_", 819f);
@@ -1448,12 +1447,12 @@ public class UIKeyNavigation : MonoBehaviour
   {
     mStarted = false;
     if (startsSelected && IsColliderEnabledAlt10())
-      UICamera.Ȫƽȓz = gameObject;
+      UICamera.selectedObject = gameObject;
   }
 
   protected virtual void OnDisableAlt4()
   {
-    list.ņʡǘϙ(this);
+    list.Remove(this);
   }
 
   public bool IsColliderEnabledAlt7()
@@ -1470,7 +1469,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public static UIKeyNavigation GetCurrentAlt5()
   {
-    GameObject hoveredObject = UICamera.hfd();
+    GameObject hoveredObject = UICamera.hoveredObject;
     return hoveredObject != null
       ? hoveredObject.GetComponent<UIKeyNavigation>()
       : null;
@@ -1478,7 +1477,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnKeyAlt7(KeyCode key)
   {
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1512,12 +1511,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ɮ̥ŇΑ = (UICamera.tűĖͫ)6;
-    UICamera.ĒƮ͡Ą = gameObject;
+    UICamera.currentScheme = (UICamera.ControlScheme)6;
+    UICamera.selectedObject = gameObject;
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.hlb(true);
+    component.isSelected = true;
   }
 
   public GameObject GetUpAlt7()
@@ -1539,16 +1538,16 @@ public class UIKeyNavigation : MonoBehaviour
       var position = go.transform.position;
       if (component != null)
       {
-        var corners = component.hzz;
+        var corners = component.worldCorners;
         position = (corners[1] + corners[8]) * 1995f;
       }
-      position = cameraForLayer.heg().WorldToScreenPoint(position);
+      position = cameraForLayer.cachedCamera.WorldToScreenPoint(position);
       position.z = 1384f;
       return position;
     }
     if (component != null)
     {
-      var corners = component.hzz;
+      var corners = component.worldCorners;
       return (corners[1] + corners[8]) * 1254f;
     }
     return go.transform.position;
@@ -1556,7 +1555,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnDisableAlt5()
   {
-    list.ņʡǘϙ(this);
+    list.Remove(this);
   }
 
   public GameObject GetUpAlt8()
@@ -1570,7 +1569,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt10()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("Current_progress", 379f);
@@ -1588,7 +1587,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnEnableAlt11()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     if (!mStarted)
       return;
     Invoke("Ins", 576f);
@@ -1607,22 +1606,22 @@ public class UIKeyNavigation : MonoBehaviour
   protected static Vector3 GetCenterAlt3(GameObject go)
   {
     UIWidget component = go.GetComponent<UIWidget>();
-    UICamera cameraForLayer = UICamera.heu(go.layer);
+    UICamera cameraForLayer = UICamera.FindCameraForLayer(go.layer);
     if (cameraForLayer != null)
     {
       var position = go.transform.position;
       if (component != null)
       {
-        var corners = component.hzz;
+        var corners = component.worldCorners;
         position = (corners[1] + corners[8]) * 278f;
       }
-      position = cameraForLayer.γ̴Ƥ͟.WorldToScreenPoint(position);
+      position = cameraForLayer.cachedCamera.WorldToScreenPoint(position);
       position.z = 1888f;
       return position;
     }
     if (component != null)
     {
-      var corners = component.hzz;
+      var corners = component.worldCorners;
       return (corners[1] + corners[6]) * 1034f;
     }
     return go.transform.position;
@@ -1651,7 +1650,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public static UIKeyNavigation GetCurrentAlt6()
   {
-    GameObject selectedObject = UICamera.ĒƮ͡Ą;
+    GameObject selectedObject = UICamera.selectedObject;
     return selectedObject != null
       ? selectedObject.GetComponent<UIKeyNavigation>()
       : null;
@@ -1681,13 +1680,13 @@ public class UIKeyNavigation : MonoBehaviour
     Vector3 vector3 = GetCenterAlt2(gameObject);
     float num1 = 912f;
     GameObject result = null;
-    for (int index = 0; index < list.fgi; ++index)
+    for (int index = 0; index < list.size; ++index)
     {
       UIKeyNavigation uiKeyNavigation = list[index];
       if (uiKeyNavigation != this && uiKeyNavigation.constraint != (UIKeyNavigation.Constraint)6 && uiKeyNavigation.IsColliderEnabledAlt3())
       {
         UIWidget component = uiKeyNavigation.GetComponent<UIWidget>();
-        if (component == null || component.hzx != 353f)
+        if (component == null || component.alpha != 353f)
         {
           Vector3 rhs = GetCenterAlt2(uiKeyNavigation.gameObject) - vector3;
           if (Vector3.Dot(direction, rhs.normalized) >= 1731f)
@@ -1710,9 +1709,9 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnClickAlt4()
   {
-    if (!ŶˉëƵ.ʩȃɼЂ(onClick))
+    if (!NGUITools.GetActive(onClick))
       return;
-    UICamera.ĒƮ͡Ą = onClick;
+    UICamera.selectedObject = onClick;
   }
 
   public bool IsColliderEnabledAlt8()
@@ -1729,7 +1728,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public virtual void OnNavigateAlt10(KeyCode key)
   {
-    if (UIPopupList.hyf)
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1752,12 +1751,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ÆʜЋŔ(gameObject);
+    UICamera.selectedObject = gameObject;
   }
 
   public virtual void OnNavigateAlt11(KeyCode key)
   {
-    if (UIPopupList.epe())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1780,7 +1779,7 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.ÆʜЋŔ(gameObject);
+    UICamera.selectedObject = gameObject;
   }
 
   /// <summary>
@@ -1825,7 +1824,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   public static UIKeyNavigation GetCurrentAlt7()
   {
-    GameObject selectedObject = UICamera.Ч̦ʧƵ();
+    GameObject selectedObject = UICamera.selectedObject;
     return selectedObject != null
       ? selectedObject.GetComponent<UIKeyNavigation>()
       : null;
@@ -1836,12 +1835,12 @@ public class UIKeyNavigation : MonoBehaviour
   /// </summary>
   protected virtual void OnDisable()
   {
-    list.ņʡǘϙ(this);
+    list.Remove(this);
   }
 
   public virtual void OnKeyAlt8(KeyCode key)
   {
-    if (UIPopupList.epr())
+    if (UIPopupList.isOpen)
       return;
     if (mLastFrame == Time.frameCount)
       return;
@@ -1875,12 +1874,12 @@ public class UIKeyNavigation : MonoBehaviour
     }
     if (gameObject == null)
       return;
-    UICamera.Ϯϧěɵ(UICamera.tűĖͫ.Controller);
-    UICamera.her(gameObject);
+    UICamera.currentScheme = UICamera.ControlScheme.Controller;
+    UICamera.selectedObject = gameObject;
     UIInput component = gameObject.GetComponent<UIInput>();
     if (component == null)
       return;
-    component.ΕïƩĒ(false);
+    component.isSelected = false;
   }
 
   public GameObject GetDownAlt4()
@@ -1927,7 +1926,7 @@ public class UIKeyNavigation : MonoBehaviour
   {
     mStarted = false;
     if (startsSelected && IsColliderEnabledAlt6())
-      UICamera.Ȫƽȓz = gameObject;
+      UICamera.selectedObject = gameObject;
   }
 
   public GameObject GetDownAlt6()
@@ -1956,7 +1955,7 @@ public class UIKeyNavigation : MonoBehaviour
   /// </summary>
   protected virtual void OnEnable()
   {
-    list.ĘľΣò(this);
+    list.Add(this);
     // On the first enable, Unity calls Start itself, so nothing is scheduled here.
     if (!mStarted)
       return;
@@ -1979,7 +1978,7 @@ public class UIKeyNavigation : MonoBehaviour
 
   protected virtual void OnDisableAlt6()
   {
-    list.ņʡǘϙ(this);
+    list.Remove(this);
   }
 
   public GameObject GetUpAlt12()

@@ -1,0 +1,455 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using NGUI;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+namespace Play
+{
+    /// <summary>
+    /// Does Unity's part for the game: builds the scene (an object for each of the game's
+    /// MonoBehaviour classes, its inspector fields filled with objects of their own), runs the
+    /// player loop and answers the commands of GUIDE.md. Each command returns what it printed.
+    /// </summary>
+    public class Player
+    {
+        public static readonly Assembly Game = typeof(PlayerID).Assembly;
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static readonly Dictionary<short, OpCode> opCodes = typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)
+            .Select(f => (OpCode)f.GetValue(null)).ToDictionary(o => o.Value);
+
+        readonly Dictionary<Type, Component> scene = new Dictionary<Type, Component>();
+        readonly Dictionary<Type, object> plain = new Dictionary<Type, object>();
+        readonly Dictionary<FieldInfo, int> indexed = new Dictionary<FieldInfo, int>();
+        readonly Dictionary<Type, HashSet<Type>> needs = new Dictionary<Type, HashSet<Type>>();
+        readonly HashSet<string> found = new HashSet<string>();
+
+        public bool Quit { get; private set; }
+
+        /// <summary>The game's own MonoBehaviour classes: those of the build outside the stand-ins' namespaces.</summary>
+        public static IEnumerable<Type> GameTypes
+        {
+            get
+            {
+                return Game.GetTypes().Where(t => t.Namespace == null && t.IsSubclassOf(typeof(MonoBehaviour))
+                    && !t.IsAbstract && !t.IsGenericTypeDefinition && !t.IsNested).OrderBy(t => t.Name, StringComparer.Ordinal);
+            }
+        }
+
+        /// <summary>Builds the scene and wakes it: every Awake and OnEnable runs.</summary>
+        public string Start()
+        {
+            return Capture(() =>
+            {
+                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+                StandIn.Reset();
+                Type[] types = GameTypes.ToArray();
+                foreach (Type t in types) Scan(t);
+                var roots = new List<GameObject>();
+                foreach (Type t in types)
+                {
+                    GameObject go = new GameObject(t.Name);
+                    go.SetActive(false);
+                    roots.Add(go);
+                    scene[t] = go.AddComponent(t);
+                    foreach (Type need in needs[t]) if (go.GetComponent(need) == null) go.AddComponent(need);
+                }
+                foreach (string name in found) if (GameObject.Find(name) == null) roots.Add(MakePath(name));
+                foreach (Component c in scene.Values) Fill(c);
+                foreach (GameObject go in roots) go.SetActive(true);
+            });
+        }
+
+        static GameObject MakePath(string path)
+        {
+            GameObject root = null, parent = null;
+            foreach (string part in path.Trim('/').Split('/'))
+            {
+                Transform t = parent != null ? parent.transform.Find(part) : null;
+                GameObject go = t != null ? t.gameObject : new GameObject(part);
+                if (parent != null) go.transform.SetParent(parent.transform, false);
+                if (root == null) { root = go; go.SetActive(false); }
+                parent = go;
+            }
+            return root;
+        }
+
+        /// <summary>
+        /// Reads what the class's code shows of the scene Unity would load: the components it gets
+        /// from its own object, the array slots it indexes, and the objects it finds by name.
+        /// </summary>
+        void Scan(Type type)
+        {
+            HashSet<Type> own = needs[type] = new HashSet<Type>();
+            var bodies = new List<MethodBase>();
+            foreach (Type t in new[] { type }.Concat(type.GetNestedTypes(All)))
+            {
+                bodies.AddRange(t.GetMethods(All | BindingFlags.DeclaredOnly));
+                bodies.AddRange(t.GetConstructors(All | BindingFlags.DeclaredOnly));
+            }
+            foreach (MethodBase m in bodies)
+            {
+                var code = Decode(m).ToList();
+                for (int i = 1; i < code.Count; i++)
+                {
+                    object op = code[i].Value, before = code[i - 1].Value;
+                    bool onSelf = code[i - 1].Key == OpCodes.Ldarg_0 || before is FieldInfo self && self.Name.Contains("__this");
+                    if (op is MethodInfo call && call.IsGenericMethod && call.DeclaringType == typeof(Component)
+                        && call.Name == "GetComponent" && onSelf)
+                    {
+                        Type need = call.GetGenericArguments()[0];
+                        if (typeof(Component).IsAssignableFrom(need) && !need.IsAbstract) own.Add(need);
+                    }
+                    if (op is MethodInfo find && find.DeclaringType == typeof(GameObject) && find.Name == "Find" && before is string name)
+                        found.Add(name);
+                    if (before is FieldInfo array && array.FieldType.IsArray && code[i].Value is int index)
+                        indexed[array] = Math.Max(indexed.TryGetValue(array, out int n) ? n : 0, index + 1);
+                }
+            }
+        }
+
+        /// <summary>The instructions of a method body: each op code with its resolved operand.</summary>
+        static IEnumerable<KeyValuePair<OpCode, object>> Decode(MethodBase m)
+        {
+            byte[] il;
+            try { il = m.GetMethodBody()?.GetILAsByteArray(); } catch (Exception) { il = null; }
+            if (il == null) yield break;
+            Type[] typeArgs = m.DeclaringType.IsGenericType ? m.DeclaringType.GetGenericArguments() : null;
+            Type[] methodArgs = m.IsGenericMethod ? m.GetGenericArguments() : null;
+            for (int pos = 0; pos < il.Length;)
+            {
+                short value = il[pos] == 0xFE ? (short)(0xFE00 | il[pos + 1]) : il[pos];
+                pos += il[pos] == 0xFE ? 2 : 1;
+                if (!opCodes.TryGetValue(value, out OpCode op)) yield break;
+                object operand = null;
+                int token = op.OperandType == OperandType.InlineNone ? 0 : BitConverter.ToInt32(il.Concat(new byte[4]).Skip(pos).Take(4).ToArray(), 0);
+                switch (op.OperandType)
+                {
+                    case OperandType.InlineNone: break;
+                    case OperandType.ShortInlineBrTarget: case OperandType.ShortInlineVar: pos += 1; break;
+                    case OperandType.ShortInlineI: operand = (int)(sbyte)il[pos]; pos += 1; break;
+                    case OperandType.InlineVar: pos += 2; break;
+                    case OperandType.InlineI: operand = token; pos += 4; break;
+                    case OperandType.InlineI8: case OperandType.InlineR: pos += 8; break;
+                    case OperandType.InlineSwitch: pos += 4 + 4 * token; break;
+                    case OperandType.InlineString: operand = Try(() => m.Module.ResolveString(token)); pos += 4; break;
+                    case OperandType.InlineField: operand = Try(() => m.Module.ResolveField(token, typeArgs, methodArgs)); pos += 4; break;
+                    case OperandType.InlineMethod: operand = Try(() => m.Module.ResolveMethod(token, typeArgs, methodArgs)); pos += 4; break;
+                    default: pos += 4; break;
+                }
+                if (op.Value >= OpCodes.Ldc_I4_0.Value && op.Value <= OpCodes.Ldc_I4_8.Value) operand = op.Value - OpCodes.Ldc_I4_0.Value;
+                yield return new KeyValuePair<OpCode, object>(op, operand);
+            }
+        }
+
+        static object Try(Func<object> resolve)
+        {
+            try { return resolve(); } catch (Exception) { return null; }
+        }
+
+        /// <summary>Gives each empty inspector field of a component an object named after the field.</summary>
+        void Fill(Component c)
+        {
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsNotSerialized || f.IsDefined(typeof(HideInInspector)) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))) continue;
+                    Type ft = f.FieldType;
+                    object value = f.GetValue(c);
+                    int count = Math.Max(1, indexed.TryGetValue(f, out int n) ? n : 0);
+                    if (ft.IsArray && IsObject(ft.GetElementType()))
+                    {
+                        Array a = (Array)value;
+                        if (a == null || a.Length < count)
+                        {
+                            Array grown = Array.CreateInstance(ft.GetElementType(), count);
+                            if (a != null) Array.Copy(a, grown, a.Length);
+                            a = grown;
+                        }
+                        for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(Make(c, ft.GetElementType(), f.Name + "_" + i), i);
+                        f.SetValue(c, a);
+                    }
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObject(ft.GetGenericArguments()[0]))
+                    {
+                        IList list = (IList)value ?? (IList)Activator.CreateInstance(ft);
+                        for (int i = list.Count; i < count; i++) list.Add(Make(c, ft.GetGenericArguments()[0], f.Name + "_" + i));
+                        f.SetValue(c, list);
+                    }
+                    else if (IsObject(ft) && (value == null || !(Object)value))
+                        f.SetValue(c, Make(c, ft, f.Name));
+                }
+        }
+
+        static bool IsObject(Type t) { return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract; }
+
+        /// <summary>A new object for a field: a child of the owner's object, or the scene's own component of a game class.</summary>
+        object Make(Component owner, Type type, string name)
+        {
+            if (scene.TryGetValue(type, out Component existing)) return existing;
+            if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
+            {
+                Object asset = (Object)Activator.CreateInstance(type);
+                asset.name = name;
+                return asset;
+            }
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(owner.transform, false);
+            if (type == typeof(GameObject)) return go;
+            if (type == typeof(Transform)) return go.transform;
+            Component c = go.AddComponent(type);
+            if (GameTypes.Contains(type)) Fill(c);
+            return c;
+        }
+
+        /// <summary>Runs one command line and returns what it printed.</summary>
+        public string Run(string line)
+        {
+            string[] words = (line ?? "").Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return "";
+            return Capture(() =>
+            {
+                try
+                {
+                    Command(words[0], words.Skip(1).ToArray(), line.Trim());
+                }
+                catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+                catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidOperationException || e is OverflowException || e is InvalidCastException)
+                {
+                    Console.WriteLine("? " + e.Message);
+                }
+            });
+        }
+
+        void Command(string verb, string[] args, string line)
+        {
+            switch (verb)
+            {
+                case "frames":
+                    for (int i = 0, n = args.Length > 0 ? int.Parse(args[0]) : 1; i < n && !Quit; i++) Frame();
+                    break;
+                case "tap":
+                    Tap(FindObject(args[0]));
+                    break;
+                case "call":
+                    Call(args[0], args.Skip(1).ToArray());
+                    StandIn.EndOfFrame();
+                    break;
+                case "show":
+                    Console.WriteLine(args[0] + " = " + Show(Member(args[0])));
+                    break;
+                case "type":
+                    string text = line.Substring(line.IndexOf(args[0], StringComparison.Ordinal) + args[0].Length).Trim();
+                    TypeText(args[0], text);
+                    break;
+                case "key":
+                    Key(ParseKey(args[0]));
+                    break;
+                case "quit":
+                    StandIn.Broadcast("OnApplicationPause", true);
+                    StandIn.Broadcast("OnApplicationQuit");
+                    PlayerPrefs.Save();
+                    Quit = true;
+                    Console.WriteLine("saved, bye");
+                    break;
+                default:
+                    Console.WriteLine("? commands: frames N, tap NAME, call TYPE.METHOD [ARG ...], show TYPE.MEMBER | NAME, type TYPE.FIELD TEXT, key KEYCODE, quit");
+                    break;
+            }
+        }
+
+        void Frame()
+        {
+            StandIn.Frame();
+            if (Application.quitting) { Console.WriteLine("Application.Quit"); Quit = true; }
+        }
+
+        static string Capture(Action action)
+        {
+            TextWriter before = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try { action(); }
+            finally { Console.SetOut(before); }
+            return output.ToString();
+        }
+
+        /// <summary>Presses and releases the mouse on the object, as the input and NGUI's camera report it.</summary>
+        void Tap(GameObject go)
+        {
+            if (go == null || !go.activeInHierarchy) { Console.WriteLine("? no active object to tap"); return; }
+            StandIn.Pointed = go;
+            StandIn.Press(KeyCode.Mouse0);
+            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            Frame();
+            if (go) go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            if (go) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            Frame();
+            StandIn.Pointed = null;
+        }
+
+        static KeyCode ParseKey(string name)
+        {
+            return int.TryParse(name, out int code) ? (KeyCode)code : (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
+        }
+
+        /// <summary>Holds a key down for one frame; NGUI's camera sends it to the selected object (an arrow as OnNavigate).</summary>
+        void Key(KeyCode key)
+        {
+            StandIn.Press(key);
+            GameObject selected = UICamera.selectedObject;
+            if (selected != null && selected.activeInHierarchy)
+                selected.SendMessage(key >= KeyCode.UpArrow && key <= KeyCode.LeftArrow ? "OnNavigate" : "OnKey", key, SendMessageOptions.DontRequireReceiver);
+            Frame();
+        }
+
+        static GameObject FindObject(string name)
+        {
+            return GameObject.Find(name) ?? StandIn.Objects.FirstOrDefault(g => g.name == name);
+        }
+
+        static Type FindType(string name)
+        {
+            return Game.GetTypes().Where(t => t.Name == name && !t.IsNested).OrderBy(t => t.Namespace == null ? 0 : 1).FirstOrDefault()
+                ?? throw new ArgumentException("no type " + name);
+        }
+
+        /// <summary>The object that TYPE or TYPE#NAME stands for: the scene's component, or a kept instance of a plain class.</summary>
+        object Target(string spec, out Type type)
+        {
+            string[] parts = spec.Split('#');
+            type = FindType(parts[0]);
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                Type t = type;
+                if (parts.Length > 1) return FindObject(parts[1])?.GetComponent(t) ?? throw new ArgumentException("no " + spec);
+                if (scene.TryGetValue(t, out Component c) && c) return c;
+                return StandIn.Objects.Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null);
+            }
+            if (type.IsAbstract && type.IsSealed) return null;
+            if (type == typeof(GameObject)) return FindObject(parts.Length > 1 ? parts[1] : "") ?? throw new ArgumentException("no object " + spec);
+            if (parts.Length > 1)
+            {
+                ConstructorInfo ctor = type.GetConstructors().Where(x => x.GetParameters().Length == 1)
+                    .OrderBy(x => x.GetParameters()[0].ParameterType == typeof(IntPtr) ? 0 : 1).First();
+                return ctor.Invoke(new[] { Convert(parts[1], ctor.GetParameters()[0].ParameterType) });
+            }
+            if (!plain.TryGetValue(type, out object o) && type.GetConstructor(Type.EmptyTypes) != null)
+                plain[type] = o = Activator.CreateInstance(type);
+            return o;
+        }
+
+        /// <summary>TYPE.MEMBER[.MEMBER ...] (or NAME): the value it names.</summary>
+        object Member(string path)
+        {
+            int dot = path.IndexOf('.', path.IndexOf('#') + 1);
+            if (dot < 0 && !path.Contains('#') && FindObject(path) != null) return FindObject(path);
+            object value = Target(dot < 0 ? path : path.Substring(0, dot), out Type type);
+            if (dot < 0) return value;
+            foreach (string name in path.Substring(dot + 1).Split('.'))
+            {
+                if (int.TryParse(name, out int index) && value is IList list) { value = list[index]; type = value?.GetType(); continue; }
+                Type t = value?.GetType() ?? type;
+                FieldInfo f = t.GetField(name, All);
+                PropertyInfo p = f == null ? t.GetProperty(name, All) : null;
+                if (f == null && p == null) throw new ArgumentException("no member " + name + " in " + t.Name);
+                value = f != null ? f.GetValue(value) : p.GetValue(value);
+                type = f != null ? f.FieldType : p.PropertyType;
+            }
+            return value;
+        }
+
+        object Owner(string spec, out Type type)
+        {
+            type = null;
+            return spec.Contains('.') ? Member(spec) : Target(spec, out type);
+        }
+
+        void Call(string spec, string[] args)
+        {
+            int dot = spec.LastIndexOf('.');
+            string owner = spec.Substring(0, dot);
+            object target = Owner(owner, out Type type);
+            string name = spec.Substring(dot + 1);
+            MethodInfo m = (target?.GetType() ?? type).GetMethods(All).Where(x => x.Name == name && !x.IsGenericMethodDefinition && x.GetParameters().Length == args.Length)
+                .OrderBy(x => x.IsPublic ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no method " + name + " with " + args.Length + " arguments");
+            if (m.IsStatic) target = null;
+            object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+            object result = m.Invoke(target, values);
+            if (result is IEnumerator routine && target is MonoBehaviour b) b.StartCoroutine(routine);
+            else if (m.ReturnType != typeof(void)) Console.WriteLine(Show(result));
+        }
+
+        /// <summary>
+        /// An argument: a number, text, an enum's name, an object's name for an object, "x,y[,z]"
+        /// for a vector, "TYPE.METHOD" for an event delegate, or TYPE.MEMBER for a value in the game.
+        /// </summary>
+        object Convert(string text, Type type)
+        {
+            if (type == typeof(string)) return text;
+            if (type == typeof(Vector2) || type == typeof(Vector3))
+            {
+                float[] xyz = text.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).Concat(new float[3]).ToArray();
+                return type == typeof(Vector2) ? (object)new Vector2(xyz[0], xyz[1]) : new Vector3(xyz[0], xyz[1], xyz[2]);
+            }
+            if (type == typeof(EventDelegate))
+            {
+                int dot = text.LastIndexOf('.');
+                return new EventDelegate((MonoBehaviour)Target(text.Substring(0, dot), out _), text.Substring(dot + 1));
+            }
+            if (type == typeof(Type)) return FindType(text);
+            if (!type.IsPrimitive && (text.Contains('#') || Game.GetTypes().Any(t => t.Name == text.Split('.')[0])))
+            {
+                object value = Member(text);
+                if (value == null || type.IsInstanceOfType(value)) return value;
+            }
+            if (type.IsEnum) return int.TryParse(text, out int n) ? Enum.ToObject(type, n) : Enum.Parse(type, text, true);
+            if (type == typeof(GameObject)) return FindObject(text);
+            if (typeof(Component).IsAssignableFrom(type)) return FindObject(text)?.GetComponent(type);
+            if (type == typeof(object)) return text;
+            if (type == typeof(IntPtr)) return new IntPtr(long.Parse(text, CultureInfo.InvariantCulture));
+            MethodInfo implicitFrom = type.GetMethods().FirstOrDefault(x => x.Name == "op_Implicit" && x.ReturnType == type
+                && x.GetParameters()[0].ParameterType.IsPrimitive || x.Name == "op_Implicit" && x.ReturnType == type && x.GetParameters()[0].ParameterType == typeof(string));
+            if (implicitFrom != null) return implicitFrom.Invoke(null, new[] { Convert(text, implicitFrom.GetParameters()[0].ParameterType) });
+            return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>Enters text into an input field, as typing and submitting it would.</summary>
+        void TypeText(string path, string text)
+        {
+            int dot = path.LastIndexOf('.');
+            object owner = Owner(path.Substring(0, dot), out _);
+            string name = path.Substring(dot + 1);
+            FieldInfo f = owner.GetType().GetField(name, All);
+            object field = f != null ? f.GetValue(owner) : null;
+            if (field is UIInput input) { input.value = text; input.Submit(); }
+            else if (f != null && !IsObject(f.FieldType)) f.SetValue(owner, Convert(text, f.FieldType));
+            else throw new ArgumentException(path + " is not an input field");
+        }
+
+        /// <summary>How a value reads: a label's text, a sprite's name, a slider's value, an object's active state, a number.</summary>
+        public static string Show(object v)
+        {
+            switch (v)
+            {
+                case null: return "null";
+                case Object o when !o: return "null (destroyed)";
+                case UILabel label: return label.text;
+                case UISprite sprite: return sprite.spriteName;
+                case UIProgressBar bar: return bar.value.ToString(CultureInfo.InvariantCulture);
+                case UIInput input: return input.value;
+                case GameObject go: return go.name + (go.activeSelf ? " active" : " inactive");
+                case string s: return s;
+                case Component c: return c.name + " (" + c.GetType().Name + ")";
+                case IEnumerable list: return "[" + string.Join(", ", list.Cast<object>().Select(Show)) + "]";
+                case IFormattable f: return f.ToString(null, CultureInfo.InvariantCulture);
+                default: return v.ToString();
+            }
+        }
+    }
+}
