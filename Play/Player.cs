@@ -159,7 +159,7 @@ namespace Play
             for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsDefined(typeof(HideInInspector)) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(HideInInspector)) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))) continue;
                     Type ft = f.FieldType;
                     object value = f.GetValue(c);
                     int count = Math.Max(1, indexed.TryGetValue(f, out int n) ? n : 0);
