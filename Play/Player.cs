@@ -202,9 +202,7 @@ namespace Play
             go.transform.SetParent(owner.transform, false);
             if (type == typeof(GameObject)) return go;
             if (type == typeof(Transform)) return go.transform;
-            Component c = go.AddComponent(type);
-            if (GameTypes.Contains(type)) Fill(c);
-            return c;
+            return go.AddComponent(type);
         }
 
         /// <summary>Runs one command line and returns what it printed.</summary>
@@ -414,7 +412,7 @@ namespace Play
             if (type == typeof(object)) return text;
             if (type == typeof(IntPtr)) return new IntPtr(long.Parse(text, CultureInfo.InvariantCulture));
             MethodInfo implicitFrom = type.GetMethods().FirstOrDefault(x => x.Name == "op_Implicit" && x.ReturnType == type
-                && x.GetParameters()[0].ParameterType.IsPrimitive || x.Name == "op_Implicit" && x.ReturnType == type && x.GetParameters()[0].ParameterType == typeof(string));
+                && (x.GetParameters()[0].ParameterType.IsPrimitive || x.GetParameters()[0].ParameterType == typeof(string)));
             if (implicitFrom != null) return implicitFrom.Invoke(null, new[] { Convert(text, implicitFrom.GetParameters()[0].ParameterType) });
             return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }

@@ -948,7 +948,7 @@ namespace UnityEngine
                 .Where(b => !b.destroyed && b.enabled && b.awoken);
         }
 
-        /// <summary>Advances a coroutine to its next wait; true while it has more to run.</summary>
+        /// <summary>Advances a coroutine to its next wait, or to its end.</summary>
         internal static void Step(MonoBehaviour owner, Coroutine c)
         {
             while (!c.done)
