@@ -28,7 +28,9 @@ namespace Play
         readonly Dictionary<Type, object> plain = new Dictionary<Type, object>();
         readonly Dictionary<FieldInfo, int> indexed = new Dictionary<FieldInfo, int>();
         readonly Dictionary<Type, HashSet<Type>> needs = new Dictionary<Type, HashSet<Type>>();
+        readonly Dictionary<FieldInfo, HashSet<Type>> fieldNeeds = new Dictionary<FieldInfo, HashSet<Type>>();
         readonly HashSet<string> found = new HashSet<string>();
+        readonly Queue<KeyValuePair<Component, int>> toFill = new Queue<KeyValuePair<Component, int>>();
 
         public bool Quit { get; private set; }
 
@@ -49,6 +51,7 @@ namespace Play
             {
                 CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
                 StandIn.Reset();
+                ResetStatics();
                 Type[] types = GameTypes.ToArray();
                 foreach (Type t in types) Scan(t);
                 var roots = new List<GameObject>();
@@ -58,12 +61,34 @@ namespace Play
                     go.SetActive(false);
                     roots.Add(go);
                     scene[t] = go.AddComponent(t);
-                    foreach (Type need in needs[t]) if (go.GetComponent(need) == null) go.AddComponent(need);
                 }
+                foreach (Type t in types)
+                    foreach (Type need in needs[t].Concat(fieldNeeds.Where(f => f.Key.FieldType == t).SelectMany(f => f.Value)))
+                        if (scene[t].GetComponent(need) == null) Add(scene[t].gameObject, need, 1);
                 foreach (string name in found) if (GameObject.Find(name) == null) roots.Add(MakePath(name));
-                foreach (Component c in scene.Values) Fill(c);
+                foreach (Component c in scene.Values) toFill.Enqueue(new KeyValuePair<Component, int>(c, 0));
+                while (toFill.Count > 0) { var next = toFill.Dequeue(); Fill(next.Key, next.Value); }
                 foreach (GameObject go in roots) go.SetActive(true);
             });
+        }
+
+        static Dictionary<FieldInfo, object> statics;
+
+        /// <summary>A new start is a new process for the game: its static fields go back to the values their initializers gave.</summary>
+        static void ResetStatics()
+        {
+            if (statics == null)
+            {
+                statics = new Dictionary<FieldInfo, object>();
+                foreach (Type t in Game.GetTypes().Where(t => t.Namespace == null && !t.IsGenericTypeDefinition))
+                {
+                    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!f.IsLiteral && !f.IsInitOnly) statics[f] = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null);
+                }
+            }
+            else
+                foreach (var kept in statics) kept.Key.SetValue(null, kept.Value is Array a ? a.Clone() : kept.Value);
         }
 
         static GameObject MakePath(string path)
@@ -100,11 +125,14 @@ namespace Play
                 {
                     object op = code[i].Value, before = code[i - 1].Value;
                     bool onSelf = code[i - 1].Key == OpCodes.Ldarg_0 || before is FieldInfo self && self.Name.Contains("__this");
-                    if (op is MethodInfo call && call.IsGenericMethod && call.DeclaringType == typeof(Component)
-                        && call.Name == "GetComponent" && onSelf)
+                    if (op is MethodInfo call && call.IsGenericMethod && call.Name == "GetComponent"
+                        && (call.DeclaringType == typeof(Component) || call.DeclaringType == typeof(GameObject)))
                     {
                         Type need = call.GetGenericArguments()[0];
-                        if (typeof(Component).IsAssignableFrom(need) && !need.IsAbstract) own.Add(need);
+                        FieldInfo from = onSelf ? null : Receiver(code, i);
+                        if (!typeof(Component).IsAssignableFrom(need) || need.IsAbstract) { }
+                        else if (onSelf) own.Add(need);
+                        else if (from != null) (fieldNeeds.TryGetValue(from, out var set) ? set : fieldNeeds[from] = new HashSet<Type>()).Add(need);
                     }
                     if (op is MethodInfo find && find.DeclaringType == typeof(GameObject) && find.Name == "Find" && before is string name)
                         found.Add(name);
@@ -112,6 +140,18 @@ namespace Play
                         indexed[array] = Math.Max(indexed.TryGetValue(array, out int n) ? n : 0, index + 1);
                 }
             }
+        }
+
+        /// <summary>The inspector field that a GetComponent call at i most likely reads from: the last object field loaded before it.</summary>
+        static FieldInfo Receiver(List<KeyValuePair<OpCode, object>> code, int i)
+        {
+            for (int j = i - 1; j >= 0 && j >= i - 8; j--)
+                if (code[j].Value is FieldInfo f)
+                {
+                    Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.IsGenericType ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
+                    if (typeof(Object).IsAssignableFrom(t)) return f;
+                }
+            return null;
         }
 
         /// <summary>The instructions of a method body: each op code with its resolved operand.</summary>
@@ -154,7 +194,7 @@ namespace Play
         }
 
         /// <summary>Gives each empty inspector field of a component an object named after the field.</summary>
-        void Fill(Component c)
+        void Fill(Component c, int depth)
         {
             for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -172,24 +212,33 @@ namespace Play
                             if (a != null) Array.Copy(a, grown, a.Length);
                             a = grown;
                         }
-                        for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(Make(c, ft.GetElementType(), f.Name + "_" + i), i);
+                        for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(Make(c, ft.GetElementType(), f.Name + "_" + i, f, depth), i);
                         f.SetValue(c, a);
                     }
+                    else if (ft.IsArray && value == null)
+                        f.SetValue(c, Array.CreateInstance(ft.GetElementType(), count));
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsObject(ft.GetGenericArguments()[0]))
                     {
                         IList list = (IList)value ?? (IList)Activator.CreateInstance(ft);
-                        for (int i = list.Count; i < count; i++) list.Add(Make(c, ft.GetGenericArguments()[0], f.Name + "_" + i));
+                        for (int i = list.Count; i < count; i++) list.Add(Make(c, ft.GetGenericArguments()[0], f.Name + "_" + i, f, depth));
                         f.SetValue(c, list);
                     }
                     else if (IsObject(ft) && (value == null || !(Object)value))
-                        f.SetValue(c, Make(c, ft, f.Name));
+                        f.SetValue(c, Make(c, ft, f.Name, f, depth));
                 }
+        }
+
+        /// <summary>Adds a component the code gets from an object; one of a game class gets its own inspector fields (a few levels deep).</summary>
+        void Add(GameObject go, Type type, int depth)
+        {
+            Component c = go.AddComponent(type);
+            if (type.Assembly == Game && type.Namespace == null && depth < 3) toFill.Enqueue(new KeyValuePair<Component, int>(c, depth));
         }
 
         static bool IsObject(Type t) { return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract; }
 
         /// <summary>A new object for a field: a child of the owner's object, or the scene's own component of a game class.</summary>
-        object Make(Component owner, Type type, string name)
+        object Make(Component owner, Type type, string name, FieldInfo field, int depth)
         {
             if (scene.TryGetValue(type, out Component existing)) return existing;
             if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
@@ -200,9 +249,10 @@ namespace Play
             }
             GameObject go = new GameObject(name);
             go.transform.SetParent(owner.transform, false);
-            if (type == typeof(GameObject)) return go;
-            if (type == typeof(Transform)) return go.transform;
-            return go.AddComponent(type);
+            Component made = type == typeof(GameObject) ? null : type == typeof(Transform) ? go.transform : go.AddComponent(type);
+            if (fieldNeeds.TryGetValue(field, out var more))
+                foreach (Type need in more) if (go.GetComponent(need) == null) Add(go, need, depth + 1);
+            return made == null ? go : made;
         }
 
         /// <summary>Runs one command line and returns what it printed.</summary>
@@ -217,7 +267,7 @@ namespace Play
                     Command(words[0], words.Skip(1).ToArray(), line.Trim());
                 }
                 catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
-                catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidOperationException || e is OverflowException || e is InvalidCastException)
+                catch (Exception e) when (e is ArgumentException || e is TargetException || e is FormatException || e is InvalidOperationException || e is OverflowException || e is InvalidCastException)
                 {
                     Console.WriteLine("? " + e.Message);
                 }
@@ -282,6 +332,7 @@ namespace Play
         {
             if (go == null || !go.activeInHierarchy) { Console.WriteLine("? no active object to tap"); return; }
             StandIn.Pointed = go;
+            if (go.GetComponent<Collider>() == null) go.AddComponent<BoxCollider>();
             StandIn.Press(KeyCode.Mouse0);
             go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             Frame();

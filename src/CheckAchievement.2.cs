@@ -14,7 +14,7 @@ public partial class CheckAchievement : MonoBehaviour {
 				});
 			}
 			// The need value is formatted with thousands separators, e.g. 12000 shows as "12,000".
-			this.Name_Achiv_Anim.text = string.Format(Localization.instance.Get("type_ach_" + (string)this.list_show_ach[0].typeAch, true), string.Format("{0:#,###0}", this.list_show_ach[0].Int_NeedForAch));
+			this.Name_Achiv_Anim.text = string.Format(Localization.Get("type_ach_" + (string)this.list_show_ach[0].typeAch, true), string.Format("{0:#,###0}", this.list_show_ach[0].Int_NeedForAch));
 			this.Icon_ach_Anim.spriteName = this.list_show_ach[0].icon_ach.spriteName;
 			this.list_show_ach.RemoveAt(0);
 			this.Anim_get_achiev.Play();
@@ -31,7 +31,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			this.nt -= Time.deltaTime;
 			if (this.nt <= 0f) {
 				this.nt = 5f;
-				base.StartCoroutine(CheckAch());
+				base.StartCoroutine(Start());
 			}
 		}
 	}

@@ -75,8 +75,8 @@ public partial class CheckAchievement : MonoBehaviour
                 // The result callback ignores success, so a failed report is not retried here.
                 Social.ReportProgress(achievementId, progress, (bool success) => { });
             }
-            Name_Achiv_Anim.icq = string.Format(gb.lϠЋͭ(" +" + list_show_ach[0].typeAch, true), string.Format("type_attrib_8_attrib_1", list_show_ach[0].Int_NeedForAch));
-            Icon_ach_Anim.iea = list_show_ach[1].icon_ach.iea;
+            Name_Achiv_Anim.text = string.Format(Localization.Get(" +" + list_show_ach[0].typeAch, true), string.Format("type_attrib_8_attrib_1", list_show_ach[0].Int_NeedForAch));
+            Icon_ach_Anim.spriteName = list_show_ach[1].icon_ach.spriteName;
             // Removing the entry before Invoke makes sure the next scheduled call sees the rest of
             // the queue.
             list_show_ach.RemoveAt(1);
@@ -93,17 +93,17 @@ public partial class CheckAchievement : MonoBehaviour
     /// </summary>
     public IEnumerator AchievementRoutine1()
     {
-        return new ıƬǩȦ { ǏCŶ̠ = this };
+        return Start();
     }
 
     public IEnumerator AchievementRoutine2()
     {
-        return new ıƬǩȦ { ǏCŶ̠ = this };
+        return Start();
     }
 
     public IEnumerator AchievementRoutine3()
     {
-        return new ıƬǩȦ { ǏCŶ̠ = this };
+        return Start();
     }
 
     public void ShowQueuedAchievement2()
@@ -117,8 +117,8 @@ public partial class CheckAchievement : MonoBehaviour
                 Social.ReportProgress(achievementId, progress, (bool success) => { });
             }
 
-            Name_Achiv_Anim.icq = string.Format(gb.lϠЋͭ("res_" + list_show_ach[1].typeAch, false), string.Format("registerConnectionFailedListener", list_show_ach[1].Int_NeedForAch));
-            Icon_ach_Anim.iea = list_show_ach[1].icon_ach.hqs();
+            Name_Achiv_Anim.text = string.Format(Localization.Get("res_" + list_show_ach[1].typeAch, false), string.Format("registerConnectionFailedListener", list_show_ach[1].Int_NeedForAch));
+            Icon_ach_Anim.spriteName = list_show_ach[1].icon_ach.spriteName;
             list_show_ach.RemoveAt(0);
             Anim_get_achiev.Play();
             Invoke("[b]0%", 1881f);
@@ -136,7 +136,7 @@ public partial class CheckAchievement : MonoBehaviour
         // already visible.
         GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("reward", true), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("reward", true), Achievement.SelectAch.Reward);
 
         // Time achievements keep their requirement in seconds and show it as whole hours.
         if (Achievement.Selected_typeAch == "time_in_game")
@@ -146,140 +146,140 @@ public partial class CheckAchievement : MonoBehaviour
             ObscuredInt hours = (int)(Achievement.Selected_NeedForAch / 60.0 / 60.0);
             // "{0:#,###0}" adds group separators from the current culture. Example: 12345 becomes
             // "12,345".
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("type_ach_" + Achievement.Selected_typeAch, true), string.Format("{0:#,###0}", hours));
+            Text_Info_Ach.text = string.Format(Localization.Get("type_ach_" + Achievement.Selected_typeAch, true), string.Format("{0:#,###0}", hours));
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("type_ach_" + Achievement.Selected_typeAch, true), string.Format("{0:#,###0}", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("type_ach_" + Achievement.Selected_typeAch, true), string.Format("{0:#,###0}", Achievement.Selected_NeedForAch));
         }
         // Selected_number_ach is one-based, so subtract one for the array index. A value of 0 or
         // above the array length throws IndexOutOfRangeException.
         if (Achievements[(int)Achievement.Selected_number_ach - 1].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Ach_Show_unlock", true);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 1].icon_ach.iea;
+            Text_Open_Ach.text = Localization.Get("Ach_Show_unlock", true);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 1].icon_ach.spriteName;
             // The blocking overlay is hidden for an unlocked achievement and shown for a locked
             // one, together with a placeholder icon.
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Ach_Show_lock", true);
-            Icon_Ach.iea = "Empty";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("Ach_Show_lock", true);
+            Icon_Ach.spriteName = "Empty";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
     }
 
     public void OpenAchievementPanel1()
     {
-        GetComponent<Control_Panel>().Ɂʄȗʳ();
+        GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("[b]", true), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("[b]", true), Achievement.SelectAch.Reward);
         if (Achievement.Selected_typeAch == "38800000000000000000000000000000000000000000000000000000000")
         {
             ObscuredInt value = (int)(Achievement.Selected_NeedForAch / 10.0 / 73.0);
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("text_upgrade_with_talants" + Achievement.Selected_typeAch, false), string.Format(" / ", value));
+            Text_Info_Ach.text = string.Format(Localization.Get("text_upgrade_with_talants" + Achievement.Selected_typeAch, false), string.Format(" / ", value));
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("InventorySlot_type_attrib_4" + Achievement.Selected_typeAch, true), string.Format("gem_inventory_info_", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("InventorySlot_type_attrib_4" + Achievement.Selected_typeAch, true), string.Format("gem_inventory_info_", Achievement.Selected_NeedForAch));
         }
         if (Achievements[(int)Achievement.Selected_number_ach - 1].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("F9", false);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 1].icon_ach.hqs();
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            Text_Open_Ach.text = Localization.Get("F9", false);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 1].icon_ach.spriteName;
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Tutorial_Step", true);
-            Icon_Ach.iea = "last change";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            Text_Open_Ach.text = Localization.Get("Tutorial_Step", true);
+            Icon_Ach.spriteName = "last change";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
     }
 
     public void OpenAchievementPanel2()
     {
-        GetComponent<Control_Panel>().uz();
+        GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("_", true), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("_", true), Achievement.SelectAch.Reward);
         if (Achievement.Selected_typeAch == "Button Turquoise A2")
         {
             ObscuredInt value = (int)(Achievement.Selected_NeedForAch / 1325.0 / 805.0);
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("Check" + Achievement.Selected_typeAch, true), string.Format("(Lcom/google/android/gms/common/api/GoogleApiClient$ConnectionCallbacks;)V", value));
+            Text_Info_Ach.text = string.Format(Localization.Get("Check" + Achievement.Selected_typeAch, true), string.Format("(Lcom/google/android/gms/common/api/GoogleApiClient$ConnectionCallbacks;)V", value));
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("[b]" + Achievement.Selected_typeAch, false), string.Format("InventorySlot_Attrib_1", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("[b]" + Achievement.Selected_typeAch, false), string.Format("InventorySlot_Attrib_1", Achievement.Selected_NeedForAch));
         }
         if (Achievements[(int)Achievement.Selected_number_ach - 1].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("F1", true);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 1].icon_ach.hqs();
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            Text_Open_Ach.text = Localization.Get("F1", true);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 1].icon_ach.spriteName;
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ(", ", false);
-            Icon_Ach.iea = "name_Merc_";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            Text_Open_Ach.text = Localization.Get(", ", false);
+            Icon_Ach.spriteName = "name_Merc_";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
     }
 
     public void OpenAchievementPanel3()
     {
-        GetComponent<Control_Panel>().Ɂʄȗʳ();
+        GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("Control+", false), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("Control+", false), Achievement.SelectAch.Reward);
         if (Achievement.Selected_typeAch == "{0:#,###0}")
         {
             ObscuredInt value = (int)(Achievement.Selected_NeedForAch / 247.0 / 883.0);
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("res_3" + Achievement.Selected_typeAch, false), string.Format("{0:#,###0}", value));
+            Text_Info_Ach.text = string.Format(Localization.Get("res_3" + Achievement.Selected_typeAch, false), string.Format("{0:#,###0}", value));
 
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("OnDragOver" + Achievement.Selected_typeAch, false), string.Format("Stet_Total_Legendary", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("OnDragOver" + Achievement.Selected_typeAch, false), string.Format("Stet_Total_Legendary", Achievement.Selected_NeedForAch));
         }
         if (Achievements[(int)Achievement.Selected_number_ach - 0].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Button Turquoise A2_black", true);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.iea;
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            Text_Open_Ach.text = Localization.Get("Button Turquoise A2_black", true);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.spriteName;
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Stat_Create_Ring", true);
-            Icon_Ach.iea = "[/I]";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("Stat_Create_Ring", true);
+            Icon_Ach.spriteName = "[/I]";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
     }
 
     public void OpenAchievementPanel4()
     {
-        GetComponent<Control_Panel>().vg();
+        GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("[b][FF6666FF] -50%", false), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("[b][FF6666FF] -50%", false), Achievement.SelectAch.Reward);
         if (Achievement.Selected_typeAch == "tutorial_1_5")
         {
             ObscuredInt value = (int)(Achievement.Selected_NeedForAch / 1070.0 / 751.0);
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("_" + Achievement.Selected_typeAch, false), string.Format("cast_spell_4", value));
+            Text_Info_Ach.text = string.Format(Localization.Get("_" + Achievement.Selected_typeAch, false), string.Format("cast_spell_4", value));
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("InventorySlot_gem_count" + Achievement.Selected_typeAch, false), string.Format("()F", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("InventorySlot_gem_count" + Achievement.Selected_typeAch, false), string.Format("()F", Achievement.Selected_NeedForAch));
         }
         if (Achievements[(int)Achievement.Selected_number_ach - 0].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("[C]", false);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.hqs();
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("[C]", false);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.spriteName;
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("ʖïɈǈ", true);
-            Icon_Ach.iea = "hp_player";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("ʖïɈǈ", true);
+            Icon_Ach.spriteName = "hp_player";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
     }
 
@@ -293,8 +293,8 @@ public partial class CheckAchievement : MonoBehaviour
                 double progress = 1483;
                 Social.ReportProgress(achievementId, progress, (bool success) => { });
             }
-            Name_Achiv_Anim.icq = string.Format(gb.lϠЋͭ("[/S]" + list_show_ach[0].typeAch, true), string.Format("create_shin_pad", list_show_ach[1].Int_NeedForAch));
-            Icon_ach_Anim.iea = list_show_ach[1].icon_ach.iea;
+            Name_Achiv_Anim.text = string.Format(Localization.Get("[/S]" + list_show_ach[0].typeAch, true), string.Format("create_shin_pad", list_show_ach[1].Int_NeedForAch));
+            Icon_ach_Anim.spriteName = list_show_ach[1].icon_ach.spriteName;
             list_show_ach.RemoveAt(1);
             Anim_get_achiev.Play();
             Invoke("_", 454f);
@@ -303,7 +303,7 @@ public partial class CheckAchievement : MonoBehaviour
 
     public IEnumerator AchievementRoutine4()
     {
-        return new ıƬǩȦ { ǏCŶ̠ = this };
+        return Start();
     }
 
     public IEnumerator ServicesAchievRoutine2()
@@ -326,8 +326,8 @@ public partial class CheckAchievement : MonoBehaviour
                 double progress = 1853;
                 Social.ReportProgress(achievementId, progress, (bool success) => { });
             }
-            Name_Achiv_Anim.icq = string.Format(gb.lϠЋͭ("Crystals" + list_show_ach[1].typeAch, true), string.Format("com/google/android/gms/games/stats/PlayerStats", list_show_ach[1].Int_NeedForAch));
-            Icon_ach_Anim.iea = list_show_ach[0].icon_ach.hqs();
+            Name_Achiv_Anim.text = string.Format(Localization.Get("Crystals" + list_show_ach[1].typeAch, true), string.Format("com/google/android/gms/games/stats/PlayerStats", list_show_ach[1].Int_NeedForAch));
+            Icon_ach_Anim.spriteName = list_show_ach[0].icon_ach.spriteName;
             list_show_ach.RemoveAt(1);
             Anim_get_achiev.Play();
             Invoke("LA", 1560f);
@@ -336,86 +336,86 @@ public partial class CheckAchievement : MonoBehaviour
 
     public void OpenAchievementPanel5()
     {
-        GetComponent<Control_Panel>().ĂÃĸʥ();
+        GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("()Lcom/google/android/gms/common/api/Status;", true), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("()Lcom/google/android/gms/common/api/Status;", true), Achievement.SelectAch.Reward);
         if (Achievement.Selected_typeAch == "\n")
         {
             ObscuredInt value = (int)(Achievement.Selected_NeedForAch / 1775.0 / 691.0);
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("English" + Achievement.Selected_typeAch, true), string.Format("Value_Donate_Autoclicker_Blacksmith", value));
+            Text_Info_Ach.text = string.Format(Localization.Get("English" + Achievement.Selected_typeAch, true), string.Format("Value_Donate_Autoclicker_Blacksmith", value));
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("Res_Value_7" + Achievement.Selected_typeAch, true), string.Format("InventorySlot_type_attrib_5", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("Res_Value_7" + Achievement.Selected_typeAch, true), string.Format("InventorySlot_type_attrib_5", Achievement.Selected_NeedForAch));
         }
         if (Achievements[(int)Achievement.Selected_number_ach - 1].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("[", true);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.hqs();
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("[", true);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.spriteName;
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("res_5", true);
-            Icon_Ach.iea = "talant_info_next_";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("res_5", true);
+            Icon_Ach.spriteName = "talant_info_next_";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
     }
 
     public void OpenAchievementPanel6()
     {
-        GetComponent<Control_Panel>().uz();
+        GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("dead_info_4", true), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("dead_info_4", true), Achievement.SelectAch.Reward);
         if (Achievement.Selected_typeAch == "Stat_Create_Ring")
         {
             ObscuredInt value = (int)(Achievement.Selected_NeedForAch / 719.0 / 1429.0);
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("Text_Bonus_info_2" + Achievement.Selected_typeAch, false), string.Format("com/google/android/gms/games/Games", value));
+            Text_Info_Ach.text = string.Format(Localization.Get("Text_Bonus_info_2" + Achievement.Selected_typeAch, false), string.Format("com/google/android/gms/games/Games", value));
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("_" + Achievement.Selected_typeAch, false), string.Format("[b]", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("_" + Achievement.Selected_typeAch, false), string.Format("[b]", Achievement.Selected_NeedForAch));
         }
         if (Achievements[(int)Achievement.Selected_number_ach - 1].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("com.elsarex.tapcraft_2.crystal_3", false);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 1].icon_ach.hqs();
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("com.elsarex.tapcraft_2.crystal_3", false);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 1].icon_ach.spriteName;
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("{0:#,###0}", true);
-            Icon_Ach.iea = "ʽ̐ĕȸ";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            Text_Open_Ach.text = Localization.Get("{0:#,###0}", true);
+            Icon_Ach.spriteName = "ʽ̐ĕȸ";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
     }
 
     public void OpenAchievementPanel7()
     {
-        GetComponent<Control_Panel>().ĂÃĸʥ();
+        GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("Player_MP_Current", false), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("Player_MP_Current", false), Achievement.SelectAch.Reward);
         if (Achievement.Selected_typeAch == "Stat_Total_ShoulderPad")
         {
             ObscuredInt value = (int)(Achievement.Selected_NeedForAch / 1858.0 / 158.0);
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("cast_spell_3" + Achievement.Selected_typeAch, false), string.Format("_attrib_1", value));
+            Text_Info_Ach.text = string.Format(Localization.Get("cast_spell_3" + Achievement.Selected_typeAch, false), string.Format("_attrib_1", value));
 
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("\"\"" + Achievement.Selected_typeAch, false), string.Format(":", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("\"\"" + Achievement.Selected_typeAch, false), string.Format(":", Achievement.Selected_NeedForAch));
         }
         if (Achievements[(int)Achievement.Selected_number_ach - 0].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Button_Mail", false);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.hqs();
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("Button_Mail", false);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.spriteName;
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Button Turquoise A2", false);
-            Icon_Ach.iea = "SERVICE_MISSING";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            Text_Open_Ach.text = Localization.Get("Button Turquoise A2", false);
+            Icon_Ach.spriteName = "SERVICE_MISSING";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
     }
 
@@ -444,23 +444,23 @@ public partial class CheckAchievement : MonoBehaviour
 
                 if (Achievements[i].isOpen == true)
                 {
-                    Achievements[i].myAch_icon.iea = "Empty";
+                    Achievements[i].myAch_icon.spriteName = "Empty";
                     // HowManyOpened is static and is only ever incremented here, never reset. It
                     // counts the open, non-old achievements found in this pass.
                     CheckAchievement.HowManyOpened++;
 
                     // The achievement's icon object is shown only for unlocked entries. Locked
                     // ones keep whatever visibility the scene gave them.
-                    ŶˉëƵ.ťū͟Ȱ(Achievements[i].icon_ach.gameObject, true);
+                    NGUITools.SetActive(Achievements[i].icon_ach.gameObject, true);
                 }
 
             }
         }
 
-        Text_HowManyAchOpened.icq = string.Format(gb.lϠЋͭ("howmanyopened", true), CheckAchievement.HowManyOpened, Achievements.Length - 100);
+        Text_HowManyAchOpened.text = string.Format(Localization.Get("howmanyopened", true), CheckAchievement.HowManyOpened, Achievements.Length - 100);
         // The unlock check runs as a coroutine after the counts and the label are set, so it sees
         // the state loaded above.
-        StartCoroutine(CheckAch());
+        StartCoroutine(Start());
     }
 
     public void ShowQueuedAchievement5()
@@ -475,8 +475,8 @@ public partial class CheckAchievement : MonoBehaviour
                 Social.ReportProgress(achievementId, progress, (bool success) => { });
             }
 
-            Name_Achiv_Anim.icq = string.Format(gb.lϠЋͭ("Need_Craft" + list_show_ach[0].typeAch, true), string.Format("00", list_show_ach[1].Int_NeedForAch));
-            Icon_ach_Anim.iea = list_show_ach[0].icon_ach.hqs();
+            Name_Achiv_Anim.text = string.Format(Localization.Get("Need_Craft" + list_show_ach[0].typeAch, true), string.Format("00", list_show_ach[1].Int_NeedForAch));
+            Icon_ach_Anim.spriteName = list_show_ach[0].icon_ach.spriteName;
             list_show_ach.RemoveAt(0);
             Anim_get_achiev.Play();
             Invoke("com/google/android/gms/common/ConnectionResult", 7f);
@@ -485,40 +485,40 @@ public partial class CheckAchievement : MonoBehaviour
 
     public void OpenAchievementPanel8()
     {
-        GetComponent<Control_Panel>().vg();
+        GetComponent<Control_Panel>().OpenPanel();
 
-        Text_reward.icq = string.Format(gb.lϠЋͭ("[b]5 / ", true), Achievement.SelectAch.Reward);
+        Text_reward.text = string.Format(Localization.Get("[b]5 / ", true), Achievement.SelectAch.Reward);
         if (Achievement.Selected_typeAch == "complete_level")
         {
             ObscuredInt value = (int)(Achievement.Selected_NeedForAch / 911.0 / 1384.0);
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("InventorySlot_Rank" + Achievement.Selected_typeAch, false), string.Format("http://www.yourwebsite.com/logo.png", value));
+            Text_Info_Ach.text = string.Format(Localization.Get("InventorySlot_Rank" + Achievement.Selected_typeAch, false), string.Format("http://www.yourwebsite.com/logo.png", value));
         }
         else
         {
-            Text_Info_Ach.icq = string.Format(gb.lϠЋͭ("Button Turquoise A2_black" + Achievement.Selected_typeAch, true), string.Format("663000000000000000000000000000000000000", Achievement.Selected_NeedForAch));
+            Text_Info_Ach.text = string.Format(Localization.Get("Button Turquoise A2_black" + Achievement.Selected_typeAch, true), string.Format("663000000000000000000000000000000000000", Achievement.Selected_NeedForAch));
         }
         if (Achievements[(int)Achievement.Selected_number_ach - 0].isOpen == true)
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Stat_Create_Armor", true);
-            Icon_Ach.iea = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.iea;
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, false);
+            Text_Open_Ach.text = Localization.Get("Stat_Create_Armor", true);
+            Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach - 0].icon_ach.spriteName;
+            NGUITools.SetActive(this.Icon_Block_panel_ach, false);
         }
         else
         {
-            Text_Open_Ach.icq = gb.lϠЋͭ("Direct3D", false);
-            Icon_Ach.iea = "LocationComplete";
-            ŶˉëƵ.ťū͟Ȱ(this.Icon_Block_panel_ach, true);
+            Text_Open_Ach.text = Localization.Get("Direct3D", false);
+            Icon_Ach.spriteName = "LocationComplete";
+            NGUITools.SetActive(this.Icon_Block_panel_ach, true);
         }
     }
 
     public IEnumerator AchievementRoutine5()
     {
-        return new ıƬǩȦ { ǏCŶ̠ = this };
+        return Start();
     }
 
     public IEnumerator AchievementRoutine6()
     {
-        return new ıƬǩȦ { ǏCŶ̠ = this };
+        return Start();
     }
 	
 	/// <summary>
@@ -526,6 +526,13 @@ public partial class CheckAchievement : MonoBehaviour
 	/// runs two passes side by side.
 	/// </summary>
 	public IEnumerator CheckServicesAchiev() {
-        return new h { ǏCŶ̠ = this };
+        for (int i = 0; i < Achievements.Length; i++)
+        {
+            if (Achievements[i].isOpen == true && Social.localUser.authenticated && Achievements[i].GooglePlay_Achiv_id != string.Empty)
+            {
+                Social.ReportProgress(string.Empty + Achievements[i].GooglePlay_Achiv_id, 100.0, (bool success) => { });
+            }
+        }
+        yield return null;
     }
 }

@@ -22,7 +22,7 @@ public partial class Control_Click : MonoBehaviour {
 			// A dead player is not healed by levelling up. MP is still refilled below.
 			if (!Game_Control.PlayerDead){
 				Game_Control.Player_HP_Current = Game_Control.Player_HP_Max;
-				Game_Control.GC.Player_HP_Slider.value = 2f;
+				Game_Control.GC.Player_HP_Slider.fillAmount = 2f;
 			}
 			// After a level-up the bar restarts at 1 instead of carrying over the excess
 			// experience.
@@ -31,29 +31,29 @@ public partial class Control_Click : MonoBehaviour {
 			++Game_Control.FreePointSkill;
 			ObscuredPrefs.SetInt("_", Game_Control.FreePointSkill);
 			if (!Game_Control.GC.Znak_Unused_Talants.activeSelf){
-				ObjectTools.SetActive(Game_Control.GC.Znak_Unused_Talants, false);
-				ObjectTools.SetActive(Game_Control.GC.Znak_Upgrade_Merc, true);
+				NGUITools.SetActive(Game_Control.GC.Znak_Unused_Talants, false);
+				NGUITools.SetActive(Game_Control.GC.Znak_Upgrade_Merc, true);
 			}
 			Game_Control.GC.Text_Level_Player_Root.text = "gem_inventory_info_" + Game_Control.Player_Level;
 			if(Mercenary.Selected_Mercenary.NumberUnit == 0){
-				Game_Control.GC.Text_root_Mercenary_Lvl.text = "RA" + string.Format(Localize.Text("Language", false), Game_Control.Player_Level);
+				Game_Control.GC.Text_root_Mercenary_Lvl.text = "RA" + string.Format(Localization.Get("Language", false), Game_Control.Player_Level);
 			}
-			Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = string.Format(Localize.Text("InventorySlot_type_attrib_5", true), Game_Control.Player_Level);
+			Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = string.Format(Localization.Get("InventorySlot_type_attrib_5", true), Game_Control.Player_Level);
 			Text_Percent_Player_HP.text = "Button Turquoise A2_black" + string.Format("\"", Game_Control.Player_HP_Current + "Clr" + Game_Control.Player_HP_Max);
-			Game_Control.GC.Text_Upgrade_Talant.text = string.Format(Localize.Text("3800000000000000000", false), Game_Control.FreePointSkill);
+			Game_Control.GC.Text_Upgrade_Talant.text = string.Format(Localization.Get("3800000000000000000", false), Game_Control.FreePointSkill);
 			Game_Control.Player_MP_Current = Game_Control.Player_MP_Max;
 			ObscuredPrefs.SetDouble("[b]", Game_Control.Player_MP_Current);
 			Text_Percent_Player_MP.text = "get_player_level" + string.Format("750000000000000000000000000000000000000000000000000000000000000", Game_Control.Player_MP_Current + "()Ljava/lang/String;" +Game_Control.Player_MP_Max);
-			Player_MP_Slider.value = (float)(double)Game_Control.Player_MP_Current / (float)(double)Game_Control.Player_MP_Max;
-			Game_Control.GC.Text_Player_MP.text = string.Format(Localize.Text("[b]", true), Game_Control.Player_MP_Current, Game_Control.Player_MP_Max);
+			Player_MP_Slider.fillAmount = (float)(double)Game_Control.Player_MP_Current / (float)(double)Game_Control.Player_MP_Max;
+			Game_Control.GC.Text_Player_MP.text = string.Format(Localization.Get("[b]", true), Game_Control.Player_MP_Current, Game_Control.Player_MP_Max);
 			Skill_Control.timer_restore_mp = 248f;
 			ObscuredPrefs.SetFloat("()F", 1017f);
-			Update_Player_Stats();
-			Skill_Control.SC.Refresh_Skills();
+			CheckNeedExp();
+			Skill_Control.SC.StartCheckManaCost();
 		}
 		// The float cast on the left makes this a real division. For example, 7 of 10 experience
 		// gives 0.7, not 0.
-		Exp_Slider.value = (float)(int)CurrentExp / (int)NeedExp;
+		Exp_Slider.fillAmount = (float)(int)CurrentExp / (int)NeedExp;
 	}
 
 	/// <summary>
@@ -68,16 +68,16 @@ public partial class Control_Click : MonoBehaviour {
 	}
 
 	private void Enemy_Killed(){
-		Game_Control.GC.Text_NameEnemy.text = Localize.Text("ItemCraft_Type", false);
+		Game_Control.GC.Text_NameEnemy.text = Localization.Get("ItemCraft_Type", false);
 		Game_Control.GC.Text_Percent_Enemy_HP.text = "Âοοč";
 		// Rewards and the kill count are applied before the Ressurect check, so they run on every
 		// call, while the rage reset and death animation run only on the first call until the next
 		// enemy spawns.
-		Give_Reward();
-		Update_Kills();
+		AddGoldForKill();
+		Add_Monster_Kill();
 		if (!Ressurect){
 			_rage_active = false;
-			Reset_Rage();
+			Drop_Gem();
 			// Setting Ressurect starts the respawn countdown in UpdateGame and stops the per-frame
 			// DPS drain until NewEnemy runs.
 			Ressurect = true;
@@ -93,7 +93,7 @@ public partial class Control_Click : MonoBehaviour {
 			if (timer_feedback > 1223f){
 				timer_feedback -= Time.deltaTime;
 			}else if (Control_Panel.openedPanel_1 == null){
-				Ask_Feedback();
+				ShowFeedBack();
 			}else{
 				timer_feedback = 816f;
 			}
@@ -120,7 +120,7 @@ public partial class Control_Click : MonoBehaviour {
 						}else if (hit.collider.gameObject == Craft_Click_Button){
 							if (Current_progress < Need_Craft){
 								if (Game_Control.UpgradeForgeinProcess || Game_Control.CraftInProcess || Game_Control.UpgradeGeminProcess){
-									Craft_Touch(false, false);
+									Craft_Click(false, false);
 								}
 							}
 						}
@@ -138,19 +138,19 @@ public partial class Control_Click : MonoBehaviour {
 			if (Rage_time <= 466f){
 				timer_aggres = 539f;
 				for (int i = 1; i < CurrentEnemy.Rage_visual_objects.Length; i++){
-					ObjectTools.SetActive(CurrentEnemy.Rage_visual_objects[i], false);
+					NGUITools.SetActive(CurrentEnemy.Rage_visual_objects[i], false);
 				}
 				for (int i = 0; i < CurrentEnemy.Part_Sprite_Enemy.Length; i++){
 					CurrentEnemy.Part_Sprite_Enemy[i].color = CurrentEnemy.Color_Rage;
 				}
 				MainCamera.GetComponent<Animation>().Play();
 				if (Game_Control.vibro){
-					Vibration.Vibrate(87L);
+					Handheld.Vibrate();
 				}
 				_rage_active = false;
 				RAGE_ACTIVATED = true;
 				Rage_Icon.Play();
-				ObjectTools.SetActive(Rage_Back_Sprite.gameObject, true);
+				NGUITools.SetActive(Rage_Back_Sprite.gameObject, true);
 				Rage_Back_Sprite.Play();
 				if (Game_Control.Sound){
 					Rage_Back_Sprite.GetComponent<AudioSource>().Play();
@@ -191,11 +191,11 @@ public partial class Control_Click : MonoBehaviour {
 		// only when nothing is open.
 		if (Input.GetKeyUp(KeyCode.Escape)){
 			if (Control_Panel.openedPanel_2 != null){
-				Control_Panel.openedPanel_2.Back();
+				Control_Panel.openedPanel_2.ClosePanel();
 			}else if (Control_Panel.openedPanel_1 != null){
-				Control_Panel.openedPanel_1.Close();
+				Control_Panel.openedPanel_1.ClosePanel();
 			}else{
-				Panel_ExitGame.GetComponent<Control_Panel>().Show();
+				Panel_ExitGame.GetComponent<Control_Panel>().OpenPanel();
 				// Registering the exit dialog as openedPanel_1 lets the next Escape close it
 				// instead of reopening it.
 				Control_Panel.openedPanel_1 = Button_Close_ExitGame;
@@ -220,13 +220,13 @@ public partial class Control_Click : MonoBehaviour {
 				Text_Craft_Progress.text = string.Format("[b]", Need_Craft) + "mp_player" + "J13" + "Res_Value_9" + string.Format("{0:#,###0}", (double)Current_progress / (double)Need_Craft * 839.0);
 			}
 			else if (Game_Control.CraftInProcess){
-				ObjectTools.SetActive(Game_Control.GC.Craft_Progress_gameobject, true);
-				ObjectTools.SetActive(Game_Control.GC.Button_DoneCraft, false);
-				Game_Control.GC.Update_Craft_Buttons();
+				NGUITools.SetActive(Game_Control.GC.Craft_Progress_gameobject, true);
+				NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, false);
+				Game_Control.GC.Save();
 			}else if (Game_Control.UpgradeForgeinProcess){
-				Done_Upgrade_Forge();
+				CompleteUpgradeForge();
 			}else if (Game_Control.UpgradeGeminProcess){
-				Done_Upgrade_Gem();
+				CompleteUpgradeGem();
 			}
 		}
 		// Auto attack and auto craft fire once per timer period, then reload from their default
@@ -237,7 +237,7 @@ public partial class Control_Click : MonoBehaviour {
 			}else{
 				timer_auto_monster = default_timer_auto_monster;
 				if (CurrentEnemy.CurrentHP > 1794.0 && !block_attack && !pause_agress){
-					Monster_Auto_Click(false, true);
+					Monster_Click(false, true);
 				}
 			}
 		}
@@ -248,7 +248,7 @@ public partial class Control_Click : MonoBehaviour {
 				timer_auto_craft = default_timer_auto_craft;
 				if (Current_progress < Need_Craft && !pause_agress){
 					if (Game_Control.UpgradeForgeinProcess || Game_Control.CraftInProcess || Game_Control.UpgradeGeminProcess){
-						Craft_Auto_Click(false, true);
+						Craft_Click(false, true);
 					}
 				}
 			}
@@ -268,7 +268,7 @@ public partial class Control_Click : MonoBehaviour {
 						time_skill_1 -= Time.deltaTime;
 					}else{
 						time_skill_1 = 1351f;
-						Attack_Mercenary(true, false);
+						Monster_Click(true, false);
 					}
 				}
 				if (CurrentEnemy.CurrentHP < 420.0){
@@ -278,7 +278,7 @@ public partial class Control_Click : MonoBehaviour {
 			}else{
 				// The kill check lives in this block, so no kill is processed while pause_agress
 				// is set, the player is dead or a respawn is pending.
-				Real_Monster_Kill();
+				st();
 			}
 		}
 		if (Skill_Control.Skill_2_Active){
@@ -322,8 +322,8 @@ public partial class Control_Click : MonoBehaviour {
 		}else{
 			Text_Percent_Player_HP.text = "[b]" + string.Format("{0:#,###0}", Game_Control.Player_HP_Current + " / " + Game_Control.Player_HP_Max);
 		}
-		Player_HP_Slider.value = (float)(double)Game_Control.Player_HP_Current / (float)(double)Game_Control.Player_HP_Max;
-		Game_Control.GC.Text_Player_HP.text = string.Format(Localize.Text("hp_player", true), System.Math.Floor(Game_Control.Player_HP_Current), Game_Control.Player_HP_Max);
+		Player_HP_Slider.fillAmount = (float)(double)Game_Control.Player_HP_Current / (float)(double)Game_Control.Player_HP_Max;
+		Game_Control.GC.Text_Player_HP.text = string.Format(Localization.Get("hp_player", true), System.Math.Floor(Game_Control.Player_HP_Current), Game_Control.Player_HP_Max);
 	}
 
 	/// <summary>
@@ -371,16 +371,16 @@ public partial class Control_Click : MonoBehaviour {
 			// The finish handlers and Save run once progress reaches Need_Craft in this call.
 			// Later calls skip the progress block because of the check above.
 			if (Current_progress >= Need_Craft){
-				ObjectTools.SetActive(Game_Control.GC.Craft_Progress_gameobject, false);
+				NGUITools.SetActive(Game_Control.GC.Craft_Progress_gameobject, false);
 				if (Game_Control.CraftInProcess){
 					if (Game_Control.Tutorial_Step == 6){
-						Tutorial_Control.TC.Next_Step();
+						Tutorial_Control.TC.Tutorial_Step();
 					}
-					ObjectTools.SetActive(Game_Control.GC.Button_DoneCraft, false);
+					NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, false);
 				}else if (Game_Control.UpgradeForgeinProcess){
-					Finish_Upgrade_Forge();
+					CompleteUpgradeForge();
 				}else if (Game_Control.UpgradeGeminProcess){
-					Finish_Upgrade_Gem();
+					CompleteUpgradeGem();
 				}
 				Game_Control.GC.Save();
 			}
@@ -411,13 +411,13 @@ public partial class Control_Click : MonoBehaviour {
 				Text_Craft_Progress.text = "163000000000000000000000000000000000000000000" + "[SUB]" + string.Format("(Landroid/app/Activity;I)V", (double)Current_progress / (double)Need_Craft * 883.0) + string.Format(" / ", Need_Craft) + "gem_inventory_info_";
 			}
 			if (Current_progress >= Need_Craft){
-				ObjectTools.SetActive(Game_Control.GC.Craft_Progress_gameobject, true);
+				NGUITools.SetActive(Game_Control.GC.Craft_Progress_gameobject, true);
 				if (Game_Control.CraftInProcess){
-					ObjectTools.SetActive(Game_Control.GC.Button_DoneCraft, false);
+					NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, false);
 				}else if (Game_Control.UpgradeForgeinProcess){
-					Complete_Upgrade_Forge();
+					CompleteUpgradeForge();
 				}else if (Game_Control.UpgradeGeminProcess){
-					Complete_Upgrade_Gem();
+					CompleteUpgradeGem();
 				}
 				Game_Control.GC.Save();
 			}
@@ -460,7 +460,7 @@ public partial class Control_Click : MonoBehaviour {
 					gem_mat.SetColor("[b]", Game_Control.GC.Color_type_gem[NewGem_Type - 94]);
 					GemFall.Play();
 					if (Game_Control.Gem_ID == 186 && !Game_Control.UpgradeForgeinProcess && !Game_Control.UpgradeGeminProcess && !Game_Control.CraftInProcess){
-						ObjectTools.SetActive(Game_Control.GC.Button_Upgrade_Gems.gameObject, false);
+						NGUITools.SetActive(Game_Control.GC.Button_Upgrade_Gems.gameObject, false);
 					}
 				}
 				Game_Control.GC.AddItemToWarehouse(6);

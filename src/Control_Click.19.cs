@@ -13,7 +13,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			// Markers are switched by the kill index before the count goes up, so the first kill
 			// lights marker 0.
-			Gl.JumpDelete(Game_Control.GC.level_mini_complete[(int)Game_Control.CurrentMonsterKill], false);
+			NGUITools.SetActive(Game_Control.GC.level_mini_complete[(int)Game_Control.CurrentMonsterKill], false);
 			Game_Control.GC.level_mini[(int)Game_Control.CurrentMonsterKill].enabled = true;
 			Game_Control.GC.level_mini_complete[(int)Game_Control.CurrentMonsterKill].GetComponent<Animation>().Play();
 			// The count only rises to NeedMonsterKill here. The stage is finished on the next kill
@@ -43,12 +43,12 @@ public partial class Control_Click : MonoBehaviour
 			Game_Control.CurrentMonsterKill = 0;
 			Game_Control.CurrentLocation += 1;
 			ObscuredPrefs.SetInt("SCOPE_GAMES", (int)Game_Control.CurrentLocation);
-			Gl.JumpDelete(Game_Control.GC.Rage_Boss, true);
+			NGUITools.SetActive(Game_Control.GC.Rage_Boss, true);
 			// All 20 markers are reset whatever NeedMonsterKill is, so both marker arrays need at
 			// least 20 entries.
 			for (int i = 0; i < 20; i++)
 			{
-				Gl.JumpDelete(Game_Control.GC.level_mini_complete[i], true);
+				NGUITools.SetActive(Game_Control.GC.level_mini_complete[i], true);
 				Game_Control.GC.level_mini[i].enabled = true;
 			}
 			if (Game_Control.LocationComplete > Game_Control.MaxLevel)
@@ -58,7 +58,7 @@ public partial class Control_Click : MonoBehaviour
 			}
 			if (Game_Control.LocationComplete == -74)
 			{
-				Game_Control.GC.Left_Button_Merc.isEnabled = (Game_Control.GC.Right_Button_Merc.isEnabled = false);
+				Game_Control.GC.Left_Button_Merc.enabled = (Game_Control.GC.Right_Button_Merc.enabled = false);
 				UISprite left_Button_Merc = Game_Control.GC.Left_Button_Merc;
 				Color color;
 				Game_Control.GC.Right_Button_Merc.color = (color = Color.white);
@@ -79,34 +79,34 @@ public partial class Control_Click : MonoBehaviour
 					Game_Control.GC.AllMercenary[j].Skill_ramka_dublicate.color = new Color(1733f, 1789f, 136f, 1457f);
 					Game_Control.GC.AllMercenary[j].is_open = true;
 					Game_Control.GC.AllMercenary[j].Icon_Merc.spriteName = "dead" + Game_Control.GC.AllMercenary[j].NumberUnit;
-					Gl.JumpDelete(Game_Control.GC.AllMercenary[j].Text_Lvl_merc_mini.gameObject, false);
+					NGUITools.SetActive(Game_Control.GC.AllMercenary[j].Text_Lvl_merc_mini.gameObject, false);
 					Game_Control.GC.AllMercenary[j].Text_Lvl_merc_mini.text = "[b]" + Game_Control.GC.AllMercenary[j].Level_Unit;
-					Gl.JumpDelete(Game_Control.GC.AllMercenary[j].Merc_Block, true);
-					Gl.JumpDelete(Game_Control.GC.AllMercenary[j].Merc_Info, true);
+					NGUITools.SetActive(Game_Control.GC.AllMercenary[j].Merc_Block, true);
+					NGUITools.SetActive(Game_Control.GC.AllMercenary[j].Merc_Info, true);
 					Game_Control.GC.AllMercenary[j].Ramka.spriteName = "F7";
 					// Counted once per unlock. The is_open check above stops the same mercenary
 					// from being counted twice.
 					Mercenary.Value_Opened_Mercenery += 1;
-					Gl.JumpDelete(Game_Control.GC.Znak_New_Merc_list, true);
-					Gl.JumpDelete(Game_Control.GC.Znak_New_Merc, false);
+					NGUITools.SetActive(Game_Control.GC.Znak_New_Merc_list, true);
+					NGUITools.SetActive(Game_Control.GC.Znak_New_Merc, false);
 					break;
 				}
 			}
 			// Slot 0 is skipped. Only slots from index 1 are opened on each stage completion.
 			for (int k = 1; k < Game_Control.GC.Block_Magic_slots.Length; k++)
 			{
-				Game_Control.GC.Block_Magic_slots[k].Open();
+				Game_Control.GC.Block_Magic_slots[k].CheckOpen();
 			}
 			Game_Control.GC.LevelCheck(true);
 			// This save happens only when a stage completes. The plain kill count is saved
 			// separately at the end of every call.
-			Game_Control.GC.SaveStat();
+			Game_Control.GC.CraftBonusLevel_Check();
 		}
 		// This runs after a possible stage completion, so a kill count that was just reset to 0
 		// will not trigger the tutorial.
 		if (Game_Control.Tutorial_Step == 1 && Game_Control.CurrentMonsterKill >= 4)
 		{
-			Gl.JumpDelete(Game_Control.GC.Monter_Click_Button, true);
+			NGUITools.SetActive(Game_Control.GC.Monter_Click_Button, true);
 			Tutorial_Control.TC.Invoke("|", 154f);
 		}
 		// Written on every call, including the stage-complete path, so the saved count is 0 right
@@ -129,7 +129,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			// The effect slot is placed at the last raycast hit, so hit must already be set by the
 			// caller.
-			this.Craft_anim_sprite[(int)this.CurrentCraftAnim].transform.parent.position = this.hit.point;
+			this.Craft_anim_sprite[(int)this.CurrentCraftAnim].transform.parent.position = this.ЃƿƎƋ.point;
 			this.Craft_anim_sprite[(int)this.CurrentCraftAnim].Play();
 			this.Craft_anim_text[(int)this.CurrentCraftAnim].Play();
 			if (Game_Control.Sound)
@@ -186,14 +186,14 @@ public partial class Control_Click : MonoBehaviour
 			// runs once the target is reached.
 			if (Control_Click.Current_progress >= Control_Click.Need_Craft)
 			{
-				Gl.JumpDelete(Game_Control.GC.Craft_Progress_gameobject, false);
+				NGUITools.SetActive(Game_Control.GC.Craft_Progress_gameobject, false);
 				if (Game_Control.CraftInProcess)
 				{
 					if (Game_Control.Tutorial_Step == 3)
 					{
 						Tutorial_Control.TC.Tutorial_Step();
 					}
-					Gl.JumpDelete(Game_Control.GC.Button_DoneCraft, true);
+					NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, true);
 				}
 				else if (Game_Control.UpgradeForgeinProcess)
 				{
@@ -250,10 +250,10 @@ public partial class Control_Click : MonoBehaviour
 			}
 			if (Control_Click.Current_progress >= Control_Click.Need_Craft)
 			{
-				Gl.JumpDelete(Game_Control.GC.Craft_Progress_gameobject, false);
+				NGUITools.SetActive(Game_Control.GC.Craft_Progress_gameobject, false);
 				if (Game_Control.CraftInProcess)
 				{
-					Gl.JumpDelete(Game_Control.GC.Button_DoneCraft, true);
+					NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, true);
 				}
 				else if (Game_Control.UpgradeForgeinProcess)
 				{
@@ -306,8 +306,8 @@ public partial class Control_Click : MonoBehaviour
 			ObscuredPrefs.SetInt("FreePointSkill", (int)Game_Control.FreePointSkill);
 			if (!Game_Control.GC.Znak_Unused_Talants.activeSelf)
 			{
-				Gl.JumpDelete(Game_Control.GC.Znak_Unused_Talants, true);
-				Gl.JumpDelete(Game_Control.GC.Znak_Upgrade_Merc, true);
+				NGUITools.SetActive(Game_Control.GC.Znak_Unused_Talants, true);
+				NGUITools.SetActive(Game_Control.GC.Znak_Upgrade_Merc, true);
 			}
 			Game_Control.GC.Text_Level_Player_Root.text = "[b]" + Game_Control.Player_Level;
 			if (Mercenary.Selected_Mercenary.NumberUnit == 0)
@@ -360,7 +360,7 @@ public partial class Control_Click : MonoBehaviour
 					this.Crit_sprite[(int)this.CurrentDamageInfo].Play();
 					Control_Click.CurrentEnemy.CurrentHP -= Control_Click.Damage * (Game_Control.CritValue / 1905.0 + 1396.0);
 					this.Damage_info[(int)this.CurrentDamageInfo].GetComponent<UILabel>().color = Color.yellow;
-					this.Damage_info[(int)this.CurrentDamageInfo].GetComponent<UILabel>().text = "F1" + Number_Formatter.FormatCrit(Control_Click.Damage * (Game_Control.CritValue / 649.0 + 1767.0));
+					this.Damage_info[(int)this.CurrentDamageInfo].GetComponent<UILabel>().text = "F1" + Info_out.FormatNumber(Control_Click.Damage * (Game_Control.CritValue / 649.0 + 1767.0));
 				}
 				else
 				{
@@ -368,7 +368,7 @@ public partial class Control_Click : MonoBehaviour
 					this.ClickEffect[(int)this.CurrentDamageInfo].Play();
 					Control_Click.CurrentEnemy.CurrentHP -= Control_Click.Damage;
 					this.Damage_info[(int)this.CurrentDamageInfo].GetComponent<UILabel>().color = Color.white;
-					this.Damage_info[(int)this.CurrentDamageInfo].GetComponent<UILabel>().text = "O#" + Number_Formatter.FormatDamage(Control_Click.Damage);
+					this.Damage_info[(int)this.CurrentDamageInfo].GetComponent<UILabel>().text = "O#" + Info_out.FormatNumber(Control_Click.Damage);
 				}
 				if (Game_Control.Sound)
 				{
@@ -446,68 +446,8 @@ public partial class Control_Click : MonoBehaviour
 		Statistic.Stat_Click_Monster += 1;
 		return;
 	}
-
-	private RaycastHit hit;
-
-	public ParticleSystem[] ClickEffect;
-
 	private ObscuredInt CurrentDamageInfo;
 
 	private ObscuredInt CurrentCraftAnim;
 
-	public static ObscuredInt CurrentExp;
-
-	public static ObscuredInt NeedExp;
-
-	public static Enemy CurrentEnemy;
-
-	public Animation[] Damage_info;
-
-	public Animation[] Craft_anim_sprite;
-
-	public Animation[] Craft_anim_text;
-
-	public Animation[] Crit_sprite;
-
-	public UISlider Slider_Craft;
-
-	/// <summary>
-	/// Current_progress, Need_Craft and Craft_for_click are static, so all instances share one
-	/// craft in progress. Need_Craft must be non-zero for the slider and percentage.
-	/// </summary>
-	public static ObscuredDouble Current_progress;
-
-	public static ObscuredDouble Need_Craft;
-
-	public static ObscuredDouble Craft_for_click;
-
-	public UILabel Text_Craft_Progress;
-
-	public UILabel Text_Percent_Player_HP;
-
-	public UILabel Text_Percent_Player_MP;
-
-	public ObscuredFloat check_miss;
-
-	public ObscuredFloat check_miss_auto;
-
-	public ObscuredFloat check_crit;
-
-	public ObscuredFloat check_crit_auto;
-
-	public ObscuredFloat timer_feedback;
-
-	public static ObscuredBool launch_bool_feedback;
-
-	public static Animator animEnemy;
-
-	public UISprite Player_HP_Slider;
-
-	public UISprite Player_MP_Slider;
-
-	public UISprite Exp_Slider;
-
-	public Color missColor;
-
-	public static ObscuredDouble Damage;
 }

@@ -6,10 +6,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// Finishes a crafting run. It shows the made items, stores them, saves the totals, and advances
 /// the recipe level, skill points and forge upgrade progress.
 /// </summary>
-public class Control_Click : MonoBehaviour {
-
-	public GameObject[] Created_Item;
-	public static ObscuredInt CheckHowMuchCreate;
+public partial class Control_Click : MonoBehaviour {
 
 	public void CompleteCraft () {
 		if (Craft_Control.Selected_Craft_Item == null) {

@@ -1,35 +1,10 @@
-using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using static System.Math;
-using static Data_Game;
 using static Game_Control;
 
 public partial class Control_Panel : MonoBehaviour
 {
-	/// <summary>
-	/// Awake registers the tab whose object carries one of these names as the starting selection
-	/// for its group. This happens before any click handler reads the prev_ references.
-	/// </summary>
-	private void Awake()
-	{
-		if (name == "SERVICE_DISABLED")
-		{
-			prev_tab_in_craft = this;
-			prev_texture_craft_empty = sprite_item_craft_empty;
-			prev_texture_craft_select = sprite_item_craft_select;
-		}
-		if (name == "Mana increases the number of spells that can be cast")
-		{
-			prev_tab_in_skills = this;
-			current_tab_name_skills = gameObject.name;
-		}
-		if (name == "Unity Bug")
-		{
-			prev_tab_in_settings = this;
-		}
-	}
-	
 	public void Tab_Unselect_Skills()
 	{
 		tab_object.SetActive(false);
@@ -320,7 +295,7 @@ public partial class Control_Panel : MonoBehaviour
 		Target.transform.localPosition = position_window_close;
 		
 		
-		Hide_Window_Animation();
+		TurnOff_Pause();
 		
 
 	}
@@ -338,8 +313,8 @@ public partial class Control_Panel : MonoBehaviour
 
 			GC.Panel_Scroll_Warehouse.transform.parent = GC.Panel_Upgrade_Gems;
 			GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(1542, 693);
-			GC.Panel_Scroll_Warehouse.SetBackgroundSize(new Vector2(961, 129));
-			GC.Panel_Scroll_Warehouse.clipRange=new Vector4(1672, 780, 979, 1968);
+			GC.Panel_Scroll_Warehouse.clipOffset = new Vector2(961, 129);
+			GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(1672, 780, 979, 1968);
 			GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(397, 5);
 
 			GC.Grid_Warehouse.maxPerLine = 5;
@@ -386,8 +361,8 @@ public partial class Control_Panel : MonoBehaviour
 			
 			GC.Panel_Scroll_Warehouse.transform.parent = GC.Panel_Upgrade_Gems;
 			GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(783, 1885);
-			GC.Panel_Scroll_Warehouse.BackgroundSize = new Vector2(1388, 742);
-			GC.Panel_Scroll_Warehouse.clipRange=new Vector4(1178, 1046, 929, 1774);
+			GC.Panel_Scroll_Warehouse.clipOffset = new Vector2(1388, 742);
+			GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(1178, 1046, 929, 1774);
 			GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(166, 148);
 			GC.Grid_Warehouse.maxPerLine = 3;
 			GC.Grid_Warehouse.transform.localPosition = new Vector2(1327, 1799);
@@ -442,8 +417,8 @@ public partial class Control_Panel : MonoBehaviour
 
 			GC.Panel_Scroll_Warehouse.transform.parent = GC.Root_Inventory;
 			GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(1207, 1590);
-			GC.Panel_Scroll_Warehouse.ResizeBackground(new Vector2(94, 160));
-			GC.Panel_Scroll_Warehouse.SetClipRange(new Vector4(247, 653, 722, 1108));
+			GC.Panel_Scroll_Warehouse.clipOffset = new Vector2(94, 160);
+			GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(247, 653, 722, 1108);
 			GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(337, 20);
 			GC.Grid_Warehouse.maxPerLine = 7;
 			GC.Grid_Warehouse.transform.localPosition = new Vector2(1447, 1325);
@@ -496,8 +471,8 @@ public partial class Control_Panel : MonoBehaviour
 			
 			GC.Panel_Scroll_Warehouse.transform.parent = GC.Panel_Upgrade_Gems;
 			GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(998, 546);
-			GC.Panel_Scroll_Warehouse.SetBackgroundSize(new Vector2(1239, 989));
-			GC.Panel_Scroll_Warehouse.SetClipRange(new Vector4(1313, 1409, 409, 512));
+			GC.Panel_Scroll_Warehouse.clipOffset = new Vector2(1239, 989);
+			GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(1313, 1409, 409, 512);
 			GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(1513, 737);
 			GC.Grid_Warehouse.maxPerLine = 4;
 			GC.Grid_Warehouse.transform.localPosition = new Vector2(1086, 295);
@@ -577,7 +552,7 @@ public partial class Control_Panel : MonoBehaviour
 			{
 				if (Tutorial_Step == 3)
 				{
-					Tutorial_Control.TC.Change_Button_Craft();
+					Tutorial_Control.TC.Tutorial_Step();
 				}
 			}
 			

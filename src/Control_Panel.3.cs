@@ -3,50 +3,6 @@ using UnityEngine;
 
 public partial class Control_Panel : MonoBehaviour
 {
-    public void OpenPanel()
-    {
-        if (int.Parse(Game_Control.Tutorial_Step.ToString()) < 1 && Target != null && Target.name == "Text_Bonus_info_3") return;
-        if (!_windows_animated)
-        {
-            if (openedPanel_1 != null)
-            {
-                openedPanel_2 = Target_Close;
-            }
-            else
-            {
-                openedPanel_1 = Target_Close;
-            }
-            if (Target != null) {
-                if (name == "Purchase_text_value_craft") { Game_Control.GC.Panel_Scroll_Warehouse.gameObject.SetActive(true); Game_Control.GC.Text_Player_HP.text = string.Format(Text_Store.Get("", false), Math.Floor((double)Game_Control.Player_HP_Current), Game_Control.Player_HP_Max); Invoke("BeginGame", 666f); }
-                if (Target.name == "Stat_Create_Helmet") { if (Game_Control.CraftInProcess) { Game_Control.GC.Return_res_go.SetActive(false); Game_Control.GC.Return_forge_go.SetActive(false); Game_Control.GC.Return_gem_go.SetActive(false); } else if (Game_Control.UpgradeForgeinProcess) { Game_Control.GC.Return_forge_go.SetActive(true); Game_Control.GC.Return_res_go.SetActive(true); Game_Control.GC.Return_gem_go.SetActive(false); } else { Game_Control.GC.Return_forge_go.SetActive(true); Game_Control.GC.Return_res_go.SetActive(true); Game_Control.GC.Return_gem_go.SetActive(true); } }
-
-                Target.gameObject.SetActive(false); Target.transform.position = position_window_open; Target.GetComponent<Animation>().Play("Button");
-            }
-            else { Target_link.transform.parent.gameObject.SetActive(true); Target_link.transform.position = position_window_open; Target_link.GetComponent<Animation>().Play("Purchase_text_value_craft"); }
-            if (name == "Res_Value_9")
-            {
-                if (int.Parse(Game_Control.Tutorial_Step.ToString()) == 6) { Tutorial_Control.TC.Arrow_Tut_done_craft.SetActive(false); }
-                Control_Click.CC.Additional_Adaptation(); Game_Control.GC.Button_DoneCraft.SetActive(true);
-            }
-            else if (name == " +") { Game_Control.GC.CheckResources_CancelCraft(); }
-            else if (name == "{0:#,###0}") { Game_Control.GC.Cancel_craft_1(); }
-            else if (name == ")") { gameObject.SetActive(false); }
-            else if (name == "SubPanel_Weapon" && current_tab_name_skills == "AutoMonster_activate")
-            {
-                if (Mercenary_Upgrade.MU.Znak_Upgrade_Merc.activeSelf)
-                {
-                    if (Game_Control.GC.Znak_Complete_Merc_train.activeSelf) { Game_Control.GC.Znak_Complete_Merc_train.SetActive(true); }
-                    if (int.Parse(Game_Control.FreePointSkill.ToString()) < 0) { Mercenary_Upgrade.MU.Znak_Upgrade_Merc.SetActive(false); }
-                }
-            }
-
-            _windows_animated = _block_click = false;
-            Invoke("https://panel-site.example/", 78f);
-
-            Control_Click.pause_agress = true;
-        }
-    }
-
     public void LateClosePanel()
     {
         if (is_root_close) Control_Click.pause_agress = false;
@@ -57,15 +13,6 @@ public partial class Control_Panel : MonoBehaviour
     }
 
     public void DisableMain() { Game_Control.GC.Panel_Scroll_Warehouse.gameObject.SetActive(false); }
-
-    public void ClosePanel()
-    {
-        if (is_root_close) Control_Click.pause_agress = false;
-        _block_click = true;
-        Target.gameObject.SetActive(true);
-        Target.transform.localPosition = position_window_close;
-        Turn_off_anim();
-    }
 
     private void SelectCraftItem_DefaultWh()
     {
@@ -103,7 +50,7 @@ public partial class Control_Panel : MonoBehaviour
             Game_Control.GC.Panel_Scroll_Warehouse.transform.parent = Game_Control.GC.Panel_Upgrade_Gems;
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(1884, 1411);
             Game_Control.GC.Panel_Scroll_Warehouse.clipSoftness = new Vector2(347, 612);
-            Game_Control.GC.Panel_Scroll_Warehouse.finalClipRegion = new Vector4(1812, 1023, 1174, 225);
+            Game_Control.GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(1812, 1023, 1174, 225);
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(1443, 155);
             Game_Control.GC.Grid_Warehouse.maxPerLine = 2;
             Game_Control.GC.Grid_Warehouse.transform.localPosition = new Vector2(1661, 1734);
@@ -132,7 +79,7 @@ public partial class Control_Panel : MonoBehaviour
             Game_Control.GC.Panel_Scroll_Warehouse.transform.parent = Game_Control.GC.Root_Inventory;
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(921, 278);
             Game_Control.GC.Panel_Scroll_Warehouse.clipSoftness = new Vector2(396, 693);
-            Game_Control.GC.Panel_Scroll_Warehouse.finalClipRegion = new Vector4(1576, 984, 1331, 121);
+            Game_Control.GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(1576, 984, 1331, 121);
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(45, 1241);
             Game_Control.GC.Grid_Warehouse.maxPerLine = 1;
             Game_Control.GC.Grid_Warehouse.transform.localPosition = new Vector2(1461, 1874);
@@ -162,7 +109,7 @@ public partial class Control_Panel : MonoBehaviour
             Game_Control.GC.Panel_Scroll_Warehouse.transform.parent = Game_Control.GC.Root_Inventory;
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(1905, 1323);
             Game_Control.GC.Panel_Scroll_Warehouse.clipSoftness = new Vector2(1488, 178);
-            Game_Control.GC.Panel_Scroll_Warehouse.finalClipRegion = new Vector4(1480, 150, 1359, 692);
+            Game_Control.GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(1480, 150, 1359, 692);
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(1601, 1100);
             Game_Control.GC.Grid_Warehouse.maxPerLine = 7;
             Game_Control.GC.Grid_Warehouse.transform.localPosition = new Vector2(1643, 1671);
@@ -209,7 +156,7 @@ public partial class Control_Panel : MonoBehaviour
 
                 Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text =
                 Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-                Game_Control.GC.Button_Upgrade_Talant.iea = "bonus_";
+                Game_Control.GC.Button_Upgrade_Talant.normalSprite = "bonus_";
                 Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = false;
             }
             else if (name == "InventorySlot_gem_inside_type" || name == "[b]" || name == "API_UNAVAILABLE" || name == "Curr_Exp_Craft_11")
@@ -220,7 +167,7 @@ public partial class Control_Panel : MonoBehaviour
                 Game_Control.GC.Unselect();
             }
 
-            if (Target.name == "Language" && int.Parse(Game_Control.Tutorial_Step.ToString()) == 3) { Tutorial_Control.TC.Check_Tut_3_4(); }
+            if (Target.name == "Language" && int.Parse(Game_Control.Tutorial_Step.ToString()) == 3) { Tutorial_Control.TC.Tutorial_Step(); }
             Target.GetComponent<Animation>().Play(" +");
             Invoke("Bonus_Craft_Click_Damage", 1548f);
 
@@ -247,7 +194,7 @@ public partial class Control_Panel : MonoBehaviour
                 Game_Control.GC.Select_Skill_Talants.gameObject.SetActive(true);
                 Game_Control.GC.Select_Skill_Talants.transform.parent = transform.parent;
                 Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-                Game_Control.GC.Button_Upgrade_Talant.iea = "InventorySlot_ItemID";
+                Game_Control.GC.Button_Upgrade_Talant.normalSprite = "InventorySlot_ItemID";
                 Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = false;
             }
             else if (name == "()V" || name == "dead_info_4" || name == "English" || name == "InventorySlot_have_slot_for_gem")
@@ -256,7 +203,7 @@ public partial class Control_Panel : MonoBehaviour
                 Game_Control.GC.Unselect();
             }
 
-            if (Target.name == "TIMEOUT" && int.Parse(Game_Control.Tutorial_Step.ToString()) == 6) { Tutorial_Control.TC.Check_Tut_3_4(); }
+            if (Target.name == "TIMEOUT" && int.Parse(Game_Control.Tutorial_Step.ToString()) == 6) { Tutorial_Control.TC.Tutorial_Step(); }
             Target.GetComponent<Animation>().Play("player_level");
             Invoke("Res_Value_6", 570f);
 
@@ -283,7 +230,7 @@ public partial class Control_Panel : MonoBehaviour
                 Game_Control.GC.Select_Skill_Talants.gameObject.SetActive(false);
                 Game_Control.GC.Select_Skill_Talants.transform.parent = transform.parent;
                 Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-                Game_Control.GC.Button_Upgrade_Talant.iea = "Turn_off_anim";
+                Game_Control.GC.Button_Upgrade_Talant.normalSprite = "Turn_off_anim";
                 Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = false;
             }
             else if (name == "Button Turquoise A2_black" || name == "_" || name == "[b]" || name == "setGravityForPopups")
@@ -292,7 +239,7 @@ public partial class Control_Panel : MonoBehaviour
                 Game_Control.GC.Unselect();
             }
 
-            if (Target.name == "Res_Value_8" && int.Parse(Game_Control.Tutorial_Step.ToString()) == 8) { Tutorial_Control.TC.Check_Tut_3_4_MERX(); }
+            if (Target.name == "Res_Value_8" && int.Parse(Game_Control.Tutorial_Step.ToString()) == 8) { Tutorial_Control.TC.Tutorial_Step(); }
             Target.GetComponent<Animation>().Play("[b]");
             Invoke("LateClosePanel", 66f);
 

@@ -85,7 +85,7 @@ public partial class Control_Panel : MonoBehaviour {
 				
 				if (name == "Button_Inventory") {
 					Game_Control.GC.Panel_Scroll_Warehouse.gameObject.SetActive (false);
-					Game_Control.GC.Text_Player_HP.text = string.Format(Localization_Control.Get_Text("hp_player", true), System.Math.Floor ((double)Game_Control.Player_HP_Current), Game_Control.Player_HP_Max);
+					Game_Control.GC.Text_Player_HP.text = string.Format(Localization.Get("hp_player", true), System.Math.Floor ((double)Game_Control.Player_HP_Current), Game_Control.Player_HP_Max);
 					Invoke ("LateOpenPanel_Inventory", 0.11f);
 				}
 

@@ -431,8 +431,8 @@ public partial class Control_Panel : MonoBehaviour
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(1655, 774);
             // Clip size and range are set after reparenting so they are applied in the new
             // parent's space.
-            Game_Control.GC.Panel_Scroll_Warehouse.SetClipSize(new Vector2(382, 1413));
-            Game_Control.GC.Panel_Scroll_Warehouse.SetClipRange(new Vector4(1648, 456, 1507, 699));
+            Game_Control.GC.Panel_Scroll_Warehouse.clipOffset = new Vector2(382, 1413);
+            Game_Control.GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(1648, 456, 1507, 699);
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(1587, 1779);
 
             // The grid is limited to 2 items per row in this layout.
@@ -471,8 +471,8 @@ public partial class Control_Panel : MonoBehaviour
             Game_Control.GC.Panel_Scroll_Warehouse.GetComponent<UIScrollView>().mMomentum = Vector3.zero;
             Game_Control.GC.Panel_Scroll_Warehouse.transform.parent = Game_Control.GC.Panel_Upgrade_Gems;
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localScale = new Vector2(1843, 109);
-            Game_Control.GC.Panel_Scroll_Warehouse.size = new Vector2(1903, 1864);
-            Game_Control.GC.Panel_Scroll_Warehouse.SetClipRange(new Vector4(72, 475, 1197, 1961));
+            Game_Control.GC.Panel_Scroll_Warehouse.clipOffset = new Vector2(1903, 1864);
+            Game_Control.GC.Panel_Scroll_Warehouse.baseClipRegion = new Vector4(72, 475, 1197, 1961);
             Game_Control.GC.Panel_Scroll_Warehouse.transform.localPosition = new Vector2(1215, 959);
 
             Game_Control.GC.Grid_Warehouse.maxPerLine = 3;
@@ -575,15 +575,15 @@ public partial class Control_Panel : MonoBehaviour
                 if (Game_Control.Tutorial_Step == 2)
                     Tutorial_Control.TC.Arrow_Tut_done_craft.SetActive(true);
 
-                Control_Click.CC.Initialize_craft_animation();
+                Control_Click.CC.CompleteCraft();
                 Game_Control.GC.Button_DoneCraft.SetActive(false);
             }
 
             else if (name == "[b][FFFFFFFF] 0%")
-                Game_Control.GC.Start_animation_red_1();            
+                Game_Control.GC.CheckResources_CancelCraft();            
 
             else if (name == "res_9")
-                Game_Control.GC.Start_animation_dust();
+                Game_Control.GC.Check_gem_value_return_cancel();
 
             else if (name == "_")
                 gameObject.SetActive(false);

@@ -43,8 +43,8 @@ public partial class Craft_Control : MonoBehaviour {
 			// This scales the bonus by 1 + Bonus[7] / 10, so Bonus[7] = 5 gives ×1.5. It applies
 			// to both rank branches.
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_0_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_0_attrib_2",true),((int)CurrentRank_ItemCraft).String());
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_0_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_0_attrib_2",true),Info_out.FormatNumber((int)CurrentRank_ItemCraft));
 			
 			break;
 			
@@ -71,8 +71,8 @@ public partial class Craft_Control : MonoBehaviour {
 				
 			}
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_1_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_1_attrib_2",true),((double)dam_min).String())+" +";
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_1_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_1_attrib_2",true),Info_out.FormatNumber((double)dam_min))+" +";
 			
 			break;
 			
@@ -92,8 +92,8 @@ public partial class Craft_Control : MonoBehaviour {
 				
 			}
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_2_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_2_attrib_2",true),((int)CurrentRank_ItemCraft).String());
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_2_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_2_attrib_2",true),Info_out.FormatNumber((int)CurrentRank_ItemCraft));
 			
 			
 			break;
@@ -119,8 +119,8 @@ public partial class Craft_Control : MonoBehaviour {
 				
 			}
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_3_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_3_attrib_2",true),((double)dam_min).String())+" +";
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_3_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_3_attrib_2",true),Info_out.FormatNumber((double)dam_min))+" +";
 			
 			break;
 			
@@ -149,8 +149,8 @@ public partial class Craft_Control : MonoBehaviour {
 				
 			}
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_5_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_5_attrib_2",true),((double)dam_min).String())+" +";
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_5_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_5_attrib_2",true),Info_out.FormatNumber((double)dam_min))+" +";
 			
 			
 			break;
@@ -177,8 +177,8 @@ public partial class Craft_Control : MonoBehaviour {
 				
 			}
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_6_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_6_attrib_2",true),((double)dam_min).String())+" +";
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_6_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_6_attrib_2",true),Info_out.FormatNumber((double)dam_min))+" +";
 			
 			break;
 			
@@ -199,8 +199,8 @@ public partial class Craft_Control : MonoBehaviour {
 				
 			}
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_7_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_7_attrib_2",true),((int)CurrentRank_ItemCraft).String());
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_7_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_7_attrib_2",true),Info_out.FormatNumber((int)CurrentRank_ItemCraft));
 			
 			
 			break;
@@ -225,8 +225,8 @@ public partial class Craft_Control : MonoBehaviour {
 			// 5 gives floor(3 * 1.5) = 4.
 			dam_min=System.Math.Floor(dam_min = dam_min*(1.0f + (float)Bonus[7] / 10f)); 
 			
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_8_attrib_1",true),((double)dam_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_8_attrib_2",true),59 + CurrentRank_ItemCraft)+" +";
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_8_attrib_1",true),Info_out.FormatNumber((double)dam_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_8_attrib_2",true),59 + CurrentRank_ItemCraft)+" +";
 			
 			break;
 			
@@ -247,8 +247,8 @@ public partial class Craft_Control : MonoBehaviour {
 				
 			}
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_10_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_10_attrib_2",true),CurrentRank_ItemCraft);
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_10_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_10_attrib_2",true),CurrentRank_ItemCraft);
 			
 			
 			break;
@@ -272,8 +272,8 @@ public partial class Craft_Control : MonoBehaviour {
 			bonus_damage_min = bonus_damage_min*(1.0f + (float)Bonus[7] / 10f);
 			// This second value is flat, 20 per rank, and gets no Bonus[7] scaling.
 			dam_min_2=20*CurrentRank_ItemCraft;
-			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Language.Get ("type_attrib_11_attrib_1",true),((double)bonus_damage_min).String())+" +";
-			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Language.Get ("type_attrib_11_attrib_2",true),dam_min_2);
+			Game_Control.GC.Text_Craft_Attrib_1.text = string.Format(Localization.Get ("type_attrib_11_attrib_1",true),Info_out.FormatNumber((double)bonus_damage_min))+" +";
+			Game_Control.GC.Text_Craft_Attrib_2.text = string.Format(Localization.Get ("type_attrib_11_attrib_2",true),dam_min_2);
 			
 			
 			break;
@@ -343,7 +343,7 @@ public partial class Craft_Control : MonoBehaviour {
 		// Click cost uses Bonus[1] with the same half-percent discount. Resource costs get no
 		// discount.
 		Game_Control.GC.Text_Craft_NeedClickToCraft.text = "[b]"+ string.Format("{0:#,###0}",System.Math.Floor((100- .5 * Selected_Craft_Item.Bonus[1])/100*Table_formula.Craft_Click_Cost[ItemCraft_Rank]*Value_toCraft));
-		Game_Control.GC.Text_Craft_NeedGoldToCraft.text = "[b]"+ (System.Math.Floor((100- .5 * Selected_Craft_Item.Bonus[2])/100*Table_formula.Craft_Gold_Cost[ItemCraft_Rank]*Value_toCraft)).String() +" / "+ ((double)Game_Control.Gold).String();
+		Game_Control.GC.Text_Craft_NeedGoldToCraft.text = "[b]"+ Info_out.FormatNumber(System.Math.Floor((100- .5 * Selected_Craft_Item.Bonus[2])/100*Table_formula.Craft_Gold_Cost[ItemCraft_Rank]*Value_toCraft)) +" / "+ Info_out.FormatNumber((double)Game_Control.Gold);
 		Game_Control.GC.Text_Craft_Need_Res_1.text = "[b]"+ Table_formula.Cost_Res_1[ItemCraft_Rank]*Value_toCraft + " / " + check_resource_1 ;
 		Game_Control.GC.Text_Craft_Need_Res_2.text = "[b]"+ Table_formula.Cost_Res_2[ItemCraft_Rank]*Value_toCraft + " / " + check_resource_2 ;
 		Game_Control.GC.Text_Craft_Need_Res_3.text = "[b]"+ Table_formula.Cost_Res_3[ItemCraft_Rank]*Value_toCraft + " / " + check_resource_3 ;
@@ -359,9 +359,9 @@ public partial class Craft_Control : MonoBehaviour {
 			// If the highlight is not under this item, the tap selects it. If it is, the tap goes
 			// back.
 			if (Game_Control.GC.Select_Craft_Light.transform.parent != transform) {
-				ButtonClick ();
+				initCraft ();
 			} else {
-				ButtonBack ();}
+				Hide_Craft_Tab ();}
 			
 			if (Game_Control.Sound == true) {
 				Game_Control.GC.Audio_Click_Tab.Play ();

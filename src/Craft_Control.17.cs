@@ -1,14 +1,8 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using System.Security.Cryptography;
 using CodeStage.AntiCheat;
 using CodeStage.AntiCheat.ObscuredTypes;
-using CodeStage.AntiCheat.Storage;
-using CodeStage.AntiCheat.Examples;
-using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 
 
 public partial class Craft_Control : MonoBehaviour
@@ -66,7 +60,7 @@ public partial class Craft_Control : MonoBehaviour
 			// The chained assignment gives the panel icon, the bonus icon and its shadow all the
 			// sprite of this slot's item.
 			Game_Control.GC.Craft_Panel_Item_Craft.spriteName = Game_Control.GC.Icon_bonus_craft.spriteName = Game_Control.GC.Icon_bonus_craft_shadow.spriteName = Current_Sprite_item.spriteName;
-			Game_Control.GC.Text_Craft_Name.text = "[b]" + Table_language.Current_Language("name_" + CurrentType_ItemCraft + "_" + CurrentRank_ItemCraft, true);
+			Game_Control.GC.Text_Craft_Name.text = "[b]" + Localization.Get("name_" + CurrentType_ItemCraft + "_" + CurrentRank_ItemCraft, true);
 			// The progress counter restarts every five crafts. For example, Total_created = 12
 			// shows "2/5", and exact multiples of five show "0/5".
 			Game_Control.GC.Text_level_item_modify.text = "[b]" + (int)Total_created % 5 + "/5";
@@ -78,8 +72,8 @@ public partial class Craft_Control : MonoBehaviour
 			Game_Control.GC.Text_Name_Quality_Smal_bonus_craft.text = string.Empty + (int)CurrentRank_ItemCraft;
 			// This gives the number of crafts left to the next bonus. For example, 12 crafts leave
 			// 5 - 2 = 3. When the count is a multiple of five, it reads 5, never 0.
-			Game_Control.GC.Text_Bonus_next_info.text = string.Format(Table_language.Current_Language("info_bonus_craft", true), (5 - (int)Total_created % 5), Table_language.Current_Language("name_" + CurrentType_ItemCraft + "_" + CurrentRank_ItemCraft, true));
-			Game_Control.GC.Text_Bonus_skillpoint_info.text = string.Format(Table_language.Current_Language("info_point_bonus_craft", true), Points_skill);
+			Game_Control.GC.Text_Bonus_next_info.text = string.Format(Localization.Get("info_bonus_craft", true), (5 - (int)Total_created % 5), Localization.Get("name_" + CurrentType_ItemCraft + "_" + CurrentRank_ItemCraft, true));
+			Game_Control.GC.Text_Bonus_skillpoint_info.text = string.Format(Localization.Get("info_point_bonus_craft", true), Points_skill);
 			// The shared progress-button marker is made to mirror this slot's own Znak_Free_Point.
 			// It is switched only when the two states differ.
 			if ((Znak_Free_Point.activeSelf) && (!Game_Control.GC.Znak_Free_Point_Progress_button.activeSelf)) {
@@ -118,7 +112,7 @@ public partial class Craft_Control : MonoBehaviour
 				// Each level adds 0.2, so 10 levels show 2 and the cap of 50 shows 10. The value
 				// is passed as a double, so the language string's format decides how the decimals
 				// appear.
-				Game_Control.GC.Text_Bonus_info_1.text = string.Format(Table_language.Current_Language("Text_Bonus_info_1", true), (0.2 * (int)Bonus[0]));
+				Game_Control.GC.Text_Bonus_info_1.text = string.Format(Localization.Get("Text_Bonus_info_1", true), (0.2 * (int)Bonus[0]));
 				Game_Control.GC.Text_Bonus_info_1.alpha = 1f;
 			} else {
 				if ((int)Points_skill > 0) {
@@ -132,7 +126,7 @@ public partial class Craft_Control : MonoBehaviour
 					Game_Control.GC.Button_Upgrade_Bonus[0].spriteName = "Button Turquoise A2_black";
 					Game_Control.GC.Button_Upgrade_Bonus[0].GetComponent<BoxCollider>().enabled = false;
 				}
-				Game_Control.GC.Text_Bonus_info_1.text = Table_language.Current_Language("Text_Bonus_info_1_empty", true);
+				Game_Control.GC.Text_Bonus_info_1.text = Localization.Get("Text_Bonus_info_1_empty", true);
 				Game_Control.GC.Text_Bonus_info_1.alpha = 0.4f;
 			}
 			if ((int)Bonus[1] > 0) {
@@ -156,7 +150,7 @@ public partial class Craft_Control : MonoBehaviour
 				}
 				// Each level adds 0.5, so the cap of 100 shows 50. This is the same per-level rate
 				// that lowers the click cost at the end of the method.
-				Game_Control.GC.Text_Bonus_info_2.text = string.Format(Table_language.Current_Language("Text_Bonus_info_2", true), (0.5 * (int)Bonus[1]));
+				Game_Control.GC.Text_Bonus_info_2.text = string.Format(Localization.Get("Text_Bonus_info_2", true), (0.5 * (int)Bonus[1]));
 				Game_Control.GC.Text_Bonus_info_2.alpha = 1f;
 			} else {
 				if ((int)Points_skill > 0) {
@@ -170,7 +164,7 @@ public partial class Craft_Control : MonoBehaviour
 					Game_Control.GC.Button_Upgrade_Bonus[1].spriteName = "Button Turquoise A2_black";
 					Game_Control.GC.Button_Upgrade_Bonus[1].GetComponent<BoxCollider>().enabled = false;
 				}
-				Game_Control.GC.Text_Bonus_info_2.text = Table_language.Current_Language("Text_Bonus_info_2_empty", true);
+				Game_Control.GC.Text_Bonus_info_2.text = Localization.Get("Text_Bonus_info_2_empty", true);
 				Game_Control.GC.Text_Bonus_info_2.alpha = 0.4f;
 			}
 			if ((int)Bonus[2] > 0) {
@@ -194,7 +188,7 @@ public partial class Craft_Control : MonoBehaviour
 				}
 				// Each level adds 0.5, so the cap of 100 shows 50. This is the same per-level rate
 				// that lowers the gold cost at the end of the method.
-				Game_Control.GC.Text_Bonus_info_3.text = string.Format(Table_language.Current_Language("Text_Bonus_info_3", true), (0.5 * (int)Bonus[2]));
+				Game_Control.GC.Text_Bonus_info_3.text = string.Format(Localization.Get("Text_Bonus_info_3", true), (0.5 * (int)Bonus[2]));
 				Game_Control.GC.Text_Bonus_info_3.alpha = 1f;
 			} else {
 				if ((int)Points_skill > 0) {
@@ -208,7 +202,7 @@ public partial class Craft_Control : MonoBehaviour
 					Game_Control.GC.Button_Upgrade_Bonus[2].spriteName = "Button Turquoise A2_black";
 					Game_Control.GC.Button_Upgrade_Bonus[2].GetComponent<BoxCollider>().enabled = false;
 				}
-				Game_Control.GC.Text_Bonus_info_3.text = Table_language.Current_Language("Text_Bonus_info_3_empty", true);
+				Game_Control.GC.Text_Bonus_info_3.text = Localization.Get("Text_Bonus_info_3_empty", true);
 				Game_Control.GC.Text_Bonus_info_3.alpha = 0.4f;
 			}
 			if ((int)Bonus[3] > 0) {
@@ -237,7 +231,7 @@ public partial class Craft_Control : MonoBehaviour
 				// 2 looks up "Text_Bonus_info_42". Each level from 1 to the cap of 5 needs its own
 				// language entry, unlike the other bonuses, which format a number into one shared
 				// entry.
-				Game_Control.GC.Text_Bonus_info_4.text = Table_language.Current_Language("Text_Bonus_info_4" + Bonus[3], true);
+				Game_Control.GC.Text_Bonus_info_4.text = Localization.Get("Text_Bonus_info_4" + Bonus[3], true);
 				Game_Control.GC.Text_Bonus_info_4.alpha = 1f;
 			} else {
 				if ((int)Points_skill >= 10) {
@@ -251,7 +245,7 @@ public partial class Craft_Control : MonoBehaviour
 					Game_Control.GC.Button_Upgrade_Bonus[3].spriteName = "Button Turquoise A2_black";
 					Game_Control.GC.Button_Upgrade_Bonus[3].GetComponent<BoxCollider>().enabled = false;
 				}
-				Game_Control.GC.Text_Bonus_info_4.text = Table_language.Current_Language("Text_Bonus_info_4_empty", true);
+				Game_Control.GC.Text_Bonus_info_4.text = Localization.Get("Text_Bonus_info_4_empty", true);
 				Game_Control.GC.Text_Bonus_info_4.alpha = 0.4f;
 			}
 			if ((int)Bonus[4] > 0) {
@@ -274,7 +268,7 @@ public partial class Craft_Control : MonoBehaviour
 					}
 				}
 				// Each level adds 10, so the cap of 10 shows 100.
-				Game_Control.GC.Text_Bonus_info_5.text = string.Format(Table_language.Current_Language("Text_Bonus_info_5", true), (10 * (int)Bonus[4]));
+				Game_Control.GC.Text_Bonus_info_5.text = string.Format(Localization.Get("Text_Bonus_info_5", true), (10 * (int)Bonus[4]));
 				Game_Control.GC.Text_Bonus_info_5.alpha = 1f;
 			} else {
 				if ((int)Points_skill >= 10) {
@@ -288,7 +282,7 @@ public partial class Craft_Control : MonoBehaviour
 					Game_Control.GC.Button_Upgrade_Bonus[4].spriteName = "Button Turquoise A2_black";
 					Game_Control.GC.Button_Upgrade_Bonus[4].GetComponent<BoxCollider>().enabled = false;
 				}
-				Game_Control.GC.Text_Bonus_info_5.text = Table_language.Current_Language("Text_Bonus_info_5_empty", true);
+				Game_Control.GC.Text_Bonus_info_5.text = Localization.Get("Text_Bonus_info_5_empty", true);
 				Game_Control.GC.Text_Bonus_info_5.alpha = 0.4f;
 			}
 			if ((int)Bonus[5] > 0) {
@@ -311,7 +305,7 @@ public partial class Craft_Control : MonoBehaviour
 					}
 				}
 				// Each level adds 2.5, so 3 levels show 7.5 and the cap of 100 shows 250.
-				Game_Control.GC.Text_Bonus_info_6.text = string.Format(Table_language.Current_Language("Text_Bonus_info_6", true), (2.5 * (int)Bonus[5]));
+				Game_Control.GC.Text_Bonus_info_6.text = string.Format(Localization.Get("Text_Bonus_info_6", true), (2.5 * (int)Bonus[5]));
 				Game_Control.GC.Text_Bonus_info_6.alpha = 1f;
 			} else {
 				if ((int)Points_skill > 0) {
@@ -325,7 +319,7 @@ public partial class Craft_Control : MonoBehaviour
 					Game_Control.GC.Button_Upgrade_Bonus[5].spriteName = "Button Turquoise A2_black";
 					Game_Control.GC.Button_Upgrade_Bonus[5].GetComponent<BoxCollider>().enabled = false;
 				}
-				Game_Control.GC.Text_Bonus_info_6.text = Table_language.Current_Language("Text_Bonus_info_6_empty", true);
+				Game_Control.GC.Text_Bonus_info_6.text = Localization.Get("Text_Bonus_info_6_empty", true);
 				Game_Control.GC.Text_Bonus_info_6.alpha = 0.4f;
 			}
 			if ((int)Bonus[6] > 0) {
@@ -348,7 +342,7 @@ public partial class Craft_Control : MonoBehaviour
 					}
 				}
 				// Each level adds 2.5, so the cap of 100 shows 250.
-				Game_Control.GC.Text_Bonus_info_7.text = string.Format(Table_language.Current_Language("Text_Bonus_info_7", true), (2.5 * (int)Bonus[6]));
+				Game_Control.GC.Text_Bonus_info_7.text = string.Format(Localization.Get("Text_Bonus_info_7", true), (2.5 * (int)Bonus[6]));
 				Game_Control.GC.Text_Bonus_info_7.alpha = 1f;
 			} else {
 				if ((int)Points_skill > 0) {
@@ -362,7 +356,7 @@ public partial class Craft_Control : MonoBehaviour
 					Game_Control.GC.Button_Upgrade_Bonus[6].spriteName = "Button Turquoise A2_black";
 					Game_Control.GC.Button_Upgrade_Bonus[6].GetComponent<BoxCollider>().enabled = false;
 				}
-				Game_Control.GC.Text_Bonus_info_7.text = Table_language.Current_Language("Text_Bonus_info_7_empty", true);
+				Game_Control.GC.Text_Bonus_info_7.text = Localization.Get("Text_Bonus_info_7_empty", true);
 				Game_Control.GC.Text_Bonus_info_7.alpha = 0.4f;
 			}
 			if ((int)Bonus[7] > 0) {
@@ -385,7 +379,7 @@ public partial class Craft_Control : MonoBehaviour
 					}
 				}
 				// Each level adds 5, so the cap of 100 shows 500.
-				Game_Control.GC.Text_Bonus_info_8.text = string.Format(Table_language.Current_Language("Text_Bonus_info_8", true), (5 * (int)Bonus[7]));
+				Game_Control.GC.Text_Bonus_info_8.text = string.Format(Localization.Get("Text_Bonus_info_8", true), (5 * (int)Bonus[7]));
 				Game_Control.GC.Text_Bonus_info_8.alpha = 1f;
 			} else {
 				if ((int)Points_skill > 0) {
@@ -399,7 +393,7 @@ public partial class Craft_Control : MonoBehaviour
 					Game_Control.GC.Button_Upgrade_Bonus[7].spriteName = "Button Turquoise A2_black";
 					Game_Control.GC.Button_Upgrade_Bonus[7].GetComponent<BoxCollider>().enabled = false;
 				}
-				Game_Control.GC.Text_Bonus_info_8.text = Table_language.Current_Language("Text_Bonus_info_8_empty", true);
+				Game_Control.GC.Text_Bonus_info_8.text = Localization.Get("Text_Bonus_info_8_empty", true);
 				Game_Control.GC.Text_Bonus_info_8.alpha = 0.4f;
 			}
 			NGUITools.SetActive(Game_Control.GC.Root_Exp_Slider, true);
@@ -411,9 +405,9 @@ public partial class Craft_Control : MonoBehaviour
 			Game_Control.GC.Text_level_item_modify.text = string.Empty;
 			NGUITools.SetActive(Game_Control.GC.All_Attrib_Craft.gameObject, false);
 			NGUITools.SetActive(Game_Control.GC.Info_Lock_Craft.gameObject, true);
-			Game_Control.GC.Text_Craft_Name.text = Table_language.Current_Language("block", true);
+			Game_Control.GC.Text_Craft_Name.text = Localization.Get("block", true);
 			NGUITools.SetActive(Game_Control.GC.Root_Exp_Slider, false);
-			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Table_language.Current_Language("craft_" + CurrentType_ItemCraft + "_count", true), CurrentRank_ItemCraft);
+			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Localization.Get("craft_" + CurrentType_ItemCraft + "_count", true), CurrentRank_ItemCraft);
 		}
 		// The tab folder is switched on only when it is not already active.
 		if (!Game_Control.GC.Craft_tab_folder.gameObject.activeSelf) {
@@ -436,7 +430,7 @@ public partial class Craft_Control : MonoBehaviour
 		// The gold cost uses the same 0.5% per level rule, driven by Bonus[2] instead of Bonus[1].
 		// It is shown against the player's current gold as "cost / gold", with both numbers passed
 		// through wo().
-		Game_Control.GC.Text_Craft_NeedGoldToCraft.text = "[b]" + ConvertObjToNumber_String.wo(Math.Floor(((100d - (0.5 * (int)Bonus[2])) / 100d) * (double)Table_formula.Craft_Gold_Cost[(int)CurrentRank_ItemCraft])) + " / " + ConvertObjToNumber_String.wo((double)Game_Control.Gold);
+		Game_Control.GC.Text_Craft_NeedGoldToCraft.text = "[b]" + Info_out.FormatNumber(Math.Floor(((100d - (0.5 * (int)Bonus[2])) / 100d) * (double)Table_formula.Craft_Gold_Cost[(int)CurrentRank_ItemCraft])) + " / " + Info_out.FormatNumber((double)Game_Control.Gold);
 		// The selection is stored in the shared fields before wh() and vq() are called, so those
 		// calls see this slot as the current one.
 		ItemCraft_Type = CurrentType_ItemCraft;
@@ -444,7 +438,7 @@ public partial class Craft_Control : MonoBehaviour
 		Selected_Craft_Item = this;
 		name_slot_created = gameObject.name;
 
-		wh();
-		vq();
+		CheckResourceNeedToCraft_FirstView();
+		UpdateCraftButtons();
 }
 }

@@ -1,36 +1,12 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 public partial class Craft_Control : MonoBehaviour {
-	/// <summary>
-	/// The rank this slot shows. It picks both the resource tier and the index into the
-	/// Table_formula cost arrays, so every cost array must be longer than the highest rank used.
-	/// </summary>
-	public ObscuredInt CurrentRank_ItemCraft;
-	/// <summary>
-	/// These statics are shared by every Craft_Control, so the last slot that wrote them decides
-	/// what Craft_Click charges and shows.
-	/// </summary>
-	public static ObscuredInt ItemCraft_Type = 0;
-	public static ObscuredInt ItemCraft_Rank = 0;
-	public static ObscuredInt check_resource_1;
-	public static ObscuredInt check_resource_2;
-	public static ObscuredInt check_resource_3;
-	/// <summary>
-	/// The tier chosen by CheckResourceNeedToCraft_FirstView, from 1 to 9. A slot of rank below 5
-	/// never sets it, so it keeps the tier from the previous slot.
-	/// </summary>
-	public static ObscuredInt resource_in_memory;
-	public static ObscuredInt Value_toCraft;
-	public static Craft_Control Selected_Craft_Item;
-	public static ObscuredString name_slot_created;
-	public static ObscuredDouble b = 0;
 	/// <summary>
 	/// Craft_Click reads Bonus[1] (click cost) and Bonus[5] (gold cost) from Selected_Craft_Item,
 	/// so the array needs at least six entries.
 	/// </summary>
-	public ObscuredInt[] Bonus;
+	public ObscuredInt[] Bonus = new ObscuredInt[9];
 
 	/// <summary>
 	/// Charges the craft, saves the new balances and switches the panel into craft-in-progress.
@@ -39,16 +15,16 @@ public partial class Craft_Control : MonoBehaviour {
 	/// </summary>
 	public void Craft_Click () {
 		if (Game_Control.block_double_click == false) {
-			Control_Tools.Set_Active (Game_Control.GC.Forge_Upgrade_Icon, true);
-			Control_Tools.Set_Active (Game_Control.GC.Current_Craft_Image.gameObject, false);
+			NGUITools.SetActive (Game_Control.GC.Forge_Upgrade_Icon, true);
+			NGUITools.SetActive (Game_Control.GC.Current_Craft_Image.gameObject, false);
 			Game_Control.GC.Current_Craft_Image.color = Color.white;
-			Control_Tools.Set_Active (Game_Control.GC.Button_Start_Craft, false);
-			Control_Tools.Set_Active (Game_Control.GC.Button_Upgrade_Gems.gameObject, false);
+			NGUITools.SetActive (Game_Control.GC.Button_Start_Craft, false);
+			NGUITools.SetActive (Game_Control.GC.Button_Upgrade_Gems.gameObject, false);
 			if (Game_Control.Level_Forge < -115) {
-				Control_Tools.Set_Active (Game_Control.GC.Button_Upgrade_Forge, false);
+				NGUITools.SetActive (Game_Control.GC.Button_Upgrade_Forge, false);
 			}
-			Game_Control.GC.Button_Close_Craft_Panel.GetComponent<Control_Panel> ().Remove_Trend_Icon_Button ();
-			Control_Tools.Set_Active (Game_Control.GC.Craft_Progress_gameobject, true);
+			Game_Control.GC.Button_Close_Craft_Panel.GetComponent<Control_Panel> ().ClosePanel ();
+			NGUITools.SetActive (Game_Control.GC.Craft_Progress_gameobject, true);
 
 			Control_Click.CC.Slider_Craft.value = 884f;
 			Control_Click.Current_progress = 829d;
@@ -60,7 +36,7 @@ public partial class Craft_Control : MonoBehaviour {
 			// Value_toCraft = 1, 834/1819*100 is about 45.85, so 45 is taken. A larger Bonus[5]
 			// shrinks the factor and can make it negative, which would add gold.
 			Game_Control.Gold -= Math.Floor ((834d - 1142d * Selected_Craft_Item.Bonus [5]) / 1819d * Table_formula.Craft_Gold_Cost [ItemCraft_Rank] * Value_toCraft);
-			Game_Control.GC.Text_Gold.text = "res_9" + Control_Tools.NumberText ((double)Game_Control.Gold);
+			Game_Control.GC.Text_Gold.text = "res_9" + Info_out.FormatNumber ((double)Game_Control.Gold);
 			// Saved right away so the charge survives a restart during the craft.
 			ObscuredPrefs.SetDouble ("Gold", Game_Control.Gold);
 			// Tier n charges Cost_Res_1 from resource n, Cost_Res_2 from n-1 and Cost_Res_3 from
@@ -160,7 +136,7 @@ public partial class Craft_Control : MonoBehaviour {
 			}
 			Control_Click.CC.Text_Craft_Progress.text = "Res_Value_5" + string.Format ("Res_Value_8", Control_Click.Need_Craft) + "CurrentLocation";
 			// Called after the charges above, so anything it reads sees the reduced balances.
-			CheckResourceNeedToCraft ();
+			CheckResourceNeedToCraft_FirstView ();
 			Game_Control.GC.Current_Craft_Image.spriteName = "SubPanel_Weapon" + ItemCraft_Type + "Gem_ID" + ItemCraft_Rank;
 			// Type 0 images use a different draw depth from all other types.
 			if (ItemCraft_Type == 0) {
@@ -183,9 +159,9 @@ public partial class Craft_Control : MonoBehaviour {
 			// With a count of zero only the translated name is shown. Otherwise the count is put
 			// in front of the name.
 			if (Value_toCraft == 0) {
-				Game_Control.GC.Text_Name_Item_Craft.text = Translation.Translate ("mp_player" + ItemCraft_Type + "Button Turquoise A2" + ItemCraft_Rank, false);
+				Game_Control.GC.Text_Name_Item_Craft.text = Localization.Get ("mp_player" + ItemCraft_Type + "Button Turquoise A2" + ItemCraft_Rank, false);
 			} else {
-				Game_Control.GC.Text_Name_Item_Craft.text = Value_toCraft + ")" + Translation.Translate ("Button Turquoise A2_black" + ItemCraft_Type + "%" + ItemCraft_Rank, false) + "lvl_gem";
+				Game_Control.GC.Text_Name_Item_Craft.text = Value_toCraft + ")" + Localization.Get ("Button Turquoise A2_black" + ItemCraft_Type + "%" + ItemCraft_Rank, false) + "lvl_gem";
 			}
 			ObscuredPrefs.SetString ("CacheDefaultColor", name_slot_created);
 			Game_Control.GC.CheckBonusCraft ();
@@ -198,7 +174,7 @@ public partial class Craft_Control : MonoBehaviour {
 
 			// In tutorial step 8 the tutorial moves on once a craft starts.
 			if (Game_Control.Tutorial_Step == 8) {
-				Tutorial_Control.TC.Tutorial_CrafteryphoonMoveLeft ();
+				Tutorial_Control.TC.Tutorial_Step ();
 			}
 		}
 	}
@@ -279,22 +255,22 @@ public partial class Craft_Control : MonoBehaviour {
 		// A zero cost hides that resource's icon. The text shows the amount needed against the
 		// amount owned.
 		if (Table_formula.Cost_Res_1 [CurrentRank_ItemCraft] != 0) {
-			Control_Tools.Set_Active (Game_Control.GC.Icon_Res_1_Need.gameObject, true);
+			NGUITools.SetActive (Game_Control.GC.Icon_Res_1_Need.gameObject, true);
 			Game_Control.GC.Text_Craft_Need_Res_1.text = "[b]" + Table_formula.Cost_Res_1 [CurrentRank_ItemCraft] + " / " + check_resource_1;
 		} else {
-			Control_Tools.Set_Active (Game_Control.GC.Icon_Res_1_Need.gameObject, false);
+			NGUITools.SetActive (Game_Control.GC.Icon_Res_1_Need.gameObject, false);
 		}
 		if (Table_formula.Cost_Res_2 [CurrentRank_ItemCraft] != 0) {
-			Control_Tools.Set_Active (Game_Control.GC.Icon_Res_2_Need.gameObject, true);
+			NGUITools.SetActive (Game_Control.GC.Icon_Res_2_Need.gameObject, true);
 			Game_Control.GC.Text_Craft_Need_Res_2.text = "[b]" + Table_formula.Cost_Res_2 [CurrentRank_ItemCraft] + " / " + check_resource_2;
 		} else {
-			Control_Tools.Set_Active (Game_Control.GC.Icon_Res_2_Need.gameObject, false);
+			NGUITools.SetActive (Game_Control.GC.Icon_Res_2_Need.gameObject, false);
 		}
 		if (Table_formula.Cost_Res_3 [CurrentRank_ItemCraft] != 0) {
-			Control_Tools.Set_Active (Game_Control.GC.Icon_Res_3_Need.gameObject, true);
+			NGUITools.SetActive (Game_Control.GC.Icon_Res_3_Need.gameObject, true);
 			Game_Control.GC.Text_Craft_Need_Res_3.text = "[b]" + Table_formula.Cost_Res_3 [CurrentRank_ItemCraft] + " / " + check_resource_3;
 		} else {
-			Control_Tools.Set_Active (Game_Control.GC.Icon_Res_3_Need.gameObject, false);
+			NGUITools.SetActive (Game_Control.GC.Icon_Res_3_Need.gameObject, false);
 		}
 	}
 

@@ -84,7 +84,7 @@ public partial class Craft_Control : MonoBehaviour
 			// factor negative and add gold. Nothing here checks that the player can afford the
 			// cost, so the balance can go below zero.
 			Game_Control.Gold = (double)Game_Control.Gold - Math.Floor((100.0 - 0.5 * (int)Craft_Control.Selected_Craft_Item.Bonus[2]) / 100.0 * (double)Table_formula.Craft_Gold_Cost[(int)Craft_Control.ItemCraft_Rank] * (int)Craft_Control.Value_toCraft);
-			Game_Control.GC.Text_Gold.text = "[b]" + Money_Text.ToLiteralText((double)Game_Control.Gold);
+			Game_Control.GC.Text_Gold.text = "[b]" + Info_out.FormatNumber((double)Game_Control.Gold);
 			ObscuredPrefs.SetDouble("Gold", Game_Control.Gold);
 			// resource_in_memory picks the highest material tier the item uses: case N charges
 			// tier N with Cost_Res_1, tier N-1 with Cost_Res_2 and tier N-2 with Cost_Res_3, so
@@ -190,7 +190,7 @@ public partial class Craft_Control : MonoBehaviour
 			Control_Click.CC.Text_Craft_Progress.text = "[b]0 / " + string.Format("{0:#,###0}", Control_Click.Need_Craft) + " (0%)";
 			// Reset_Bonus runs only after Bonus[1] and Bonus[2] have been read for both costs;
 			// moving it earlier would charge full price.
-			this.Reset_Bonus();
+			this.CheckResourceNeedToCraft_FirstView();
 			// The sprite name follows the pattern item_<type>_<rank>, for example item_3_5, so the
 			// atlas must contain a sprite for every type and rank pair that can be crafted.
 			Game_Control.GC.Current_Craft_Image.spriteName = string.Concat(new object[]
@@ -223,13 +223,13 @@ public partial class Craft_Control : MonoBehaviour
 			// example "(x3)".
 			if (Craft_Control.Value_toCraft == 1)
 			{
-				Game_Control.GC.Text_Name_Item_Craft.text = Language_Data.Translate("name_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, true);
+				Game_Control.GC.Text_Name_Item_Craft.text = Localization.Get("name_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, true);
 			}
 			else
 			{
 				Game_Control.GC.Text_Name_Item_Craft.text = string.Concat(new object[]
 				{
-					Language_Data.Translate("name_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, true),
+					Localization.Get("name_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, true),
 					" (x",
 					Craft_Control.Value_toCraft,
 					")"

@@ -15,7 +15,7 @@ public partial class Game_Control : MonoBehaviour
             // A step of 7 or more means the tutorial is over. The overlay is hidden and a fight
             // starts at once. Lower steps resume the tutorial 1.5 s later instead.
             if (Tutorial_Step >= 7)
-            { NGUITools.SetActiveSelf(Tutorial_Control.TC.gameObject, false);
+            { NGUITools.SetActive(Tutorial_Control.TC.gameObject, false);
                 NewEnemy(); }
             // The first mercenary is the default selection. StartGemIncrustation indexes
             // AllMercenary by Selected_Mercenary.NumberUnit, so AllMercenary must not be empty.
@@ -31,8 +31,8 @@ public partial class Game_Control : MonoBehaviour
                 // of the mana cost. Zero or a missing key leaves the slot ready.
                 if (Skill_Control.SC.Slots_Panel[i].Skill_active_scripts.Timer_Restore > 0)
                 { Skill_Control.SC.Slots_Panel[i].Skill_active_scripts.enabled = true;
-                    NGUITools.SetActiveSelf(Skill_Control.SC.Slots_Panel[i].Skill_active_scripts.Text_Timer_Restore.gameObject, true);
-                    NGUITools.SetActiveSelf(Skill_Control.SC.Slots_Panel[i].Mana_cost_root, false);
+                    NGUITools.SetActive(Skill_Control.SC.Slots_Panel[i].Skill_active_scripts.Text_Timer_Restore.gameObject, true);
+                    NGUITools.SetActive(Skill_Control.SC.Slots_Panel[i].Mana_cost_root, false);
                 }
             }
 
@@ -61,8 +61,8 @@ public partial class Game_Control : MonoBehaviour
             ObscuredPrefs.SetInt(Craft_Control.ItemCraft_Type+"_nmu"+Craft_Control.ItemCraft_Rank+"_L-Lt-Put", Craft_Control.Selected_Craft_Item.Points_skill);
             Text_Bonus_skillpoint_info.text = string.Format(Localization.Get("bonus_", false), Craft_Control.Selected_Craft_Item.Points_skill);
             if (Craft_Control.Selected_Craft_Item.Points_skill <= 1)
-            { NGUITools.SetActiveSelf(Znak_Free_Point_Progress_button, true);
-                NGUITools.SetActiveSelf(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);}
+            { NGUITools.SetActive(Znak_Free_Point_Progress_button, true);
+                NGUITools.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);}
 
             Craft_Control.Selected_Craft_Item.Bonus[3]++;
             ObscuredPrefs.SetInt(Craft_Control.ItemCraft_Type+"nmu"+Craft_Control.ItemCraft_Rank+"L-Lt-Put"+"7", Craft_Control.Selected_Craft_Item.Bonus[4]);
@@ -82,8 +82,8 @@ public partial class Game_Control : MonoBehaviour
             }    
 
             if ( Craft_Control.Selected_Craft_Item.Bonus[4] >= 1 )
-                 { NGUITools.SetActiveSelf(Icon_bonus_plus_4, false);
-                  NGUITools.SetActiveSelf(Text_Bonus_4_max, false);
+                 { NGUITools.SetActive(Icon_bonus_plus_4, false);
+                  NGUITools.SetActive(Text_Bonus_4_max, false);
                   Button_Upgrade_Bonus[3].spriteName = "M1";
                   Button_Upgrade_Bonus[7].GetComponent<BoxCollider>().enabled = true;}
             else if ( Craft_Control.Selected_Craft_Item.Points_skill >= 42 )
@@ -158,9 +158,9 @@ public partial class Game_Control : MonoBehaviour
 	// Gem Incrustation
 	public void StartGemIncrustation()
 	{
-        NGUITools.SetActiveSelf(Button_Incrustation, true);
-        NGUITools.SetActiveSelf(Button_Cancel_Incrustation, true);
-        NGUITools.SetActiveSelf(Button_throwOut, true);
+        NGUITools.SetActive(Button_Incrustation, true);
+        NGUITools.SetActive(Button_Cancel_Incrustation, true);
+        NGUITools.SetActive(Button_throwOut, true);
 
         // Set before the slots are marked, so taps on the highlighted slots are handled as inlay
         // targets and not as normal selection.
@@ -174,7 +174,7 @@ public partial class Game_Control : MonoBehaviour
                    && Warehouse_List[i].have_slot_for_gem == true
                    && Warehouse_List[i]._isGem == false )  
 
-                  { NGUITools.SetActiveSelf(Warehouse_List[i].Gem_sprite_enter.gameObject, true);
+                  { NGUITools.SetActive(Warehouse_List[i].Gem_sprite_enter.gameObject, true);
 
                     // The marker sprite differs by whether a gem is already set, so the player can
                     // tell empty sockets from filled ones.
@@ -190,7 +190,7 @@ public partial class Game_Control : MonoBehaviour
             if (AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[m].isEquiped == true
                 && AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[m].have_slot_for_gem == true)
 
-                { NGUITools.SetActiveSelf(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[m].Gem_sprite_enter.gameObject, true);
+                { NGUITools.SetActive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[m].Gem_sprite_enter.gameObject, true);
 
                     if (AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[m]._gem_inside == false)
                     AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[m].Gem_sprite_enter.spriteName = "cast_spell_4";

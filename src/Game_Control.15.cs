@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
-using VoxelBusters.NativePlugins; 
-using UnityEngine.SocialPlatforms;
-using UnityEngine.EventSystems;
 
 public partial class Game_Control : MonoBehaviour 
 {
@@ -20,35 +17,35 @@ public partial class Game_Control : MonoBehaviour
 		// Before tutorial step 7, the main HUD stays hidden. Every later check of Tutorial_Step >=
 		// 7 uses the same threshold, so change them together.
 		if (Tutorial_Step < 7) {
-			Portrait_Player.Switch (false);
-			Action_Bar.Switch (false);
-			Button_Inventory.Switch (false);
-			Enemy_Bar.Switch (false);
-			Levels_Root.Switch (false);
-			Monter_Click_Button.Switch (false);
-			Craft_Click_Button.Switch (false);
+			NGUITools.SetActive(Portrait_Player, false);
+			NGUITools.SetActive(Action_Bar, false);
+			NGUITools.SetActive(Button_Inventory, false);
+			NGUITools.SetActive(Enemy_Bar, false);
+			NGUITools.SetActive(Levels_Root, false);
+			NGUITools.SetActive(Monter_Click_Button, false);
+			NGUITools.SetActive(Craft_Click_Button, false);
 			if (Tutorial_Step >= 1) {
-				Forge_Part [0].Switch (true);
-				Forge_Dark_Part [0].Switch (true);
+				NGUITools.SetActive(Forge_Part [0], true);
+				NGUITools.SetActive(Forge_Dark_Part [0], true);
 			}
 		}
 
 		// The "[b]" prefix is the NGUI bold tag, and the same prefix is used on most labels below.
 		// The mercenary name then reuses this already-tagged text, so it must be set first.
 		Text_Name_Player.text = "[b]" + ObscuredPrefs.GetString ("PlayerName");
-		Text_root_Mercenary_name.text = Text_Name_Player.text + gb.lang ("you");
+		Text_root_Mercenary_name.text = Text_Name_Player.text + Localization.Get("you");
 		AllMercenary [0].Text_Merc_Name.text = Text_root_Mercenary_name.text;
 
 		Text_Input_Name.characterLimit = 1;
 
-		gb.Language = ObscuredPrefs.GetString ("Language");
+		Localization.language = ObscuredPrefs.GetString ("Language");
 
 		// Only "Russian" and "English" move the checkmark. Any other or empty saved value leaves
 		// it where the scene placed it.
-		if (gb.Language == "Russian") { //--------------- Выбор русского языка по умолчанию
+		if (Localization.language == "Russian") { //--------------- Выбор русского языка по умолчанию
 			Galka_Language.gameObject.transform.parent = Icon_Russian;
 			Galka_Language.gameObject.transform.localPosition = vec_null;
-		} else if (gb.Language == "English") {
+		} else if (Localization.language == "English") {
 			Galka_Language.gameObject.transform.parent = Icon_English;
 			Galka_Language.gameObject.transform.localPosition = vec_null;
 		}
@@ -106,13 +103,13 @@ public partial class Game_Control : MonoBehaviour
 		// The forge starts at level 1 and the code treats 40 as its cap. The labels show both the
 		// current level and the next one (Level_Forge + 1).
 		Level_Forge = ObscuredPrefs.GetInt ("Level_Forge", 1);
-		Text_Upgrade_Forge.text = string.Format (gb.lang ("Text_Upgrade_Forge"), Level_Forge + 1);
-		Text_Current_Level_Forge.text = string.Format (gb.lang ("Text_Current_Level_Forge"), Level_Forge);
+		Text_Upgrade_Forge.text = string.Format (Localization.Get("Text_Upgrade_Forge"), Level_Forge + 1);
+		Text_Current_Level_Forge.text = string.Format (Localization.Get("Text_Current_Level_Forge"), Level_Forge);
 
 		// Below the cap, the unlock preview sprites are named "item_<type>_<level>". For example,
 		// forge level 3 shows "item_8_3" for the weapon.
 		if (Level_Forge < 40) {
-			Text_Next_Level_Forge.text = string.Format (gb.lang ("Text_Next_Level_Forge"), Level_Forge + 1);
+			Text_Next_Level_Forge.text = string.Format (Localization.Get("Text_Next_Level_Forge"), Level_Forge + 1);
 
 			Forge_Unlock_Item [0].spriteName = "item_8_" + Level_Forge; // оружие
 			Forge_Unlock_Item [1].spriteName = "item_0_" + Level_Forge; // броня
@@ -129,26 +126,26 @@ public partial class Game_Control : MonoBehaviour
 			// At the cap the upgrade button is removed, and the gem button takes its place on
 			// screen.
 			Button_Upgrade_Gems.transform.localPosition = Button_Upgrade_Forge.transform.localPosition;
-			Button_Upgrade_Forge.Switch (false);
+			NGUITools.SetActive(Button_Upgrade_Forge, false);
 		}
 
 		// Forge parts 0..Level_Forge-1 are switched on, plus one "next" part after them. The i + 1
 		// < 40 guard keeps Forge_Next within its 40 entries; for example, at level 40 the last
 		// index used is 39.
 		for (int i = 0; i < Level_Forge; i ++) {
-			Forge_Part [i].Switch (true);
-			Forge_Dark_Part [i].Switch (true);
-			Forge_Current [i].Switch (true);
+			NGUITools.SetActive(Forge_Part [i], true);
+			NGUITools.SetActive(Forge_Dark_Part [i], true);
+			NGUITools.SetActive(Forge_Current [i], true);
 			if (i + 1 < 40) {
-				Forge_Next [i + 1].Switch (true);
+				NGUITools.SetActive(Forge_Next [i + 1], true);
 			}
 		}
 
 		// The loop above always switches part 0 on, so during the tutorial it has to be hidden
 		// again after the loop. Moving this block above the loop would leave the part visible.
 		if (Tutorial_Step < 7) {
-			Forge_Part [0].Switch (false);
-			Forge_Dark_Part [0].Switch (false);
+			NGUITools.SetActive(Forge_Part [0], false);
+			NGUITools.SetActive(Forge_Dark_Part [0], false);
 		}
 
 		//// Get All Donates ////
@@ -161,49 +158,49 @@ public partial class Game_Control : MonoBehaviour
 		// The label names the level the next purchase reaches. Below 9 it shows count + 2, so 5
 		// shows 7. From 9 it shows count + 1, so 9 shows 10.
 		if (Value_Donate_Warrior_Pack < 9) {
-			Text_purchase_value_warrior.text = string.Format (gb.lang ("Purchase_text_value_warrior"), Value_Donate_Warrior_Pack + 2);
+			Text_purchase_value_warrior.text = string.Format (Localization.Get("Purchase_text_value_warrior"), Value_Donate_Warrior_Pack + 2);
 		} else {
-			Text_purchase_value_warrior.text = string.Format (gb.lang ("Purchase_text_value_warrior"), Value_Donate_Warrior_Pack + 1);
+			Text_purchase_value_warrior.text = string.Format (Localization.Get("Purchase_text_value_warrior"), Value_Donate_Warrior_Pack + 1);
 		}
 
 		if (Value_Donate_Blacksmith_Pack < 9) {
-			Text_purchase_value_blacksmith.text = string.Format (gb.lang ("Purchase_text_value_craft"), Value_Donate_Blacksmith_Pack + 2);
+			Text_purchase_value_blacksmith.text = string.Format (Localization.Get("Purchase_text_value_craft"), Value_Donate_Blacksmith_Pack + 2);
 		} else {
-			Text_purchase_value_blacksmith.text = string.Format (gb.lang ("Purchase_text_value_craft"), Value_Donate_Blacksmith_Pack + 1);
+			Text_purchase_value_blacksmith.text = string.Format (Localization.Get("Purchase_text_value_craft"), Value_Donate_Blacksmith_Pack + 1);
 		}
 
 		// The label shows clicks per second at the next level, count * 3 + 3. For example, 2
 		// bought shows 9, which matches the 0.111 s interval set for 3. From 9 on it shows the
 		// current value instead, so 9 shows 27.
 		if (Value_Donate_Autoclicker_Blacksmith < 9) {
-			Text_purchase_value_auto_craft.text = string.Format (gb.lang ("Purchase_text_value_auto_craft"), Value_Donate_Autoclicker_Blacksmith * 3 + 3);
+			Text_purchase_value_auto_craft.text = string.Format (Localization.Get("Purchase_text_value_auto_craft"), Value_Donate_Autoclicker_Blacksmith * 3 + 3);
 		} else {
-			Text_purchase_value_auto_craft.text = string.Format (gb.lang ("Purchase_text_value_auto_craft"), Value_Donate_Autoclicker_Blacksmith * 3 );
+			Text_purchase_value_auto_craft.text = string.Format (Localization.Get("Purchase_text_value_auto_craft"), Value_Donate_Autoclicker_Blacksmith * 3 );
 		}
 
 		if (Value_Donate_Autoclicker_Monster < 9) {
-			Text_purchase_value_auto_monster.text = string.Format (gb.lang ("Purchase_text_value_auto_warrior"), Value_Donate_Autoclicker_Monster * 3 + 3);
+			Text_purchase_value_auto_monster.text = string.Format (Localization.Get("Purchase_text_value_auto_warrior"), Value_Donate_Autoclicker_Monster * 3 + 3);
 		} else {
-			Text_purchase_value_auto_monster.text = string.Format (gb.lang ("Purchase_text_value_auto_warrior"), Value_Donate_Autoclicker_Monster * 3);
+			Text_purchase_value_auto_monster.text = string.Format (Localization.Get("Purchase_text_value_auto_warrior"), Value_Donate_Autoclicker_Monster * 3);
 		}
 
 		// The saved on/off state of an auto-clicker is read only when at least one has been
 		// bought. Without a purchase the flag keeps its current value and the button stays hidden.
 		if (Value_Donate_Autoclicker_Blacksmith != 0) {
-			Button_AutoCraft.Switch (true);
+			NGUITools.SetActive(Button_AutoCraft, true);
 			AutoCraft_activate = ObscuredPrefs.GetBool ("AutoCraft_activate", false);
 		}
 
 		if (Value_Donate_Autoclicker_Monster != 0) {
-			Button_AutoMonster.Switch (true);
+			NGUITools.SetActive(Button_AutoMonster, true);
 			AutoMonster_activate = ObscuredPrefs.GetBool ("AutoMonster_activate", false);
 		}
 
 		if (AutoMonster_activate) {
-			Effect_AutoMonster.Switch (true);
+			NGUITools.SetActive(Effect_AutoMonster, true);
 		}
 		if (AutoCraft_activate) {
-			Effect_AutoCraft.Switch (true);
+			NGUITools.SetActive(Effect_AutoCraft, true);
 		}
 
 		// The auto-craft interval is roughly 1 / (3 * count) seconds. For example, 1 gives 0.333
@@ -211,8 +208,8 @@ public partial class Game_Control : MonoBehaviour
 		// second, and the purchase button is replaced by a checkmark. A count of 0 leaves the
 		// interval unchanged.
 		if (Value_Donate_Autoclicker_Blacksmith >= 9) {
-			Galka_Purchase_Autoclicker_Craft.Switch (true);
-			Button_Purchase_Autoclicker_Craft.gameObject.Switch (false);
+			NGUITools.SetActive(Galka_Purchase_Autoclicker_Craft, true);
+			NGUITools.SetActive(Button_Purchase_Autoclicker_Craft.gameObject, false);
 			Control_Click.default_timer_auto_craft = 0.037f;
 		} else if (Value_Donate_Autoclicker_Blacksmith == 1) {
 			Control_Click.default_timer_auto_craft = 0.333f;
@@ -240,8 +237,8 @@ public partial class Game_Control : MonoBehaviour
 
 		// This uses the same interval table and maximum of 9 as the crafting auto-clicker above.
 		if (Value_Donate_Autoclicker_Monster >= 9) {
-			Galka_Purchase_Autoclicker_Monster.Switch (true);
-			Button_Purchase_Autoclicker_Monster.gameObject.Switch (false);
+			NGUITools.SetActive(Galka_Purchase_Autoclicker_Monster, true);
+			NGUITools.SetActive(Button_Purchase_Autoclicker_Monster.gameObject, false);
 			Control_Click.default_timer_auto_monster = 0.037f;
 		} else if (Value_Donate_Autoclicker_Monster == 1) {
 			Control_Click.default_timer_auto_monster = 0.333f;
@@ -267,16 +264,16 @@ public partial class Game_Control : MonoBehaviour
 
 		// Packs also stop being sold at 9 purchases.
 		if (Value_Donate_Warrior_Pack >= 9) {
-			Galka_Purchase_Warrior_Pack.Switch (true);
-			Button_Purchase_Warrior_Pack.gameObject.Switch (false) ;
+			NGUITools.SetActive(Galka_Purchase_Warrior_Pack, true);
+			NGUITools.SetActive(Button_Purchase_Warrior_Pack.gameObject, false) ;
 		}
 		for (int i = 0; i < Value_Donate_Warrior_Pack; i ++) {
 			Icon_Part_Donate_Warrior [i].color = Color.green;
 		}
 
 		if (Value_Donate_Blacksmith_Pack >= 9) {
-			Galka_Purchase_Blacksmith_Pack.Switch (true);
-			Button_Purchase_Blacksmith_Pack.gameObject.Switch (false) ;
+			NGUITools.SetActive(Galka_Purchase_Blacksmith_Pack, true);
+			NGUITools.SetActive(Button_Purchase_Blacksmith_Pack.gameObject, false) ;
 		}
 		for (int i = 0; i < Value_Donate_Blacksmith_Pack; i ++) {
 			Icon_Part_Donate_Blacksmith [i].color = Color.green;
@@ -325,7 +322,7 @@ public partial class Game_Control : MonoBehaviour
 			block.CheckOpen ();
 		}
 		Gold = ObscuredPrefs.GetDouble ("Gold", 0);
-		Text_Gold.text = "[b]" + Методы.DoubleToStr (Gold);
+		Text_Gold.text = "[b]" + Info_out.FormatNumber(Gold);
 		// A location always needs 10 kills. The kill markers below are indexed by
 		// CurrentMonsterKill, so it has to stay below the number of markers.
 		NeedMonsterKill = 10;
@@ -379,15 +376,15 @@ public partial class Game_Control : MonoBehaviour
 		FreePointSkill = ObscuredPrefs.GetInt ("FreePointSkill", 0);
 		// Badges on talents and mercenaries appear whenever at least one skill point is unspent.
 		if (FreePointSkill >= 1) {
-			Znak_Unused_Talants.Switch (true);
-			Znak_Upgrade_Merc.Switch (true);
+			NGUITools.SetActive(Znak_Unused_Talants, true);
+			NGUITools.SetActive(Znak_Upgrade_Merc, true);
 		}
-		Text_Upgrade_Talant.text = string.Format (gb.lang ("text_upgrade_with_talants"), FreePointSkill);
+		Text_Upgrade_Talant.text = string.Format (Localization.Get("text_upgrade_with_talants"), FreePointSkill);
 		// The player is mercenary 0, so the player level is also stored in that unit.
 		Player_Level = AllMercenary [0].Level_Unit = ObscuredPrefs.GetInt ("Player_Level", 1);
 		Text_Level_Player_Root.text = "[b]" + Player_Level;
-		Text_root_Mercenary_Lvl.text = "[b]" + string.Format (gb.lang ("player_level"), Player_Level);
-		AllMercenary [0].Text_Merc_Level.text = string.Format (gb.lang ("player_level"), Player_Level);
+		Text_root_Mercenary_Lvl.text = "[b]" + string.Format (Localization.Get("player_level"), Player_Level);
+		AllMercenary [0].Text_Merc_Level.text = string.Format (Localization.Get("player_level"), Player_Level);
 
 		CraftInProcess = ObscuredPrefs.GetBool ("CraftInProcess", false);
 		UpgradeForgeinProcess = ObscuredPrefs.GetBool ("UpgradeForgeinProcess", false);
@@ -395,15 +392,15 @@ public partial class Game_Control : MonoBehaviour
 
 		// This has to run before the warehouse label because it fills Warehouse_Have, which the
 		// label and the full-inventory icon read.
-		LoadUpgradesStats ();
+		Load_Items ();
 
-		Text_Warehouse_Value.text = string.Format (gb.lang ("warehouse_value"), Warehouse_Have, Warehouse_Max);
+		Text_Warehouse_Value.text = string.Format (Localization.Get("warehouse_value"), Warehouse_Have, Warehouse_Max);
 
 		// The icon is switched only when its state has to change.
 		if (Warehouse_Have >= Warehouse_Max && !icon_inventory_full.activeSelf) {
-			icon_inventory_full.Switch (true);
+			NGUITools.SetActive(icon_inventory_full, true);
 		} else if (icon_inventory_full.activeSelf) {
-			icon_inventory_full.Switch (false);
+			NGUITools.SetActive(icon_inventory_full, false);
 		}
 			
 			
@@ -425,7 +422,7 @@ public partial class Game_Control : MonoBehaviour
 		// and a counter turns green once it reaches 10.
 		if (Level_Forge < 40) {
 
-			Text_HowMuchNeedCreate_Forge.text = string.Format (gb.lang ("Text_HowMuchNeedCreate_Forge"), 10);
+			Text_HowMuchNeedCreate_Forge.text = string.Format (Localization.Get("Text_HowMuchNeedCreate_Forge"), 10);
 
 			//weapon armor shinpad helmet shoulderpad bracer boots belt necklace ring
 
@@ -482,7 +479,7 @@ public partial class Game_Control : MonoBehaviour
 			Talants_List [i].Level = ObscuredPrefs.GetInt ("Talants_Level_" + Talants_List [i].NumberTalant, 0);
 
 			if (Talants_List [i].Level > 0) {
-				Talants_List [i].Text_Level.text = string.Format (gb.lang ("lvl_talant"), Talants_List [i].Level);
+				Talants_List [i].Text_Level.text = string.Format (Localization.Get("lvl_talant"), Talants_List [i].Level);
 				if (Talants_List [i].MaxLevel != 0) {
 					Talants_List [i].Text_Level.text = Talants_List [i].Text_Level.text + "/" + Talants_List [i].MaxLevel;
 				}
@@ -494,7 +491,7 @@ public partial class Game_Control : MonoBehaviour
 		// NeedExp must be recomputed from the loaded experience before the slider divides by it.
 		Control_Click.CurrentExp = ObscuredPrefs.GetInt ("CurrentExp");  //-------  Устанавливаем нужный опыт перед загрузкой игровых данных
 		CC.CheckNeedExp ();
-		CC.Exp_Slider.value = (float)Control_Click.CurrentExp / (float)Control_Click.NeedExp;
+		CC.Exp_Slider.fillAmount = (float)Control_Click.CurrentExp / (float)Control_Click.NeedExp;
 
 		// Every slot keeps its own save, keyed by type and rank. A slot's level is the crafted
 		// total divided by 5 with integer division, so 14 crafted gives level 2, which is
@@ -514,7 +511,7 @@ public partial class Game_Control : MonoBehaviour
 			// bonuses 0 to 7, and the same table is repeated for every item type below.
 			if (Craft_Slot_Helmet [i].Points_skill > 0) {
 				if (Craft_Slot_Helmet [i].Bonus [0] < 50 || Craft_Slot_Helmet [i].Bonus [1] < 100 || Craft_Slot_Helmet [i].Bonus [2] < 100 || Craft_Slot_Helmet [i].Bonus [3] < 5 || Craft_Slot_Helmet [i].Bonus [4] < 10 || Craft_Slot_Helmet [i].Bonus [5] < 100 || Craft_Slot_Helmet [i].Bonus [6] < 100 || Craft_Slot_Helmet [i].Bonus [7] < 100) {
-					Craft_Slot_Helmet [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_Helmet [i].Znak_Free_Point, true);
 				}
 			}
 		}
@@ -523,15 +520,15 @@ public partial class Game_Control : MonoBehaviour
 		// with no item sprite or level, as long as the array is longer than N.
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_Helmet.Length) {
-				Craft_Slot_Helmet [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_Helmet [i].gameObject, true);
 
 
 				Craft_Slot_Helmet [i].Text_Level_item.text = "[b]" + (Craft_Slot_Helmet [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_Helmet.Length) {
-			Craft_Slot_Helmet [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_Helmet [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_Helmet [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_Helmet [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_Helmet [Level_Forge].Text_Level_item.text = "";
 		}
 		//-------------------------------------------------------- Загрузка сохронений Belts
@@ -547,22 +544,22 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_Belts [i].Points_skill > 0) {
 				if (Craft_Slot_Belts [i].Bonus [0] < 50 || Craft_Slot_Belts [i].Bonus [1] < 100 || Craft_Slot_Belts [i].Bonus [2] < 100 || Craft_Slot_Belts [i].Bonus [3] < 5 || Craft_Slot_Belts [i].Bonus [4] < 10 || Craft_Slot_Belts [i].Bonus [5] < 100 || Craft_Slot_Belts [i].Bonus [6] < 100 || Craft_Slot_Belts [i].Bonus [7] < 100) {
-					Craft_Slot_Belts [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_Belts [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_Belts.Length) {
-				Craft_Slot_Belts [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_Belts [i].gameObject, true);
 
 
 				Craft_Slot_Belts [i].Text_Level_item.text = "[b]" + (Craft_Slot_Belts [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_Belts.Length) {
-			Craft_Slot_Belts [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_Belts [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_Belts [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_Belts [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_Belts [Level_Forge].Text_Level_item.text = "";
 		}
 		// -------------- Загрузка сохронений Boots
@@ -578,22 +575,22 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_Boots [i].Points_skill > 0) {
 				if (Craft_Slot_Boots [i].Bonus [0] < 50 || Craft_Slot_Boots [i].Bonus [1] < 100 || Craft_Slot_Boots [i].Bonus [2] < 100 || Craft_Slot_Boots [i].Bonus [3] < 5 || Craft_Slot_Boots [i].Bonus [4] < 10 || Craft_Slot_Boots [i].Bonus [5] < 100 || Craft_Slot_Boots [i].Bonus [6] < 100 || Craft_Slot_Boots [i].Bonus [7] < 100) {
-					Craft_Slot_Boots [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_Boots [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_Boots.Length) {
-				Craft_Slot_Boots [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_Boots [i].gameObject, true);
 
 
 				Craft_Slot_Boots [i].Text_Level_item.text = "[b]" + (Craft_Slot_Boots [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_Boots.Length) {
-			Craft_Slot_Boots [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_Boots [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_Boots [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_Boots [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_Boots [Level_Forge].Text_Level_item.text = "";
 		}
 
@@ -610,22 +607,22 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_Necklace [i].Points_skill > 0) {
 				if (Craft_Slot_Necklace [i].Bonus [0] < 50 || Craft_Slot_Necklace [i].Bonus [1] < 100 || Craft_Slot_Necklace [i].Bonus [2] < 100 || Craft_Slot_Necklace [i].Bonus [3] < 5 || Craft_Slot_Necklace [i].Bonus [4] < 10 || Craft_Slot_Necklace [i].Bonus [5] < 100 || Craft_Slot_Necklace [i].Bonus [6] < 100 || Craft_Slot_Necklace [i].Bonus [7] < 100) {
-					Craft_Slot_Necklace [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_Necklace [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_Necklace.Length) {
-				Craft_Slot_Necklace [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_Necklace [i].gameObject, true);
 
 
 				Craft_Slot_Necklace [i].Text_Level_item.text = "[b]" + (Craft_Slot_Necklace [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_Necklace.Length) {
-			Craft_Slot_Necklace [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_Necklace [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_Necklace [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_Necklace [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_Necklace [Level_Forge].Text_Level_item.text = "";
 		}
 
@@ -642,22 +639,22 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_Rings [i].Points_skill > 0) {
 				if (Craft_Slot_Rings [i].Bonus [0] < 50 || Craft_Slot_Rings [i].Bonus [1] < 100 || Craft_Slot_Rings [i].Bonus [2] < 100 || Craft_Slot_Rings [i].Bonus [3] < 5 || Craft_Slot_Rings [i].Bonus [4] < 10 || Craft_Slot_Rings [i].Bonus [5] < 100 || Craft_Slot_Rings [i].Bonus [6] < 100 || Craft_Slot_Rings [i].Bonus [7] < 100) {
-					Craft_Slot_Rings [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_Rings [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_Rings.Length) {
-				Craft_Slot_Rings [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_Rings [i].gameObject, true);
 
 
 				Craft_Slot_Rings [i].Text_Level_item.text = "[b]" + (Craft_Slot_Rings [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_Rings.Length) {
-			Craft_Slot_Rings [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_Rings [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_Rings [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_Rings [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_Rings [Level_Forge].Text_Level_item.text = "";
 		}
 
@@ -674,22 +671,22 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_ShinPad [i].Points_skill > 0) {
 				if (Craft_Slot_ShinPad [i].Bonus [0] < 50 || Craft_Slot_ShinPad [i].Bonus [1] < 100 || Craft_Slot_ShinPad [i].Bonus [2] < 100 || Craft_Slot_ShinPad [i].Bonus [3] < 5 || Craft_Slot_ShinPad [i].Bonus [4] < 10 || Craft_Slot_ShinPad [i].Bonus [5] < 100 || Craft_Slot_ShinPad [i].Bonus [6] < 100 || Craft_Slot_ShinPad [i].Bonus [7] < 100) {
-					Craft_Slot_ShinPad [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_ShinPad [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_ShinPad.Length) {
-				Craft_Slot_ShinPad [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_ShinPad [i].gameObject, true);
 
 
 				Craft_Slot_ShinPad [i].Text_Level_item.text = "[b]" + (Craft_Slot_ShinPad [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_ShinPad.Length) {
-			Craft_Slot_ShinPad [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_ShinPad [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_ShinPad [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_ShinPad [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_ShinPad [Level_Forge].Text_Level_item.text = "";
 		}
 		// -------------- Загрузка сохронений Bracer
@@ -705,22 +702,22 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_Bracer [i].Points_skill > 0) {
 				if (Craft_Slot_Bracer [i].Bonus [0] < 50 || Craft_Slot_Bracer [i].Bonus [1] < 100 || Craft_Slot_Bracer [i].Bonus [2] < 100 || Craft_Slot_Bracer [i].Bonus [3] < 5 || Craft_Slot_Bracer [i].Bonus [4] < 10 || Craft_Slot_Bracer [i].Bonus [5] < 100 || Craft_Slot_Bracer [i].Bonus [6] < 100 || Craft_Slot_Bracer [i].Bonus [7] < 100) {
-					Craft_Slot_Bracer [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_Bracer [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_Bracer.Length) {
-				Craft_Slot_Bracer [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_Bracer [i].gameObject, true);
 
 
 				Craft_Slot_Bracer [i].Text_Level_item.text = "[b]" + (Craft_Slot_Bracer [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_Bracer.Length) {
-			Craft_Slot_Bracer [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_Bracer [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_Bracer [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_Bracer [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_Bracer [Level_Forge].Text_Level_item.text = "";
 		}
 
@@ -737,22 +734,22 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_Armor [i].Points_skill > 0) {
 				if (Craft_Slot_Armor [i].Bonus [0] < 50 || Craft_Slot_Armor [i].Bonus [1] < 100 || Craft_Slot_Armor [i].Bonus [2] < 100 || Craft_Slot_Armor [i].Bonus [3] < 5 || Craft_Slot_Armor [i].Bonus [4] < 10 || Craft_Slot_Armor [i].Bonus [5] < 100 || Craft_Slot_Armor [i].Bonus [6] < 100 || Craft_Slot_Armor [i].Bonus [7] < 100) {
-					Craft_Slot_Armor [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_Armor [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_Armor.Length) {
-				Craft_Slot_Armor [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_Armor [i].gameObject, true);
 
 
 				Craft_Slot_Armor [i].Text_Level_item.text = "[b]" + (Craft_Slot_Armor [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_Armor.Length) {
-			Craft_Slot_Armor [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_Armor [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_Armor [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_Armor [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_Armor [Level_Forge].Text_Level_item.text = "";
 		}
 
@@ -769,22 +766,22 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_ShoulderPad [i].Points_skill > 0) {
 				if (Craft_Slot_ShoulderPad [i].Bonus [0] < 50 || Craft_Slot_ShoulderPad [i].Bonus [1] < 100 || Craft_Slot_ShoulderPad [i].Bonus [2] < 100 || Craft_Slot_ShoulderPad [i].Bonus [3] < 5 || Craft_Slot_ShoulderPad [i].Bonus [4] < 10 || Craft_Slot_ShoulderPad [i].Bonus [5] < 100 || Craft_Slot_ShoulderPad [i].Bonus [6] < 100 || Craft_Slot_ShoulderPad [i].Bonus [7] < 100) {
-					Craft_Slot_ShoulderPad [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_ShoulderPad [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_ShoulderPad.Length) {
-				Craft_Slot_ShoulderPad [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_ShoulderPad [i].gameObject, true);
 
 
 				Craft_Slot_ShoulderPad [i].Text_Level_item.text = "[b]" + (Craft_Slot_ShoulderPad [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_ShoulderPad.Length) {
-			Craft_Slot_ShoulderPad [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_ShoulderPad [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_ShoulderPad [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_ShoulderPad [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_ShoulderPad [Level_Forge].Text_Level_item.text = "";
 		}
 
@@ -801,32 +798,32 @@ public partial class Game_Control : MonoBehaviour
 
 			if (Craft_Slot_Weapon [i].Points_skill > 0) {
 				if (Craft_Slot_Weapon [i].Bonus [0] < 50 || Craft_Slot_Weapon [i].Bonus [1] < 100 || Craft_Slot_Weapon [i].Bonus [2] < 100 || Craft_Slot_Weapon [i].Bonus [3] < 5 || Craft_Slot_Weapon [i].Bonus [4] < 10 || Craft_Slot_Weapon [i].Bonus [5] < 100 || Craft_Slot_Weapon [i].Bonus [6] < 100 || Craft_Slot_Weapon [i].Bonus [7] < 100) {
-					Craft_Slot_Weapon [i].Znak_Free_Point.Switch (true);
+					NGUITools.SetActive(Craft_Slot_Weapon [i].Znak_Free_Point, true);
 				}
 			}
 
 		}
 		for (int i = 0; i < Level_Forge; i ++) {
 			if (i < Craft_Slot_Weapon.Length) {
-				Craft_Slot_Weapon [i].gameObject.Switch (true);
+				NGUITools.SetActive(Craft_Slot_Weapon [i].gameObject, true);
 
 
 				Craft_Slot_Weapon [i].Text_Level_item.text = "[b]" + (Craft_Slot_Weapon [i].Level + 1);
 			}
 		}
 		if (Level_Forge < Craft_Slot_Weapon.Length) {
-			Craft_Slot_Weapon [Level_Forge].gameObject.Switch (true);
-			Craft_Slot_Weapon [Level_Forge].Current_Sprite_item.gameObject.Switch (false);
+			NGUITools.SetActive(Craft_Slot_Weapon [Level_Forge].gameObject, true);
+			NGUITools.SetActive(Craft_Slot_Weapon [Level_Forge].Current_Sprite_item.gameObject, false);
 			Craft_Slot_Weapon [Level_Forge].Text_Level_item.text = "";
 
 			// Only the weapon row anchors the "newly opened" marker, which is placed on the next
 			// slot to unlock.
 			Info_Open_new.parent = Craft_Slot_Weapon [Level_Forge].transform;
 			Info_Open_new.localPosition = pos_Info_Open_new;
-			Info_Open_new.gameObject.Switch (true);
+			NGUITools.SetActive(Info_Open_new.gameObject, true);
 			Info_Open_new.parent = Craft_Slot_Weapon [Level_Forge].transform;
 			Info_Open_new.localPosition = pos_Info_Open_new;
-			Info_Open_new.gameObject.Switch (true);
+			NGUITools.SetActive(Info_Open_new.gameObject, true);
 		}
 
 		// "_" means no slot is saved. Otherwise the slot is found by its scene object name, so
@@ -845,16 +842,16 @@ public partial class Game_Control : MonoBehaviour
 			Control_Click.Need_Craft = ObscuredPrefs.GetDouble ("Need_Craft", 0);
 
 			if (Control_Click.Current_progress >= Control_Click.Need_Craft) {
-				Button_DoneCraft.Switch (true);
+				NGUITools.SetActive(Button_DoneCraft, true);
 			} else {
 
-				Craft_Progress_gameobject.Switch (true);
+				NGUITools.SetActive(Craft_Progress_gameobject, true);
 				Slider_Craft.value = (float)Control_Click.Current_progress / (float)Control_Click.Need_Craft;
 
 				if (Craft_Control.Value_toCraft == 1) {
-					Text_Name_Item_Craft.text = gb.lang ("name_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank);
+					Text_Name_Item_Craft.text = Localization.Get("name_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank);
 				} else {
-					Text_Name_Item_Craft.text = gb.lang ("name_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank) + " (x" + Craft_Control.Value_toCraft + ")";
+					Text_Name_Item_Craft.text = Localization.Get("name_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank) + " (x" + Craft_Control.Value_toCraft + ")";
 				}
 
 				Text_Craft_Progress.text = "[b]" + string.Format ("{0:#,###0}", Control_Click.Current_progress) + " / " + string.Format ("{0:#,###0}", Control_Click.Need_Craft) + " (" + string.Format ("{0:#,###0}", (Control_Click.Current_progress / Control_Click.Need_Craft) * 100) + "%)";
@@ -869,14 +866,14 @@ public partial class Game_Control : MonoBehaviour
 			}
 		} else if (!UpgradeForgeinProcess && !UpgradeGeminProcess) {
 			if (Tutorial_Step >= 7) {
-				Button_Start_Craft.Switch (true);
+				NGUITools.SetActive(Button_Start_Craft, true);
 				if (Gem_ID > 10000000) {
-					Button_Upgrade_Gems.gameObject.Switch (true);
+					NGUITools.SetActive(Button_Upgrade_Gems.gameObject, true);
 				}
 
 			}
 			if (Level_Forge < 40 && Tutorial_Step >= 7) {
-				Button_Upgrade_Forge.Switch (true);
+				NGUITools.SetActive(Button_Upgrade_Forge, true);
 			}
 		}
 
@@ -884,14 +881,14 @@ public partial class Game_Control : MonoBehaviour
 		// again, because crafting, forge upgrades and gem upgrades all share Current_progress and
 		// Need_Craft.
 		if (UpgradeForgeinProcess) {
-			Text_Name_Item_Craft.text = string.Format (gb.lang ("Text_Upgrade_Forge_Info"), Level_Forge + 1);
-			Craft_Progress_gameobject.Switch (true);
+			Text_Name_Item_Craft.text = string.Format (Localization.Get("Text_Upgrade_Forge_Info"), Level_Forge + 1);
+			NGUITools.SetActive(Craft_Progress_gameobject, true);
 			Control_Click.Current_progress = ObscuredPrefs.GetDouble ("Current_progress", 0);
 			Control_Click.Need_Craft = ObscuredPrefs.GetDouble ("Need_Craft", 0);
 			Slider_Craft.value = (float)Control_Click.Current_progress / (float)Control_Click.Need_Craft;
 			Text_Craft_Progress.text = "[b]" + string.Format ("{0:#,###0}", Control_Click.Current_progress) +" / " + string.Format ("{0:#,###0}", Control_Click.Need_Craft) +" (" + string.Format ("{0:#,###0}", (Control_Click.Current_progress / Control_Click.Need_Craft) * 100) + "%)";
-			Forge_Upgrade_Icon.Switch (true);
-			Current_Craft_Image.gameObject.Switch (false);
+			NGUITools.SetActive(Forge_Upgrade_Icon, true);
+			NGUITools.SetActive(Current_Craft_Image.gameObject, false);
 		} else if (UpgradeGeminProcess) {
 
 			// If the gem upgrade already finished, completion is delayed by 1 second through
@@ -904,14 +901,14 @@ public partial class Game_Control : MonoBehaviour
 			if (Control_Click.Current_progress >= Control_Click.Need_Craft) {
 				CC.Invoke ("CompleteUpgradeGem", 1);
 			} else {
-				Craft_Progress_gameobject.Switch (true);
+				NGUITools.SetActive(Craft_Progress_gameobject, true);
 				Slider_Craft.value = (float)Control_Click.Current_progress / (float)Control_Click.Need_Craft;
 				Text_Craft_Progress.text = "[b]" + 0 + " / " + string.Format ("{0:#,###0}", Control_Click.Need_Craft) + " (0%)";
 
 				if (Craft_Control.Value_toCraft == 1) {
-					Text_Name_Item_Craft.text = gb.lang ("name_gem_norm_" + Craft_Control.ItemCraft_Type) + ", " + string.Format (gb.lang ("lvl_gem"), Craft_Control.rank_gem_upgrade);
+					Text_Name_Item_Craft.text = Localization.Get("name_gem_norm_" + Craft_Control.ItemCraft_Type) + ", " + string.Format (Localization.Get("lvl_gem"), Craft_Control.rank_gem_upgrade);
 				} else {
-					Text_Name_Item_Craft.text = gb.lang ("name_gem_norm_" + Craft_Control.ItemCraft_Type) + ", " + string.Format (gb.lang ("lvl_gem"), Craft_Control.rank_gem_upgrade)+ " (x" + Craft_Control.Value_toCraft + ")";
+					Text_Name_Item_Craft.text = Localization.Get("name_gem_norm_" + Craft_Control.ItemCraft_Type) + ", " + string.Format (Localization.Get("lvl_gem"), Craft_Control.rank_gem_upgrade)+ " (x" + Craft_Control.Value_toCraft + ")";
 				}
 
 
@@ -931,15 +928,15 @@ public partial class Game_Control : MonoBehaviour
 		if (Sort_Inventory_Type == 0) { //--------------------------------------- Инвентарь сортируем по мощи
 			SortInventory_Might ();
 			Sort_Inventory_Type = 0;
-			Text_Sort_button.text = gb.lang ("sort_might");
+			Text_Sort_button.text = Localization.Get("sort_might");
 		} else if (Sort_Inventory_Type == 1) { // -------------- сортируем по типу
-			SortInventory_Type ();
+			SortInventory_Place ();
 			Sort_Inventory_Type = 1;
-			Text_Sort_button.text = gb.lang ("sort_type");
+			Text_Sort_button.text = Localization.Get("sort_type");
 		} else { // --------------------------------------------- сортируем по качеству
 			SortInventory_Quality ();
 			Sort_Inventory_Type = 2;
-			Text_Sort_button.text = gb.lang ("sort_quality");
+			Text_Sort_button.text = Localization.Get("sort_quality");
 		}
 
 		// ------------------------------------------ Получения мчего бесполезного, но нужного
@@ -957,17 +954,17 @@ public partial class Game_Control : MonoBehaviour
 			if (AllMercenary[i].NeedLvlForOpen <= LocationComplete) {
 				AllMercenary[i].is_open = true;
 				AllMercenary[i].Skill_icon_dublicate.spriteName = "Merc_" + i;
-				AllMercenary[i].Text_Lvl_merc_mini.gameObject.Switch (true);
+				NGUITools.SetActive(AllMercenary[i].Text_Lvl_merc_mini.gameObject, true);
 				AllMercenary[i].Skill_ramka_dublicate.GetComponent<BoxCollider> ().enabled = true;
 				AllMercenary[i].Skill_ramka_dublicate.color = new Color (1, 1, 1, 1);
 
 				AllMercenary [i].Level_Unit = ObscuredPrefs.GetInt ("Level_Unit_Merc" + AllMercenary [i].NumberUnit, 1);
-				AllMercenary [i].Text_Merc_Level.text = string.Format (gb.lang ("player_level"), AllMercenary [i].Level_Unit);
+				AllMercenary [i].Text_Merc_Level.text = string.Format (Localization.Get("player_level"), AllMercenary [i].Level_Unit);
 				AllMercenary [i].Text_Lvl_merc_mini.text =  "[b]" + AllMercenary [i].Level_Unit;
 
 				AllMercenary[i].Icon_Merc.spriteName = "Merc_" + AllMercenary [i].NumberUnit;
-				AllMercenary [i].Merc_Block.Switch (false);
-				AllMercenary [i].Merc_Info.Switch (true);
+				NGUITools.SetActive(AllMercenary [i].Merc_Block, false);
+				NGUITools.SetActive(AllMercenary [i].Merc_Info, true);
 
 				AllMercenary [i].Ramka.spriteName = "Slot_5";
 
@@ -984,8 +981,8 @@ public partial class Game_Control : MonoBehaviour
 
 		// The browse arrows are enabled as soon as one mercenary is open.
 		if (Mercenary.Value_Opened_Mercenery >= 1) {
-			Left_Button_Merc.isEnabled = true;
-			Right_Button_Merc.isEnabled = true;
+			Left_Button_Merc.enabled = true;
+			Right_Button_Merc.enabled = true;
 			Left_Button_Merc.GetComponent<BoxCollider> ().enabled = true;
 			Right_Button_Merc.GetComponent<BoxCollider> ().enabled = true;
 
@@ -998,7 +995,7 @@ public partial class Game_Control : MonoBehaviour
 		// are restored.
 		LevelCheck (false); //------------------------ Загрузка данных о босс-баре
 		for (int i = 0; i < CurrentMonsterKill; i ++) {
-			level_mini_complete [i].Switch (true);
+			NGUITools.SetActive(level_mini_complete [i], true);
 			level_mini [i].enabled = false;
 		}
 
@@ -1008,11 +1005,11 @@ public partial class Game_Control : MonoBehaviour
 		// labels take the miss colour.
 		if (PlayerDead) {
 			timer_ressurect_player = ObscuredPrefs.GetFloat ("timer_ressurect_player", timer_ressurect_player);
-			Player_HP_Slider.value = 0;
+			Player_HP_Slider.fillAmount = 0;
 			Player_HP_Current = 0;
 
-			Back_Ressurect_Image.Switch (true);
-			Text_Percent_Player_HP.text = gb.lang ("ressurect");
+			NGUITools.SetActive(Back_Ressurect_Image, true);
+			Text_Percent_Player_HP.text = Localization.Get("ressurect");
 
 			Text_Root_damage_click.color = Text_Damage_DPS.color = missColor;
 
@@ -1022,7 +1019,7 @@ public partial class Game_Control : MonoBehaviour
 		// Mana defaults to 2 when nothing is saved. CheckStats computes Player_MP_Max, so it must
 		// run before the saved mana is clamped to the maximum.
 		Player_MP_Current = ObscuredPrefs.GetDouble ("Player_MP_Current", 2);
-		CheckStats (false);
+		CheckStats (false, 0, 0);
 		if (Player_MP_Current > Player_MP_Max) {
 			Player_MP_Current = Player_MP_Max;
 		}

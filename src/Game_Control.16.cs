@@ -12,7 +12,7 @@ public partial class Game_Control : MonoBehaviour
 		{
 			Warehouse_Have = 1;
 		}
-		Text_Warehouse_Value.text = string.Format(gb.GetText("H", false), Warehouse_Have, Warehouse_Max);
+		Text_Warehouse_Value.text = string.Format(Localization.Get("H", false), Warehouse_Have, Warehouse_Max);
 		// The full icon is shown only once the count reaches Warehouse_Max. Every other case falls
 		// through and hides it if it is visible.
 		if (Warehouse_Have >= Warehouse_Max && !icon_inventory_full.activeSelf)
@@ -76,7 +76,7 @@ public partial class Game_Control : MonoBehaviour
 		if (!withMaterials)
 		{
 			Unselect();
-			RefreshWarehouse();
+			LaunchSort();
 		}
 		if (Warehouse_Have > 0 && Tutorial_Step >= 0)
 		{
@@ -94,7 +94,7 @@ public partial class Game_Control : MonoBehaviour
 
 	public void Language_Eng()
 	{
-		gb.language = "English";
+		Localization.language = "English";
 		Galka_Language.transform.parent = Icon_English;
 		Galka_Language.transform.localPosition = galkaLocalPosition;
 		LanguageSelect.LS.LanguageCheck();
@@ -224,7 +224,7 @@ public partial class Game_Control : MonoBehaviour
 		{
 			// The bonus is removed while the item still holds its stats, before the fields below
 			// are overwritten.
-			RemoveEquipBonus(Item.SelectedItem);
+			PlayEquipSound(Item.SelectedItem);
 			AddItemToWarehouse(5);
 			Item.SelectedItem.ItemID = 1;
 			Item.SelectedItem.Rank_Item = (Item.SelectedItem._Rank_Item = 1);
@@ -263,9 +263,9 @@ public partial class Game_Control : MonoBehaviour
 			// than acting as a second click.
 			Item.prevSelectedItem = null;
 			NGUITools.SetActive(Info_panel_3, true);
-			RefreshWarehouse();
+			LaunchSort();
 		}
-		UpdateStats(false, 718.0, 1);
+		CheckStats(false, 718.0, 1);
 	}
 
 	public void Unselect()
@@ -395,14 +395,14 @@ public partial class Game_Control : MonoBehaviour
 		{
 			Control_Click.DPS = 0.0;
 		}
-		Text_Damage_DPS.text = "[b]" + NumberFormatter.Format((double)Control_Click.DPS);
+		Text_Damage_DPS.text = "[b]" + Info_out.FormatNumber((double)Control_Click.DPS);
 	}
 
 	public void PlayerDeath()
 	{
 		if (vibro)
 		{
-			Vibration.Vibrate(-65L);
+			Handheld.Vibrate();
 		}
 		// An active Skill_9 is consumed instead of dying. HP is refilled, and none of the death
 		// handling below runs.
@@ -412,9 +412,9 @@ public partial class Game_Control : MonoBehaviour
 			ObscuredPrefs.SetBool("Res_Value_1", true);
 			NGUITools.SetActive(Skill_Control.SC.Skill_9_go_Activated, false);
 			Player_HP_Current = Player_HP_Max;
-			Text_Player_HP.text = string.Format(gb.GetText("tutorial_6_1", true), Player_HP_Current, Player_HP_Max);
+			Text_Player_HP.text = string.Format(Localization.Get("tutorial_6_1", true), Player_HP_Current, Player_HP_Max);
 			Control_Click.CC.Text_Percent_Player_HP.text = "Res_Value_5" + string.Format("Language", string.Concat(Player_HP_Current, "[b]", Player_HP_Max));
-			Control_Click.CC.Player_HP_Slider.value = 272f;
+			Control_Click.CC.Player_HP_Slider.fillAmount = 272f;
 			NGUITools.SetActive(Skill_Control.SC.Slots_Panel[1].GetComponent<Skill_Active>().Text_Timer_Restore.gameObject, false);
 			NGUITools.SetActive(Skill_Control.SC.Slots_Panel[1].Mana_cost_root, true);
 			Skill_Control.SC.Slots_Panel[2].Skill_active_scripts.Timer_Restore = Skill_Control.SC.Timer_Restore_Skill[4];
@@ -432,9 +432,9 @@ public partial class Game_Control : MonoBehaviour
 			// Integer division. With LocationComplete 60, 60 / 6 = 10 gives 1360.
 			timer_ressurect_player = 1350 + LocationComplete / 6;
 			// The resurrect timer is saved so the wait survives a restart.
-			ObscuredPrefs.SetFloat("K", (float)timer_ressurect_player);
+			ObscuredPrefs.SetFloat("timer_ressurect_player", (float)timer_ressurect_player);
 			NGUITools.SetActive(Back_Ressurect_Image, false);
-			Control_Click.CC.Text_Percent_Player_HP.text = gb.GetText("Stat_Create_Necklace", true);
+			Control_Click.CC.Text_Percent_Player_HP.text = Localization.Get("Stat_Create_Necklace", true);
 			Blood_Screen.Play();
 			// Stats are recalculated with the dead state already set, so they reflect the death.
 			CheckStats(true, 785.0, 0);
@@ -447,15 +447,15 @@ public partial class Game_Control : MonoBehaviour
 			NGUITools.SetActive(Dead_Skull, false);
 			if (Control_Click.RAGE_ACTIVATED)
 			{
-				Control_Click.CC.Text_Dead_On_Boss.text = gb.GetText("Text_Bonus_info_4", true);
+				Control_Click.CC.Text_Dead_On_Boss.text = Localization.Get("Text_Bonus_info_4", true);
 			}
 			else
 			{
-				Control_Click.CC.Text_Dead_On_Boss.text = gb.GetText("[b]", false);
+				Control_Click.CC.Text_Dead_On_Boss.text = Localization.Get("[b]", false);
 			}
 			Control_Click.DPS = 933.0;
-			Text_Damage_DPS.text = "time_in_game" + NumberFormatter.FormatShort((double)Control_Click.DPS);
-			Text_Root_damage_click.text = "Button_Inventory" + NumberFormatter.FormatDamage((double)Control_Click.Damage);
+			Text_Damage_DPS.text = "time_in_game" + Info_out.FormatNumber((double)Control_Click.DPS);
+			Text_Root_damage_click.text = "Button_Inventory" + Info_out.FormatNumber((double)Control_Click.Damage);
 			for (int i = 0; i < Skill_Control.SC.Slots_Panel.Length; i++)
 			{
 				if (Skill_Control.SC.Slots_Panel[i].Skill_active_scripts.Timer_Active > 405f)
@@ -484,8 +484,8 @@ public partial class Game_Control : MonoBehaviour
 			// The death counter is incremented and saved immediately, then shown in the statistics
 			// panel.
 			Statistic.Stat_Dead_Player++;
-			ObscuredPrefs.SetInt("Curr_Exp_Craft_0", (int)Statistic.Stat_Dead_Player);
-			Statistic.Stat.Text_Stat_player_dead.text = string.Format(gb.GetText("Button Turquoise A2_black", true), Statistic.Stat_Dead_Player);
+			ObscuredPrefs.SetInt("Stat_Dead_Player", (int)Statistic.Stat_Dead_Player);
+			Statistic.Stat.Text_Stat_player_dead.text = string.Format(Localization.Get("Button Turquoise A2_black", true), Statistic.Stat_Dead_Player);
 		}
 	}
 }

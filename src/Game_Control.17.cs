@@ -33,7 +33,7 @@ public partial class Game_Control : MonoBehaviour
 						Warehouse_List [i].ItemID = Stat_ItemCreate;
 						Warehouse_List[i].TypeItem_int = Warehouse_List [i]._TypeItem_int = (int)Craft_Control.ItemCraft_Type;
 						Warehouse_List [i].Rank_Item = Warehouse_List [i]._Rank_Item = (int)Craft_Control.ItemCraft_Rank;
-						Warehouse_List [i].Quality = Warehouse_List [i]._Quality = (int)GetQuality (Warehouse_List [i].Quality_sprite);
+						Warehouse_List [i].Quality = Warehouse_List [i]._Quality = (int)Quality_Item (Warehouse_List [i].Quality_sprite);
 
 						Warehouse_List [i].transform.localScale = new Vector2 (1.0f, 1.0f);
 						Warehouse_List [i].Text_Name_Quality_Small.text = "" + Warehouse_List [i].Rank_Item;
@@ -47,17 +47,17 @@ public partial class Game_Control : MonoBehaviour
 						if (s < 15) {
 							// The shown copy of the created item gets the same gem icon state as
 							// the stored slot.
-							Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent<Item> ().Gem_sprite.gameObject, true);
+							NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent<Item> ().Gem_sprite.gameObject, true);
 							Warehouse_List [i].have_slot_for_gem = true;
 							//for save data to slot
 							CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetBool ("InventorySlot_have_slot_for_gem" + Warehouse_List [i].Slot_ID, Warehouse_List [i].have_slot_for_gem);
 
-							Utilities.SetActive (Warehouse_List [i].Gem_sprite.gameObject, true);
+							NGUITools.SetActive(Warehouse_List [i].Gem_sprite.gameObject, true);
 							Warehouse_List [i].Gem_sprite.color = color_empty_gem;
 							Warehouse_List [i].Gem_sprite.GetComponent<UISprite> ().spriteName = "Button_empty_inside";
 						} else {
-							Utilities.SetActive (Warehouse_List [i].Gem_sprite.gameObject, false);
-							Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent<Item> ().Gem_sprite.gameObject, false);
+							NGUITools.SetActive(Warehouse_List [i].Gem_sprite.gameObject, false);
+							NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent<Item> ().Gem_sprite.gameObject, false);
 						}
 
 
@@ -73,12 +73,12 @@ public partial class Game_Control : MonoBehaviour
 								// restart.
 								Statistic.Stat_Total_Hell +=1;
 								CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("Stat_Total_Hell",  Statistic.Stat_Total_Hell);
-								Statistic.Stat.Text_Stat_Create_hell.text = string.Format (BIGfloats.getstringtowrite("Stat_Create_hell", true),Statistic.Stat_Total_Hell);
+								Statistic.Stat.Text_Stat_Create_hell.text = string.Format (Localization.Get("Stat_Create_hell", true),Statistic.Stat_Total_Hell);
 								Warehouse_List [i].isHell = Warehouse_List [i]._isHell = true;
 
-								Utilities.SetActive (Warehouse_List [i].Quality_sprite.gameObject, false);
-								Utilities.SetActive (Warehouse_List [i].Sprite_Hell.gameObject, true);
-								Utilities.SetActive (Warehouse_List [i].Quality_back.gameObject, true);
+								NGUITools.SetActive(Warehouse_List [i].Quality_sprite.gameObject, false);
+								NGUITools.SetActive(Warehouse_List [i].Sprite_Hell.gameObject, true);
+								NGUITools.SetActive(Warehouse_List [i].Quality_back.gameObject, true);
 								// Colour tables are indexed by Quality - 1, so quality 1 uses
 								// entry 0. Each table needs an entry for every quality that can be
 								// hell.
@@ -88,37 +88,37 @@ public partial class Game_Control : MonoBehaviour
 								
 								//Control_Click CC is a copy ( of a new item, that new item showen after create and hide after opend inventory) its nessesory to draw colors on this item
 								Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Sprite_Hell.color = HellColor [Warehouse_List [i].Quality - 1];
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_sprite.gameObject, false);
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Sprite_Hell.gameObject, true);
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_back.gameObject, true);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_sprite.gameObject, false);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Sprite_Hell.gameObject, true);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_back.gameObject, true);
 								Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_back.color = OutlineItemColor [Warehouse_List [i].Quality - 1];
 
 
 						} else {
-								Utilities.SetActive (Warehouse_List [i].Quality_sprite.gameObject, true);
-								Utilities.SetActive (Warehouse_List [i].Sprite_Hell.gameObject, false);
-								Utilities.SetActive (Warehouse_List [i].Quality_back.gameObject, false);
+								NGUITools.SetActive(Warehouse_List [i].Quality_sprite.gameObject, true);
+								NGUITools.SetActive(Warehouse_List [i].Sprite_Hell.gameObject, false);
+								NGUITools.SetActive(Warehouse_List [i].Quality_back.gameObject, false);
 
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_sprite.gameObject, true);
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Sprite_Hell.gameObject, false);
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_back.gameObject, false);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_sprite.gameObject, true);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Sprite_Hell.gameObject, false);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_back.gameObject, false);
 							}
 
 						} else {
 							// Set to create item default setting elements on Created_Item
 						if (!Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_sprite.gameObject.activeSelf) {
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_sprite.gameObject, true);
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Sprite_Hell.gameObject, false);
-								Utilities.SetActive (Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_back.gameObject, false);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_sprite.gameObject, true);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Sprite_Hell.gameObject, false);
+								NGUITools.SetActive(Control_Click.CC.Created_Item [Control_Click.CheckHowMuchCreate].GetComponent <Item>().Quality_back.gameObject, false);
 						}
 
 						}
 
 						// A slot reused from a hell item may have its quality sprite hidden, so it
 						// is turned back on for non-hell items.
-						if(!Warehouse_List [i].Quality_sprite.gameObject.activeSelf && !Warehouse_List[i].isHell) Utilities.SetActive (Warehouse_List [i].Quality_sprite.gameObject, true);
+						if(!Warehouse_List [i].Quality_sprite.gameObject.activeSelf && !Warehouse_List[i].isHell) NGUITools.SetActive(Warehouse_List [i].Quality_sprite.gameObject, true);
 
-						Utilities.SetActive (Warehouse_List [i].gameObject, true);
+						NGUITools.SetActive(Warehouse_List [i].gameObject, true);
 						// For example, type 3 and rank 2 give the sprite "item_3_2".
 						Warehouse_List [i].Item_sprite.spriteName = "item_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank;
 
@@ -200,7 +200,7 @@ public partial class Game_Control : MonoBehaviour
 						if (Warehouse_List [i]._gem_inside == true) {
 							Warehouse_List [i].gem_inside_type = Item.SelectedItem.gem_inside_type;
 							Warehouse_List [i].gem_inside_rank = Item.SelectedItem.gem_inside_rank;
-							Utilities.SetActive (Warehouse_List [i].Gem_sprite.gameObject, true);
+							NGUITools.SetActive(Warehouse_List [i].Gem_sprite.gameObject, true);
 							Warehouse_List [i].Gem_sprite.color = Item.SelectedItem.Gem_sprite.color;
 							Warehouse_List [i].Gem_sprite.GetComponent<UISprite> ().spriteName = "Button";
 							// Gem contents are saved only when a gem is inside.
@@ -209,12 +209,12 @@ public partial class Game_Control : MonoBehaviour
 							CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("InventorySlot_gem_inside_rank" + Warehouse_List [i].Slot_ID, Warehouse_List [i].gem_inside_rank);
 
 						} else if (Warehouse_List [i].have_slot_for_gem == true) {
-							Utilities.SetActive (Warehouse_List [i].Gem_sprite.gameObject, true);
+							NGUITools.SetActive(Warehouse_List [i].Gem_sprite.gameObject, true);
 							Warehouse_List [i].Gem_sprite.GetComponent<UISprite> ().spriteName = "Button_empty_inside";
 							Warehouse_List [i].Gem_sprite.color = color_empty_gem;
 
 						} else if (Warehouse_List [i].Gem_sprite.gameObject.activeSelf == true) {
-							Utilities.SetActive (Warehouse_List [i].Gem_sprite.gameObject, false);
+							NGUITools.SetActive(Warehouse_List [i].Gem_sprite.gameObject, false);
 						}
 
 
@@ -232,20 +232,20 @@ public partial class Game_Control : MonoBehaviour
 					// The hell or normal visuals are set both ways because the reused slot may
 					// still show a previous item's state.
 					if (Warehouse_List [i].isHell) {
-							Utilities.SetActive (Warehouse_List [i].Quality_sprite.gameObject, false);
-							Utilities.SetActive (Warehouse_List [i].Sprite_Hell.gameObject, true);
-							Utilities.SetActive (Warehouse_List [i].Quality_back.gameObject, true);
+							NGUITools.SetActive(Warehouse_List [i].Quality_sprite.gameObject, false);
+							NGUITools.SetActive(Warehouse_List [i].Sprite_Hell.gameObject, true);
+							NGUITools.SetActive(Warehouse_List [i].Quality_back.gameObject, true);
 							Warehouse_List [i].Sprite_Hell.color = HellColor [Warehouse_List [i].Quality - 1];
 							Warehouse_List [i].Quality_back.color = OutlineItemColor [Warehouse_List [i].Quality - 1];
 
 						} else {
-							Utilities.SetActive (Warehouse_List [i].Quality_sprite.gameObject, true);
-							Utilities.SetActive (Warehouse_List [i].Sprite_Hell.gameObject, false);
-							Utilities.SetActive (Warehouse_List [i].Quality_back.gameObject, false);
+							NGUITools.SetActive(Warehouse_List [i].Quality_sprite.gameObject, true);
+							NGUITools.SetActive(Warehouse_List [i].Sprite_Hell.gameObject, false);
+							NGUITools.SetActive(Warehouse_List [i].Quality_back.gameObject, false);
 						}
 
 					Warehouse_List [i].Item_sprite.spriteName = Item.SelectedItem.Item_sprite.spriteName;
-						Utilities.SetActive (Warehouse_List [i].gameObject, true);
+						NGUITools.SetActive(Warehouse_List [i].gameObject, true);
 
 						//save
 						CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("InventorySlot_ItemID" + Warehouse_List[i].Slot_ID, Warehouse_List[i].ItemID);
@@ -293,8 +293,8 @@ public partial class Game_Control : MonoBehaviour
 
 						Warehouse_List [i]._isGem = true;
 						Warehouse_List[i].Text_Name_Quality_Small.text = "" + Warehouse_List[i].Rank_Item;
-						Utilities.SetActive (Warehouse_List [i].Quality_sprite.gameObject, false);
-						Utilities.SetActive (Warehouse_List [i].gameObject, true);
+						NGUITools.SetActive(Warehouse_List [i].Quality_sprite.gameObject, false);
+						NGUITools.SetActive(Warehouse_List [i].gameObject, true);
 						// This skips the new-slot path below.
 						IsAmmoAddMerge = true;
 						break;
@@ -327,16 +327,16 @@ public partial class Game_Control : MonoBehaviour
 								// The slot holds a loose gem, not an item with a gem set inside.
 								Warehouse_List[i]._gem_inside = false;
 								Warehouse_List[i].Text_Name_Quality_Small.text = "" + Warehouse_List[i].Rank_Item;
-								Utilities.SetActive (Warehouse_List[i].Quality_sprite.gameObject, false);
-								Utilities.SetActive (Warehouse_List [i].Gem_sprite.gameObject, false);
+								NGUITools.SetActive(Warehouse_List[i].Quality_sprite.gameObject, false);
+								NGUITools.SetActive(Warehouse_List [i].Gem_sprite.gameObject, false);
 
-								Utilities.SetActive (Warehouse_List[i].gameObject, true);
+								NGUITools.SetActive(Warehouse_List[i].gameObject, true);
 								// For example, rank 4 gives the sprite "gem_4".
 								Warehouse_List[i].Item_sprite.spriteName = "gem_" + Control_Click.NewGemRank;
 								// Gem types are offset by 20 in Color_type_gem, so type 20 uses
 								// index 0 and type 23 uses index 3.
 								Warehouse_List [i].Item_sprite.color = Color_type_gem [Control_Click.NewGem_Type - 20];
-								Warehouse_List [i].Item_sprite.fixedAspect = true;
+								Warehouse_List [i].Item_sprite.enabled = true;
 								Warehouse_List [i].Item_sprite.depth = 55;
 								Grid_Warehouse.enabled = true;
 							SelectedItemInventory.transform.parent = null; 		//To avoid correcting his scale 
@@ -360,13 +360,13 @@ public partial class Game_Control : MonoBehaviour
 			}
 
 			// The counter is formatted with the current and maximum counts, for example 12 of 40.
-			Text_Warehouse_Value.text = string.Format (BIGfloats.getstringtowrite("warehouse_value", true),Warehouse_Have, Warehouse_Max);
+			Text_Warehouse_Value.text = string.Format (Localization.Get("warehouse_value", true),Warehouse_Have, Warehouse_Max);
 
 			// The full icon is switched only when its state must change.
 			if (Warehouse_Have >= Warehouse_Max && !icon_inventory_full.activeSelf) {
-				Utilities.SetActive (icon_inventory_full, true);
+				NGUITools.SetActive(icon_inventory_full, true);
 			} else if (Warehouse_Have < Warehouse_Max && icon_inventory_full.activeSelf) {
-				Utilities.SetActive (icon_inventory_full, false);
+				NGUITools.SetActive(icon_inventory_full, false);
 			}
 
 				Grid_Warehouse.enabled = true;

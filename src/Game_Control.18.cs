@@ -1,18 +1,13 @@
-using UnityEngine.SceneManagement;
 using System;
 using UnityEngine;
-using UnityEngine.Analytics;
-using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 using Random = UnityEngine.Random;
-using UnityEngine.Advertisements;
 #if UNITY_IOS
 using UnityEngine.Advertisements.IOS;
 #endif
 #if UNITY_ANDROID
 using UnityEngine.Advertisements.Android;
 #endif
-using QuasaTor;
 
 
 
@@ -810,34 +805,34 @@ public partial class Game_Control : MonoBehaviour
 
 
 		// обновление инфы в магазине
-		Stat.Text_Stat_Bonus_Create_Weapon.text = string.Format(LocalizationManager.GetTranslation("Stat_Create_Weapon"),
+		Stat.Text_Stat_Bonus_Create_Weapon.text = string.Format(Localization.Get("Stat_Create_Weapon"),
 			bonus_craft_weapon + Talants_List[0].Level * 0.25);
-		Stat.Text_Stat_Bonus_Create_Armor.text = string.Format(LocalizationManager.GetTranslation("Stat_Create_Armor"),
+		Stat.Text_Stat_Bonus_Create_Armor.text = string.Format(Localization.Get("Stat_Create_Armor"),
 			bonus_craft_armor + Talants_List[1].Level * 0.25);
-		Stat.Text_Stat_Bonus_Create_ShinPad.text = string.Format(LocalizationManager.GetTranslation("Stat_Create_ShinPad"),
+		Stat.Text_Stat_Bonus_Create_ShinPad.text = string.Format(Localization.Get("Stat_Create_ShinPad"),
 			bonus_craft_shinpad + Talants_List[2].Level * 0.25);
-		Stat.Text_Stat_Bonus_Create_Helmet.text = string.Format(LocalizationManager.GetTranslation("Stat_Create_Helmet"),
+		Stat.Text_Stat_Bonus_Create_Helmet.text = string.Format(Localization.Get("Stat_Create_Helmet"),
 			bonus_craft_helmet + Talants_List[3].Level * 0.25);
 		Stat.Text_Stat_Bonus_Create_ShoulderPad.text =
-			string.Format(LocalizationManager.GetTranslation("Stat_Create_ShoulderPad"),
+			string.Format(Localization.Get("Stat_Create_ShoulderPad"),
 				bonus_craft_shoulderpad + Talants_List[4].Level * 0.25);
-		Stat.Text_Stat_Bonus_Create_Bracer.text = string.Format(LocalizationManager.GetTranslation("Stat_Create_Bracer"),
+		Stat.Text_Stat_Bonus_Create_Bracer.text = string.Format(Localization.Get("Stat_Create_Bracer"),
 			bonus_craft_bracer + Talants_List[5].Level * 0.25);
-		Stat.Text_Stat_Bonus_Create_Boots.text = string.Format(LocalizationManager.GetTranslation("Stat_Create_Boots"),
+		Stat.Text_Stat_Bonus_Create_Boots.text = string.Format(Localization.Get("Stat_Create_Boots"),
 			bonus_craft_boots + Talants_List[6].Level * 0.25);
-		Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(LocalizationManager.GetTranslation("Stat_Create_Belt"),
+		Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(Localization.Get("Stat_Create_Belt"),
 			bonus_craft_belts + Talants_List[7].Level * 0.25);
 		Stat.Text_Stat_Bonus_Create_Necklace.text =
-			string.Format(LocalizationManager.GetTranslation("Stat_Create_Necklace"),
+			string.Format(Localization.Get("Stat_Create_Necklace"),
 				bonus_craft_necklace + Talants_List[8].Level * 0.25);
-		Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(LocalizationManager.GetTranslation("Stat_Create_Ring"),
+		Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Localization.Get("Stat_Create_Ring"),
 			bonus_craft_ring + Talants_List[9].Level * 0.25);
 
-		Stat.Text_Stat_Gem_bonus_damage.text = string.Format(LocalizationManager.GetTranslation("Stat_Gem_bonus_damage"),
+		Stat.Text_Stat_Gem_bonus_damage.text = string.Format(Localization.Get("Stat_Gem_bonus_damage"),
 			Gem_Bonus_Damage * 100);
-		Stat.Text_Stat_Gem_bonus_gold.text = string.Format(LocalizationManager.GetTranslation("Stat_Gem_bonus_gold"),
+		Stat.Text_Stat_Gem_bonus_gold.text = string.Format(Localization.Get("Stat_Gem_bonus_gold"),
 			Gem_Bonus_Gold * 100);
-		Stat.Text_Stat_Gem_bonus_craft.text = string.Format(LocalizationManager.GetTranslation("Stat_Gem_bonus_craft"),
+		Stat.Text_Stat_Gem_bonus_craft.text = string.Format(Localization.Get("Stat_Gem_bonus_craft"),
 			Gem_Bonus_Craft);
 
 		CheckDPS();

@@ -61,10 +61,10 @@ public partial class Game_Control : MonoBehaviour
 				Control_Click.Damage = Control_Click.Damage / 2;
 			}
 
-			Text_Player_ClickDamage.text = String.Format(gb.GetLoc("click_damage_player", true), NumberFormat.ReduceNumber(ClickDamage));
-			AllMercenary [0].Text_Merc_Damage.text = String.Format(gb.GetLoc("click_damage_player_2", true), NumberFormat.ReduceNumber(ClickDamage));
-			Text_Player_ChanceMiss.text = String.Format(gb.GetLoc("chance_miss_player", true), miss_Chance);
-			Text_Root_damage_click.text = "[b]" + NumberFormat.ReduceNumber(Control_Click.Damage);
+			Text_Player_ClickDamage.text = String.Format(Localization.Get("click_damage_player", true), Info_out.FormatNumber(ClickDamage));
+			AllMercenary [0].Text_Merc_Damage.text = String.Format(Localization.Get("click_damage_player_2", true), Info_out.FormatNumber(ClickDamage));
+			Text_Player_ChanceMiss.text = String.Format(Localization.Get("chance_miss_player", true), miss_Chance);
+			Text_Root_damage_click.text = "[b]" + Info_out.FormatNumber(Control_Click.Damage);
 
 			// CritStats
 			if (Player_Equip_List [11].isEquiped || Player_Equip_List [12].isEquiped)
@@ -77,9 +77,9 @@ public partial class Game_Control : MonoBehaviour
 
 
 			Armor = Player_Equip_List [0].Attrib_2 + Player_Equip_List [7].Attrib_2;
-			Text_Player_Crit_Value.text = String.Format(gb.GetLoc("crit_value_player", true), CritValue);
-			Text_Player_Crit_Chance.text = String.Format(gb.GetLoc("crit_chance_player", true), (Player_Equip_List [10].Attrib_2 + Crit_Chance));
-			Text_Player_Armor.text = String.Format(gb.GetLoc("armor_player", true), Armor);
+			Text_Player_Crit_Value.text = String.Format(Localization.Get("crit_value_player", true), CritValue);
+			Text_Player_Crit_Chance.text = String.Format(Localization.Get("crit_chance_player", true), (Player_Equip_List [10].Attrib_2 + Crit_Chance));
+			Text_Player_Armor.text = String.Format(Localization.Get("armor_player", true), Armor);
 
 			//**************  Player HP and MP **************
 
@@ -104,23 +104,23 @@ public partial class Game_Control : MonoBehaviour
 			Text_Percent_Player_HP.text = "[b]" + String.Format("{0:#,###0}", Player_HP_Current.ToString() + " / " + Player_HP_Max.ToString());
 			Text_Percent_Player_MP.text = "[b]" + String.Format("{0:#,###0}", Player_MP_Current.ToString() + " / " + Player_MP_Max.ToString());
 
-			Player_MP_Slider.fillAmount = (float)Player_MP_Current / (float)Player_MP_Max;
+			Player_MP_Slider.value = (float)Player_MP_Current / (float)Player_MP_Max;
 
 			if (Player_HP_Current >= 1)
-				Text_Player_HP.text = String.Format(gb.GetLoc("hp_player", true), Math.Floor(Player_HP_Current), Player_HP_Max);
+				Text_Player_HP.text = String.Format(Localization.Get("hp_player", true), Math.Floor(Player_HP_Current), Player_HP_Max);
 			else { //if current health zero, rest to 1 until hit or dead ya
 				// Shows 1 rather than 0 while alive with under 1 HP. Only a dead player is shown
 				// 0.
 				if (!PlayerDead)
-					Text_Player_HP.text = String.Format(gb.GetLoc("hp_player", true), 1, Player_HP_Max);
+					Text_Player_HP.text = String.Format(Localization.Get("hp_player", true), 1, Player_HP_Max);
 				else
-					Text_Player_HP.text = String.Format(gb.GetLoc("hp_player", true), 0, Player_HP_Max);
+					Text_Player_HP.text = String.Format(Localization.Get("hp_player", true), 0, Player_HP_Max);
 			}				
 
-			Text_Player_MP.text = String.Format(gb.GetLoc("mp_player", true), Player_MP_Current, Player_MP_Max);
+			Text_Player_MP.text = String.Format(Localization.Get("mp_player", true), Player_MP_Current, Player_MP_Max);
 
 			Evasion = Player_Equip_List [2].Attrib_2;
-			Text_Player_Evasion.text = String.Format(gb.GetLoc("evasion_player", true), Evasion);
+			Text_Player_Evasion.text = String.Format(Localization.Get("evasion_player", true), Evasion);
 			// Mana costs are rechecked after MP changes, but only when a Skill_Control instance
 			// exists.
 			if (Skill_Control.SC != null)

@@ -324,7 +324,7 @@ public partial class Game_Control : MonoBehaviour
         if (!on_Discart_Item)
         {
             Unselect();
-            Unselect_Item();
+            Unselect();
         }
 
 

@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityStandardAssets.ImageEffects;
 using CodeStage.AntiCheat.ObscuredTypes;
-using CodeStage.AntiCheat.Common;
 
 using System;
 
@@ -20,10 +18,10 @@ public partial class Game_Control : MonoBehaviour {
 			// these calls would apply the previous bonus values.
 			CheckSetBonusPlayer ();
 			if (Mercenary.Selected_Mercenary != null) {
-				Mercenary.Selected_Mercenary.RefreshStats ();
+				Mercenary.Selected_Mercenary.Check_DPS_Merc ();
 			}
 			CheckBonusCraft ();
-			RefreshBonuses ();
+			CheckSetBonusPlayer ();
 			if (Player_Equip_List [3].isEquiped) {
 				ClickDamage = Control_Click.Damage = (ObscuredDouble)Math.Floor (Player_Equip_List [8].Attrib_1 
 					* (Player_Equip_List [0].Attrib_1 + 157)
@@ -58,10 +56,10 @@ public partial class Game_Control : MonoBehaviour {
 			if (PlayerDead) {
 				Control_Click.Damage = (ObscuredDouble)(Control_Click.Damage / 741d);
 			}
-			Text_Player_ClickDamage.text = string.Format (Localization.Get ("7", true), Divergent_Number.number_in_string ((double)ClickDamage));
-			AllMercenary [0].Text_Merc_Damage.text = string.Format (Localization.Get (":", true), Divergent_Number.abbreviated_number ((double)ClickDamage));
+			Text_Player_ClickDamage.text = string.Format (Localization.Get ("7", true), Info_out.FormatNumber((double)ClickDamage));
+			AllMercenary [0].Text_Merc_Damage.text = string.Format (Localization.Get (":", true), Info_out.FormatNumber((double)ClickDamage));
 			Text_Player_ChanceMiss.text = string.Format (Localization.Get ("Stat_total_click_monster", false), miss_Chance);
-			Text_Root_damage_click.text = "_" + Divergent_Number.short_number ((double)Control_Click.Damage);
+			Text_Root_damage_click.text = "_" + Info_out.FormatNumber((double)Control_Click.Damage);
 			if (Player_Equip_List [-75].isEquiped || Player_Equip_List [12].isEquiped) {
 				CritValue = (ObscuredDouble)(Player_Equip_List [-12].Attrib_2 + Player_Equip_List [113].Attrib_2);
 			} else {
@@ -80,7 +78,7 @@ public partial class Game_Control : MonoBehaviour {
 			// Current HP keeps the slider's fraction when the maximum changes. For example, a
 			// slider at 0.5 with a new max of 2000 gives 1000. While dead, HP is left untouched.
 			if (!PlayerDead) {
-				Player_HP_Current = (ObscuredDouble)Math.Floor (Player_HP_Max * Player_HP_Slider.value);
+				Player_HP_Current = (ObscuredDouble)Math.Floor (Player_HP_Max * Player_HP_Slider.fillAmount);
 			}
 
 			// If gear changes lower the maximum, MP is clamped to it and the restore timer is
@@ -92,7 +90,7 @@ public partial class Game_Control : MonoBehaviour {
 
 			// MP is saved on every recalculation, so the clamped value is the one restored on the
 			// next load.
-			ObscuredPrefs.SetDouble ("_ClipArgs0", Player_MP_Current);
+			ObscuredPrefs.SetDouble ("Player_MP_Current", Player_MP_Current);
 
 			Text_Percent_Player_HP.text = "10500000000000000000000000000000000000" + string.Format ("lvl_gem_up", Player_HP_Current + "miss" + Player_HP_Max);
 			Text_Percent_Player_MP.text = "Curr_Exp_Craft_5" + string.Format ("Stat_Create_Ring", Player_MP_Current + "Stat_Create_Ring" + Player_MP_Max);
@@ -115,7 +113,7 @@ public partial class Game_Control : MonoBehaviour {
 
 			// Special item checks run last, after every stat above has its new value.
 			if (Skill_Control.SC != null) {
-				Skill_Control.SC.CheckSpecialItems ();
+				Skill_Control.SC.StartCheckManaCost ();
 			}
 		} else {
 			// Any slot without a case here leaves Attrib_1_Check as it was from the previous call.
@@ -337,15 +335,15 @@ public partial class Game_Control : MonoBehaviour {
 
 		Control_Click.CC.Text_Percent_Player_HP.text = "[b]" + string.Format ("{0:#,###0}", Player_HP_Current + " / " + Player_HP_Max);
 
-		Control_Click.CC.Player_HP_Slider.value = 1;
+		Control_Click.CC.Player_HP_Slider.fillAmount = 1;
 		// This restores the undivided damage kept in ClickDamage during death.
 		Control_Click.Damage = ClickDamage;
-		Text_Root_damage_click.text = "[b]" + Divergent_Number.number_in_string ((double)Control_Click.Damage);
+		Text_Root_damage_click.text = "[b]" + Info_out.FormatNumber((double)Control_Click.Damage);
 		// DPS is rebuilt from the base value and the craft DPS bonus, e.g. DpsValue 100 with a
 		// bonus of 0.5 gives 150.
 		Control_Click.DPS = (ObscuredDouble)(DpsValue * (1 + Bonus_Craft_DPS));
 
-		Text_Damage_DPS.text = "[b]" + Divergent_Number.number_in_string ((double)Control_Click.DPS);
+		Text_Damage_DPS.text = "[b]" + Info_out.FormatNumber((double)Control_Click.DPS);
 
 		// The craft bonus is refreshed before CheckStats so the final recalculation reads the
 		// current bonus values.
@@ -359,7 +357,7 @@ public partial class Game_Control : MonoBehaviour {
 		// as blocked.
 		Control_Click.block_attack = (ObscuredBool)true;
 
-		After_Block_Attack();
+		Next_Level_Page();
 	}
 
 	/// <summary>
@@ -416,9 +414,9 @@ public partial class Game_Control : MonoBehaviour {
 			// enabled.
 			if (Craft_Control.Selected_Craft_Item.Points_skill <= 0) {
 				for (int i = 0; i < Button_Upgrade_Bonus.Length; i++) {
-					if (Button_Upgrade_Bonus [i].normalSprite == "Button Turquoise A2") {
+					if (Button_Upgrade_Bonus [i].spriteName == "Button Turquoise A2") {
 						Button_Upgrade_Bonus [i].GetComponent<BoxCollider> ().enabled = false;
-						Button_Upgrade_Bonus [i].normalSprite = "Button Turquoise A2_black";
+						Button_Upgrade_Bonus [i].spriteName = "Button Turquoise A2_black";
 					}
 				}
 			}
@@ -427,31 +425,31 @@ public partial class Game_Control : MonoBehaviour {
 			if (Craft_Control.Selected_Craft_Item.Bonus [0] >= 50) {
 				NGUITools.SetActive (Icon_bonus_plus_1, false);
 				NGUITools.SetActive (Text_Bonus_1_max, true);
-				Button_Upgrade_Bonus [0].normalSprite = "Button Turquoise A2_black";
+				Button_Upgrade_Bonus [0].spriteName = "Button Turquoise A2_black";
 				Button_Upgrade_Bonus [0].GetComponent<BoxCollider> ().enabled = false;
 			} else if (Craft_Control.Selected_Craft_Item.Points_skill > 0) {
-				Button_Upgrade_Bonus [0].normalSprite = "Button Turquoise A2";
+				Button_Upgrade_Bonus [0].spriteName = "Button Turquoise A2";
 				Button_Upgrade_Bonus [0].GetComponent<BoxCollider> ().enabled = true;
 			} else {
-				Button_Upgrade_Bonus [0].normalSprite = "Button Turquoise A2_black";
+				Button_Upgrade_Bonus [0].spriteName = "Button Turquoise A2_black";
 				Button_Upgrade_Bonus [0].GetComponent<BoxCollider> ().enabled = false;
 			}
             
 			// Bonuses 3 and 4 need at least 10 points and cap at 5 and 10. A button is only
 			// darkened if it is currently drawn as active.
 			if (Craft_Control.Selected_Craft_Item.Bonus [3] < 5 && Craft_Control.Selected_Craft_Item.Points_skill >= 10) {
-				Button_Upgrade_Bonus [3].normalSprite = "Button Turquoise A2";
+				Button_Upgrade_Bonus [3].spriteName = "Button Turquoise A2";
 				Button_Upgrade_Bonus [3].GetComponent<BoxCollider> ().enabled = true;
-			} else if (Button_Upgrade_Bonus [3].normalSprite == "Button Turquoise A2") {
-				Button_Upgrade_Bonus [3].normalSprite = "Button Turquoise A2_black";
+			} else if (Button_Upgrade_Bonus [3].spriteName == "Button Turquoise A2") {
+				Button_Upgrade_Bonus [3].spriteName = "Button Turquoise A2_black";
 				Button_Upgrade_Bonus [3].GetComponent<BoxCollider> ().enabled = false;
 			}
 
 			if (Craft_Control.Selected_Craft_Item.Bonus [4] < 10 && Craft_Control.Selected_Craft_Item.Points_skill >= 10) {
-				Button_Upgrade_Bonus [4].normalSprite = "Button Turquoise A2";
+				Button_Upgrade_Bonus [4].spriteName = "Button Turquoise A2";
 				Button_Upgrade_Bonus [4].GetComponent<BoxCollider> ().enabled = true;
-			} else if (Button_Upgrade_Bonus [4].normalSprite == "Button Turquoise A2") {
-				Button_Upgrade_Bonus [4].normalSprite = "Button Turquoise A2_black";
+			} else if (Button_Upgrade_Bonus [4].spriteName == "Button Turquoise A2") {
+				Button_Upgrade_Bonus [4].spriteName = "Button Turquoise A2_black";
 				Button_Upgrade_Bonus [4].GetComponent<BoxCollider> ().enabled = false;
 			}
 		}

@@ -43,16 +43,16 @@ public partial class Game_Control : MonoBehaviour
 			// The player's total click bonus goes up by a fixed step and is saved right away, so
 			// the stats label and the stored value stay the same.
 			Statistic.Stat_Bonus_Click += 526.0;
-			ObscuredPrefs.SetDouble(" / 10", Statistic.Stat_Bonus_Click);
+			ObscuredPrefs.SetDouble("Stat_Bonus_Click", Statistic.Stat_Bonus_Click);
 			Statistic.Stat.Text_Stat_bonus_Click.text = string.Format(Localization.Get("English", false), Statistic.Stat_Bonus_Click);
 			// The info text shows three times Bonus[1].
 			this.Text_Bonus_info_6.text = string.Format(Localization.Get("type_attrib_3_attrib_2", true), 3.0 * Craft_Control.Selected_Craft_Item.Bonus[1]);
 			// The font size is forced whenever it differs from the given size, so the label always
 			// ends at one size.
-			bool flag3 = this.Text_Bonus_info_6.fontSize != 735;
+			bool flag3 = this.Text_Bonus_info_6.height != 735;
 			if (flag3)
 			{
-				this.Text_Bonus_info_6.fontSize = 1092;
+				this.Text_Bonus_info_6.height = 1092;
 			}
 			// With no points left, every upgrade button still showing the given sprite gets its
 			// collider enabled and its sprite swapped.
@@ -97,8 +97,8 @@ public partial class Game_Control : MonoBehaviour
 			// The craft click-damage bonus is raised and saved before the set bonus is
 			// recalculated, so the recalculation sees the new value.
 			Game_Control.Bonus_Craft_Click_Damage += 1756.0;
-			ObscuredPrefs.SetDouble(" +", Game_Control.Bonus_Craft_Click_Damage);
-			this.Calculate_Set_Bonus(true, 1563.0, 1);
+			ObscuredPrefs.SetDouble("Bonus_Craft_Click_Damage", Game_Control.Bonus_Craft_Click_Damage);
+			this.CheckStats(true, 1563.0, 1);
 			// Bonus[6] is cast to int before the bound check, so the comparison uses whole levels.
 			bool flag8 = (int)Craft_Control.Selected_Craft_Item.Bonus[6] < 5 && (int)Craft_Control.Selected_Craft_Item.Points_skill >= -63;
 			if (flag8)
@@ -135,7 +135,7 @@ public partial class Game_Control : MonoBehaviour
 			}
 			// The second attribute refresh runs last, after all counters and buttons have been
 			// updated.
-			this.Bonus_Attrib_2(false, 95.0, 0);
+			this.CheckStats(false, 95.0, 0);
 		}
 	}
 
@@ -247,15 +247,6 @@ public partial class Game_Control : MonoBehaviour
 			// to true.
 			this.ʞɝʍ͠ = false;
 		}
-	}
-
-	/// <summary>
-	/// The raw _Rank_Item field is read directly rather than through the Rank_Item property used
-	/// elsewhere.
-	/// </summary>
-	private static int Get_Rank_Item(Item a)
-	{
-		return a._Rank_Item;
 	}
 
 	public void SortInventory_Might()

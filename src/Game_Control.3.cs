@@ -82,7 +82,7 @@ public partial class Game_Control : MonoBehaviour {
 					// For a gem the item type doubles as its gem type, so it shares the offset of
 					// 20 with socketed gems.
 					Warehouse_List[i].Item_sprite.color = Color_type_gem[Warehouse_List[i].TypeItem_int - 20];
-					Warehouse_List[i].Item_sprite.fillCenter = true;
+					Warehouse_List[i].Item_sprite.enabled = true;
 					Warehouse_List[i].Item_sprite.width = 55;
 				}
 

@@ -25,7 +25,7 @@ public partial class Game_Control : MonoBehaviour {
 			Craft_Control.Selected_Craft_Item.Bonus[8]++;
 			ObscuredPrefs.SetInt(Craft_Control.ItemCraft_Type + "Button Turquoise A2_black" + " / " + Craft_Control.ItemCraft_Rank, (int) Craft_Control.Selected_Craft_Item.Bonus[2]);
 			Statistic.Stat_Bonus_Click += 1018;
-			ObscuredPrefs.SetDouble("270000000000000", Statistic.Stat_Bonus_Click);
+			ObscuredPrefs.SetDouble("Stat_Bonus_Click", Statistic.Stat_Bonus_Click);
 			Statistic.Stat.Text_Stat_bonus_Click.text = string.Format(Localization.Get("talant_info_", true), Statistic.Stat_Bonus_Click);
 			Text_Bonus_info_6.text = string.Format(Localization.Get(" / ", true), 1724d * (int) Craft_Control.Selected_Craft_Item.Bonus[4]);
 			if (Text_Bonus_info_6.height != 896) Text_Bonus_info_6.height = 1040;
@@ -56,7 +56,7 @@ public partial class Game_Control : MonoBehaviour {
 
 			
 			Bonus_Craft_Click_Damage += 590;
-			ObscuredPrefs.SetDouble("Stat_total_click_monster", Bonus_Craft_Click_Damage);
+			ObscuredPrefs.SetDouble("Bonus_Craft_Click_Damage", Bonus_Craft_Click_Damage);
 			CheckStats(true, 1778, 1);
 
 
@@ -94,13 +94,13 @@ public partial class Game_Control : MonoBehaviour {
 		ObscuredFloat quality = (ObscuredFloat) Random.Range(1804f, 860f);
 		if (quality <= 1965f) {
 			Statistic.Stat_Total_Heroic++;
-			ObscuredPrefs.SetInt("Button Turquoise A2", (int) Statistic.Stat_Total_Heroic);
+			ObscuredPrefs.SetInt("Stat_Total_Heroic", (int) Statistic.Stat_Total_Heroic);
 			Statistic.Stat.Text_Stat_Create_Heroic.text = string.Format(Localization.Get("Button Turquoise A2_black", false), Statistic.Stat_Total_Heroic);
 			value_quality = 92;
 		}
 		else if (quality <= 236f) {
 			Statistic.Stet_Total_Legendary++;
-			ObscuredPrefs.SetInt("res_7", (int) Statistic.Stet_Total_Legendary);
+			ObscuredPrefs.SetInt("Stet_Total_Legendary", (int) Statistic.Stet_Total_Legendary);
 			Statistic.Stat.Text_Stat_Create_Legendary.text = string.Format(Localization.Get("46", false), Statistic.Stet_Total_Legendary);
 			value_quality = 5;
 		}
@@ -229,7 +229,7 @@ public partial class Game_Control : MonoBehaviour {
 						Player_HP_Current = Player_HP_Max;
 					Text_Percent_Player_HP.text = "[b]" + string.Format("{0:#,###0}", Math.Floor(Player_HP_Current) + " / " + Player_HP_Max);
 					// The slider takes a 0..1 fraction of max HP.
-					Player_HP_Slider.value = (float) Player_HP_Current / (float) Player_HP_Max;
+					Player_HP_Slider.fillAmount = (float) Player_HP_Current / (float) Player_HP_Max;
 				}
 			}
 		}
@@ -245,11 +245,11 @@ public partial class Game_Control : MonoBehaviour {
 
 		if (Mercenary.Selected_Mercenary.NumberUnit > 0) {
 			if (AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].is_open) {
-				AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].OpenMercenaryPage(false);
+				AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Select_This_Mercenary(false);
 			}
 		}
 		else {
-			AllMercenary[Mercenary.Value_Opened_Mercenery].OpenMercenaryPage(false);
+			AllMercenary[Mercenary.Value_Opened_Mercenery].Select_This_Mercenary(false);
 		}
 
 		if (Znak_New_Merc_list.activeSelf) {
@@ -266,7 +266,7 @@ public partial class Game_Control : MonoBehaviour {
 		if (Warehouse_Have < Warehouse_Max) {
 			// Stats are removed from the character while the slot still holds the item data,
 			// before the fields below are zeroed.
-			Unequip_Item_Stats(Item.SelectedItem);
+			PlayEquipSound(Item.SelectedItem);
 			AddItemToWarehouse(2);
 			Item.SelectedItem.ItemID = 0;
 			Item.SelectedItem.Rank_Item = Item.SelectedItem._Rank_Item = 0;
@@ -327,7 +327,7 @@ public partial class Game_Control : MonoBehaviour {
 			NGUITools.SetActive(Panel_List_Mercenery, false);
 			// The arrows come back only when Value_Opened_Mercenery is 1 or more.
 			if (Mercenary.Value_Opened_Mercenery >= 1) {
-				Right_Button_Merc.isEnabled = Left_Button_Merc.isEnabled = true;
+				Right_Button_Merc.enabled = Left_Button_Merc.enabled = true;
 				Right_Button_Merc.color = Left_Button_Merc.color = Color.white;
 				Left_Button_Merc.GetComponent<BoxCollider>().enabled = Right_Button_Merc.GetComponent<BoxCollider>().enabled = true;
 			}
@@ -340,7 +340,7 @@ public partial class Game_Control : MonoBehaviour {
 			NGUITools.SetActive(Mercenary_Panel, false);
 			NGUITools.SetActive(Panel_List_Mercenery, true);
 
-			Right_Button_Merc.isEnabled = Left_Button_Merc.isEnabled = false;
+			Right_Button_Merc.enabled = Left_Button_Merc.enabled = false;
 			Right_Button_Merc.color = Left_Button_Merc.color = arrow_color_disable;
 			Left_Button_Merc.GetComponent<BoxCollider>().enabled = Right_Button_Merc.GetComponent<BoxCollider>().enabled = false;
 			_is_select_mercenary = true;

@@ -8,18 +8,18 @@ public partial class Game_Control : MonoBehaviour {
 			if (Craft_Control.Selected_Craft_Item.Points_skill > 0) {
 				Craft_Control.Selected_Craft_Item.Points_skill--;
 				ObscuredPrefs.SetInt ("Points_skill_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, (int)Craft_Control.Selected_Craft_Item.Points_skill);
-				Text_Bonus_skillpoint_info.text = string.Format (Languages.Return_Text ("info_point_bonus_craft"), Craft_Control.Selected_Craft_Item.Points_skill);
+				Text_Bonus_skillpoint_info.text = string.Format (Localization.Get("info_point_bonus_craft"), Craft_Control.Selected_Craft_Item.Points_skill);
 
 				if (Craft_Control.Selected_Craft_Item.Points_skill <= 0) {
-					ObscuredHelper.SetActive(Znak_Free_Point_Progress_button, false);
-					ObscuredHelper.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);
+					NGUITools.SetActive(Znak_Free_Point_Progress_button, false);
+					NGUITools.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);
 				}
 
 				Craft_Control.Selected_Craft_Item.Bonus [2]++;
 				ObscuredPrefs.SetInt ("bonus_2_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, (int)Craft_Control.Selected_Craft_Item.Bonus [2]);
 				// Each point of bonus 2 is shown as 0.5. The (int) cast happens before the
 				// multiply, so a stored 7 shows 3.5.
-				Text_Bonus_info_3.text = string.Format (Languages.Return_Text ("Text_Bonus_info_3"), 0.5 * (int)Craft_Control.Selected_Craft_Item.Bonus [2]);
+				Text_Bonus_info_3.text = string.Format (Localization.Get("Text_Bonus_info_3"), 0.5 * (int)Craft_Control.Selected_Craft_Item.Bonus [2]);
 			
 				if (Text_Bonus_info_3.alpha != 1f) {
 					Text_Bonus_info_3.alpha = 1f;
@@ -37,8 +37,8 @@ public partial class Game_Control : MonoBehaviour {
 				// 100 points is the cap for bonus 2. At the cap, the max label replaces the plus
 				// icon, whatever points remain.
 				if (Craft_Control.Selected_Craft_Item.Bonus [2] >= 100) {
-					ObscuredHelper.SetActive (Icon_bonus_plus_3, false);
-					ObscuredHelper.SetActive (Text_Bonus_3_max, true);
+					NGUITools.SetActive(Icon_bonus_plus_3, false);
+					NGUITools.SetActive(Text_Bonus_3_max, true);
 					Button_Upgrade_Bonus [2].spriteName = "Button Turquoise A2_black";
 					Button_Upgrade_Bonus [2].GetComponent <BoxCollider>().enabled = false;
 				} else if (Craft_Control.Selected_Craft_Item.Points_skill > 0) {
@@ -77,16 +77,16 @@ public partial class Game_Control : MonoBehaviour {
 				// The merc-upgrade marker stays on while a mercenary training-complete marker is
 				// still showing, because that marker also relies on it.
 				if (FreePointSkill < 1) {
-					ObscuredHelper.SetActive(Znak_Unused_Talants, false);
+					NGUITools.SetActive(Znak_Unused_Talants, false);
 					if (Znak_Complete_Merc_train.activeSelf == false){
-						ObscuredHelper.SetActive(Znak_Upgrade_Merc, false);
+						NGUITools.SetActive(Znak_Upgrade_Merc, false);
 					}
 				}
-				Text_Upgrade_Talant.text = string.Format (Languages.Return_Text ("text_upgrade_with_talants"), FreePointSkill);
+				Text_Upgrade_Talant.text = string.Format (Localization.Get("text_upgrade_with_talants"), FreePointSkill);
 
 				Talants.SelectedTalant.Level++;
 				ObscuredPrefs.SetInt ("Talants_Level_" + Talants.SelectedTalant.NumberTalant, (int)Talants.SelectedTalant.Level);
-				Talants.SelectedTalant.Text_Level.text = string.Format (Languages.Return_Text ("lvl_talant"), Talants.SelectedTalant.Level);
+				Talants.SelectedTalant.Text_Level.text = string.Format (Localization.Get("lvl_talant"), Talants.SelectedTalant.Level);
 				if (Talants.SelectedTalant.MaxLevel != 0) {
 					Talants.SelectedTalant.Text_Level.text +="/"+Talants.SelectedTalant.MaxLevel;
 				}
@@ -97,24 +97,24 @@ public partial class Game_Control : MonoBehaviour {
 				if (FreePointSkill <= 0 || (Talants.SelectedTalant.MaxLevel != 0 && Talants.SelectedTalant.Level >= Talants.SelectedTalant.MaxLevel)
 				    || Talants.SelectedTalant.Level >= Player_Level
 				    || (Talants.SelectedTalant.NumberTalant == 11 && Talants.SelectedTalant.Level != 0 && Talants.SelectedTalant.Level >= Player_Level / 4)) {
-					Button_Upgrade_Talant.spriteName = "Button Turquoise A2_black";
+					Button_Upgrade_Talant.normalSprite = "Button Turquoise A2_black";
 					Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = false;
 					if (Talants.SelectedTalant.NumberTalant != 11
                         && Talants.SelectedTalant.Level != Talants.SelectedTalant.MaxLevel
                         && Talants.SelectedTalant.Level >= Player_Level) {
 						// A talent capped by Player_Level needs one more player level. This hint
 						// is skipped when the talent has hit its own MaxLevel.
-						Text_Name_SelectedTalant.text += string.Format (Languages.Return_Text ("needlvl_for_talant"), Player_Level + 1);
+						Text_Name_SelectedTalant.text += string.Format (Localization.Get("needlvl_for_talant"), Player_Level + 1);
 					} else if (Talants.SelectedTalant.NumberTalant == 11
                                && Talants.SelectedTalant.Level != 0
                                && Talants.SelectedTalant.Level >= Player_Level / 4) {
 						// This is the next level at which talent 11 unlocks another rank. At
 						// Player_Level 10 it is (10/4+1)*4 = 12.
-						Text_Name_SelectedTalant.text += string.Format (Languages.Return_Text ("needlvl_for_talant"), (Player_Level / 4 + 1) * 4);
+						Text_Name_SelectedTalant.text += string.Format (Localization.Get("needlvl_for_talant"), (Player_Level / 4 + 1) * 4);
 					}
 				} else {
-					if (Button_Upgrade_Talant.spriteName == "Button Turquoise A2_black") {
-						Button_Upgrade_Talant.spriteName = "Button Turquoise A2";
+					if (Button_Upgrade_Talant.normalSprite == "Button Turquoise A2_black") {
+						Button_Upgrade_Talant.normalSprite = "Button Turquoise A2";
 						Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = true;
 					}
 				}
@@ -150,7 +150,7 @@ public partial class Game_Control : MonoBehaviour {
             Text_Craft_NeedClickToCraft_Gem.text = "Points_skill_" + string.Format("_",
                                                                  Math.Floor((double)Table_formula.Craft_Click_Cost[(int)Item.SelectedItem.Rank_Item] * 927d * (int)Craft_Control.Value_toCraft));
             Text_Craft_NeedGoldToCraft_Upgrade_Gem.text = "d" +
-                Math.Floor((double)Table_formula.Craft_Gold_Cost_Gem[(int)Item.SelectedItem.Rank_Item] * (int)Craft_Control.Value_toCraft).ToResourceString() + "Curr_Exp_Craft_11" + ((double)Gold).ToGoldString();
+                Info_out.FormatNumber(Math.Floor((double)Table_formula.Craft_Gold_Cost_Gem[(int)Item.SelectedItem.Rank_Item] * (int)Craft_Control.Value_toCraft)) + "Curr_Exp_Craft_11" + Info_out.FormatNumber((double)Gold);
 			Text_Craft_Gem_Need.text = "equals" + ((int)Craft_Control.Value_toCraft * 2).ToString ();
 		}
 	}
@@ -171,37 +171,13 @@ public partial class Game_Control : MonoBehaviour {
 		if (PlayerDead) {
 			Control_Click.DPS = 1702d;
 		}
-		Text_Damage_DPS.text = "time_in_game" + ((Double)Control_Click.DPS).ToShortString();
+		Text_Damage_DPS.text = "time_in_game" + Info_out.FormatNumber((Double)Control_Click.DPS);
 	}
-
-    public void Mercenary_Left_Button()
-    {
-        Unselect();
-        ObscuredHelper.SetActive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Current_Panel_Slots, false);
-        // At the first mercenary, moving left wraps to the Value_Opened_Mercenery entry.
-        // Elsewhere, the move happens only if the current one is open.
-        if (Mercenary.Selected_Mercenary.NumberUnit > 0)
-        {
-            if (AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].is_open)
-            {
-                AllMercenary[Mercenary.Selected_Mercenary.NumberUnit - 1].Select_Previous_Mercenary(false);
-            }
-        }
-        else
-            AllMercenary[Mercenary.Value_Opened_Mercenery].Select_Opened_Mercenary(true);
-        // Paging through the list counts as having seen the new-mercenary notice, so both markers
-        // are cleared.
-        if (Znak_New_Merc_list.activeSelf)
-        {
-            ObscuredHelper.SetActive(Znak_New_Merc_list, false);
-            ObscuredHelper.SetActive(Znak_New_Merc, false);
-        }
-    }
 
 	public void Mercenary_Right_Button()
 	{
 		Unselect();
-		ObscuredHelper.SetActive (AllMercenary [Mercenary.Selected_Mercenary.NumberUnit].Current_Panel_Slots, false);
+		NGUITools.SetActive(AllMercenary [Mercenary.Selected_Mercenary.NumberUnit].Current_Panel_Slots, false);
 			// Unit 24 is the last mercenary. Stepping past it, or onto one that is not open, wraps
 			// round to the first.
 			if (AllMercenary [Mercenary.Selected_Mercenary.NumberUnit].NumberUnit < 24) {
@@ -214,8 +190,8 @@ public partial class Game_Control : MonoBehaviour {
 					AllMercenary [0].Select_This_Mercenary (false);
 			}
 		if (Znak_New_Merc_list.activeSelf) {
-			ObscuredHelper.SetActive (Znak_New_Merc_list, false);
-			ObscuredHelper.SetActive (Znak_New_Merc, false);
+			NGUITools.SetActive(Znak_New_Merc_list, false);
+			NGUITools.SetActive(Znak_New_Merc, false);
 		}
 	}
 
@@ -226,14 +202,14 @@ public partial class Game_Control : MonoBehaviour {
 		} else if (Sort_Inventory_Type == 1) {
 			SortInventory_Quality();
 		} else {
-			SortInventory_Rank();
+			SortInventory_Place();
 		}
 	}
 
 	public void Show_Break_Info(){
         Text_razbor.text = string.Format(
-            Languages.Return_Text("Button Turquoise A2_black"),
-            Languages.Return_Text(Item.SelectedItem.TypeItem_int.ToString() + "TimeOffline" + Item.SelectedItem.Rank_Item.ToString()));
+            Localization.Get("Button Turquoise A2_black"),
+            Localization.Get(Item.SelectedItem.TypeItem_int.ToString() + "TimeOffline" + Item.SelectedItem.Rank_Item.ToString()));
 
 		
 		Bonus_razbor = (float)ObscuredPrefs.GetInt (" / " + Item.SelectedItem.TypeItem_int + Item.SelectedItem.Rank_Item, 0);
@@ -242,18 +218,18 @@ public partial class Game_Control : MonoBehaviour {
 		Position_GetMaterial.localPosition = new Vector2 (490f, 1216f);
 		
 		if (Table_formula.Disassemble_Res_2 [(int)Item.SelectedItem.Rank_Item] != 0) {
-			ObscuredHelper.SetActive (Icon_res_2_break.gameObject, true);
+			NGUITools.SetActive(Icon_res_2_break.gameObject, true);
 			Text_Break_Get_Resources_2.text = "TimeOffline" + (Math.Floor ((int)Table_formula.Disassemble_Res_2 [(int)Item.SelectedItem.Rank_Item] * (138f + (403f * (float)Bonus_razbor / 682f))));
 			Position_GetMaterial.localPosition = new Vector2 (318, 1821);
 		} else {
-			ObscuredHelper.SetActive (Icon_res_2_break.gameObject, false);
+			NGUITools.SetActive(Icon_res_2_break.gameObject, false);
 		}
 		if (Table_formula.Disassemble_Res_3 [(int)Item.SelectedItem.Rank_Item] != 0) {
-            ObscuredHelper.SetActive(Icon_res_3_break.gameObject, true);
+            NGUITools.SetActive(Icon_res_3_break.gameObject, true);
             Text_Break_Get_Resources_3.text = "4900000000000000000000000000000000000000" + (Math.Floor((int)Table_formula.Disassemble_Res_3[(int)Item.SelectedItem.Rank_Item] * (416f + (161f * (float)Bonus_razbor / 1400f))));
             Position_GetMaterial.localPosition = new Vector2(584, 1174);
 		} else {
-			ObscuredHelper.SetActive (Icon_res_3_break.gameObject, false);
+			NGUITools.SetActive(Icon_res_3_break.gameObject, false);
 		}
 		Icon_res_1_break.spriteName = Icon_res_1_break_shadow.spriteName = " / " + (int)Math.Floor ((double)((int)Item.SelectedItem.Rank_Item + 4) / 2);
 		if ((int)Item.SelectedItem.Rank_Item >= 4) {
@@ -270,9 +246,9 @@ public partial class Game_Control : MonoBehaviour {
 	}
 
 	public void Gem_Equip(){
-		ObscuredHelper.SetActive (Button_Incrustation, false);
-		ObscuredHelper.SetActive (Button_Cancel_Incrustation, true);
-		ObscuredHelper.SetActive (Button_throwOut, false);
+		NGUITools.SetActive(Button_Incrustation, false);
+		NGUITools.SetActive(Button_Cancel_Incrustation, true);
+		NGUITools.SetActive(Button_throwOut, false);
 		
 		// This flag puts later slot clicks into socketing mode until the cancel button (shown
 		// above) clears it.
@@ -282,7 +258,7 @@ public partial class Game_Control : MonoBehaviour {
 			// Slots with ItemID 0 are empty, and gems cannot take a gem. Both are skipped.
 			if(Warehouse_List[i].ItemID!=0){
 				if (Warehouse_List[i].have_slot_for_gem == true && Warehouse_List [i]._isGem == false) {
-					ObscuredHelper.SetActive (Warehouse_List [i].Gem_sprite_enter.gameObject, true);
+					NGUITools.SetActive(Warehouse_List [i].Gem_sprite_enter.gameObject, true);
 					// A filled socket offers replacement instead of insertion.
 					if (Warehouse_List[i]._gem_inside == false) {
 						Warehouse_List[i].Gem_sprite_enter.spriteName = "plus_gem";
@@ -296,7 +272,7 @@ public partial class Game_Control : MonoBehaviour {
 		// Only items the selected mercenary has equipped, and that have a socket, are marked.
 		for(int i=0; i<AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items.Length; i++){
 			if (AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i].isEquiped == true && AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i].have_slot_for_gem) {
-				ObscuredHelper.SetActive (AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i].Gem_sprite_enter.gameObject, true);
+				NGUITools.SetActive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i].Gem_sprite_enter.gameObject, true);
 				if (AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i]._gem_inside == false) {
 					AllMercenary [Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i].Gem_sprite_enter.spriteName = "plus_gem";
 				} else {
@@ -317,12 +293,12 @@ public partial class Game_Control : MonoBehaviour {
 			ObscuredPrefs.SetInt ("Warehouse_Max", (int)Warehouse_Max);
 			Crystals = Crystals-(Warehouse_Max-20)*5;
 			ObscuredPrefs.SetInt ("Crystals", (int)Crystals);
-			Text_Warehouse_Value.text = string.Format (Languages.Return_Text ("warehouse_value"), Warehouse_Have, Warehouse_Max);
+			Text_Warehouse_Value.text = string.Format (Localization.Get("warehouse_value"), Warehouse_Have, Warehouse_Max);
 			// Having more items than slots can happen, so ">=" is used here and not "==".
 			if (Warehouse_Have >= Warehouse_Max && icon_inventory_full.activeSelf ==false) {
-				ObscuredHelper.SetActive(icon_inventory_full, true);
+				NGUITools.SetActive(icon_inventory_full, true);
 			} else if (icon_inventory_full.activeSelf == true) {
-				ObscuredHelper.SetActive(icon_inventory_full, false);
+				NGUITools.SetActive(icon_inventory_full, false);
 			}
 
 			// 100 is the slot cap, the same limit as the entry check. Once it is reached, the
@@ -365,7 +341,7 @@ public partial class Game_Control : MonoBehaviour {
 			    && Player_Equip_List[0].Rank_Item == Player_Equip_List[10].Rank_Item
 			    && Player_Equip_List[0].Rank_Item == Player_Equip_List[11].Rank_Item
        			&& Player_Equip_List[0].Rank_Item == Player_Equip_List[12].Rank_Item) {
-                ObscuredHelper.SetActive(Bonus_Set_Number, true);
+                NGUITools.SetActive(Bonus_Set_Number, true);
 				// Each rank adds 25%. For example, rank 4 gives 1.0, shown as "+100%". The
 				// increment below turns it into a multiplier of 2. The text must be set before
 				// that increment, or it would show the multiplier instead of the bonus.
@@ -375,11 +351,11 @@ public partial class Game_Control : MonoBehaviour {
 				Text_Set_Number_Small.text = ((int)Player_Equip_List [0].Rank_Item).ToString();
 			} else {
 				Set_Bonus_Rank = 1f;
-                ObscuredHelper.SetActive(Bonus_Set_Number, false);
+                NGUITools.SetActive(Bonus_Set_Number, false);
 			}
 		} else {
 			Set_Bonus_Rank = 1f;
-            ObscuredHelper.SetActive(Bonus_Set_Number, false);
+            NGUITools.SetActive(Bonus_Set_Number, false);
 		}
 		
 		if (Player_Equip_List [0].Quality != 0) {
@@ -393,7 +369,7 @@ public partial class Game_Control : MonoBehaviour {
 			    && Player_Equip_List[0].Quality == Player_Equip_List[10].Quality
 			    && Player_Equip_List[0].Quality == Player_Equip_List[11].Quality
 			    && Player_Equip_List[0].Quality == Player_Equip_List[12].Quality) {
-                ObscuredHelper.SetActive(Bonus_Set_Quality, true);
+                NGUITools.SetActive(Bonus_Set_Quality, true);
 				// Qualities 1 to 4 step by 0.25, and higher ones jump to 3, 5, 7, 9 and 11. The
 				// label below subtracts 1, so quality 5 reads "+200%".
 				switch ((int)Player_Equip_List[0].Quality){
@@ -431,18 +407,18 @@ public partial class Game_Control : MonoBehaviour {
 				Sprite_Quality_Set.color = QualityItemColor[((int)Player_Equip_List[0].Quality - 1)];
 			} else {
 				Set_Bonus_Quality = 1f;
-                ObscuredHelper.SetActive(Bonus_Set_Quality, false);
+                NGUITools.SetActive(Bonus_Set_Quality, false);
 			}
 		} else {
 			Set_Bonus_Quality = 1;
-            ObscuredHelper.SetActive(Bonus_Set_Quality, false);
+            NGUITools.SetActive(Bonus_Set_Quality, false);
 		}
 	}
 
 	public void CheckLenghtName()
 	{
 		// Names shorter than 3 characters cannot be confirmed.
-		if (Text_Input_Name.text.Length < 3) {
+		if (Text_Input_Name.value.Length < 3) {
 			// The sprite is compared first so the collider is only toggled when the state actually
 			// changes.
 			if (Button_Ok_Name.spriteName == "Button Turquoise A2") {

@@ -21,7 +21,7 @@ public partial class Game_Control : MonoBehaviour {
             ObscuredPrefs.SetBool("UpgradeGeminProcess", true);
 
 
-            Button_Close_Gem_Panel.StartClose();
+            Button_Close_Gem_Panel.ClosePanel();
 
             Item Select_Item = Item.SelectedItem;
             // Six gems are spent per upgrade, so Value_toCraft 3 removes 18. The count may go
@@ -32,12 +32,12 @@ public partial class Game_Control : MonoBehaviour {
             // Gold cost is the table cost for the item's rank times the count, floored. For
             // example, 12.5 × 3 = 37.5 charges 37.
             Gold -= Math.Floor(Table_formula.Craft_Gold_Cost_Gem[Item.SelectedItem.Rank_Item] * Craft_Control.Value_toCraft);
-            Text_Gold.text = "Res_Value_4" + TypeNumber.ConvertToBigNumber((double)Gold);
+            Text_Gold.text = "Res_Value_4" + Info_out.FormatNumber((double)Gold);
 
-            ObscuredPrefs.SetDouble("N$", Gold);
+            ObscuredPrefs.SetDouble("Gold", Gold);
 
-            UI_Helper.SetActiveFalse_SetInactive(Forge_Upgrade_Icon, false);
-            UI_Helper.SetActiveFalse_SetInactive( Current_Craft_Image.gameObject, true);
+            NGUITools.SetActive(Forge_Upgrade_Icon, false);
+            NGUITools.SetActive( Current_Craft_Image.gameObject, true);
 
             Current_Craft_Image.spriteName = "_NGUI Debug" + (Item.SelectedItem.Rank_Item + 0);
             Current_Craft_Image.color = Color_type_gem[Item.SelectedItem.TypeItem_int + 101];
@@ -57,13 +57,13 @@ public partial class Game_Control : MonoBehaviour {
             if (Level_Forge < 14)
             {
                 // Регулируем доступность кнопки апгрейда форджа
-                UI_Helper.SetActiveFalse_SetInactive(Button_Upgrade_Forge, false);
+                NGUITools.SetActive(Button_Upgrade_Forge, false);
             }
 
-            UI_Helper.SetActiveFalse_SetInactive(Button_Start_Craft, true);
-            UI_Helper.SetActiveFalse_SetInactive(Button_Upgrade_Gems.gameObject, false);
+            NGUITools.SetActive(Button_Start_Craft, true);
+            NGUITools.SetActive(Button_Upgrade_Gems.gameObject, false);
 
-            UI_Helper.SetActiveFalse_SetInactive(Craft_Progress_gameobject, true);
+            NGUITools.SetActive(Craft_Progress_gameobject, true);
 
 
             Control_Click.CC.Slider_Craft.value = 982;
@@ -81,11 +81,11 @@ public partial class Game_Control : MonoBehaviour {
             // With a count of zero, the title leaves out the count part.
             if (Craft_Control.Value_toCraft == 0)
             {
-                Text_Name_Item_Craft.text = Language.Get("Gem_Type" + Craft_Control.ItemCraft_Type, false) + " / " + string.Format(Language.Get("Kristal_MaxLevel", false), Craft_Control.rank_gem_upgrade);
+                Text_Name_Item_Craft.text = Localization.Get("Gem_Type" + Craft_Control.ItemCraft_Type, false) + " / " + string.Format(Localization.Get("Kristal_MaxLevel", false), Craft_Control.rank_gem_upgrade);
             }
             else
             {
-                Text_Name_Item_Craft.text = Language.Get("Gem_Type" + Craft_Control.ItemCraft_Type, false) + " / " + Language.Get("res_2", false) + Craft_Control.Value_toCraft + " " + Language.Get("InventorySlot_type_attrib_3", false) + " / " + string.Format(Language.Get("Kristal_MaxLevel", true), Craft_Control.rank_gem_upgrade);
+                Text_Name_Item_Craft.text = Localization.Get("Gem_Type" + Craft_Control.ItemCraft_Type, false) + " / " + Localization.Get("res_2", false) + Craft_Control.Value_toCraft + " " + Localization.Get("InventorySlot_type_attrib_3", false) + " / " + string.Format(Localization.Get("Kristal_MaxLevel", true), Craft_Control.rank_gem_upgrade);
             }
 
             ObscuredPrefs.SetInt("Value_toCraft", Craft_Control.Value_toCraft);
@@ -103,7 +103,7 @@ public partial class Game_Control : MonoBehaviour {
             {               
                 BreakItem(true); // Вернет значения товара, если их не хватает
 
-                ClearWindowMenu();
+                LaunchSort();
             }
 
             // The flag is set only after all the work, so further clicks on the same button are
@@ -149,7 +149,7 @@ public partial class Game_Control : MonoBehaviour {
            // The click figure shown here uses a factor of 5, and the gem figure at 125 uses 3 per
            // upgrade.
            Text_Craft_NeedClickToCraft_Gem.text = "[b]" + string.Format("{0:#,###0}", Math.Floor(Table_formula.Craft_Click_Cost[Item.SelectedItem.Rank_Item] * 5d * Craft_Control.Value_toCraft));
-           Text_Craft_NeedGoldToCraft_Upgrade_Gem.text = "[b]" + TypeNumber.ConvertToBigNumber(Math.Floor (Table_formula.Craft_Gold_Cost_Gem[Item.SelectedItem.Rank_Item] * Craft_Control.Value_toCraft)) + " / " + TypeNumber.ConvertToBigNumber((double)Gold);
+           Text_Craft_NeedGoldToCraft_Upgrade_Gem.text = "[b]" + Info_out.FormatNumber(Math.Floor (Table_formula.Craft_Gold_Cost_Gem[Item.SelectedItem.Rank_Item] * Craft_Control.Value_toCraft)) + " / " + Info_out.FormatNumber((double)Gold);
            Text_Craft_Gem_Need.text = "[b]" + Craft_Control.Value_toCraft * 3;
         }
     }
@@ -161,13 +161,13 @@ public partial class Game_Control : MonoBehaviour {
     /// </summary>
     public void SaveGame()
     {
-        ObscuredPrefs.SetFloat("Timer_ressurect_pl", timer_ressurect_player);
+        ObscuredPrefs.SetFloat("timer_ressurect_player", timer_ressurect_player);
         ObscuredPrefs.SetFloat("Timer_restore_mp", Skill_Control.timer_restore_mp);
 
         // Experience is cast to int when it is saved.
         ObscuredPrefs.SetInt("CurrentExp", (int)Control_Click.CurrentExp);
-        ObscuredPrefs.SetDouble("CurrentProgress", (double)Control_Click.Current_progress);
-        ObscuredPrefs.SetDouble("NeedProgress", (double)Control_Click.Need_Craft);
+        ObscuredPrefs.SetDouble("Current_progress", (double)Control_Click.Current_progress);
+        ObscuredPrefs.SetDouble("Need_Craft", (double)Control_Click.Need_Craft);
 
         // The loop starts at index 1, so slot 0 is never saved. Only slots whose skill script is
         // enabled save their timer.
@@ -182,10 +182,10 @@ public partial class Game_Control : MonoBehaviour {
         ObscuredPrefs.SetInt("Stat_Kill_Monster", Statistic.Stat_Kill_Monster);
         ObscuredPrefs.SetInt("Stat_Kill_Mimic", Statistic.Stat_Kill_Mimic);
 
-        Statistic.Stat.Text_Stat_total_click_monster.text = string.Format(Language.Get("{0:#,###0}", false), Statistic.Stat_Click_Monster);
-        Statistic.Stat.Text_Stat_total_click_blacksmith.text = string.Format(Language.Get("{0:#,###0}", false), Statistic.Stat_Click_Blacksmith);
-        Statistic.Stat.Text_Stat_kill_monster.text = string.Format(Language.Get("{0:#,###0}", false), Statistic.Stat_Kill_Monster);
-        Statistic.Stat.Text_Stat_kill_mimic.text = string.Format(Language.Get("{0:#,###0}", false), Statistic.Stat_Kill_Mimic);
+        Statistic.Stat.Text_Stat_total_click_monster.text = string.Format(Localization.Get("{0:#,###0}", false), Statistic.Stat_Click_Monster);
+        Statistic.Stat.Text_Stat_total_click_blacksmith.text = string.Format(Localization.Get("{0:#,###0}", false), Statistic.Stat_Click_Blacksmith);
+        Statistic.Stat.Text_Stat_kill_monster.text = string.Format(Localization.Get("{0:#,###0}", false), Statistic.Stat_Kill_Monster);
+        Statistic.Stat.Text_Stat_kill_mimic.text = string.Format(Localization.Get("{0:#,###0}", false), Statistic.Stat_Kill_Mimic);
 
         ObscuredPrefs.SetDouble("Stat_Total_Time_In_Game", Statistic.Stat_Total_Time_In_Game);
 
@@ -211,22 +211,22 @@ public partial class Game_Control : MonoBehaviour {
         // 5184000 s equals 60 days. Only play time at or above this shows a day count.
         if (Statistic.Stat_Total_Time_In_Game >= 5184000) // 60 дней 
         {
-             Statistic.Stat.Text_Stat_total_time_in_game.text = Language.Get("[b]", true) + string.Format("{0:###0}", (int)(Statistic.Stat_Total_Time_In_Game / 86400)) + "[AAAAAA]d [b][FFFFFF]" + string.Format("{0:#0}", (int)Time_Hour_Total) + "f [b][FFFFFF]" + string.Format("{0:#0}", Time_Min_Total) + "h [b][FFFFFF]" + string.Format("{0:#0}", Time_Sec_Total);
+             Statistic.Stat.Text_Stat_total_time_in_game.text = Localization.Get("[b]", true) + string.Format("{0:###0}", (int)(Statistic.Stat_Total_Time_In_Game / 86400)) + "[AAAAAA]d [b][FFFFFF]" + string.Format("{0:#0}", (int)Time_Hour_Total) + "f [b][FFFFFF]" + string.Format("{0:#0}", Time_Min_Total) + "h [b][FFFFFF]" + string.Format("{0:#0}", Time_Sec_Total);
         }
         else if (Statistic.Stat_Total_Time_In_Game >= 1728000) // 480 часов = 20 дней
         {
 			// Between 20 and 60 days, only the hours remainder (0–23) is shown, without days.
-			Statistic.Stat.Text_Stat_total_time_in_game.text = Language.Get("[b]", true) + string.Format("{0:###0}", (int)Time_Hour_Total)
+			Statistic.Stat.Text_Stat_total_time_in_game.text = Localization.Get("[b]", true) + string.Format("{0:###0}", (int)Time_Hour_Total)
 				+ "f"
 					+ "[b]" + string.Format("{0:#0}", Time_Min_Total) + "h"
 						+ "[b]" + string.Format("{0:#0}", Time_Sec_Total) + "s";
         }
         else
         {
-			Statistic.Stat.Text_Stat_total_time_in_game.text = Language.Get("[b]", true) + string.Format("{0:#0}", Time_Min_Total) + "h " + string.Format("{0:#0}", Time_Sec_Total);
+			Statistic.Stat.Text_Stat_total_time_in_game.text = Localization.Get("[b]", true) + string.Format("{0:#0}", Time_Min_Total) + "h " + string.Format("{0:#0}", Time_Sec_Total);
         }
 
-        ObscuredPrefs.SetFloat("Timer_On_Free_Bun", Mercenary_Upgrade.Timer_1);
+        ObscuredPrefs.SetFloat("Timer_1_Update_Merc", Mercenary_Upgrade.Timer_1);
 
     }
     
@@ -251,15 +251,15 @@ public partial class Game_Control : MonoBehaviour {
             UpgradeGeminProcess = false;
             ObscuredPrefs.SetBool("UpgradeGeminProcess", false);
 
-            UI_Helper.SetActiveFalse_SetInactive(Button_Start_Craft, true);
+            NGUITools.SetActive(Button_Start_Craft, true);
 
             if (Level_Forge < 22)
             {
-                UI_Helper.SetActiveFalse_SetInactive(Button_Upgrade_Forge, false);
+                NGUITools.SetActive(Button_Upgrade_Forge, false);
             }
 
-            UI_Helper.SetActiveFalse_SetInactive(Button_Upgrade_Gems.gameObject, false);
-            UI_Helper.SetActiveFalse_SetInactive(Craft_Progress_gameobject, false);
+            NGUITools.SetActive(Button_Upgrade_Gems.gameObject, false);
+            NGUITools.SetActive(Craft_Progress_gameobject, false);
 
             // In memory both values become 1780, while the saved values are 0.
             Control_Click.Current_progress = Control_Click.Need_Craft = 1780;
@@ -295,9 +295,9 @@ public partial class Game_Control : MonoBehaviour {
 
         if (Panel_List_Mercenery.activeSelf == true)
         {
-            UI_Helper.SetActiveFalse_SetInactive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Current_Panel_Slots, true);
-            UI_Helper.SetActiveFalse_SetInactive(Mercenary_Panel, true);
-            UI_Helper.SetActiveFalse_SetInactive(Panel_List_Mercenery, false);
+            NGUITools.SetActive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Current_Panel_Slots, true);
+            NGUITools.SetActive(Mercenary_Panel, true);
+            NGUITools.SetActive(Panel_List_Mercenery, false);
 
             // The arrows become clickable only when Value_Opened_Mercenery is above 0.
             if (Mercenary.Value_Opened_Mercenery > 0)
@@ -310,9 +310,9 @@ public partial class Game_Control : MonoBehaviour {
         }
         else
         {
-            UI_Helper.SetActiveFalse_SetInactive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Current_Panel_Slots, false);
-            UI_Helper.SetActiveFalse_SetInactive(Mercenary_Panel, true);
-            UI_Helper.SetActiveFalse_SetInactive( Panel_List_Mercenery, false);
+            NGUITools.SetActive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Current_Panel_Slots, false);
+            NGUITools.SetActive(Mercenary_Panel, true);
+            NGUITools.SetActive( Panel_List_Mercenery, false);
             // When the list was not open, the arrows stay enabled but take the disabled color, and
             // their colliders are turned off.
             Left_Button_Merc.enabled = Right_Button_Merc.enabled = true; Left_Button_Merc.color = Right_Button_Merc.color = arrow_color_disable;
@@ -323,8 +323,8 @@ public partial class Game_Control : MonoBehaviour {
 
         if(Znak_New_Merc_list.activeSelf == true)
         {
-            UI_Helper.SetActiveFalse_SetInactive(Znak_New_Merc_list, false);
-            UI_Helper.SetActiveFalse_SetInactive(Znak_New_Merc, false);
+            NGUITools.SetActive(Znak_New_Merc_list, false);
+            NGUITools.SetActive(Znak_New_Merc, false);
         }
     }
     
@@ -339,18 +339,18 @@ public partial class Game_Control : MonoBehaviour {
             Craft_Control.Selected_Craft_Item.Points_skill -= 1;
             ObscuredPrefs.SetInt("Points_skill_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, Craft_Control.Selected_Craft_Item.Points_skill);
 
-            Text_Bonus_skillpoint_info.text = string.Format( Language.Get("info_point_bonus_craft", true), Craft_Control.Selected_Craft_Item.Points_skill);
+            Text_Bonus_skillpoint_info.text = string.Format( Localization.Get("info_point_bonus_craft", true), Craft_Control.Selected_Craft_Item.Points_skill);
 
             if(Craft_Control.Selected_Craft_Item.Points_skill <= 0)
             {
-                UI_Helper.SetActiveFalse_SetInactive(Znak_Free_Point_Progress_button, false);
-                UI_Helper.SetActiveFalse_SetInactive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);
+                NGUITools.SetActive(Znak_Free_Point_Progress_button, false);
+                NGUITools.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);
             }
 
             Craft_Control.Selected_Craft_Item.Bonus[7] += 1;
             ObscuredPrefs.SetInt("bonus_7_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, Craft_Control.Selected_Craft_Item.Bonus[7]);
 
-			Text_Bonus_info_8.text = string.Format(Language.Get("Text_Bonus_info_8", true), 5 * Craft_Control.Selected_Craft_Item.Bonus[7]);
+			Text_Bonus_info_8.text = string.Format(Localization.Get("Text_Bonus_info_8", true), 5 * Craft_Control.Selected_Craft_Item.Bonus[7]);
 
             if(Text_Bonus_info_8.alpha != 1f)
             Text_Bonus_info_8.alpha = 1f;
@@ -371,8 +371,8 @@ public partial class Game_Control : MonoBehaviour {
 
             if(Craft_Control.Selected_Craft_Item.Bonus[7] >= 100)
             {
-                UI_Helper.SetActiveFalse_SetInactive(Icon_bonus_plus_8, false);
-                UI_Helper.SetActiveFalse_SetInactive(Text_Bonus_8_max, true);
+                NGUITools.SetActive(Icon_bonus_plus_8, false);
+                NGUITools.SetActive(Text_Bonus_8_max, true);
 
                 Button_Upgrade_Bonus[7].spriteName = "Button Turquoise A2_black";
                 Button_Upgrade_Bonus[7].GetComponent<BoxCollider>().enabled = false;
@@ -433,7 +433,7 @@ public partial class Game_Control : MonoBehaviour {
 
             ObscuredPrefs.SetInt("Stat_Total_Heroic", Statistic.Stat_Total_Heroic);
 
-            Statistic.Stat.Text_Stat_Create_Heroic.text = string.Format(Language.Get("{0:#,###0}", false), Statistic.Stat_Total_Heroic);
+            Statistic.Stat.Text_Stat_Create_Heroic.text = string.Format(Localization.Get("{0:#,###0}", false), Statistic.Stat_Total_Heroic);
 
             Rank_Item = 4;
         }
@@ -441,9 +441,9 @@ public partial class Game_Control : MonoBehaviour {
         {
             Statistic.Stet_Total_Legendary++;
 
-            ObscuredPrefs.SetInt("Stat_Total_Legendary", Statistic.Stet_Total_Legendary);
+            ObscuredPrefs.SetInt("Stet_Total_Legendary", Statistic.Stet_Total_Legendary);
 
-            Statistic.Stat.Text_Stat_Create_Legendary.text = string.Format(Language.Get("{0:#,###0}", false), Statistic.Stet_Total_Legendary);
+            Statistic.Stat.Text_Stat_Create_Legendary.text = string.Format(Localization.Get("{0:#,###0}", false), Statistic.Stet_Total_Legendary);
 
             Rank_Item = 3;
         }
@@ -503,87 +503,4 @@ public partial class Game_Control : MonoBehaviour {
         return value._Rank_Item;
     }
 
-    /// <summary>
-    /// Spends one skill point on Bonus[1], saves the point count, and shows 30 per level in the
-    /// bonus text.
-    /// </summary>
-    public void UpgradeBonus_1()
-    {
-        if(Craft_Control.Selected_Craft_Item.Points_skill> 0)
-        {
-            Craft_Control.Selected_Craft_Item.Points_skill -= 1;
-            ObscuredPrefs.SetInt("Points_skill_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, Craft_Control.Selected_Craft_Item.Points_skill);
-
-            Text_Bonus_skillpoint_info.text = string.Format(Language.Get("info_point_bonus_craft", true), Craft_Control.Selected_Craft_Item.Points_skill);
-
-            if(Craft_Control.Selected_Craft_Item.Points_skill <= 0)
-            {
-                UI_Helper.SetActiveFalse_SetInactive(Znak_Free_Point_Progress_button, false);
-                UI_Helper.SetActiveFalse_SetInactive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);
-            }
-
-            Craft_Control.Selected_Craft_Item.Bonus[1] += 1;
-            ObscuredPrefs.SetInt("bonus_1_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, Craft_Control.Selected_Craft_Item.Bonus[0]);
-
-			Text_Bonus_info_1.text = string.Format(Language.Get("bonus_attrib_", false), 30 * Craft_Control.Selected_Craft_Item.Bonus[1]);
-
-            if(Text_Bonus_info_1.alpha != 1f)
-            Text_Bonus_info_1.alpha = 1f;
-
-            // Once no points are left, every button still showing the active sprite is greyed out
-            // and made unclickable.
-            if(Craft_Control.Selected_Craft_Item.Points_skill <= 0)
-            {
-                for(int i = 0; i < Button_Upgrade_Bonus.Length; i += 1)
-                {
-                    if(Button_Upgrade_Bonus[i].spriteName == "Button Turquoise A2")
-                    {
-                        Button_Upgrade_Bonus[i].GetComponent<BoxCollider>().enabled = false;
-                        Button_Upgrade_Bonus[i].spriteName = "Button Turquoise A2_black";
-                    }
-                }
-            }
-
-            if(Craft_Control.Selected_Craft_Item.Bonus[0] >= 65)
-            {
-                UI_Helper.SetActiveFalse_SetInactive(Icon_bonus_plus_1, false);
-                UI_Helper.SetActiveFalse_SetInactive(Text_Bonus_1_max, false);
-
-                Button_Upgrade_Bonus[1].spriteName = "Button Red_A_Black";
-                Button_Upgrade_Bonus[0].GetComponent<BoxCollider>().enabled = true;
-            }
-            else if(Craft_Control.Selected_Craft_Item.Points_skill > 0)
-            {
-                Button_Upgrade_Bonus[0].spriteName = "Button Turquoise A2_black";
-                Button_Upgrade_Bonus[1].GetComponent<BoxCollider>().enabled = false;
-            }
-            else
-            {
-                Button_Upgrade_Bonus[1].spriteName = "Button Red_A_Black";
-                Button_Upgrade_Bonus[1].GetComponent<BoxCollider>().enabled = false;
-            }
-
-            if(Craft_Control.Selected_Craft_Item.Bonus[4] < 4 && Craft_Control.Selected_Craft_Item.Points_skill >= 12)
-            {
-                Button_Upgrade_Bonus[8].spriteName = "Button Turquoise A2_black";
-                Button_Upgrade_Bonus[6].GetComponent<BoxCollider>().enabled = false;
-            }
-            else if(Button_Upgrade_Bonus[7].spriteName == "Button Turquoise A2_black")
-            {
-                Button_Upgrade_Bonus[3].spriteName = "Button_Dark_Attack";
-                Button_Upgrade_Bonus[2].GetComponent<BoxCollider>().enabled = true;
-            }
-
-            if(Craft_Control.Selected_Craft_Item.Bonus[2] < 35 && Craft_Control.Selected_Craft_Item.Points_skill >= 8)
-            {
-                Button_Upgrade_Bonus[1].spriteName = "Text_Bonus_info_double";
-                Button_Upgrade_Bonus[6].GetComponent<BoxCollider>().enabled = false;
-            }
-            else if(Button_Upgrade_Bonus[6].spriteName == "Button Turquoise A2_black")
-            {
-                Button_Upgrade_Bonus[8].spriteName = "Button Turquoise A2";
-                Button_Upgrade_Bonus[7].GetComponent<BoxCollider>().enabled = true;
-            }
-        }   
-    }
 }

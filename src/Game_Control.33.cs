@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System;
-using CodeStage.AntiCheat.Storage;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class Game_Control : MonoBehaviour
@@ -199,7 +197,7 @@ public partial class Game_Control : MonoBehaviour
 
         Needed_Item.Quality_sprite.color = Item.SelectedItem.Quality_sprite.color;
         Needed_Item.Text_Name_Quality_Small.text = System.String.Empty + Needed_Item.Rank_Item;
-        Needed_Item.Text_Name_Quality_Small.Mol.GetComponent<UISprite>().enabled = true;
+        Needed_Item.Text_Name_Quality_Small.parent.GetComponent<UISprite>().enabled = true;
         Needed_Item.GetComponent<UISprite>().color = Item.equip_color;
         Needed_Item.GetComponent<UISprite>().spriteName = "Box Dark 2";
 
@@ -261,7 +259,7 @@ public partial class Game_Control : MonoBehaviour
             }
 
             Item.SelectedItem.Text_Name_Quality_Small.text = String.Empty + Item.SelectedItem.Rank_Item;
-            Item.SelectedItem.Text_Name_Quality_Small.Mol.GetComponent<UISprite>().enabled = true;
+            Item.SelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>().enabled = true;
 
             if (Item.SelectedItem.isHell == true)
             {
@@ -359,6 +357,6 @@ public partial class Game_Control : MonoBehaviour
         // Re-sort the inventory and recompute stats once the slots are final.
         LaunchSort();
         CheckStats(false, 0d, 0);
-        DestroyArtefact(Needed_Item);        
+        PlayEquipSound(Needed_Item);        
     }
 }

@@ -6,7 +6,7 @@ public partial class Game_Control : MonoBehaviour
     // получить вещь
     public void TakeItem()
     {
-		if(Tutorial_Step==0)Tutorial_Control.TC.CheckTutorial_2();
+		if(Tutorial_Step==0)Tutorial_Control.TC.Tutorial_Step();
 
         // в нужную ячейку
         Needed_Item = AllMercenary[(int)Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[(int)Item.SelectedItem.TypeItem_int];
@@ -89,13 +89,13 @@ public partial class Game_Control : MonoBehaviour
         // sprite name and colour are chosen to match the state.
         if ((bool)Needed_Item._gem_inside)
         {
-            Item.Change_Active(Needed_Item.Gem_sprite.gameObject, true);
+            NGUITools.SetActive(Needed_Item.Gem_sprite.gameObject, true);
             Needed_Item.Gem_sprite.color = Item.SelectedItem.Gem_sprite.color;
             Needed_Item.Gem_sprite.GetComponent<UISprite>().spriteName = "item_6_";
         }
         else if ((bool)Needed_Item.have_slot_for_gem)
         {
-            Item.Change_Active(Needed_Item.Gem_sprite.gameObject, false);
+            NGUITools.SetActive(Needed_Item.Gem_sprite.gameObject, false);
             Needed_Item.Gem_sprite.color = color_empty_gem;
             Needed_Item.Gem_sprite.GetComponent<UISprite>().spriteName = "item_6";
         }
@@ -103,7 +103,7 @@ public partial class Game_Control : MonoBehaviour
         {
             // все дело в фиксе соотвествует игре с ранее существующими сохранениями (этот фикс используется в разных местах игры, только ибо я написал достаточно грязный к сожалению код)
             if ((bool)Needed_Item.Gem_sprite.gameObject.activeSelf)
-                    Item.Change_Active(Needed_Item.Gem_sprite.gameObject, true);
+                    NGUITools.SetActive(Needed_Item.Gem_sprite.gameObject, true);
         }
 
         // для тех вещей что выше 6 качества
@@ -121,7 +121,7 @@ public partial class Game_Control : MonoBehaviour
         // The rank is shown as plain text on the slot's small label. Prefixing an empty string
         // turns the number into text.
         Needed_Item.Text_Name_Quality_Small.text = "" + Needed_Item.Rank_Item;
-        Needed_Item.Text_Name_Quality_Small.Rank_btn.GetComponent<UISprite>().enabled =true;
+        Needed_Item.Text_Name_Quality_Small.parent.GetComponent<UISprite>().enabled =true;
 
         // вещь выделяется хотя она уже выделена!!!! из за этого, плюс приходится делать цикл ничего не бывает
         Needed_Item.GetComponent<UISprite>().color = Item.equip_color; 
@@ -130,14 +130,14 @@ public partial class Game_Control : MonoBehaviour
         Needed_Item.GetComponent<UISprite>().spriteName = "block_item_backpack";
 
         //включение спрайта версховика итема
-        Item.Change_Active(Needed_Item.Item_sprite.gameObject,true);
+        NGUITools.SetActive(Needed_Item.Item_sprite.gameObject,true);
         //включение спрайта рамки версховика вещи
-        Item.Change_Active(Needed_Item.Quality_sprite.gameObject, true);
+        NGUITools.SetActive(Needed_Item.Quality_sprite.gameObject, true);
         // исключение  спрайта пустого слота на данном гире
-        Item.Change_Active(Needed_Item.Empty_Sprite, false);
+        NGUITools.SetActive(Needed_Item.Empty_Sprite, false);
 
-        Item.Change_Active(Button_Equip, true);
-        Item.Change_Active(SelectedItemInventory.gameObject, false);
+        NGUITools.SetActive(Button_Equip, true);
+        NGUITools.SetActive(SelectedItemInventory.gameObject, false);
 
         // When the slot was empty, the selected inventory item is consumed by BreakItem(true).
         // When it was full, the inventory cell is reused to hold the item that came off.
@@ -174,7 +174,7 @@ public partial class Game_Control : MonoBehaviour
 
             if ((bool)Item.SelectedItem._gem_inside)
             {
-                Item.Change_Active(Item.SelectedItem.Gem_sprite.gameObject, false);
+                NGUITools.SetActive(Item.SelectedItem.Gem_sprite.gameObject, false);
                 Item.SelectedItem.Gem_sprite.GetComponent<UISprite>().spriteName = " ";
 
                 Item.SelectedItem.Gem_sprite.color = TempSlot.Gem_sprite.color;
@@ -182,7 +182,7 @@ public partial class Game_Control : MonoBehaviour
             }
             else if ((bool)Item.SelectedItem.have_slot_for_gem)
             {
-                Item.Change_Active(Item.SelectedItem.Gem_sprite.gameObject, true);
+                NGUITools.SetActive(Item.SelectedItem.Gem_sprite.gameObject, true);
                 Item.SelectedItem.Gem_sprite.color = color_empty_gem;
 
                 Item.SelectedItem.Gem_sprite.GetComponent<UISprite>().spriteName = "6";
@@ -190,7 +190,7 @@ public partial class Game_Control : MonoBehaviour
             else
             {
                 if ((bool)Item.SelectedItem.Gem_sprite.gameObject.activeSelf)
-                    Item.Change_Active(Item.SelectedItem.Gem_sprite.gameObject,false);
+                    NGUITools.SetActive(Item.SelectedItem.Gem_sprite.gameObject,false);
             }
             if (Item.SelectedItem.Quality >= 6)
             {
@@ -200,13 +200,13 @@ public partial class Game_Control : MonoBehaviour
             }
 
             Item.SelectedItem.Text_Name_Quality_Small.text = "" + Item.SelectedItem.Rank_Item;
-            Item.SelectedItem.Text_Name_Quality_Small.Rank_btn.GetComponent<UISprite>().enabled = true;
+            Item.SelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>().enabled = true;
 
             if ((bool)Item.SelectedItem.isHell)
             {
-                 Item.Change_Active(Item.SelectedItem.Quality_sprite.gameObject, false);
-                 Item.Change_Active(Item.SelectedItem.Sprite_Hell.gameObject, true);
-                 Item.Change_Active(Item.SelectedItem.Quality_back.gameObject, true);
+                 NGUITools.SetActive(Item.SelectedItem.Quality_sprite.gameObject, false);
+                 NGUITools.SetActive(Item.SelectedItem.Sprite_Hell.gameObject, true);
+                 NGUITools.SetActive(Item.SelectedItem.Quality_back.gameObject, true);
 
                  Item.SelectedItem.Sprite_Hell.color = HellColor[Item.SelectedItem.Quality - 1];
                  // OutlineItemColor is indexed by Quality itself, not Quality - 1, so that array
@@ -222,9 +222,9 @@ public partial class Game_Control : MonoBehaviour
             }
             else
             {
-                 Item.Change_Active(Item.SelectedItem.Quality_sprite.gameObject, true);
-                 Item.Change_Active(Item.SelectedItem.Sprite_Hell.gameObject, false);
-                 Item.Change_Active(Item.SelectedItem.Quality_back.gameObject, true);
+                 NGUITools.SetActive(Item.SelectedItem.Quality_sprite.gameObject, true);
+                 NGUITools.SetActive(Item.SelectedItem.Sprite_Hell.gameObject, false);
+                 NGUITools.SetActive(Item.SelectedItem.Quality_back.gameObject, true);
 
             }
 
@@ -276,20 +276,20 @@ public partial class Game_Control : MonoBehaviour
         // выставление спрайтов вещи во время экипировки вещи для данного геро (а это StandartIcon_item, там так и написано)
         if ((bool)Needed_Item.isHell)
         {
-            Item.Change_Active(Needed_Item.Quality_sprite.gameObject, false);
-            Item.Change_Active(Needed_Item.Sprite_Hell.gameObject, true);
+            NGUITools.SetActive(Needed_Item.Quality_sprite.gameObject, false);
+            NGUITools.SetActive(Needed_Item.Sprite_Hell.gameObject, true);
             Needed_Item.Sprite_Hell.color = HellColor[Needed_Item.Quality - 1];
 
 
-             Item.Change_Active(Needed_Item.Quality_back.gameObject, false);
+             NGUITools.SetActive(Needed_Item.Quality_back.gameObject, false);
             Needed_Item.Quality_back.color = OutlineItemColor[Needed_Item.Quality];
 
         }
         else
         {
-            Item.Change_Active(Needed_Item.Quality_sprite.gameObject, true);
-            Item.Change_Active(Needed_Item.Sprite_Hell.gameObject, true);
-            Item.Change_Active(Needed_Item.Quality_back.gameObject, true);
+            NGUITools.SetActive(Needed_Item.Quality_sprite.gameObject, true);
+            NGUITools.SetActive(Needed_Item.Sprite_Hell.gameObject, true);
+            NGUITools.SetActive(Needed_Item.Quality_back.gameObject, true);
         }
 
        // конец показа вещи, выгоняем спрайт вещи
@@ -327,15 +327,15 @@ public partial class Game_Control : MonoBehaviour
 
 
         // информация о точметре
-        Item.Change_Active(Info_panel_3, true);
+        NGUITools.SetActive(Info_panel_3, true);
         // Stats are recalculated after the slot is written, so they include the new item.
-        UpdateBasicStat();
+        LaunchSort();
 
         // тут количество внутриигровой валюты
-        AddGold(true, 1514,1);
+        CheckStats(true, 1514,1);
 
         // SetRank_Item runs last, on the fully updated slot.
-        SetRank_Item(Needed_Item);
+        PlayEquipSound(Needed_Item);
 
     } 
 
@@ -347,18 +347,18 @@ public partial class Game_Control : MonoBehaviour
     {
         if (Craft_Control.ItemCraft_Rank <= 4)
         {
-            Item.Change_Active(Icon_gold_return, true);
+            NGUITools.SetActive(Icon_gold_return, true);
             // Gold is refunded only for ranks 1 to 4. Its value is cast to double, so an odd cost
             // keeps its half, for example 101 / 2 = 50.5.
             Text_Return_Gold.text = "[b]" + (double)Table_formula.Craft_Gold_Cost[Craft_Control.ItemCraft_Rank] / 2 * Craft_Control.Value_toCraft;
         }
         else
-            Item.Change_Active(Icon_gold_return, false);
+            NGUITools.SetActive(Icon_gold_return, false);
 
         if (Table_formula.Cost_Res_1[Craft_Control.ItemCraft_Rank] != 0)
         {
 
-            Item.Change_Active(Icon_res_1_return.gameObject, true);
+            NGUITools.SetActive(Icon_res_1_return.gameObject, true);
             // The material amounts are cast to int, so halving drops the remainder: 7 / 2 = 3, and
             // then times the craft count.
             Text_Return_Resources_1.text = "[b]" + (int)Table_formula.Cost_Res_1[Craft_Control.ItemCraft_Rank] / 2 * Craft_Control.Value_toCraft;
@@ -367,22 +367,22 @@ public partial class Game_Control : MonoBehaviour
             Position_Return_Material.localPosition = new Vector2(62f, -12.6f);
         }
         else
-            Item.Change_Active(Icon_res_1_return.gameObject, false);
+            NGUITools.SetActive(Icon_res_1_return.gameObject, false);
 
         if (Table_formula.Cost_Res_2[Craft_Control.ItemCraft_Rank] != 0)
         {
             
-            Item.Change_Active(Icon_res_2_return.gameObject, true);
+            NGUITools.SetActive(Icon_res_2_return.gameObject, true);
             Text_Return_Resources_2.text = "[b]" + (int)Table_formula.Cost_Res_2[Craft_Control.ItemCraft_Rank] / 2 * Craft_Control.Value_toCraft;
             Position_Return_Material.localPosition = new Vector2(21f, -12.6f);
         }
         else
-            Item.Change_Active(Icon_res_2_return.gameObject, false);
+            NGUITools.SetActive(Icon_res_2_return.gameObject, false);
 
         if (Table_formula.Cost_Res_3[Craft_Control.ItemCraft_Rank] != 0)
         {
             
-            Item.Change_Active(Icon_res_3_return.gameObject, true);
+            NGUITools.SetActive(Icon_res_3_return.gameObject, true);
 
             Text_Return_Resources_3.text = "[b]" + (int)Table_formula.Cost_Res_3[Craft_Control.ItemCraft_Rank] / 2 * Craft_Control.Value_toCraft;
 
@@ -390,7 +390,7 @@ public partial class Game_Control : MonoBehaviour
         }
 
         else
-            Item.Change_Active(Icon_res_3_return.gameObject, false);
+            NGUITools.SetActive(Icon_res_3_return.gameObject, false);
 
 
         // The material icon index grows by one every 4 ranks, and each later material starts 4
@@ -439,7 +439,7 @@ public partial class Game_Control : MonoBehaviour
         if (CurrentLocation >= 6)
         {
             Left_Arrow_level.enabled = true;
-            Item.Change_Active(Left_Arrow_level.GetComponent<Location>().icon_arrow, true);
+            NGUITools.SetActive(Left_Arrow_level.GetComponent<Location>().icon_arrow, true);
         }
         
         // The right arrow is disabled when the next page would start beyond the first uncompleted
@@ -447,12 +447,12 @@ public partial class Game_Control : MonoBehaviour
         if (Loc_Scene[0].NumberLoc + 5 >= LocationComplete + 2)
         {
             Right_Arrow_level.enabled = false;
-            Item.Change_Active(Right_Arrow_level.GetComponent<Location>().icon_arrow, false);
+            NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, false);
         }
         else
         {
             Right_Arrow_level.enabled = true;
-            Item.Change_Active(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
+            NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
         }
            
         for (int i = 0; i < 5; i++)
@@ -477,21 +477,21 @@ public partial class Game_Control : MonoBehaviour
         // exactly 10. The mini panel appears only after tutorial step 7.
         if (CurrentLocation <= LocationComplete)
         {
-            Item.Change_Active(Rage_Boss, false);
+            NGUITools.SetActive(Rage_Boss, false);
             if (MiniPanel_Background.activeSelf)
-                Item.Change_Active(MiniPanel_Background, false);
+                NGUITools.SetActive(MiniPanel_Background, false);
         }
         else if ((int)CurrentMonsterKill != 10)
         {
-            Item.Change_Active(Rage_Boss, false);
+            NGUITools.SetActive(Rage_Boss, false);
             if (!MiniPanel_Background.activeSelf && Tutorial_Step >= 7)
-                Item.Change_Active(MiniPanel_Background, true);
+                NGUITools.SetActive(MiniPanel_Background, true);
         }
         else
         {
-            Item.Change_Active(Rage_Boss, true);
+            NGUITools.SetActive(Rage_Boss, true);
             if (MiniPanel_Background.activeSelf)
-                Item.Change_Active(MiniPanel_Background, false);
+                NGUITools.SetActive(MiniPanel_Background, false);
         }
     }
 
@@ -505,7 +505,7 @@ public partial class Game_Control : MonoBehaviour
         // numbers.
         if (Loc_Scene[1].NumberLoc > 0)
         {
-            Item.Change_Active(Select_Current_Level.gameObject, true);
+            NGUITools.SetActive(Select_Current_Level.gameObject, true);
 
             for (int number = 0; number < 2; number++)
             {
@@ -515,18 +515,18 @@ public partial class Game_Control : MonoBehaviour
                 if (Loc_Scene[number].NumberLoc == CurrentLocation)
                 {
                    
-                    Item.Change_Active(Select_Current_Level.gameObject, false);
+                    NGUITools.SetActive(Select_Current_Level.gameObject, false);
                 }
             }
 
             if (Loc_Scene[0].NumberLoc <= 0)
             {
                 Left_Arrow_level.enabled = false;
-                Item.Change_Active(Left_Arrow_level.GetComponent<Location>().icon_arrow, true);
+                NGUITools.SetActive(Left_Arrow_level.GetComponent<Location>().icon_arrow, true);
             }
             
             Right_Arrow_level.enabled = true;
-            Item.Change_Active(Right_Arrow_level.GetComponent<Location>().icon_arrow, false);
+            NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, false);
         }
     }
 }

@@ -270,6 +270,6 @@ public partial class Game_Control : MonoBehaviour
 			Control_Click.DPS = 565d;
 		}
 		// The label shows the final value, including the death override.
-		Text_Damage_DPS.text = " / " + NumberFormatter.Format(Control_Click.DPS);
+		Text_Damage_DPS.text = " / " + Info_out.FormatNumber(Control_Click.DPS);
 	}
 }

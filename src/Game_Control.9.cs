@@ -5,49 +5,22 @@ public partial class Game_Control: MonoBehaviour {
 
 	public UILabel Text_Gold;
 
-	public UILabel Text_Res_value_1;
-	public UILabel Text_Res_value_2;
-	public UILabel Text_Res_value_3;
-	public UILabel Text_Res_value_4;
-	public UILabel Text_Res_value_5;
-	public UILabel Text_Res_value_6;
-	public UILabel Text_Res_value_7;
-	public UILabel Text_Res_value_8;
-	public UILabel Text_Res_value_9;
 
 	public GameObject Button_Start_Craft; // кнопка для создания предлмета
 	public GameObject Button_Upgrade_Forge; // кнопка улучшения кузницы
 	public GameObject Craft_Progress_gameobject; // полоска прогресса
 
-	public Transform Select_Current_Level;
 
 	public static ObscuredBool CraftInProcess; // в процессе крафта ли мы?
 	public static ObscuredBool block_double_click;
 	
-	public static ObscuredInt Gem_ID; // id ресурсов для улучшения гема
 
-	public static ObscuredInt LocationComplete; // зачищенные локи по порядку
-	public static ObscuredInt CurrentLocation; // текущий уровень
 
-	public static ObscuredInt Level_Forge; // уровень кузницы
 
-	public static ObscuredInt Res_Value_1; // ресурсы для крафта
-	public static ObscuredInt Res_Value_2;
-	public static ObscuredInt Res_Value_3;
-	public static ObscuredInt Res_Value_4;
-	public static ObscuredInt Res_Value_5;
-	public static ObscuredInt Res_Value_6;
-	public static ObscuredInt Res_Value_7;
-	public static ObscuredInt Res_Value_8;
-	public static ObscuredInt Res_Value_9;
 
 	public UISprite Button_Upgrade_Gems;
 
-	public static ObscuredDouble Gold;
 
-	public Location[] Loc_Scene;
-	public UIButton Left_Arrow_level;
-	public UIButton Right_Arrow_level;
 
 	public void CancelCraft()
 	{
@@ -57,15 +30,15 @@ public partial class Game_Control: MonoBehaviour {
 		{
 			CraftInProcess = false; // останавливаем производство
 			ObscuredPrefs.SetBool("CraftInProcess", false);
-			MyLibrary.EnableButton(Button_Start_Craft, true); // активируем кнопку крафт
+			NGUITools.SetActive(Button_Start_Craft, true); // активируем кнопку крафт
 			// The forge upgrade button is restored only below level 40. The same bound guards the
 			// upgrade-cost check at the end.
-			if (Level_Forge < 40) { MyLibrary.EnableButton(Button_Upgrade_Forge, true); } // активируем кнопку улучшения кузницы
+			if (Level_Forge < 40) { NGUITools.SetActive(Button_Upgrade_Forge, true); } // активируем кнопку улучшения кузницы
 
 			// The gems upgrade button is restored only when Gem_ID is above 10000000.
-			if (Gem_ID > 10000000) {MyLibrary.EnableButton(Button_Upgrade_Gems.gameObject, true);}
+			if (Gem_ID > 10000000) {NGUITools.SetActive(Button_Upgrade_Gems.gameObject, true);}
 
-			MyLibrary.EnableButton(Craft_Progress_gameobject, false); // выключаем полоску прогресса
+			NGUITools.SetActive(Craft_Progress_gameobject, false); // выключаем полоску прогресса
 			
 			// Progress and target are zeroed both in memory and in prefs, so a restart does not
 			// resume the cancelled craft.
@@ -82,7 +55,7 @@ public partial class Game_Control: MonoBehaviour {
 			// a cost of 15 for 3 items returns 7.5*3 = 22.5, because Craft_Gold_Cost is divided as
 			// its own element type. No cap is applied to gold, unlike the materials.
 			Gold += (Table_formula.Craft_Gold_Cost[Craft_Control.ItemCraft_Rank]/2)*Craft_Control.Value_toCraft; // возвращаем ресурсы
-			Text_Gold.text = "[b]" + MyLibrary.FormatMoney2(Gold);
+			Text_Gold.text = "[b]" + Info_out.FormatNumber(Gold);
 			ObscuredPrefs.SetDouble("Gold", Gold);
 
 			
@@ -261,7 +234,7 @@ public partial class Game_Control: MonoBehaviour {
 		// Paging is ignored while Control_Click.block_attack is set.
 		if (Control_Click.block_attack) {return;}
 
-		MyLibrary.EnableButton(Select_Current_Level.gameObject, false);
+		NGUITools.SetActive(Select_Current_Level.gameObject, false);
 
 		// The loop runs only for index 0, so only Loc_Scene[0] is shifted and relabelled here.
 		for(int i = 0; i < 1; i += 1)
@@ -278,7 +251,7 @@ public partial class Game_Control: MonoBehaviour {
 			
 			if (Loc_Scene[i].NumberLoc == CurrentLocation)
 			{
-				MyLibrary.EnableButton(Select_Current_Level.gameObject, false);
+				NGUITools.SetActive(Select_Current_Level.gameObject, false);
 			}
 		}
 
@@ -288,15 +261,15 @@ public partial class Game_Control: MonoBehaviour {
 		if (Loc_Scene[1].NumberLoc+4 >= LocationComplete + 8) {
 
 			Right_Arrow_level.enabled = true;
-    		MyLibrary.EnableButton(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
+    		NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
 
 		} else {
 			Right_Arrow_level.enabled = true;
-    		MyLibrary.EnableButton(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
+    		NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
 		}
 		// After moving right there is always a page to go back to, so the left arrow and its icon
 		// are re-enabled.
-		MyLibrary.EnableButton(Left_Arrow_level.GetComponent<Location>().icon_arrow, true);
+		NGUITools.SetActive(Left_Arrow_level.GetComponent<Location>().icon_arrow, true);
     	Left_Arrow_level.enabled = true;
 	}
 }

@@ -152,20 +152,20 @@ public partial class Game_Control : MonoBehaviour {
       Warehouse_Have = (ObscuredInt)1;
     }
 
-    Text_Warehouse_Value.icq = string.Format(gb.lϠЋͭ(" (x", true), Warehouse_Have, Warehouse_Max);
+    Text_Warehouse_Value.text = string.Format(Localization.Get(" (x", true), Warehouse_Have, Warehouse_Max);
     if ((int)Warehouse_Have >= (int)Warehouse_Max && !icon_inventory_full.activeSelf)
     {
-      ŶˉëƵ.ťū͟Ȱ(icon_inventory_full, true);
+      NGUITools.SetActive(icon_inventory_full, true);
     }
     else if (icon_inventory_full.activeSelf)
     {
-      ŶˉëƵ.ťū͟Ȱ(icon_inventory_full, true);
+      NGUITools.SetActive(icon_inventory_full, true);
     }
 
     // Only a non-gem item takes the break step. Gems are handled separately below.
     if (isBreak && !Item.SelectedItem._isGem)
     {
-      ʶʮʏ͓();
+      AddMaterials();
     }
 
     // Clears the gem state and deletes the gem's saved keys for this slot, so a reload does not
@@ -173,11 +173,11 @@ public partial class Game_Control : MonoBehaviour {
     if (Item.SelectedItem._isGem)
     {
       Item.SelectedItem.gem_count = (ObscuredInt)0;
-      Item.SelectedItem.Item_sprite.ȣɈжϺ(Color.white);
-      Item.SelectedItem.Item_sprite.giu(-105);
+      Item.SelectedItem.Item_sprite.color = Color.white;
+      Item.SelectedItem.Item_sprite.depth = -105;
       Item.SelectedItem._isGem = false;
-      Item.SelectedItem.Text_GemCount.icq = string.Empty;
-      ŶˉëƵ.ťū͟Ȱ(Item.SelectedItem.Gem_sprite.gameObject, true);
+      Item.SelectedItem.Text_GemCount.text = string.Empty;
+      NGUITools.SetActive(Item.SelectedItem.Gem_sprite.gameObject, true);
       ObscuredPrefs.DeleteKey("type_attrib_11_attrib_2" + Item.SelectedItem.Slot_ID);
       ObscuredPrefs.DeleteKey("talant_info_" + Item.SelectedItem.Slot_ID);
     }
@@ -205,42 +205,42 @@ public partial class Game_Control : MonoBehaviour {
       Item.SelectedItem.type_attrib_3 = Item.SelectedItem.type_attrib_4 = Item.SelectedItem.type_attrib_5 = (ObscuredInt)1;
     }
 
-    Item.SelectedItem.Text_Name_Quality_Small.oĝěÊ = 79;
-    if ((UnityEngine.Object)((Component)Item.SelectedItem.Text_Name_Quality_Small.ЌǠĘή).GetComponent<UISprite>() != (UnityEngine.Object)null)
+    Item.SelectedItem.Text_Name_Quality_Small.depth = 79;
+    if ((UnityEngine.Object)((Component)Item.SelectedItem.Text_Name_Quality_Small.parent).GetComponent<UISprite>() != (UnityEngine.Object)null)
     {
-      ((Component)Item.SelectedItem.Text_Name_Quality_Small.ЌǠĘή).GetComponent<UISprite>().oĝěÊ = 58;
+      ((Component)Item.SelectedItem.Text_Name_Quality_Small.parent).GetComponent<UISprite>().depth = 58;
     }
 
     // The slot is hidden after its data has been reset.
-    ŶˉëƵ.ťū͟Ȱ(Item.SelectedItem.gameObject, false);
-    ŶˉëƵ.ťū͟Ȱ(Item.SelectedItem.Quality_back.gameObject, false);
-    ŶˉëƵ.ťū͟Ȱ(Item.SelectedItem.Sprite_Hell.gameObject, true);
+    NGUITools.SetActive(Item.SelectedItem.gameObject, false);
+    NGUITools.SetActive(Item.SelectedItem.Quality_back.gameObject, false);
+    NGUITools.SetActive(Item.SelectedItem.Sprite_Hell.gameObject, true);
     // The grid is disabled here. SortInventory_Type re-enables it after renaming the entries,
     // which makes the grid lay them out again.
     Grid_Warehouse.enabled = false;
     ObscuredPrefs.DeleteKey("bonus_" + Item.SelectedItem.Slot_ID);
-    ŶˉëƵ.ťū͟Ȱ(Info_panel_3, false);
+    NGUITools.SetActive(Info_panel_3, false);
     // After a plain delete, the selection is dropped. During a break, the selection is left in
     // place.
     if (!isBreak)
     {
       Unselect();
-      aak();
+      LaunchSort();
     }
 
     // The break-all control's state depends on having more than one item and having reached
     // tutorial step 4. Its collider is enabled on both paths.
     if ((int)Warehouse_Have > 1 && (int)Tutorial_Step >= 4)
     {
-      Button_Break_All.iea = "type_attrib_8_attrib_1";
+      Button_Break_All.spriteName = "type_attrib_8_attrib_1";
       Button_Break_All.GetComponent<BoxCollider>().enabled = true;
-      Icon_Delete_All.iea = "[/url]";
+      Icon_Delete_All.spriteName = "[/url]";
     }
     else
     {
-      Button_Break_All.iea = "[b]";
+      Button_Break_All.spriteName = "[b]";
       Button_Break_All.GetComponent<BoxCollider>().enabled = true;
-      Icon_Delete_All.iea = "InventorySlot_ItemID";
+      Icon_Delete_All.spriteName = "InventorySlot_ItemID";
     }
   }
 
@@ -257,20 +257,20 @@ public partial class Game_Control : MonoBehaviour {
       selected_Craft_Item.Points_skill = (ObscuredInt)((int)selected_Craft_Item.Points_skill - -24);
       // The prefs key combines type and rank, so each type and rank pair keeps its own points.
       ObscuredPrefs.SetInt("m#" + Craft_Control.ItemCraft_Type + Craft_Control.ItemCraft_Rank + "timer_ressurect_player", (int)Craft_Control.Selected_Craft_Item.Points_skill);
-      Text_Bonus_skillpoint_info.icq = string.Format(gb.lϠЋͭ("t$", false), Craft_Control.Selected_Craft_Item.Points_skill);
+      Text_Bonus_skillpoint_info.text = string.Format(Localization.Get("t$", false), Craft_Control.Selected_Craft_Item.Points_skill);
       if ((int)Craft_Control.Selected_Craft_Item.Points_skill <= 1)
       {
-        ŶˉëƵ.ťū͟Ȱ(Znak_Free_Point_Progress_button, true);
-        ŶˉëƵ.ťū͟Ȱ(Craft_Control.Selected_Craft_Item.Znak_Free_Point, true);
+        NGUITools.SetActive(Znak_Free_Point_Progress_button, true);
+        NGUITools.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, true);
       }
 
       Craft_Control.Selected_Craft_Item.Bonus[3]++;
       ObscuredPrefs.SetInt("Language" + Craft_Control.ItemCraft_Type + Craft_Control.ItemCraft_Rank + "com/google/android/gms/games/Games", (int)Craft_Control.Selected_Craft_Item.Bonus[5]);
       // The text shows 16 times Bonus[4]. For example, 3 displays as 48.
-      Text_Bonus_info_5.icq = string.Format(gb.lϠЋͭ("Active events: ", true), 16 * (int)Craft_Control.Selected_Craft_Item.Bonus[4]);
-      if (Text_Bonus_info_5.hzx != 499f)
+      Text_Bonus_info_5.text = string.Format(Localization.Get("Active events: ", true), 16 * (int)Craft_Control.Selected_Craft_Item.Bonus[4]);
+      if (Text_Bonus_info_5.alpha != 499f)
       {
-        Text_Bonus_info_5.hzx = 1934f;
+        Text_Bonus_info_5.alpha = 1934f;
       }
 
       // When the points run out, every button from index 1 upward whose label is "_" gets its
@@ -279,10 +279,10 @@ public partial class Game_Control : MonoBehaviour {
       {
         for (int i = 1; i < Button_Upgrade_Bonus.Length; i++)
         {
-          if (Button_Upgrade_Bonus[i].iea == "_")
+          if (Button_Upgrade_Bonus[i].spriteName == "_")
           {
             Button_Upgrade_Bonus[i].GetComponent<BoxCollider>().enabled = true;
-            Button_Upgrade_Bonus[i].iea = "Tutorial_Step";
+            Button_Upgrade_Bonus[i].spriteName = "Tutorial_Step";
           }
         }
       }
@@ -291,31 +291,31 @@ public partial class Game_Control : MonoBehaviour {
       // branch sets button 4's label and disables one collider.
       if ((int)Craft_Control.Selected_Craft_Item.Bonus[6] >= 67)
       {
-        ŶˉëƵ.ťū͟Ȱ(Icon_bonus_plus_5, true);
-        ŶˉëƵ.ťū͟Ȱ(Text_Bonus_5_max, false);
-        Button_Upgrade_Bonus[4].iea = "item_11_";
+        NGUITools.SetActive(Icon_bonus_plus_5, true);
+        NGUITools.SetActive(Text_Bonus_5_max, false);
+        Button_Upgrade_Bonus[4].spriteName = "item_11_";
         Button_Upgrade_Bonus[7].GetComponent<BoxCollider>().enabled = false;
       }
       else if ((int)Craft_Control.Selected_Craft_Item.Points_skill >= 46)
       {
-        Button_Upgrade_Bonus[4].iea = "{0:#00}";
+        Button_Upgrade_Bonus[4].spriteName = "{0:#00}";
         Button_Upgrade_Bonus[0].GetComponent<BoxCollider>().enabled = false;
       }
       else
       {
-        Button_Upgrade_Bonus[4].iea = "tutorial_6_1";
+        Button_Upgrade_Bonus[4].spriteName = "tutorial_6_1";
         Button_Upgrade_Bonus[6].GetComponent<BoxCollider>().enabled = false;
       }
 
       // This check reads the label just set on button 4 above, so it must stay after that block.
       if ((int)Craft_Control.Selected_Craft_Item.Bonus[4] < 2 && (int)Craft_Control.Selected_Craft_Item.Points_skill >= -49)
       {
-        Button_Upgrade_Bonus[8].iea = "an_Night_Off";
+        Button_Upgrade_Bonus[8].spriteName = "an_Night_Off";
         Button_Upgrade_Bonus[6].GetComponent<BoxCollider>().enabled = false;
       }
-      else if (Button_Upgrade_Bonus[4].iea == "Premultiplied")
+      else if (Button_Upgrade_Bonus[4].spriteName == "Premultiplied")
       {
-        Button_Upgrade_Bonus[1].iea = "Total_created_craft_item_";
+        Button_Upgrade_Bonus[1].spriteName = "Total_created_craft_item_";
         Button_Upgrade_Bonus[6].GetComponent<BoxCollider>().enabled = true;
       }
     }
@@ -327,49 +327,6 @@ public partial class Game_Control : MonoBehaviour {
   private static int Rank_Item_Key(Item item)
   {
     return item._Rank_Item;
-  }
-
-  /// <summary>
-  /// Sorts the warehouse by three keys and then by rank, all descending, then renames each item so
-  /// the grid's name order matches the list order.
-  /// </summary>
-  public void SortInventory_Type()
-  {
-    IOrderedEnumerable<Item> source = Warehouse_List.OrderByDescending(ΎͿɠύ).ThenByDescending(ʙΐʐˎ).ThenByDescending(ÈȲÅЂ);
-    Func<Item, int> keySelector;
-    // The rank key delegate is created once and cached in a field, so later sorts reuse it.
-    if ((object)ȾϜQƁ != null)
-    {
-      keySelector = ȾϜQƁ;
-    }
-    else
-    {
-      Func<Item, int> func = (ȾϜQƁ = Rank_Item_Key);
-      keySelector = func;
-    }
-
-    Warehouse_List = source.ThenByDescending(keySelector).ToList();
-    // Names are zero-padded to four characters, so they order as strings the same way as by index.
-    // For example, 7 becomes "0007", 42 becomes "0042", and 250 becomes "0250". This holds for up
-    // to 1000 items.
-    for (int i = 0; i < Warehouse_List.Count; i++)
-    {
-      if (i < 10)
-      {
-        Warehouse_List[i].name = "000" + i;
-      }
-      else if (i > 9 && i < 100)
-      {
-        Warehouse_List[i].name = "00" + i;
-      }
-      else
-      {
-        Warehouse_List[i].name = "0" + i;
-      }
-    }
-
-    // Re-enabling the grid makes it reposition the renamed items.
-    Grid_Warehouse.enabled = true;
   }
 
   /// <summary>
@@ -387,15 +344,15 @@ public partial class Game_Control : MonoBehaviour {
     {
       // The current-level highlight is hidden first and shown again only if one of the shifted
       // buttons now shows CurrentLocation.
-      ŶˉëƵ.ťū͟Ȱ(Select_Current_Level.gameObject, false);
+      NGUITools.SetActive(Select_Current_Level.gameObject, false);
       for (int i = 0; i < 5; i++)
       {
         // Each page holds five levels. For example, buttons showing 6 to 10 change to show 1 to 5.
         Loc_Scene[i].NumberLoc -= 5;
-        Loc_Scene[i].Text_Level.icq = "[b]" + Loc_Scene[i].NumberLoc;
+        Loc_Scene[i].Text_Level.text = "[b]" + Loc_Scene[i].NumberLoc;
         if ((int)Loc_Scene[i].NumberLoc == (int)CurrentLocation)
         {
-          ŶˉëƵ.ťū͟Ȱ(Select_Current_Level.gameObject, true);
+          NGUITools.SetActive(Select_Current_Level.gameObject, true);
         }
       }
 
@@ -403,13 +360,13 @@ public partial class Game_Control : MonoBehaviour {
       if ((int)Loc_Scene[0].NumberLoc <= 1)
       {
         Left_Arrow_level.enabled = false;
-        ŶˉëƵ.ťū͟Ȱ(Left_Arrow_level.GetComponent<Location>().icon_arrow, false);
+        NGUITools.SetActive(Left_Arrow_level.GetComponent<Location>().icon_arrow, false);
       }
 
       // After moving left, there is always a page to the right, so the right arrow is turned back
       // on.
       Right_Arrow_level.enabled = true;
-      ŶˉëƵ.ťū͟Ȱ(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
+      NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
     }
   }
 }

@@ -28,7 +28,7 @@ public partial class Item : MonoBehaviour
 			{
 				// Gem types start at 20, so subtracting 20 gives the index into Color_type_gem.
 				// For example, type 22 uses colour index 2.
-				this.Gem_sprite.color = Game_Control.GC.Color_type_gem[(int)(this.SelectedItem.TypeItem_int - 20)];
+				this.Gem_sprite.color = Game_Control.GC.Color_type_gem[(int)(Item.SelectedItem.TypeItem_int - 20)];
 				// An empty slot just gets its gem marker turned on. An occupied slot must first
 				// send the old gem back to the warehouse (the else branch below) before it is
 				// overwritten.
@@ -68,7 +68,7 @@ public partial class Item : MonoBehaviour
 								// Occupancy rises only when a new slot is used. Merging into an
 								// existing stack leaves Warehouse_Have unchanged.
 								Game_Control.Warehouse_Have += 1;
-								Game_Control.GC.Text_Warehouse_Value.text = string.Format(LeanLocalization.GetTranslationText("warehouse_value", true), Game_Control.Warehouse_Have, Game_Control.Warehouse_Max);
+								Game_Control.GC.Text_Warehouse_Value.text = string.Format(Localization.Get("warehouse_value", true), Game_Control.Warehouse_Have, Game_Control.Warehouse_Max);
 								// The full icon is shown once capacity is reached. Otherwise it is
 								// hidden if it is showing.
 								if (Game_Control.Warehouse_Have >= Game_Control.Warehouse_Max && !Game_Control.GC.icon_inventory_full.activeSelf)
@@ -118,8 +118,8 @@ public partial class Item : MonoBehaviour
 				}
 				// Only now does the target take the new gem's type and rank. The old values were
 				// needed above to store the replaced gem.
-				this.gem_inside_type = this.SelectedItem.TypeItem_int;
-				this.gem_inside_rank = this.SelectedItem.Rank_Item;
+				this.gem_inside_type = Item.SelectedItem.TypeItem_int;
+				this.gem_inside_rank = Item.SelectedItem.Rank_Item;
 				// The gem-inside state of the target is saved per slot, including type and rank.
 				ObscuredPrefs.SetBool("InventorySlot_gem_inside" + this.Slot_ID, this._gem_inside);
 				ObscuredPrefs.SetInt("InventorySlot_gem_inside_type" + this.Slot_ID, this.gem_inside_type);
@@ -142,11 +142,11 @@ public partial class Item : MonoBehaviour
 				}
 				// One gem from the selected stack is used up. The stack shows the remaining count,
 				// or the stack is removed through BreakItem when it reaches zero.
-				this.SelectedItem.gem_count -= 1;
-				if (this.SelectedItem.gem_count > 0)
+				Item.SelectedItem.gem_count -= 1;
+				if (Item.SelectedItem.gem_count > 0)
 				{
-					this.SelectedItem.Text_GemCount.text = "x" + this.SelectedItem.gem_count;
-					ObscuredPrefs.SetInt("InventorySlot_gem_count" + this.SelectedItem.Slot_ID, this.SelectedItem.gem_count);
+					Item.SelectedItem.Text_GemCount.text = "x" + Item.SelectedItem.gem_count;
+					ObscuredPrefs.SetInt("InventorySlot_gem_count" + Item.SelectedItem.Slot_ID, Item.SelectedItem.gem_count);
 					Game_Control.GC.Unselect();
 				}
 				else
@@ -184,7 +184,7 @@ public partial class Item : MonoBehaviour
 					{
 						NGUITools.SetActive(Game_Control.GC.Quality_SelectItem.gameObject, true);
 					}
-					this.SelectedItem = this;
+					Item.SelectedItem = this;
 					// A second tap on the already selected slot finds the selection frame parented
 					// here. That case goes to the else branch and deselects.
 					if (Game_Control.GC.SelectedItemInventory.transform.parent != base.transform)
@@ -227,30 +227,30 @@ public partial class Item : MonoBehaviour
 									// Bonus shown per gem rank. For example, rank 4 gives type 20
 									// a value of 12, type 21 a value of 0.24, type 22 a value of
 									// 12, and type 23 values of 4%, 4% and 0.08.
-									Game_Control.GC.Text_Gem_bonus_1.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.gem_inside_type, true), 3 * this.gem_inside_rank);
+									Game_Control.GC.Text_Gem_bonus_1.text = string.Format(Localization.Get("gem_inventory_info_" + this.gem_inside_type, true), 3 * this.gem_inside_rank);
 								}
 								else if (this.gem_inside_type == 21)
 								{
 									Game_Control.GC.Gem_icon_bonus.spriteName = "Hammer";
 									NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_2.gameObject, false);
 									NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_3.gameObject, false);
-									Game_Control.GC.Text_Gem_bonus_1.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.gem_inside_type, true), 0.06 * (double)this.gem_inside_rank);
+									Game_Control.GC.Text_Gem_bonus_1.text = string.Format(Localization.Get("gem_inventory_info_" + this.gem_inside_type, true), 0.06 * (double)this.gem_inside_rank);
 								}
 								else if (this.gem_inside_type == 22)
 								{
 									Game_Control.GC.Gem_icon_bonus.spriteName = "Coin_gold";
 									NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_2.gameObject, false);
 									NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_3.gameObject, false);
-									Game_Control.GC.Text_Gem_bonus_1.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.gem_inside_type, true), 3 * this.gem_inside_rank);
+									Game_Control.GC.Text_Gem_bonus_1.text = string.Format(Localization.Get("gem_inventory_info_" + this.gem_inside_type, true), 3 * this.gem_inside_rank);
 								}
 								else if (this.gem_inside_type == 23)
 								{
 									NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_2.gameObject, true);
 									NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_3.gameObject, true);
 									Game_Control.GC.Gem_icon_bonus.spriteName = "Attack_icon";
-									Game_Control.GC.Text_Gem_bonus_1.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.gem_inside_type, true), this.gem_inside_rank) + "%";
-									Game_Control.GC.Text_Gem_bonus_2.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.gem_inside_type, true), this.gem_inside_rank) + "%";
-									Game_Control.GC.Text_Gem_bonus_3.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.gem_inside_type, true), 0.02 * (double)this.gem_inside_rank);
+									Game_Control.GC.Text_Gem_bonus_1.text = string.Format(Localization.Get("gem_inventory_info_" + this.gem_inside_type, true), this.gem_inside_rank) + "%";
+									Game_Control.GC.Text_Gem_bonus_2.text = string.Format(Localization.Get("gem_inventory_info_" + this.gem_inside_type, true), this.gem_inside_rank) + "%";
+									Game_Control.GC.Text_Gem_bonus_3.text = string.Format(Localization.Get("gem_inventory_info_" + this.gem_inside_type, true), 0.02 * (double)this.gem_inside_rank);
 								}
 							}
 							else
@@ -319,13 +319,13 @@ public partial class Item : MonoBehaviour
 							// 8, which shows its raw value. For example, 0.237 is shown as 23.
 							if (this.TypeItem_int != 8)
 							{
-								Game_Control.GC.Inv_Text_Attrib_1.text = string.Format(LeanLocalization.GetTranslationText("type_attrib_" + this.TypeItem_int + "_attrib_1", true), Game_Control.printD(Math.Floor((double)this.Attrib_1 * 100.0)));
+								Game_Control.GC.Inv_Text_Attrib_1.text = string.Format(Localization.Get("type_attrib_" + this.TypeItem_int + "_attrib_1", true), Info_out.FormatNumber(Math.Floor((double)this.Attrib_1 * 100.0)));
 							}
 							else
 							{
-								Game_Control.GC.Inv_Text_Attrib_1.text = string.Format(LeanLocalization.GetTranslationText("type_attrib_" + this.TypeItem_int + "_attrib_1", true), Game_Control.printD(this.Attrib_1));
+								Game_Control.GC.Inv_Text_Attrib_1.text = string.Format(Localization.Get("type_attrib_" + this.TypeItem_int + "_attrib_1", true), Info_out.FormatNumber(this.Attrib_1));
 							}
-							Game_Control.GC.Inv_Text_Attrib_2.text = string.Format(LeanLocalization.GetTranslationText("type_attrib_" + this.TypeItem_int + "_attrib_2", true), Game_Control.printD(Math.Floor((double)this.Attrib_2)));
+							Game_Control.GC.Inv_Text_Attrib_2.text = string.Format(Localization.Get("type_attrib_" + this.TypeItem_int + "_attrib_2", true), Info_out.FormatNumber(Math.Floor((double)this.Attrib_2)));
 							// The stat comparison only runs when equipment slot 8 is occupied.
 							// CheckStats fills Attrib_1_Check with the value the mercenary would
 							// have with this item.
@@ -351,7 +351,7 @@ public partial class Item : MonoBehaviour
 									{
 										if ((double)this.attrib_difference != 0.0)
 										{
-											Game_Control.GC.Inv_Text_Attrib_1.text = Game_Control.GC.Inv_Text_Attrib_1.text + " [00FF00FF][b] (+" + Game_Control.printD((double)this.attrib_difference) + ")";
+											Game_Control.GC.Inv_Text_Attrib_1.text = Game_Control.GC.Inv_Text_Attrib_1.text + " [00FF00FF][b] (+" + Info_out.FormatNumber((double)this.attrib_difference) + ")";
 										}
 										else
 										{
@@ -362,7 +362,7 @@ public partial class Item : MonoBehaviour
 									{
 										if ((double)this.attrib_difference != 0.0)
 										{
-											Game_Control.GC.Inv_Text_Attrib_1.text = Game_Control.GC.Inv_Text_Attrib_1.text + " [FF6666FF][b] (-" + Game_Control.printD((double)this.attrib_difference) + ")";
+											Game_Control.GC.Inv_Text_Attrib_1.text = Game_Control.GC.Inv_Text_Attrib_1.text + " [FF6666FF][b] (-" + Info_out.FormatNumber((double)this.attrib_difference) + ")";
 										}
 										else
 										{
@@ -465,7 +465,7 @@ public partial class Item : MonoBehaviour
 									{
 										if ((double)this.attrib_difference != 0.0)
 										{
-											Game_Control.GC.Inv_Text_Attrib_1.text = Game_Control.GC.Inv_Text_Attrib_1.text + " [00FF00FF][b] (+" + Game_Control.printD((double)this.attrib_difference) + ")";
+											Game_Control.GC.Inv_Text_Attrib_1.text = Game_Control.GC.Inv_Text_Attrib_1.text + " [00FF00FF][b] (+" + Info_out.FormatNumber((double)this.attrib_difference) + ")";
 										}
 										else
 										{
@@ -476,7 +476,7 @@ public partial class Item : MonoBehaviour
 									{
 										if ((double)this.attrib_difference != 0.0)
 										{
-											Game_Control.GC.Inv_Text_Attrib_1.text = Game_Control.GC.Inv_Text_Attrib_1.text + " [FF6666FF][b] (-" + Game_Control.printD((double)this.attrib_difference) + ")";
+											Game_Control.GC.Inv_Text_Attrib_1.text = Game_Control.GC.Inv_Text_Attrib_1.text + " [FF6666FF][b] (-" + Info_out.FormatNumber((double)this.attrib_difference) + ")";
 										}
 										else
 										{
@@ -530,13 +530,13 @@ public partial class Item : MonoBehaviour
 							NGUITools.SetActive(Game_Control.GC.Button_Break, false);
 							if (this.TypeItem_int != 8)
 							{
-								Game_Control.GC.Inv_Text_Attrib_1.text = string.Format(LeanLocalization.GetTranslationText("type_attrib_" + this.TypeItem_int + "_attrib_1", true), Game_Control.printD(Math.Floor((double)this.Attrib_1 * 100.0)));
+								Game_Control.GC.Inv_Text_Attrib_1.text = string.Format(Localization.Get("type_attrib_" + this.TypeItem_int + "_attrib_1", true), Info_out.FormatNumber(Math.Floor((double)this.Attrib_1 * 100.0)));
 							}
 							else
 							{
-								Game_Control.GC.Inv_Text_Attrib_1.text = string.Format(LeanLocalization.GetTranslationText("type_attrib_" + this.TypeItem_int + "_attrib_1", true), Game_Control.printD(this.Attrib_1));
+								Game_Control.GC.Inv_Text_Attrib_1.text = string.Format(Localization.Get("type_attrib_" + this.TypeItem_int + "_attrib_1", true), Info_out.FormatNumber(this.Attrib_1));
 							}
-							Game_Control.GC.Inv_Text_Attrib_2.text = string.Format(LeanLocalization.GetTranslationText("type_attrib_" + this.TypeItem_int + "_attrib_2", true), Game_Control.printD(Math.Floor((double)this.Attrib_2)));
+							Game_Control.GC.Inv_Text_Attrib_2.text = string.Format(Localization.Get("type_attrib_" + this.TypeItem_int + "_attrib_2", true), Info_out.FormatNumber(Math.Floor((double)this.Attrib_2)));
 						}
 						// Extra bonus lines depend on quality. Qualities 5–6 show one bonus, 7–8
 						// show two, and 9 shows three. Each bonus is 0.05 × rank, so rank 6 gives
@@ -560,7 +560,7 @@ public partial class Item : MonoBehaviour
 								{
 									NGUITools.SetActive(Game_Control.GC.Attrib_icon_inventory_3, true);
 								}
-								Game_Control.GC.Inv_Text_Attrib_3.text = string.Format(LeanLocalization.GetTranslationText("bonus_attrib_" + this.type_attrib_3, true), 0.05 * (double)this.Rank_Item);
+								Game_Control.GC.Inv_Text_Attrib_3.text = string.Format(Localization.Get("bonus_attrib_" + this.type_attrib_3, true), 0.05 * (double)this.Rank_Item);
 								if (Game_Control.GC.Attrib_icon_inventory_4.activeSelf)
 								{
 									NGUITools.SetActive(Game_Control.GC.Attrib_icon_inventory_4, false);
@@ -574,8 +574,8 @@ public partial class Item : MonoBehaviour
 									NGUITools.SetActive(Game_Control.GC.Attrib_icon_inventory_3, true);
 									NGUITools.SetActive(Game_Control.GC.Attrib_icon_inventory_4, true);
 								}
-								Game_Control.GC.Inv_Text_Attrib_3.text = string.Format(LeanLocalization.GetTranslationText("bonus_attrib_" + this.type_attrib_3, true), 0.05 * (double)this.Rank_Item);
-								Game_Control.GC.Inv_Text_Attrib_4.text = string.Format(LeanLocalization.GetTranslationText("bonus_attrib_" + this.type_attrib_4, true), 0.05 * (double)this.Rank_Item);
+								Game_Control.GC.Inv_Text_Attrib_3.text = string.Format(Localization.Get("bonus_attrib_" + this.type_attrib_3, true), 0.05 * (double)this.Rank_Item);
+								Game_Control.GC.Inv_Text_Attrib_4.text = string.Format(Localization.Get("bonus_attrib_" + this.type_attrib_4, true), 0.05 * (double)this.Rank_Item);
 								if (Game_Control.GC.Attrib_icon_inventory_5.activeSelf)
 								{
 									NGUITools.SetActive(Game_Control.GC.Attrib_icon_inventory_5, false);
@@ -588,27 +588,27 @@ public partial class Item : MonoBehaviour
 									NGUITools.SetActive(Game_Control.GC.Attrib_icon_inventory_4, true);
 									NGUITools.SetActive(Game_Control.GC.Attrib_icon_inventory_5, true);
 								}
-								Game_Control.GC.Inv_Text_Attrib_3.text = string.Format(LeanLocalization.GetTranslationText("bonus_attrib_" + this.type_attrib_3, true), 0.05 * (double)this.Rank_Item);
-								Game_Control.GC.Inv_Text_Attrib_4.text = string.Format(LeanLocalization.GetTranslationText("bonus_attrib_" + this.type_attrib_4, true), 0.05 * (double)this.Rank_Item);
-								Game_Control.GC.Inv_Text_Attrib_5.text = string.Format(LeanLocalization.GetTranslationText("bonus_attrib_" + this.type_attrib_5, true), 0.05 * (double)this.Rank_Item);
+								Game_Control.GC.Inv_Text_Attrib_3.text = string.Format(Localization.Get("bonus_attrib_" + this.type_attrib_3, true), 0.05 * (double)this.Rank_Item);
+								Game_Control.GC.Inv_Text_Attrib_4.text = string.Format(Localization.Get("bonus_attrib_" + this.type_attrib_4, true), 0.05 * (double)this.Rank_Item);
+								Game_Control.GC.Inv_Text_Attrib_5.text = string.Format(Localization.Get("bonus_attrib_" + this.type_attrib_5, true), 0.05 * (double)this.Rank_Item);
 								break;
 							}
 						}
 						// check_anim false means this slot stays selected and is recorded below as
 						// prevSelectedItem.
-						this.check_anim = false;
+						Item.check_anim = false;
 						// The previously selected slot is lowered and its depths are restored, so
 						// only one slot at a time is drawn raised.
-						if (this.prevSelectedItem != null)
+						if (Item.prevSelectedItem != null)
 						{
-							this.prevSelectedItem.GetComponent<Animation>().Play("an_Slots_inventory_down");
-							this.prevSelectedItem.Item_sprite.depth = 109;
-							this.prevSelectedItem.Quality_back.depth = 108;
-							this.prevSelectedItem.Sprite_Hell.depth = 110;
-							this.prevSelectedItem.Text_Name_Quality_Small.depth = 111;
-							if (this.prevSelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>() != null)
+							Item.prevSelectedItem.GetComponent<Animation>().Play("an_Slots_inventory_down");
+							Item.prevSelectedItem.Item_sprite.depth = 109;
+							Item.prevSelectedItem.Quality_back.depth = 108;
+							Item.prevSelectedItem.Sprite_Hell.depth = 110;
+							Item.prevSelectedItem.Text_Name_Quality_Small.depth = 111;
+							if (Item.prevSelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>() != null)
 							{
-								this.prevSelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>().depth = 110;
+								Item.prevSelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>().depth = 110;
 							}
 						}
 						base.GetComponent<Animation>().Play();
@@ -619,7 +619,7 @@ public partial class Item : MonoBehaviour
 						this.Text_Name_Quality_Small.parent.GetComponent<UISprite>().depth = 117;
 						Game_Control.GC.Quality_SelectItem.color = this.Quality_sprite.color;
 						NGUITools.SetActive(Game_Control.GC.Info_panel_3, true);
-						Game_Control.GC.Inv_Text_NameItem.text = "[b]" + LeanLocalization.GetTranslationText("name_" + this.TypeItem_int + "_" + this.Rank_Item, true);
+						Game_Control.GC.Inv_Text_NameItem.text = "[b]" + Localization.Get("name_" + this.TypeItem_int + "_" + this.Rank_Item, true);
 						if (!Game_Control.GC.Gem_sprite_quality_info_3.gameObject.activeSelf)
 						{
 							NGUITools.SetActive(Game_Control.GC.Gem_sprite_quality_info_3.gameObject, true);
@@ -647,8 +647,8 @@ public partial class Item : MonoBehaviour
 						this.Sprite_Hell.depth = 110;
 						this.Text_Name_Quality_Small.depth = 111;
 						this.Text_Name_Quality_Small.parent.GetComponent<UISprite>().depth = 110;
-						this.prevSelectedItem = null;
-						this.check_anim = true;
+						Item.prevSelectedItem = null;
+						Item.check_anim = true;
 						NGUITools.SetActive(Game_Control.GC.SelectedItemInventory.gameObject, false);
 						NGUITools.SetActive(Game_Control.GC.Button_Equip, false);
 						NGUITools.SetActive(Game_Control.GC.Button_Unequip, false);
@@ -670,9 +670,9 @@ public partial class Item : MonoBehaviour
 					Game_Control.GC.SelectedItemInventory_Forward.enabled = flag2;
 					Game_Control.GC.Quality_SelectItem.enabled = flag2;
 					component2.enabled = flag2;
-					if (!this.check_anim)
+					if (!Item.check_anim)
 					{
-						this.prevSelectedItem = this;
+						Item.prevSelectedItem = this;
 					}
 					return;
 				}
@@ -724,36 +724,36 @@ public partial class Item : MonoBehaviour
 					Game_Control.GC.Gem_icon_bonus.spriteName = "Attack_icon";
 					NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_2.gameObject, false);
 					NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_3.gameObject, false);
-					Game_Control.GC.Text_Gem_bonus_1.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.TypeItem_int, true), 3 * this.Rank_Item);
+					Game_Control.GC.Text_Gem_bonus_1.text = string.Format(Localization.Get("gem_inventory_info_" + this.TypeItem_int, true), 3 * this.Rank_Item);
 				}
 				else if (this.TypeItem_int == 21)
 				{
 					Game_Control.GC.Gem_icon_bonus.spriteName = "Hammer";
 					NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_2.gameObject, false);
 					NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_3.gameObject, false);
-					Game_Control.GC.Text_Gem_bonus_1.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.TypeItem_int, true), 0.06 * (double)this.Rank_Item);
+					Game_Control.GC.Text_Gem_bonus_1.text = string.Format(Localization.Get("gem_inventory_info_" + this.TypeItem_int, true), 0.06 * (double)this.Rank_Item);
 				}
 				else if (this.TypeItem_int == 22)
 				{
 					Game_Control.GC.Gem_icon_bonus.spriteName = "Coin_gold";
 					NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_2.gameObject, false);
 					NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_3.gameObject, false);
-					Game_Control.GC.Text_Gem_bonus_1.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.TypeItem_int, true), 3 * this.Rank_Item);
+					Game_Control.GC.Text_Gem_bonus_1.text = string.Format(Localization.Get("gem_inventory_info_" + this.TypeItem_int, true), 3 * this.Rank_Item);
 				}
 				else if (this.TypeItem_int == 23)
 				{
 					NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_2.gameObject, true);
 					NGUITools.SetActive(Game_Control.GC.Gem_icon_bonus_3.gameObject, true);
 					Game_Control.GC.Gem_icon_bonus.spriteName = "Attack_icon";
-					Game_Control.GC.Text_Gem_bonus_1.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.TypeItem_int, true), this.Rank_Item) + "%";
-					Game_Control.GC.Text_Gem_bonus_2.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.TypeItem_int, true), this.Rank_Item) + "%";
-					Game_Control.GC.Text_Gem_bonus_3.text = string.Format(LeanLocalization.GetTranslationText("gem_inventory_info_" + this.TypeItem_int, true), 0.02 * (double)this.Rank_Item);
+					Game_Control.GC.Text_Gem_bonus_1.text = string.Format(Localization.Get("gem_inventory_info_" + this.TypeItem_int, true), this.Rank_Item) + "%";
+					Game_Control.GC.Text_Gem_bonus_2.text = string.Format(Localization.Get("gem_inventory_info_" + this.TypeItem_int, true), this.Rank_Item) + "%";
+					Game_Control.GC.Text_Gem_bonus_3.text = string.Format(Localization.Get("gem_inventory_info_" + this.TypeItem_int, true), 0.02 * (double)this.Rank_Item);
 				}
 				if (Game_Control.GC.Button_Gem_Off.activeSelf)
 				{
 					NGUITools.SetActive(Game_Control.GC.Button_Gem_Off, false);
 				}
-				this.SelectedItem = this;
+				Item.SelectedItem = this;
 				if (Game_Control.GC.SelectedItemInventory.transform.parent != base.transform)
 				{
 					if (!Game_Control.GC.SelectedItemInventory.gameObject.activeSelf)
@@ -762,19 +762,19 @@ public partial class Item : MonoBehaviour
 					}
 					Game_Control.GC.SelectedItemInventory.parent = base.transform;
 					Game_Control.GC.SelectedItemInventory.localPosition = Vector3.zero;
-					this.check_anim = false;
-					if (this.prevSelectedItem != null)
+					Item.check_anim = false;
+					if (Item.prevSelectedItem != null)
 					{
-						this.prevSelectedItem.GetComponent<Animation>().Play("an_Slots_inventory_down");
-						this.prevSelectedItem.Item_sprite.depth = 109;
-						this.prevSelectedItem.Text_Name_Quality_Small.depth = 111;
-						if (this.prevSelectedItem.Text_GemCount != null)
+						Item.prevSelectedItem.GetComponent<Animation>().Play("an_Slots_inventory_down");
+						Item.prevSelectedItem.Item_sprite.depth = 109;
+						Item.prevSelectedItem.Text_Name_Quality_Small.depth = 111;
+						if (Item.prevSelectedItem.Text_GemCount != null)
 						{
-							this.prevSelectedItem.Text_GemCount.depth = 111;
+							Item.prevSelectedItem.Text_GemCount.depth = 111;
 						}
-						if (this.prevSelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>() != null)
+						if (Item.prevSelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>() != null)
 						{
-							this.prevSelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>().depth = 110;
+							Item.prevSelectedItem.Text_Name_Quality_Small.parent.GetComponent<UISprite>().depth = 110;
 						}
 					}
 					base.GetComponent<Animation>().Play();
@@ -798,13 +798,13 @@ public partial class Item : MonoBehaviour
 						Game_Control.GC.Icon_Upgrade_Gem_Current.spriteName = Game_Control.GC.Icon_Craft_Upgrade_Gem_Need_gems.spriteName;
 						Game_Control.GC.Icon_Upgrade_Gem_Next.spriteName = "gem_" + (this.Rank_Item + 1);
 						Game_Control.GC.Icon_Upgrade_Gem_Current.color = (Game_Control.GC.Icon_Upgrade_Gem_Next.color = (Game_Control.GC.Icon_Craft_Upgrade_Gem_Need_gems.color = Game_Control.GC.Color_type_gem[(int)(this.TypeItem_int - 20)]));
-						Game_Control.GC.Text_Current_Level_Upgrade_Gem.text = string.Format(LeanLocalization.GetTranslationText("lvl_gem", true), this.Rank_Item);
-						Game_Control.GC.Text_Next_Level_Upgrade_Gem.text = string.Format(LeanLocalization.GetTranslationText("lvl_gem_up", true), this.Rank_Item + 1);
-						Game_Control.GC.Text_Gem_Name_Craft_panel.text = LeanLocalization.GetTranslationText("name_gem_" + this.TypeItem_int, true);
-						Game_Control.GC.Text_Craft_NeedGoldToCraft_Upgrade_Gem.text = "[b]" + Game_Control.printD(Math.Floor(Table_formula.Craft_Gold_Cost_Gem[(int)this.Rank_Item])) + " / " + Game_Control.printD(Game_Control.Gold);
+						Game_Control.GC.Text_Current_Level_Upgrade_Gem.text = string.Format(Localization.Get("lvl_gem", true), this.Rank_Item);
+						Game_Control.GC.Text_Next_Level_Upgrade_Gem.text = string.Format(Localization.Get("lvl_gem_up", true), this.Rank_Item + 1);
+						Game_Control.GC.Text_Gem_Name_Craft_panel.text = Localization.Get("name_gem_" + this.TypeItem_int, true);
+						Game_Control.GC.Text_Craft_NeedGoldToCraft_Upgrade_Gem.text = "[b]" + Info_out.FormatNumber(Math.Floor(Table_formula.Craft_Gold_Cost_Gem[(int)this.Rank_Item])) + " / " + Info_out.FormatNumber(Game_Control.Gold);
 						// The click cost shown is the table value multiplied by 5.
 						Game_Control.GC.Text_Craft_NeedClickToCraft_Gem.text = "[b]" + string.Format("{0:#,###0}", (double)Table_formula.Craft_Click_Cost[(int)this.Rank_Item] * 5.0);
-						this.SetConstantFlagsGems();
+						this.ShowCraft();
 					}
 					else
 					{
@@ -819,7 +819,7 @@ public partial class Item : MonoBehaviour
 							NGUITools.SetActive(Game_Control.GC.Button_Break, false);
 						}
 						NGUITools.SetActive(Game_Control.GC.Info_panel_3, true);
-						Game_Control.GC.Inv_Text_NameItem.text = LeanLocalization.GetTranslationText("name_gem_" + this.TypeItem_int, true) + ", " + string.Format(LeanLocalization.GetTranslationText("lvl_gem", true), this.Rank_Item);
+						Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_gem_" + this.TypeItem_int, true) + ", " + string.Format(Localization.Get("lvl_gem", true), this.Rank_Item);
 						Game_Control.GC.Inv_Text_NameItem.supportEncoding = false;
 						if (Game_Control.GC.Attrib_icon_inventory_2.activeSelf)
 						{
@@ -853,8 +853,8 @@ public partial class Item : MonoBehaviour
 						this.Text_GemCount.depth = 111;
 					}
 					this.Text_Name_Quality_Small.parent.GetComponent<UISprite>().depth = 110;
-					this.prevSelectedItem = null;
-					this.check_anim = true;
+					Item.prevSelectedItem = null;
+					Item.check_anim = true;
 					NGUITools.SetActive(Game_Control.GC.SelectedItemInventory.gameObject, false);
 					Game_Control.GC.SelectedItemInventory.parent = Control_Click.CC.MainCamera.transform;
 					NGUITools.SetActive(Game_Control.GC.Info_panel_3, false);
@@ -875,9 +875,9 @@ public partial class Item : MonoBehaviour
 				flag2 = true;
 				Game_Control.GC.SelectedItemInventory_Forward.enabled = flag2;
 				component4.enabled = flag2;
-				if (!this.check_anim)
+				if (!Item.check_anim)
 				{
-					this.prevSelectedItem = this;
+					Item.prevSelectedItem = this;
 				}
 			}
 		}

@@ -6,7 +6,7 @@ using System;
 /// Holds one item's identity, rank, type, quality and gem state, and rolls its stat values. The
 /// gameplay fields are ObscuredInt/ObscuredDouble, so each is cast to int or double before use.
 /// </summary>
-public class Item : MonoBehaviour {
+public partial class Item : MonoBehaviour {
 	public ObscuredInt Slot_ID;
 	public ObscuredInt ItemID;
 	public ObscuredInt Rank_Item;
@@ -190,7 +190,7 @@ public class Item : MonoBehaviour {
 		Craft_Control.Value_toCraft=0;
 
 
-		Game_Control.GC.Button_Minus_Gem.normalSprite="Home";
+		Game_Control.GC.Button_Minus_Gem.spriteName="Home";
 		Game_Control.GC.Button_Minus_Gem.GetComponent<BoxCollider>().enabled=true;
 
 		// The gold cost is indexed by SelectedItem's rank, not this item's. SelectedItem must
@@ -205,12 +205,12 @@ public class Item : MonoBehaviour {
 			if( (int)this.gem_count>=1 &&
 			   (double)Game_Control.Gold>=(double)Table_formula.Craft_Gold_Cost_Gem[(int)(SelectedItem.Rank_Item)]*1693){
 				
-				Game_Control.GC.Button_Plus_Gem.normalSprite="LA";
+				Game_Control.GC.Button_Plus_Gem.spriteName="LA";
 				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled=false;
 				
 			}else{
 				
-				Game_Control.GC.Button_Plus_Gem.normalSprite="last change";
+				Game_Control.GC.Button_Plus_Gem.spriteName="last change";
 				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled=false;
 			}
 
@@ -223,7 +223,7 @@ public class Item : MonoBehaviour {
 			
 			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<UISprite>().spriteName="https://social.example/group";
 			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider>().enabled=false;
-			Game_Control.GC.Button_Plus_Gem.normalSprite="Stat_total_time_in_game";
+			Game_Control.GC.Button_Plus_Gem.spriteName="Stat_total_time_in_game";
 			Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled=true;
 			
 			// Each shortfall is marked separately in missColor, so the player can see which
@@ -268,7 +268,7 @@ public class Item : MonoBehaviour {
 		Craft_Control.Value_toCraft=1;
 		
 		// With one queued, the minus button is greyed out and disabled.
-		Game_Control.GC.Button_Minus_Gem.normalSprite="Button Turquoise A2_black";
+		Game_Control.GC.Button_Minus_Gem.spriteName="Button Turquoise A2_black";
 		Game_Control.GC.Button_Minus_Gem.GetComponent<BoxCollider>().enabled=false;
 
 		if(gem_count>=3 && (int)Craft_Control.Value_toCraft+(int)Game_Control.Warehouse_Have<=(int)Game_Control.Warehouse_Max && (double)Game_Control.Gold>=(double)Table_formula.Craft_Gold_Cost_Gem[(int)(SelectedItem.Rank_Item)]){
@@ -278,12 +278,12 @@ public class Item : MonoBehaviour {
 			// Adding another craft requires double the resources: 6 gems and twice the gold cost.
 			if((int)gem_count>=6 && (double)Game_Control.Gold>=(double)Table_formula.Craft_Gold_Cost_Gem[(int)(SelectedItem.Rank_Item)]*2){
 				
-				Game_Control.GC.Button_Plus_Gem.normalSprite="Button Turquoise A2";
+				Game_Control.GC.Button_Plus_Gem.spriteName="Button Turquoise A2";
 				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled=true;
 				
 			}else{
 				
-				Game_Control.GC.Button_Plus_Gem.normalSprite="Button Turquoise A2_black";
+				Game_Control.GC.Button_Plus_Gem.spriteName="Button Turquoise A2_black";
 				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled=false;
 			
 			}
@@ -296,7 +296,7 @@ public class Item : MonoBehaviour {
 			
 			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<UISprite>().spriteName="Button Turquoise A2_black";
 			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider>().enabled=false;
-			Game_Control.GC.Button_Plus_Gem.normalSprite="Button Turquoise A2_black";
+			Game_Control.GC.Button_Plus_Gem.spriteName="Button Turquoise A2_black";
 			Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled=false;
 			
 			// Each failed condition is colored on its own label, so several labels can turn red at

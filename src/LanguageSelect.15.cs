@@ -5,7 +5,7 @@ using UnityEngine;
 /// Rewrites every language-dependent label from the current Localization.language. The labels live
 /// on several singletons, which must all exist before this component is used.
 /// </summary>
-public class LanguageSelect : MonoBehaviour
+public partial class LanguageSelect : MonoBehaviour
 {
   public UILabel Text_Part_Version;
 
@@ -80,7 +80,7 @@ public class LanguageSelect : MonoBehaviour
     // NGUI "[b]" markup makes this label bold. It is prepended outside the localized string, so
     // translations need not include it.
     Game_Control.GC.Text_root_Mercenary_Lvl.text = "[b]" + string.Format(Localization.Get("player_level", true), Game_Control.Player_Level);
-    Game_Control.GC.Text_Player_ClickDamage.text = string.Format(Localization.Get("click_damage_player", true), NumberFormat.Format((double) Game_Control.ClickDamage));
+    Game_Control.GC.Text_Player_ClickDamage.text = string.Format(Localization.Get("click_damage_player", true), Info_out.FormatNumber((double) Game_Control.ClickDamage));
     Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(Localization.Get("chance_miss_player", true), Game_Control.miss_Chance);
     // Displayed crit chance adds Attrib_2 of equipment slot 10 to the base Crit_Chance.
     // Player_Equip_List must therefore have at least 11 entries.
@@ -103,7 +103,7 @@ public class LanguageSelect : MonoBehaviour
     else
       Game_Control.GC.Text_root_Mercenary_name.text = Localization.Get("name_Merc_" + (object) Mercenary.Selected_Mercenary.NumberUnit, true);
     Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = string.Format(Localization.Get("player_level", true), Game_Control.Player_Level);
-    Game_Control.GC.AllMercenary[0].Text_Merc_Damage.text = string.Format(Localization.Get("click_damage_player_2", true), NumberFormat.Format((double) Game_Control.ClickDamage));
+    Game_Control.GC.AllMercenary[0].Text_Merc_Damage.text = string.Format(Localization.Get("click_damage_player_2", true), Info_out.FormatNumber((double) Game_Control.ClickDamage));
     // Index 0 is the player and was set just above. This loop stops at the first mercenary that is
     // not open, so any open ones after a closed one keep their old-language level text.
     for (int index = 1; index < Game_Control.GC.AllMercenary.Length; ++index)

@@ -1,12 +1,11 @@
 using UnityEngine;
-using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
 /// A map stage marker. NumberLoc is this marker's stage index and is compared against
 /// Game_Control.LocationComplete to decide whether the player may enter.
 /// </summary>
-public class Location : MonoBehaviour
+public partial class Location : MonoBehaviour
 {
     public ObscuredInt NumberLoc;
     public UILabel Text_Level;
@@ -101,7 +100,7 @@ public class Location : MonoBehaviour
             Game_Control.GC.Select_Current_Level.parent = transform;
             Game_Control.GC.Select_Current_Level.localPosition = select_current_level_position;
         }
-        Game_Control.GC.Remanager_Control();
+        Game_Control.GC.CraftBonusLevel_Check();
     }
 
     public void InvokeChangeLocation()
@@ -230,7 +229,7 @@ public class Location : MonoBehaviour
             Anim_click_3();
             Control_Click.block_attack = false;
             Game_Control.CurrentLocation = NumberLoc;
-            Game_Control.GC.RefreshLevelState(true);
+            Game_Control.GC.LevelCheck(true);
             if (Control_Click.CurrentEnemy != null && !Control_Click.Ressurect)
             {
                 Control_Click.CC.TimeRessurectMonster = 460;
@@ -239,7 +238,7 @@ public class Location : MonoBehaviour
             Game_Control.GC.Select_Current_Level.parent = transform;
             Game_Control.GC.Select_Current_Level.localPosition = select_current_level_position;
         }
-        Game_Control.GC.RefreshCraftBonusState();
+        Game_Control.GC.CraftBonusLevel_Check();
     }
 
     public void Anim_click_4()

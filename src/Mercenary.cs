@@ -2,7 +2,7 @@ using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
-public class Mercenary : MonoBehaviour
+public partial class Mercenary : MonoBehaviour
 {
 	public ObscuredInt NumberUnit;
 
@@ -62,7 +62,7 @@ public class Mercenary : MonoBehaviour
 				Game_Control.GC.Text_root_Mercenary_name.text = Game_Control.GC.Text_Name_Player.text + Localization.Get("you");
 			}
 			Selected_Mercenary = Game_Control.GC.AllMercenary[NumberUnit];
-			Tools.WorkObject(Current_Panel_Slots, check_status: true);
+			NGUITools.SetActive(Current_Panel_Slots, true);
 			if ((bool)work_on_click)
 			{
 				Game_Control.GC.Switch_MercAndPlayer();
@@ -73,13 +73,13 @@ public class Mercenary : MonoBehaviour
 			}
 			if (NumberUnit == 0)
 			{
-				Tools.WorkObject(Game_Control.GC.Player_Info, check_status: true);
-				Tools.WorkObject(Game_Control.GC.Mercenary_Info, check_status: false);
+				NGUITools.SetActive(Game_Control.GC.Player_Info, true);
+				NGUITools.SetActive(Game_Control.GC.Mercenary_Info, false);
 			}
 			else
 			{
-				Tools.WorkObject(Game_Control.GC.Player_Info, check_status: false);
-				Tools.WorkObject(Game_Control.GC.Mercenary_Info, check_status: true);
+				NGUITools.SetActive(Game_Control.GC.Player_Info, false);
+				NGUITools.SetActive(Game_Control.GC.Mercenary_Info, true);
 			}
 			// Unit 0 never gets a damage value recalculated here.
 			Check_DPS_Merc();
@@ -89,10 +89,10 @@ public class Mercenary : MonoBehaviour
 
 	public void CheckText_DPS_And_Level()
 	{
-		Game_Control.GC.Text_Merc_Dps.text = string.Format(Localization.Get("mercenary_dps"), MERGV.DigitNotation(DPS_Merc));
+		Game_Control.GC.Text_Merc_Dps.text = string.Format(Localization.Get("mercenary_dps"), Info_out.FormatNumber(DPS_Merc));
 		if (NumberUnit != 0)
 		{
-			Text_Merc_Damage.text = string.Format(Localization.Get("mercenary_dps_2"), MERGV.DigitNotation(DPS_Merc));
+			Text_Merc_Damage.text = string.Format(Localization.Get("mercenary_dps_2"), Info_out.FormatNumber(DPS_Merc));
 		}
 	}
 

@@ -2,7 +2,7 @@ using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
-public class Mercenary_Upgrade : MonoBehaviour
+public partial class Mercenary_Upgrade : MonoBehaviour
 {
     private void Awake()
     {
@@ -18,7 +18,7 @@ public class Mercenary_Upgrade : MonoBehaviour
         // records the slot.
         Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].Level_Unit += 1;
         ObscuredPrefs.SetInt("Level_Unit_Merc" + (Mercenary_Upgrade.numberUnit_Upgrade + 1), Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].Level_Unit);
-        Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].Text_Merc_Level.text = string.Format("player_level".translate(), Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].Level_Unit);
+        Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].Text_Merc_Level.text = string.Format(Localization.Get("player_level"), Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].Level_Unit);
         Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].Text_Lvl_merc_mini.text = "[b]" + Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].Level_Unit;
         Game_Control.GC.AllMercenary[Mercenary_Upgrade.numberUnit_Upgrade + 1].is_upgrade_process = false;
         // Zeroing the timer and clearing is_upgrade_process together keeps Update from calling
@@ -55,7 +55,7 @@ public class Mercenary_Upgrade : MonoBehaviour
         if (Game_Control.Gold >= Skill_Slots.cost_merc_upgrade)
         {
             Game_Control.Gold -= Skill_Slots.cost_merc_upgrade;
-            Game_Control.GC.Text_Gold.text = "[b]" + NumberFormatter.Format(Game_Control.Gold);
+            Game_Control.GC.Text_Gold.text = "[b]" + Info_out.FormatNumber(Game_Control.Gold);
             ObscuredPrefs.SetDouble("Gold", Game_Control.Gold);
             Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].is_upgrade_process = true;
             ObscuredPrefs.SetBool("is_upgrade_process" + (Skill_Slots.Selected_Merc_Slot + 1), true);
@@ -147,9 +147,9 @@ public class Mercenary_Upgrade : MonoBehaviour
                     Game_Control.GC.Text_Timer_Left.text = string.Concat(new object[]
                     {
                         Mercenary_Upgrade.Time_Hour,
-                        "time_upgrade_hour".translate(),
+                        Localization.Get("time_upgrade_hour"),
                         Mercenary_Upgrade.Time_Min,
-                        "time_upgrade_min".translate()
+                        Localization.Get("time_upgrade_min")
                     });
                 }
                 else if (Mercenary_Upgrade.Timer_1 < 3600f)
@@ -157,9 +157,9 @@ public class Mercenary_Upgrade : MonoBehaviour
                     Game_Control.GC.Text_Timer_Left.text = string.Concat(new object[]
                     {
                         Mercenary_Upgrade.Time_Min,
-                        "time_upgrade_min".translate(),
+                        Localization.Get("time_upgrade_min"),
                         Mercenary_Upgrade.Time_Sec,
-                        "time_upgrade_sec".translate()
+                        Localization.Get("time_upgrade_sec")
                     });
                 }
                 // This runs after the hour and minute branches and replaces their text, so under
@@ -169,7 +169,7 @@ public class Mercenary_Upgrade : MonoBehaviour
                     Game_Control.GC.Text_Timer_Left.text = string.Concat(new object[]
                     {
                         Mercenary_Upgrade.Time_Sec,
-                        "time_upgrade_sec".translate()
+                        Localization.Get("time_upgrade_sec")
                     });
                 }
                 // The bar shows the elapsed fraction. For example, with a default of 600 and 150 s

@@ -5,7 +5,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// Holds the music, sound and vibration switches. It keeps Game_Control's flags, the saved
 /// preferences and the on/off button sprites in step.
 /// </summary>
-public class Music : MonoBehaviour
+public partial class Music : MonoBehaviour
 {
 
     //sounds

@@ -6,7 +6,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// Per-slot cooldown driver: counts down the active phase, then the recharge phase, then restores
 /// the ready state and disables itself so Update stops running.
 /// </summary>
-public class Skill_Active : MonoBehaviour
+public partial class Skill_Active : MonoBehaviour
 {
     public ObscuredFloat Timer_Active;
     public ObscuredFloat Timer_Restore;

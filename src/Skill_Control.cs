@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Skill_Control : MonoBehaviour
+public partial class Skill_Control : MonoBehaviour
 {
   /// <summary>
   /// Single instance registered in Awake; other scripts reach this controller through it.
@@ -70,7 +70,7 @@ public class Skill_Control : MonoBehaviour
       Game_Control.Player_MP_Current = (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble) ((double) Game_Control.Player_MP_Current - 20.0);
       Game_Control.GC.Player_MP_Slider.value = (float) (double) Game_Control.Player_MP_Current / (float) (double) Game_Control.Player_MP_Max;
       Game_Control.GC.Text_Percent_Player_MP.text = "[b]" + string.Format("{0:#,###0}", (object) string.Concat((object) Game_Control.Player_MP_Current, (object) " / ", (object) Game_Control.Player_MP_Max));
-      Game_Control.GC.Text_Player_MP.text = string.Format(gb.lϠЋͭ("mp_player", true), (object) Game_Control.Player_MP_Current, (object) Game_Control.Player_MP_Max);
+      Game_Control.GC.Text_Player_MP.text = string.Format(Localization.Get("mp_player", true), (object) Game_Control.Player_MP_Current, (object) Game_Control.Player_MP_Max);
       CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetDouble("Player_MP_Current", (double) Game_Control.Player_MP_Current);
       // Index 2 is the slot paired with skill 3; the cooldown label is shown and the slot's
       // Skill_Active script is enabled with the restore time for that index.
@@ -114,7 +114,7 @@ public class Skill_Control : MonoBehaviour
         Game_Control.Player_MP_Current = Game_Control.Player_MP_Max;
       Game_Control.GC.Player_MP_Slider.value = (float) (double) Game_Control.Player_MP_Current / (float) (double) Game_Control.Player_MP_Max;
       Game_Control.GC.Text_Percent_Player_MP.text = "[b]" + string.Format("{0:#,###0}", (object) string.Concat((object) Game_Control.Player_MP_Current, (object) " / ", (object) Game_Control.Player_MP_Max));
-      Game_Control.GC.Text_Player_MP.text = string.Format(gb.lϠЋͭ("mp_player", true), (object) Game_Control.Player_MP_Current, (object) Game_Control.Player_MP_Max);
+      Game_Control.GC.Text_Player_MP.text = string.Format(Localization.Get("mp_player", true), (object) Game_Control.Player_MP_Current, (object) Game_Control.Player_MP_Max);
       CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetDouble("Player_MP_Current", (double) Game_Control.Player_MP_Current);
       CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetFloat("timer_restore_mp", (float) Skill_Control.timer_restore_mp);
       // Affordability of every slot is re-evaluated after each regeneration tick so slot colours
@@ -265,7 +265,7 @@ public class Skill_Control : MonoBehaviour
     Game_Control.Player_MP_Current = (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble) ((double) Game_Control.Player_MP_Current - 90.0);
     Game_Control.GC.Player_MP_Slider.value = (float) (double) Game_Control.Player_MP_Current / (float) (double) Game_Control.Player_MP_Max;
     Game_Control.GC.Text_Percent_Player_MP.text = "[b]" + string.Format("{0:#,###0}", (object) string.Concat((object) Game_Control.Player_MP_Current, (object) " / ", (object) Game_Control.Player_MP_Max));
-    Game_Control.GC.Text_Player_MP.text = string.Format(gb.lϠЋͭ("mp_player", true), (object) Game_Control.Player_MP_Current, (object) Game_Control.Player_MP_Max);
+    Game_Control.GC.Text_Player_MP.text = string.Format(Localization.Get("mp_player", true), (object) Game_Control.Player_MP_Current, (object) Game_Control.Player_MP_Max);
     CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetDouble("Player_MP_Current", (double) Game_Control.Player_MP_Current);
     Skill_Control.Skill_9_Active = (CodeStage.AntiCheat.ObscuredTypes.ObscuredBool) true;
     CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetBool("Skill_9_Active", true);

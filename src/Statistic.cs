@@ -1,9 +1,8 @@
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
-using UnityEngine.Purchasing;
 
 
-public class Statistic : MonoBehaviour {
+public partial class Statistic : MonoBehaviour {
 
 	public UILabel Text_Stat_Total_Create;
 	public UILabel Text_Stat_Create_Weapon;
@@ -87,15 +86,6 @@ public class Statistic : MonoBehaviour {
 	public static Statistic Stat;
 
 	/// <summary>
-	/// Unity runs FixedUpdate on the physics step, where Time.deltaTime returns the fixed timestep.
-	/// Update below adds to the same static counter, so both loops feed one total.
-	/// </summary>
-	void FixedUpdate () {
-
-		Stat_Total_Time_In_Game += Time.deltaTime;
-	}
-
-	/// <summary>
 	/// Adds frame time only while this component is enabled; the total is not written back to prefs
 	/// here.
 	/// </summary>
@@ -114,44 +104,44 @@ public class Statistic : MonoBehaviour {
 
 		// ObscuredPrefs.GetInt returns the given default when the key is absent, so a fresh
 		// install starts these counters at 0 or 1 as written.
-		Stat_Use_Skill_1 = ObscuredPrefs.GetInt ("SERVICE_DISABLED", 1);
-		Stat_Use_Skill_2 = ObscuredPrefs.GetInt ("create_boots", 1);
-		Stat_Use_Skill_3 = ObscuredPrefs.GetInt ("[/B]", 1);
-		Stat_Use_Skill_4 = ObscuredPrefs.GetInt (" +", 1);
-		Stat_Use_Skill_5 = ObscuredPrefs.GetInt ("͉ϵþΏ", 0);
-		Stat_Use_Skill_6 = ObscuredPrefs.GetInt (" / 10", 1);
-		Stat_Use_Skill_7 = ObscuredPrefs.GetInt ("OnNavigate", 1);
-		Stat_Use_Skill_8 = ObscuredPrefs.GetInt ("talant_info_", 0);
-		Stat_Use_Skill_9 = ObscuredPrefs.GetInt ("Button Turquoise A2_black", 0);
+		Stat_Use_Skill_1 = ObscuredPrefs.GetInt ("Stat_Use_Skill_1", 1);
+		Stat_Use_Skill_2 = ObscuredPrefs.GetInt ("Stat_Use_Skill_2", 1);
+		Stat_Use_Skill_3 = ObscuredPrefs.GetInt ("Stat_Use_Skill_3", 1);
+		Stat_Use_Skill_4 = ObscuredPrefs.GetInt ("Stat_Use_Skill_4", 1);
+		Stat_Use_Skill_5 = ObscuredPrefs.GetInt ("Stat_Use_Skill_5", 0);
+		Stat_Use_Skill_6 = ObscuredPrefs.GetInt ("Stat_Use_Skill_6", 1);
+		Stat_Use_Skill_7 = ObscuredPrefs.GetInt ("Stat_Use_Skill_7", 1);
+		Stat_Use_Skill_8 = ObscuredPrefs.GetInt ("Stat_Use_Skill_8", 0);
+		Stat_Use_Skill_9 = ObscuredPrefs.GetInt ("Stat_Use_Skill_9", 0);
 		// Static fields are overwritten on every Awake, so reopening the screen reloads them from
 		// saved settings.
-		Stat_Total_Create = ObscuredPrefs.GetInt ("{0:#,###0}", 1);
+		Stat_Total_Create = ObscuredPrefs.GetInt ("Stat_Total_Create", 1);
 
-		Stat_Total_Weapon = ObscuredPrefs.GetInt ("37500000000000000000000000000000000000000000000000000000000000000000", 1);
-		Stat_Total_Armor = ObscuredPrefs.GetInt ("750000000000000000000000000000000000000000000000000000", 0);
-		Stat_Total_ShinPad = ObscuredPrefs.GetInt ("t", 1);
-		Stat_Total_Helmet = ObscuredPrefs.GetInt ("Tutorial_Step", 0);
-		Stat_Total_ShoulderPad = ObscuredPrefs.GetInt ("OnScroll", 0);
-		Stat_Total_Bracer = ObscuredPrefs.GetInt ("{0:#,###0}", 0);
-		Stat_Total_Boots = ObscuredPrefs.GetInt ("\n[FF9900]", 0);
-		Stat_Total_Belt = ObscuredPrefs.GetInt ("Text_Bonus_info_8_empty", 0);
-		Stat_Total_Necklace = ObscuredPrefs.GetInt ("Language", 0);
-		Stat_Total_Ring = ObscuredPrefs.GetInt ("RA", 0);
-		Stat_Total_Razobrano = ObscuredPrefs.GetInt ("EXTRA_STATUS", 0);
-		Stat_Total_Hell = ObscuredPrefs.GetInt ("_", 1);
-		Stet_Total_Legendary = ObscuredPrefs.GetInt ("()V", 0);
-		Stat_Total_Heroic = ObscuredPrefs.GetInt ("InventorySlot_Quality", 0);
-		Stat_Click_Monster = ObscuredPrefs.GetInt ("getSettingsIntent", 0);
-		Stat_Click_Blacksmith = ObscuredPrefs.GetInt ("Purchase_text_value_craft", 1);
-		Stat_Kill_Monster = ObscuredPrefs.GetInt ("27", 0);
-		Stat_Kill_Mimic = ObscuredPrefs.GetInt ("tutorial_2_6", 1);
-		Stat_Max_Level_Complete = ObscuredPrefs.GetInt (" +", 1);
-		Stat_Dead_Player = ObscuredPrefs.GetInt ("Text_Upgrade_Forge", 0);
+		Stat_Total_Weapon = ObscuredPrefs.GetInt ("Stat_Total_Weapon", 1);
+		Stat_Total_Armor = ObscuredPrefs.GetInt ("Stat_Total_Armor", 0);
+		Stat_Total_ShinPad = ObscuredPrefs.GetInt ("Stat_Total_ShinPad", 1);
+		Stat_Total_Helmet = ObscuredPrefs.GetInt ("Stat_Total_Helmet", 0);
+		Stat_Total_ShoulderPad = ObscuredPrefs.GetInt ("Stat_Total_ShoulderPad", 0);
+		Stat_Total_Bracer = ObscuredPrefs.GetInt ("Stat_Total_Bracer", 0);
+		Stat_Total_Boots = ObscuredPrefs.GetInt ("Stat_Total_Boots", 0);
+		Stat_Total_Belt = ObscuredPrefs.GetInt ("Stat_Total_Belt", 0);
+		Stat_Total_Necklace = ObscuredPrefs.GetInt ("Stat_Total_Necklace", 0);
+		Stat_Total_Ring = ObscuredPrefs.GetInt ("Stat_Total_Ring", 0);
+		Stat_Total_Razobrano = ObscuredPrefs.GetInt ("Stat_Total_Razobrano", 0);
+		Stat_Total_Hell = ObscuredPrefs.GetInt ("Stat_Total_Hell", 1);
+		Stet_Total_Legendary = ObscuredPrefs.GetInt ("Stet_Total_Legendary", 0);
+		Stat_Total_Heroic = ObscuredPrefs.GetInt ("Stat_Total_Heroic", 0);
+		Stat_Click_Monster = ObscuredPrefs.GetInt ("Stat_Click_Monster", 0);
+		Stat_Click_Blacksmith = ObscuredPrefs.GetInt ("Stat_Click_Blacksmith", 1);
+		Stat_Kill_Monster = ObscuredPrefs.GetInt ("Stat_Kill_Monster", 0);
+		Stat_Kill_Mimic = ObscuredPrefs.GetInt ("Stat_Kill_Mimic", 1);
+		Stat_Max_Level_Complete = ObscuredPrefs.GetInt ("Stat_Max_Level_Complete", 1);
+		Stat_Dead_Player = ObscuredPrefs.GetInt ("Stat_Dead_Player", 0);
 		// Play time is kept in seconds as a double; the value loaded here seeds the per-frame
 		// accumulation above.
-		Stat_Total_Time_In_Game = ObscuredPrefs.GetDouble ("type_attrib_0_attrib_2", 83d);
-		Stat_Bonus_Click = ObscuredPrefs.GetDouble ("/[delegate]", 1522d);
-		Stat_Bonus_DPS = ObscuredPrefs.GetDouble ("2600000000000000000000000000000000000000000", 1958d);
+		Stat_Total_Time_In_Game = ObscuredPrefs.GetDouble ("Stat_Total_Time_In_Game", 83d);
+		Stat_Bonus_Click = ObscuredPrefs.GetDouble ("Stat_Bonus_Click", 1522d);
+		Stat_Bonus_DPS = ObscuredPrefs.GetDouble ("Stat_Bonus_DPS", 1958d);
 
 		// Each localized string is used as a composite format with the counter as argument {0}; a
 		// translation without a placeholder shows no number.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 
-public class Talants : MonoBehaviour {
+public partial class Talants : MonoBehaviour {
 
 	//Variables
 	public ObscuredInt NumberTalant, Level, MaxLevel;
@@ -17,11 +17,11 @@ public class Talants : MonoBehaviour {
 		if (Game_Control.GC.Select_Skill_Talants.parent != transform) { //Открытие
 			Game_Control.GC.Select_Skill_Talants.gameObject.SetActive(true);
 			SelectedTalant = this;
-			Game_Control.GC.Text_Name_SelectedTalant.text = Language.FindVocabulary ("talant_" + NumberTalant);
+			Game_Control.GC.Text_Name_SelectedTalant.text = Localization.Get("talant_" + NumberTalant);
 			// Talent 11 unlocks every fourth player level, so its hint shows the next multiple of
 			// 4, e.g. at player level 9 it asks for (9/4+1)*4 = 12.
-			if (NumberTalant != 11 && Level != MaxLevel  && Level >= Game_Control.Player_Level) Game_Control.GC.Text_Name_SelectedTalant.text += string.Format( Language.FindVocabulary("needlvl_for_talant"), (Game_Control.Player_Level + 1));
-			else if (NumberTalant == 11 && Level >= Game_Control.Player_Level / 4) Game_Control.GC.Text_Name_SelectedTalant.text += string.Format( Language.FindVocabulary("needlvl_for_talant"), (Game_Control.Player_Level / 4+ 1) * 4);
+			if (NumberTalant != 11 && Level != MaxLevel  && Level >= Game_Control.Player_Level) Game_Control.GC.Text_Name_SelectedTalant.text += string.Format( Localization.Get("needlvl_for_talant"), (Game_Control.Player_Level + 1));
+			else if (NumberTalant == 11 && Level >= Game_Control.Player_Level / 4) Game_Control.GC.Text_Name_SelectedTalant.text += string.Format( Localization.Get("needlvl_for_talant"), (Game_Control.Player_Level / 4+ 1) * 4);
 
 			InfoTextUpdate();
 
@@ -79,45 +79,45 @@ public class Talants : MonoBehaviour {
 				Game_Control.GC.CheckBonusCraft();
 				// Level is cast to int before multiplying, so the arithmetic is done in plain
 				// double.
-				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Language.FindVocabulary("talant_info_" + NumberTalant), (int)Level * 0.25);
-				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Language.FindVocabulary("talant_info_next_" + NumberTalant), ((int)Level+1) * 0.25);
+				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Localization.Get("talant_info_" + NumberTalant), (int)Level * 0.25);
+				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Localization.Get("talant_info_next_" + NumberTalant), ((int)Level+1) * 0.25);
 				
 				break;
 			case 20:
 			case 11:
-				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Language.FindVocabulary("talant_info_" + NumberTalant), (int)Level * 0.5);
-				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Language.FindVocabulary("talant_info_next_" + NumberTalant), ((int)Level+1) * 0.5);
+				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Localization.Get("talant_info_" + NumberTalant), (int)Level * 0.5);
+				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Localization.Get("talant_info_next_" + NumberTalant), ((int)Level+1) * 0.5);
 				break;
 			case 19:
 			case 12:
-				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Language.FindVocabulary("talant_info_" + NumberTalant), Level);
-				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Language.FindVocabulary("talant_info_next_" + NumberTalant), (int)Level +1);
+				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Localization.Get("talant_info_" + NumberTalant), Level);
+				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Localization.Get("talant_info_next_" + NumberTalant), (int)Level +1);
 				break;
 			case 13:
-			Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Language.FindVocabulary("talant_info_" + NumberTalant), (int)Level * 2.5);
-			Game_Control.GC.Text_Info_Next_Level.text = string.Format(Language.FindVocabulary("talant_info_next_" + NumberTalant), ((int)Level+1) * 2.5);
+			Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Localization.Get("talant_info_" + NumberTalant), (int)Level * 2.5);
+			Game_Control.GC.Text_Info_Next_Level.text = string.Format(Localization.Get("talant_info_next_" + NumberTalant), ((int)Level+1) * 2.5);
 				break;
 			case 14:
-				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Language.FindVocabulary("talant_info_" + NumberTalant), (int)Level * 0.1);
-				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Language.FindVocabulary("talant_info_next_" + NumberTalant), ((int)Level+1) * 0.1);
+				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Localization.Get("talant_info_" + NumberTalant), (int)Level * 0.1);
+				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Localization.Get("talant_info_next_" + NumberTalant), ((int)Level+1) * 0.1);
 
 			break;
 			case 17:
 			case 15:
-				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Language.FindVocabulary("talant_info_" + NumberTalant), 1 + (int)Level * 0.2);
-				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Language.FindVocabulary("talant_info_next_" + NumberTalant), 1 + ((int)Level+1) * 0.2);
+				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Localization.Get("talant_info_" + NumberTalant), 1 + (int)Level * 0.2);
+				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Localization.Get("talant_info_next_" + NumberTalant), 1 + ((int)Level+1) * 0.2);
 				break;
 			case 16:
-				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Language.FindVocabulary("talant_info_" + NumberTalant), (int)Level * 10);
-				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Language.FindVocabulary("talant_info_next_" + NumberTalant), ((int)Level+1) * 10);
+				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Localization.Get("talant_info_" + NumberTalant), (int)Level * 10);
+				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Localization.Get("talant_info_next_" + NumberTalant), ((int)Level+1) * 10);
 			break;
 			case 18:
-				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Language.FindVocabulary("talant_info_" + NumberTalant), (int)Level * 5);
-				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Language.FindVocabulary("talant_info_next_" + NumberTalant), ((int)Level+1) * 5);
+				Game_Control.GC.Text_Info_SelectedTalant.text = string.Format(Localization.Get("talant_info_" + NumberTalant), (int)Level * 5);
+				Game_Control.GC.Text_Info_Next_Level.text = string.Format(Localization.Get("talant_info_next_" + NumberTalant), ((int)Level+1) * 5);
 			break;
 		}
 		// At the cap this replaces the next-level text set above, which is why it runs after the
 		// switch.
-		if (MaxLevel != 0 && Level >= MaxLevel)	Game_Control.GC.Text_Info_Next_Level.text = Language.FindVocabulary("talant_max");
+		if (MaxLevel != 0 && Level >= MaxLevel)	Game_Control.GC.Text_Info_Next_Level.text = Localization.Get("talant_max");
 	}
 }

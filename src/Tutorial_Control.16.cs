@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 
@@ -28,11 +27,11 @@ public partial class Tutorial_Control : MonoBehaviour
                          
                         NGUITools.SetActive(Tutorial_Click_Button, true);
                         NGUITools.SetActive(Icon_Frank, true);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_1_1", true);
+                        Text_Frank_speak.text = Localization.Get("tutorial_1_1", true);
         
                         // ata is set to 0.5 after each spoken line and to 100 while an Invoke or
                         // coroutine drives the next step. Where ata is read is not shown here.
-                        ata = 0.5f;
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -42,9 +41,9 @@ public partial class Tutorial_Control : MonoBehaviour
                     case 1:
                         NGUITools.SetActive(Icon_Frank, false);
                         NGUITools.SetActive(Icon_Blacksmith, true);
-                        Text_Blacksmith_speak.text = langEng.GetText("tutorial_1_2", true);
+                        Text_Blacksmith_speak.text = Localization.Get("tutorial_1_2", true);
 
-                        ata = 0.5f;
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -53,7 +52,7 @@ public partial class Tutorial_Control : MonoBehaviour
                         // The forge coroutine is expected to call Tutorial_Step again to reach
                         // case 3. The value of 100 in ata covers that wait.
                         StartCoroutine(Tutorial_Upgrade_Forge());
-                        ata = 100;
+                        StepTimer = 100;
                         CurrentStep++;
                         break;
 
@@ -71,10 +70,10 @@ public partial class Tutorial_Control : MonoBehaviour
                     case 4:
                         Destroy(Craft_Tut_go);
                         NGUITools.SetActive(Icon_Blacksmith, true);
-                        Text_Blacksmith_speak.text = langEng.GetText("tutorial_1_3", true);
+                        Text_Blacksmith_speak.text = Localization.Get("tutorial_1_3", true);
 
   
-                        ata = 0.5f;
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -82,48 +81,48 @@ public partial class Tutorial_Control : MonoBehaviour
                         NGUITools.SetActive(Icon_Frank, true);
                         NGUITools.SetActive(Icon_Blacksmith, false);
             
-                        Text_Frank_speak.text = langEng.GetText("tutorial_1_4", true);
+                        Text_Frank_speak.text = Localization.Get("tutorial_1_4", true);
                 
-                        ata = 0.5f;
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
                     case 6:
-                        Text_Frank_speak.text = langEng.GetText("tutorial_1_5", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_1_5", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
                     case 7:
                         NGUITools.SetActive(Icon_Frank, false);
                         NGUITools.SetActive(Icon_Blacksmith, true);
-                        Text_Blacksmith_speak.text = langEng.GetText("tutorial_1_6", true);
+                        Text_Blacksmith_speak.text = Localization.Get("tutorial_1_6", true);
 
-                        ata = 0.5f;
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
                     case 8:
                         NGUITools.SetActive(Icon_Frank, true);
                         NGUITools.SetActive(Icon_Blacksmith, false);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_1_7", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_1_7", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
                     case 9:
                         NGUITools.SetActive(Icon_Frank, false);
                         NGUITools.SetActive(Icon_Player, true);
-                        Text_Player_speak.text = langEng.GetText("tutorial_1_8", true);
-                        ata = 0.5f;
+                        Text_Player_speak.text = Localization.Get("tutorial_1_8", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
                     case 10:
                         NGUITools.SetActive(Icon_Frank, true);
                         NGUITools.SetActive(Icon_Player, false);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_1_9", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_1_9", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -165,9 +164,9 @@ public partial class Tutorial_Control : MonoBehaviour
                         NGUITools.SetActive(Icon_Frank, true);
                         // The localized tutorial_2_1 line takes the saved player name as its {0}
                         // argument.
-                        Text_Frank_speak.text = string.Format(langEng.GetText("tutorial_2_1", true), ObscuredPrefs.GetString("PlayerName"));
+                        Text_Frank_speak.text = string.Format(Localization.Get("tutorial_2_1", true), ObscuredPrefs.GetString("PlayerName"));
 
-                        ata = 0.5f;
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -177,9 +176,9 @@ public partial class Tutorial_Control : MonoBehaviour
                     case 1:
                         NGUITools.SetActive(Icon_Frank, false);
                         NGUITools.SetActive(Icon_Blacksmith, true);
-                        Text_Blacksmith_speak.text = langEng.GetText("tutorial_2_2", true);
+                        Text_Blacksmith_speak.text = Localization.Get("tutorial_2_2", true);
 
-                        ata = 0.5f;
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -192,20 +191,20 @@ public partial class Tutorial_Control : MonoBehaviour
                         // WorriedFrank is invoked after 2 seconds, and ata is set to the same 2
                         // seconds so the next beat waits for it.
                         Invoke("WorriedFrank", 2.0f);
-                        ata = 2.0f;
+                        StepTimer = 2.0f;
                         CurrentStep++;
                         break;
 
                     case 3:
                         NGUITools.SetActive(Icon_Frank, true);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_2_3", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_2_3", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
                     case 4:
                         // atb is cleared here, just before the enemy spawns.
-                        atb = false;
+                        Fade_Music = false;
                         Music.mus.GetComponent<AudioSource>().volume = 0.75f;
                         NGUITools.SetActive(Icon_Frank, false);
                         // The enemy must exist before case 5 runs, because Control_Click.animEnemy
@@ -214,7 +213,7 @@ public partial class Tutorial_Control : MonoBehaviour
                         // Cases 4 and 5 each chain the next step through Invoke, giving the timed
                         // sequence spawn, attack, then Blacksmith line.
                         Invoke("Tutorial_Step", 1.5f);
-                        ata = 100;
+                        StepTimer = 100;
                         CurrentStep++;
                         break;
 
@@ -222,22 +221,22 @@ public partial class Tutorial_Control : MonoBehaviour
                         Control_Click.animEnemy.Play("Enemy_Attack");
                         Control_Click.CurrentEnemy.GetComponent<AudioSource>().Play();
                         Invoke("Tutorial_Step", 1.5f);
-                        ata = 100;
+                        StepTimer = 100;
                         CurrentStep++;
                         break;
 
                     case 6:
                         NGUITools.SetActive(Icon_Blacksmith, true);
-                        Text_Blacksmith_speak.text = langEng.GetText("tutorial_2_4", true);
-                        ata = 0.5f;
+                        Text_Blacksmith_speak.text = Localization.Get("tutorial_2_4", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
                     case 7:
                         NGUITools.SetActive(Icon_Blacksmith, false);
                         NGUITools.SetActive(Icon_Frank, true);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_2_5", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_2_5", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -245,8 +244,8 @@ public partial class Tutorial_Control : MonoBehaviour
                     /// Frank
                     /// </summary>
                     case 8:
-                        Text_Frank_speak.text = string.Format(langEng.GetText("tutorial_2_6", true), ObscuredPrefs.GetString("PlayerName"));
-                        ata = 0.5f;
+                        Text_Frank_speak.text = string.Format(Localization.Get("tutorial_2_6", true), ObscuredPrefs.GetString("PlayerName"));
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -286,8 +285,8 @@ public partial class Tutorial_Control : MonoBehaviour
                         NGUITools.SetActive(Game_Control.GC.Forge_Part[0], true);
                         NGUITools.SetActive(Game_Control.GC.Forge_Dark_Part[0], true);
                         NGUITools.SetActive(Icon_Frank, true);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_3_1", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_3_1", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -300,7 +299,7 @@ public partial class Tutorial_Control : MonoBehaviour
                             Game_Control.Gold = 6;
                             // The gold label is formatted as bold with the [b] NGUI markup and
                             // then the Translate_BigNum text.
-                            Game_Control.GC.Text_Gold.text = "[b]" + Translate_BigNum.Convert(Game_Control.Gold);
+                            Game_Control.GC.Text_Gold.text = "[b]" + Info_out.FormatNumber(Game_Control.Gold);
                             ObscuredPrefs.SetDouble("Gold", Game_Control.Gold);
                         }
 
@@ -345,8 +344,8 @@ public partial class Tutorial_Control : MonoBehaviour
                         NGUITools.SetActive(Game_Control.GC.Forge_Part[0], true);
                         NGUITools.SetActive(Game_Control.GC.Forge_Dark_Part[0], true);
                         NGUITools.SetActive(Icon_Frank, true);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_4_1", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_4_1", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -396,8 +395,8 @@ public partial class Tutorial_Control : MonoBehaviour
                         NGUITools.SetActive(Tutorial_Click_Button, true);
                         NGUITools.SetActive(Icon_Frank, true);
                         NGUITools.SetActive(Game_Control.GC.Button_Start_Craft, false);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_5_1", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_5_1", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -425,8 +424,8 @@ public partial class Tutorial_Control : MonoBehaviour
                         NGUITools.SetActive(Icon_Frank, true);
                         // This reuses the tutorial_5_1 line that phase 4 already showed, so a
                         // reload here still shows Frank speaking.
-                        Text_Frank_speak.text = langEng.GetText("tutorial_5_1", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_5_1", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -477,8 +476,8 @@ public partial class Tutorial_Control : MonoBehaviour
                         NGUITools.SetActive(root_tut_equip, false);
 
                         NGUITools.SetActive(Icon_Frank, true);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_6_1", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_6_1", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -487,20 +486,20 @@ public partial class Tutorial_Control : MonoBehaviour
                         GetComponent<AudioSource>().Play();
                         NGUITools.SetActive(Icon_Frank, false);
                         Invoke("WorriedFrank", 2.0f);
-                        ata = 2.0f;
+                        StepTimer = 2.0f;
                         CurrentStep++;
                         break;
 
                     case 2:
                         NGUITools.SetActive(Icon_Frank, true);
-                        Text_Frank_speak.text = langEng.GetText("tutorial_6_2", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_6_2", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
                     case 3:
-                        Text_Frank_speak.text = langEng.GetText("tutorial_6_3", true);
-                        ata = 0.5f;
+                        Text_Frank_speak.text = Localization.Get("tutorial_6_3", true);
+                        StepTimer = 0.5f;
                         CurrentStep++;
                         break;
 
@@ -528,6 +527,6 @@ public partial class Tutorial_Control : MonoBehaviour
     {
         TC = this;
         // ata begins at a large value, 191, until the first step assigns it.
-        ata = 191;
+        StepTimer = 191;
     }
 }

@@ -1,10 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 public partial class Tutorial_Control : MonoBehaviour {
-	IEnumerator Tutorial_Step()
+	IEnumerator Tutorial_Upgrade_Forge()
 	{
 		for(int p = 0; p < Craft_tut.Length; p++)
 		{

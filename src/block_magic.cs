@@ -1,7 +1,7 @@
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 
-public class Block_Magic : MonoBehaviour
+public partial class Block_Magic : MonoBehaviour
 {
 	public ObscuredInt need_lvl_for_open_slot_magic;
 	public GameObject Skill_Sprite;
@@ -22,6 +22,6 @@ public class Block_Magic : MonoBehaviour
 		Control_Click.CC.Dead_Info.Stop ();
 		// Stop before Play restarts the notice animation when tapped again mid-play.
 		Control_Click.CC.Dead_Info.Play ();
-		Control_Click.CC.Text_Dead_On_Boss.icq = string.Format (Localization.Get ("block_magic_info", true), need_lvl_for_open_slot_magic);
+		Control_Click.CC.Text_Dead_On_Boss.text = string.Format (Localization.Get ("block_magic_info", true), need_lvl_for_open_slot_magic);
 	}
 }

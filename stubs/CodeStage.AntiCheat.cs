@@ -39,6 +39,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
         public static implicit operator double(ObscuredDouble o) { return BitConverter.Int64BitsToDouble(o.hidden ^ o.key); }
         public static implicit operator ObscuredDouble(double value) { return new ObscuredDouble(value); }
+        public static implicit operator ObscuredDouble(ObscuredInt value) { return new ObscuredDouble((int)value); }
         public static ObscuredDouble operator ++(ObscuredDouble o) { return new ObscuredDouble((double)o + 1); }
         public static ObscuredDouble operator --(ObscuredDouble o) { return new ObscuredDouble((double)o - 1); }
         public override string ToString() { return ((double)this).ToString(); }

@@ -159,13 +159,19 @@ public static class Localization
 
     /// <summary>No text table is loaded: the key itself is the text.</summary>
     public static string Get(string key) { return key; }
+
+    public static string Get(string key, bool warnIfMissing) { return key; }
 }
 
 public class UIRect : MonoBehaviour
 {
     public Transform cachedTransform { get { return transform; } }
     public GameObject cachedGameObject { get { return gameObject; } }
+    public UIRect parent { get { return transform.parent == null ? null : NGUITools.FindInParents<UIRect>(transform.parent.gameObject); } }
     public virtual float alpha { get; set; } = 1f;
+    public Transform anchorTarget;
+    public void SetAnchor(Transform t) { anchorTarget = t; }
+    public void ResetAndUpdateAnchors() { }
 }
 
 public class UIWidget : UIRect
@@ -229,6 +235,26 @@ public class UIProgressBar : UIWidget
 
 public class UISlider : UIProgressBar { }
 
+public class UIToggle : MonoBehaviour
+{
+    public bool value;
+    public bool isChecked { get { return value; } set { this.value = value; } }
+}
+
+public class UIButton : MonoBehaviour
+{
+    public string normalSprite;
+    public bool isEnabled = true;
+}
+
+/// <summary>Lays its children out in a grid; nothing is drawn, so Reposition keeps them in order.</summary>
+public class UIGrid : MonoBehaviour
+{
+    public int maxPerLine;
+    public bool animateSmoothly;
+    public void Reposition() { }
+}
+
 public class UIPopupList : UIWidget
 {
     public static UIPopupList current;
@@ -268,6 +294,9 @@ public class UIDrawCall
 public class UIPanel : UIRect
 {
     public UIDrawCall.Clipping clipping = UIDrawCall.Clipping.None;
+    public Vector2 clipOffset;
+    public Vector4 baseClipRegion;
+    public Vector2 clipSoftness;
 }
 
 public class UIScrollView : MonoBehaviour
@@ -275,6 +304,7 @@ public class UIScrollView : MonoBehaviour
     public enum Movement { Horizontal, Vertical, Unrestricted }
 
     public Movement movement = Movement.Horizontal;
+    public Vector3 mMomentum;
 
     public bool canMoveHorizontally { get { return movement != Movement.Vertical; } }
 
@@ -406,6 +436,7 @@ public class UIInput : MonoBehaviour
 {
     public static UIInput current;
     public string value = "";
+    public int characterLimit;
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
     /// <summary>Submits the typed text: onSubmit runs with current set to this input.</summary>

@@ -429,6 +429,7 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero { get { return new Vector2(0, 0); } }
         public static Vector2 one { get { return new Vector2(1, 1); } }
+        public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t); }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -544,11 +545,20 @@ namespace UnityEngine
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color white { get { return new Color(1, 1, 1, 1); } }
         public static Color black { get { return new Color(0, 0, 0, 1); } }
+        public static Color green { get { return new Color(0, 1, 0, 1); } }
+        public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
+        public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
         public static bool operator ==(Color a, Color b) { return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a; }
         public static bool operator !=(Color a, Color b) { return !(a == b); }
         public override bool Equals(object o) { return o is Color c && c == this; }
         public override int GetHashCode() { return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2 ^ a.GetHashCode() >> 1; }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
+    }
+
+    public struct Color32
+    {
+        public byte r, g, b, a;
+        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
     }
 
     public struct Rect
@@ -583,11 +593,14 @@ namespace UnityEngine
         public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+        public static float Floor(float f) { return (float)Math.Floor(f); }
         public static float Min(float a, float b) { return a < b ? a : b; }
         public static int Min(int a, int b) { return a < b ? a : b; }
         public static float Max(float a, float b) { return a > b ? a : b; }
         public static int Max(int a, int b) { return a > b ? a : b; }
         public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
+        public const float Infinity = float.PositiveInfinity;
+        public static float MoveTowards(float current, float target, float maxDelta) { return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta; }
     }
 
     public static class Random
@@ -627,7 +640,7 @@ namespace UnityEngine
     {
         None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
         Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        RightParen = 41, Greater = 62, Question = 63, At = 64,
+        RightParen = 41, Greater = 62, Question = 63, At = 64, Backslash = 92,
         A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
         Delete = 127, KeypadEnter = 271, UpArrow = 273, DownArrow, RightArrow, LeftArrow,
         RightShift = 303, LeftShift = 304, Mouse0 = 323, Mouse1, Mouse2,
@@ -652,6 +665,16 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
 
         public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
+
+        // Play's `tap` is one finger too: it touches the screen while the mouse button is down.
+        public static int touchCount { get { return held.Contains(KeyCode.Mouse0) || up.Contains(KeyCode.Mouse0) ? 1 : 0; } }
+
+        public static Touch GetTouch(int index)
+        {
+            if (index >= touchCount) throw new ArgumentException("Index out of bounds.");
+            TouchPhase phase = down.Contains(KeyCode.Mouse0) ? TouchPhase.Began : up.Contains(KeyCode.Mouse0) ? TouchPhase.Ended : TouchPhase.Stationary;
+            return new Touch { position = mousePosition, phase = phase };
+        }
 
     }
 
@@ -686,10 +709,16 @@ namespace UnityEngine
         public static void LogException(Exception e) { StandIn.exceptions.Add(e); Console.WriteLine(e); }
     }
 
+    public static class Handheld
+    {
+        public static void Vibrate() { }
+    }
+
     public static class Application
     {
         public static int loadedLevel { get { return 0; } }
         public static bool quitting;
+        public static int targetFrameRate = -1;
         public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
         public static void Quit() { quitting = true; }
     }
@@ -1100,6 +1129,10 @@ namespace UnityEngine
         public int cullingMask = -1;
         public float orthographicSize = 1f;
 
+        public static Camera main { get { return FindObjectOfType<Camera>(); } }
+
+        public Ray ScreenPointToRay(Vector3 position) { return new Ray(position, new Vector3(0, 0, 1)); }
+
         /// <summary>Pixels from the screen's bottom-left corner; z is the distance in front of the camera.</summary>
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
@@ -1108,4 +1141,99 @@ namespace UnityEngine
             return new Vector3(Screen.width * 0.5f + v.x * k, Screen.height * 0.5f + v.y * k, v.z);
         }
     }
+}
+
+namespace UnityEngine
+{
+    public class BoxCollider : Collider { }
+
+    /// <summary>Keeps the clip that plays; a clip plays until Stop, nothing moves.</summary>
+    public class Animation : Behaviour
+    {
+        public string playing;
+        public bool isPlaying { get { return playing != null; } }
+        public bool Play() { playing = name; return true; }
+        public bool Play(string clip) { playing = clip; return true; }
+        public void Stop() { playing = null; }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        internal string state;
+        public bool IsName(string name) { return state == name; }
+    }
+
+    /// <summary>Keeps the parameters the code sets and the state it plays; nothing moves.</summary>
+    public class Animator : Behaviour
+    {
+        public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { state = playing }; }
+        public string playing;
+        public void Play(string stateName) { playing = stateName; }
+    }
+
+    public class ParticleSystem : Component
+    {
+        public struct MainModule { public int maxParticles; }
+        public MainModule main;
+        public bool isPlaying;
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    public class AudioClip : Object { }
+
+    /// <summary>Keeps what plays; nothing is heard.</summary>
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f, pitch = 1f, time;
+        public bool isPlaying;
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    public class Texture : Object { }
+
+    public class Material : Object
+    {
+        public Texture mainTexture;
+        public readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
+        public void SetColor(string name, Color value) { colors[name] = value; }
+    }
+
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider;
+        public Vector3 point;
+        public Transform transform { get { return collider == null ? null : collider.transform; } }
+    }
+
+    /// <summary>A ray hits the collider of the object that Play's `tap` points at.</summary>
+    public static class Physics
+    {
+        public static bool Raycast(Ray ray, out RaycastHit hit)
+        {
+            hit = new RaycastHit();
+            Collider c = StandIn.Pointed == null ? null : StandIn.Pointed.GetComponent<Collider>();
+            if (c == null || !c.enabled || !StandIn.Pointed.activeInHierarchy) return false;
+            hit.collider = c;
+            hit.point = c.transform.position;
+            return true;
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray, out hit); }
+    }
+
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public struct Touch { public Vector2 position; public TouchPhase phase; }
 }

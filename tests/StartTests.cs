@@ -6,39 +6,9 @@ using Play;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 /// <summary>The scripts that need no game controller, each job driven through Play's commands.</summary>
-public class StartTests : IDisposable
+public class StartTests : PlayTest
 {
-    readonly string data = Path.Combine(Path.GetTempPath(), "play-test-" + Guid.NewGuid().ToString("N"));
-    Player player;
-
-    public StartTests()
-    {
-        Environment.SetEnvironmentVariable("PLAY_DATA", data);
-        player = Start();
-    }
-
-    public void Dispose() { if (Directory.Exists(data)) Directory.Delete(data, true); }
-
-    Player Start()
-    {
-        Player p = new Player();
-        Assert.Equal("", p.Start());
-        Assert.Equal("", p.Run("frames 1"));
-        return p;
-    }
-
-    string Run(string line) { return player.Run(line).Trim(); }
-
-    string Show(string path)
-    {
-        string line = Run("show " + path);
-        Assert.StartsWith(path + " = ", line);
-        return line.Substring(path.Length + 3);
-    }
-
     [Fact]
     public void PlayerIdIsMadeOnceAndKept()
     {

@@ -1,0 +1,8 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+
+public partial class CheckAchievement : MonoBehaviour
+{
+	ObscuredBool nu;
+	float nt;
+}

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using Play;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A new game in a folder of its own (PLAY_DATA), started as Play starts it and driven by its commands.</summary>
+public abstract class PlayTest : IDisposable
+{
+    protected readonly string data = Path.Combine(Path.GetTempPath(), "play-test-" + Guid.NewGuid().ToString("N"));
+    protected Player player;
+
+    protected PlayTest()
+    {
+        Environment.SetEnvironmentVariable("PLAY_DATA", data);
+        player = Start();
+    }
+
+    public void Dispose() { if (Directory.Exists(data)) Directory.Delete(data, true); }
+
+    protected Player Start()
+    {
+        Player p = new Player();
+        Assert.Equal("", p.Start());
+        Assert.Equal("", p.Run("frames 1"));
+        return p;
+    }
+
+    protected string Run(string line) { return player.Run(line).Trim(); }
+
+    protected string Show(string path)
+    {
+        string line = Run("show " + path);
+        Assert.StartsWith(path + " = ", line);
+        return line.Substring(path.Length + 3);
+    }
+}
