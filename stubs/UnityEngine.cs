@@ -1237,3 +1237,8 @@ namespace UnityEngine
 
     public struct Touch { public Vector2 position; public TouchPhase phase; }
 }
+
+namespace UnityEngine.UI
+{
+    // Unity's UI kit: a built file names its namespace and uses none of its types.
+}
