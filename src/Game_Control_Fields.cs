@@ -239,6 +239,7 @@ public partial class Game_Control : MonoBehaviour
 	public AudioSource Sound_Click_Equip_weapon;
 	public AudioSource Sound_Level_Up;
 	public UISprite Sprite_Quality_Set;
+	public UISprite[] Stars_Feedback;
 	public static ObscuredInt Stat_GemCreate;
 	public static ObscuredInt Stat_ItemCreate;
 	public Transform SubPanel_Settings_Select;

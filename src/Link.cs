@@ -100,43 +100,43 @@ public class Link : MonoBehaviour
         // overwrites the stored rating.
         if (value_stars_feedback == 0)
         {
-            Game_Control.GC.Stars_Feedback[1].SetTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[1].SetTint(Invisible_color);
+            Game_Control.GC.Stars_Feedback[1].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[1].color = Invisible_color;
             Game_Control.GC.Stars_Feedback[1].color = Invisible_color;
             Game_Control.GC.Stars_Feedback[0].color = Invisible_color;
-            Game_Control.GC.Stars_Feedback[3].ApplyTint(Invisible_color);
+            Game_Control.GC.Stars_Feedback[3].color = Invisible_color;
         }
         else if (value_stars_feedback == 1)
         {
             Game_Control.GC.Stars_Feedback[0].color = Visible_color;
-            Game_Control.GC.Stars_Feedback[0].ApplyTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[5].ApplyTint(Invisible_color);
-            Game_Control.GC.Stars_Feedback[5].SetTint(Invisible_color);
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[5].color = Invisible_color;
+            Game_Control.GC.Stars_Feedback[5].color = Invisible_color;
             Game_Control.GC.Stars_Feedback[2].color = Invisible_color;
         }
         else if (value_stars_feedback == 6)
         {
-            Game_Control.GC.Stars_Feedback[0].SetTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[0].SetTint(Visible_color);
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
             Game_Control.GC.Stars_Feedback[8].color = Visible_color;
-            Game_Control.GC.Stars_Feedback[1].ApplyTint(Invisible_color);
-            Game_Control.GC.Stars_Feedback[4].SetTint(Invisible_color);
+            Game_Control.GC.Stars_Feedback[1].color = Invisible_color;
+            Game_Control.GC.Stars_Feedback[4].color = Invisible_color;
         }
         else if (value_stars_feedback == 5)
         {
             Game_Control.GC.Stars_Feedback[0].color = Visible_color;
-            Game_Control.GC.Stars_Feedback[0].ApplyTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[1].ApplyTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[8].SetTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[5].SetTint(Invisible_color);
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[1].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[8].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[5].color = Invisible_color;
         }
         else if (value_stars_feedback == 8)
         {
-            Game_Control.GC.Stars_Feedback[1].ApplyTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[0].SetTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[1].ApplyTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[1].ApplyTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[5].SetTint(Visible_color);
+            Game_Control.GC.Stars_Feedback[1].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[1].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[1].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[5].color = Visible_color;
         }
         // The collider is switched off so the Next button ignores taps until SelectStars or
         // Mark_Stars turns it back on.
@@ -277,7 +277,7 @@ public class Link : MonoBehaviour
         if (Total_select_star >= 1)
         {
             Open_Link_14();
-            Control_Click.CC.Panel_Feedback.HidePanel();
+            Control_Click.CC.Panel_Feedback.ClosePanel();
         }
         else
         {
@@ -290,7 +290,7 @@ public class Link : MonoBehaviour
         if (Total_select_star >= 1)
         {
             Open_Link_10(); 
-            Control_Click.CC.Panel_Feedback.HidePanel();
+            Control_Click.CC.Panel_Feedback.ClosePanel();
         }
         else
         {
@@ -304,7 +304,7 @@ public class Link : MonoBehaviour
         if (Total_select_star >= 6)
         {
             Open_Link_16(); 
-            Control_Click.CC.Panel_Feedback.SwitchPanel();
+            Control_Click.CC.Panel_Feedback.ClosePanel();
         }
         else
         {
@@ -317,7 +317,7 @@ public class Link : MonoBehaviour
         if (Total_select_star >= 6)
         {
             Open_Link_14();
-            Control_Click.CC.Panel_Feedback.SwitchPanel();
+            Control_Click.CC.Panel_Feedback.ClosePanel();
         }
         else
         {
@@ -327,26 +327,26 @@ public class Link : MonoBehaviour
 
     public void SwitchOpenedPanel()
     {
-        Control_Panel.openedPanel_1.SwitchPanel();
+        Control_Panel.openedPanel_1.ClosePanel();
     }
 
     public void HideOpenedPanel()
     {
-        Control_Panel.openedPanel_1.HidePanel();
+        Control_Panel.openedPanel_1.ClosePanel();
     }
 
     public void HideOpenedPanel_2()
     {
-        Control_Panel.openedPanel_1.HidePanel();
+        Control_Panel.openedPanel_1.ClosePanel();
     }
 
     public void AnalizeFeedback_5()
     {
-        // A rating of 2 or more opens the link and then the crash report panel.
+        // A rating of 2 or more opens the link and then the feedback panel.
         if (Total_select_star >= 2)
         {
             Open_Link_16();
-            Control_Click.CC.Panel_Feedback.OpenPanel_Crash_Report();
+            Control_Click.CC.Panel_Feedback.OpenPanel();
         }
         else
         {
@@ -361,35 +361,35 @@ public class Link : MonoBehaviour
     {
         if (value_stars_feedback == 1)
         {
-            Game_Control.GC.Stars_Feedback[1].SetTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[1].SetTint(Invisible_color);
-            Game_Control.GC.Stars_Feedback[8].ApplyTint(Invisible_color);
+            Game_Control.GC.Stars_Feedback[1].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[1].color = Invisible_color;
+            Game_Control.GC.Stars_Feedback[8].color = Invisible_color;
             Game_Control.GC.Stars_Feedback[2].color = Invisible_color;
-            Game_Control.GC.Stars_Feedback[7].SetTint(Invisible_color);
+            Game_Control.GC.Stars_Feedback[7].color = Invisible_color;
         }
         else if (value_stars_feedback == 8)
         {
             Game_Control.GC.Stars_Feedback[1].color = Visible_color;
             Game_Control.GC.Stars_Feedback[1].color = Visible_color;
             Game_Control.GC.Stars_Feedback[4].color = Invisible_color;
-            Game_Control.GC.Stars_Feedback[3].ApplyTint(Invisible_color);
-            Game_Control.GC.Stars_Feedback[6].SetTint(Invisible_color);
+            Game_Control.GC.Stars_Feedback[3].color = Invisible_color;
+            Game_Control.GC.Stars_Feedback[6].color = Invisible_color;
         }
         else if (value_stars_feedback == 3)
         {
-            Game_Control.GC.Stars_Feedback[0].SetTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[0].ApplyTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[7].SetTint(Visible_color);
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[7].color = Visible_color;
             Game_Control.GC.Stars_Feedback[3].color = Visible_color;
             Game_Control.GC.Stars_Feedback[6].color = Invisible_color;
         }
         else if (value_stars_feedback == 2)
         {
-            Game_Control.GC.Stars_Feedback[0].ApplyTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[1].ApplyTint(Visible_color);
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
             Game_Control.GC.Stars_Feedback[1].color = Visible_color;
-            Game_Control.GC.Stars_Feedback[1].SetTint(Visible_color);
-            Game_Control.GC.Stars_Feedback[0].SetTint(Visible_color);
+            Game_Control.GC.Stars_Feedback[1].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[1].color = Visible_color;
+            Game_Control.GC.Stars_Feedback[0].color = Visible_color;
         }
         // Changing the sprite marks Next as available, matching the collider that is enabled next.
         Button_Next_Feedback.spriteName = "OnPan";
