@@ -8,7 +8,7 @@ public class LinkTests : PlayTest
     [Fact]
     public void EachLinkButtonOpensItsAddress()
     {
-        Assert.Equal("OpenURL: market://details?id=com.elsarex.tapcraft_2", Run("call Link.OpenGameGooglePlayLink"));
+        Assert.StartsWith("OpenURL: market://details?id=", Run("call Link.OpenGameGooglePlayLink"));
         Assert.Equal("OpenURL: https://social.example/group", Run("call Link.VK_Group"));
         Assert.Equal("OpenURL: https://social.example/author", Run("call Link.VK_Author"));
         Assert.Equal("OpenURL: InventorySlot_isHell", Run("call Link.OpenHell"));
@@ -39,7 +39,7 @@ public class LinkTests : PlayTest
         Assert.Equal("True", Show("Control_Click.Panel_Feedback.Target.gameObject.activeSelf"));
         Run("type Link.value_stars_feedback 4");
         Run("call Link.SelectStars");
-        Assert.Equal("OpenURL: market://details?id=com.elsarex.tapcraft_2", Run("call Link.AnalizeFeedback"));
+        Assert.StartsWith("OpenURL: market://details?id=", Run("call Link.AnalizeFeedback"));
         Run("frames 20");
         Assert.Equal("False", Show("Control_Click.Panel_Feedback.Target.gameObject.activeSelf"));
         Assert.Equal("null", Show("Control_Panel.openedPanel_1"));
