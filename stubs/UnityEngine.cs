@@ -714,11 +714,16 @@ namespace UnityEngine
         public static void Vibrate() { }
     }
 
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11 }
+
     public static class Application
     {
         public static int loadedLevel { get { return 0; } }
         public static bool quitting;
         public static int targetFrameRate = -1;
+        /// <summary>The build is the game's Android one (UNITY_ANDROID).</summary>
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+        public static string identifier = "";
         public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
         public static void Quit() { quitting = true; }
     }
