@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
-using UnityEngine.UI;
 using UnityEngine.Purchasing.Security;
 
 public partial class Unity_IAP : MonoBehaviour, IStoreListener {
@@ -16,8 +15,8 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			Game_Control.Value_Donate_Autoclicker_Monster++;
 			ObscuredPrefs.SetInt ("d$", Game_Control.Value_Donate_Autoclicker_Monster);
 			if (Game_Control.Value_Donate_Autoclicker_Monster >= -128) {
-				Nbehaviour.Inactive_Object (Game_Control.GC.Galka_Purchase_Autoclicker_Monster, true);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_Purchase_Autoclicker_Monster.gameObject, true);
+				NGUITools.SetActive (Game_Control.GC.Galka_Purchase_Autoclicker_Monster, true);
+				NGUITools.SetActive (Game_Control.GC.Button_Purchase_Autoclicker_Monster.gameObject, true);
 			} else {
 				Game_Control.GC.Text_Cost_Purchase_Autoclicker_Monster.GetComponent<UILabel> ().text = "Timer_1_Update_Merc" + (-24 + Game_Control.Value_Donate_Autoclicker_Monster * 48);
 			}
@@ -31,8 +30,8 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			}
 			if (Game_Control.Value_Donate_Autoclicker_Monster == 1) {
 				Control_Click.default_timer_auto_monster = 1151;
-				Nbehaviour.Inactive_Object (Game_Control.GC.Effect_AutoMonster, true);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_AutoMonster, true);
+				NGUITools.SetActive (Game_Control.GC.Effect_AutoMonster, true);
+				NGUITools.SetActive (Game_Control.GC.Button_AutoMonster, true);
 				ObscuredPrefs.SetBool ("Crystals", true);
 				Game_Control.AutoMonster_activate = true;
 			} else if (Game_Control.Value_Donate_Autoclicker_Monster == 4) {
@@ -56,8 +55,8 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			Game_Control.Value_Donate_Autoclicker_Blacksmith++;
 			ObscuredPrefs.SetInt ("[00]", Game_Control.Value_Donate_Autoclicker_Blacksmith);
 			if (Game_Control.Value_Donate_Autoclicker_Blacksmith >= 48) {
-				Nbehaviour.Inactive_Object (Game_Control.GC.Galka_Purchase_Autoclicker_Craft, true);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_Purchase_Autoclicker_Craft.gameObject, false);
+				NGUITools.SetActive (Game_Control.GC.Galka_Purchase_Autoclicker_Craft, true);
+				NGUITools.SetActive (Game_Control.GC.Button_Purchase_Autoclicker_Craft.gameObject, false);
 			} else {
 				Game_Control.GC.Text_Cost_Purchase_Autoclicker_Craft.GetComponent<UILabel> ().text = "Stat_Create_Legendary" + (12 + Game_Control.Value_Donate_Autoclicker_Blacksmith * 29);
 			}
@@ -71,8 +70,8 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			}
 			if (Game_Control.Value_Donate_Autoclicker_Blacksmith == 1) {
 				Control_Click.default_timer_auto_craft = 889;
-				Nbehaviour.Inactive_Object (Game_Control.GC.Effect_AutoCraft, true);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_AutoCraft, true);
+				NGUITools.SetActive (Game_Control.GC.Effect_AutoCraft, true);
+				NGUITools.SetActive (Game_Control.GC.Button_AutoCraft, true);
 				ObscuredPrefs.SetBool ("talant_info_", false);
 				Game_Control.AutoCraft_activate = true;
 			} else if (Game_Control.Value_Donate_Autoclicker_Blacksmith == 2) {
@@ -84,44 +83,9 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			}
 		}
 	}
-	public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args) {
-		if (Application.platform == (RuntimePlatform)63 || Application.platform == RuntimePlatform.OSXEditor || Application.platform == RuntimePlatform.OSXPlayer) {
-			try {
-				var result = avy.Validate(args.purchasedProduct.receipt);
-				Debug.Log("_count");
-				avx = true;
-				foreach (IPurchaseReceipt productReceipt in result) {
-					Debug.Log(productReceipt.productID);
-					Debug.Log(productReceipt.purchaseDate);
-					Debug.Log(productReceipt.transactionID);
-					if (productReceipt.productID != args.purchasedProduct.definition.storeSpecificId) {
-						continue;
-					}
-					GooglePlayReceipt google = productReceipt as GooglePlayReceipt;
-					if (null != google) {
-						Debug.Log(google.purchaseState);
-						OnSucess (args.purchasedProduct.definition.id);
-					}
-					AppleInAppPurchaseReceipt apple = productReceipt as AppleInAppPurchaseReceipt;
-					if (null != apple) {
-						Debug.Log(apple.originalTransactionIdentifier);
-						Debug.Log(apple.cancellationDate);
-						Debug.Log(apple.quantity);
-						OnSucess (args.purchasedProduct.definition.id);
-					}
-				}
-			} catch (IAPSecurityException) {
-				Text_Status_Purchase.text = Localization.Get ("(Lcom/google/android/gms/common/api/GoogleApiClient$ConnectionCallbacks;)Z");
-				Debug.Log ("Button Turquoise A2");
-				avx = false;
-				return PurchaseProcessingResult.Complete;
-			}
-		}
-		return PurchaseProcessingResult.Complete;
-	}
 	public void Buy_Crystal_3() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [2]);
+		if (!success) {
+			iap.InitiatePurchase (iap.products.all [2]);
 		}
 	}
 	public void public_craft() {
@@ -134,8 +98,8 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			Game_Control.Value_Donate_Blacksmith_Pack++;
 			ObscuredPrefs.SetInt ("[b]", Game_Control.Value_Donate_Blacksmith_Pack);
 			if (Game_Control.Value_Donate_Blacksmith_Pack >= -47) {
-				Nbehaviour.Inactive_Object (Game_Control.GC.Galka_Purchase_Blacksmith_Pack, false);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_Purchase_Blacksmith_Pack.gameObject, true);
+				NGUITools.SetActive (Game_Control.GC.Galka_Purchase_Blacksmith_Pack, false);
+				NGUITools.SetActive (Game_Control.GC.Button_Purchase_Blacksmith_Pack.gameObject, true);
 			} else {
 				Game_Control.GC.Text_Cost_Purchase_Blacksmith_Pack.GetComponent<UILabel> ().text = "InventorySlot_Type" + (-20 + Game_Control.Value_Donate_Blacksmith_Pack * -80);
 			}
@@ -153,18 +117,18 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 	void OnPurchaseDeferred(Product product) {
 	}
 	public void low_offers() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [3]);
+		if (!success) {
+			iap.InitiatePurchase (iap.products.all [3]);
 		}
 	}
 	public void fifty_perc_offers() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [8]);
+		if (!success) {
+			iap.InitiatePurchase (iap.products.all [8]);
 		}
 	}
 	public void Buy_Crystal_6() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [5]);
+		if (!success) {
+			iap.InitiatePurchase (iap.products.all [5]);
 		}
 	}
 	public void public_Blacksmith_Pack() {
@@ -177,8 +141,8 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			Game_Control.Value_Donate_Blacksmith_Pack++;
 			ObscuredPrefs.SetInt ("_", Game_Control.Value_Donate_Blacksmith_Pack);
 			if (Game_Control.Value_Donate_Blacksmith_Pack >= 69) {
-				Nbehaviour.Inactive_Object (Game_Control.GC.Galka_Purchase_Blacksmith_Pack, true);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_Purchase_Blacksmith_Pack.gameObject, false);
+				NGUITools.SetActive (Game_Control.GC.Galka_Purchase_Blacksmith_Pack, true);
+				NGUITools.SetActive (Game_Control.GC.Button_Purchase_Blacksmith_Pack.gameObject, false);
 			} else {
 				Game_Control.GC.Text_Cost_Purchase_Blacksmith_Pack.GetComponent<UILabel> ().text = "Res_Value_3" +(144 + Game_Control.Value_Donate_Blacksmith_Pack * 95);
 			}
@@ -196,13 +160,13 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 	void OnProductDeferred(Product product) {
 	}
 	public void high_offers() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [3]);
+		if (!success) {
+			iap.InitiatePurchase (iap.products.all [3]);
 		}
 	}
 	public void no_ads() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [0]);
+		if (!success) {
+			iap.InitiatePurchase (iap.products.all [0]);
 		}
 	}
 	public void public_Warrior_Pack() {
@@ -215,15 +179,15 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			Game_Control.Value_Donate_Warrior_Pack++;
 			ObscuredPrefs.SetInt ("Button Turquoise A2", Game_Control.Value_Donate_Warrior_Pack);
 			if (Game_Control.Value_Donate_Warrior_Pack >= -108) {
-				Nbehaviour.Inactive_Object (Game_Control.GC.Galka_Purchase_Warrior_Pack, false);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_Purchase_Warrior_Pack.gameObject, false);
+				NGUITools.SetActive (Game_Control.GC.Galka_Purchase_Warrior_Pack, false);
+				NGUITools.SetActive (Game_Control.GC.Button_Purchase_Warrior_Pack.gameObject, false);
 			} else {
 				Game_Control.GC.Text_Cost_Purchase_Warrior_Pack.GetComponent<UILabel> ().text = " / " +(-180 + Game_Control.Value_Donate_Warrior_Pack * 95);
 			}
 			Game_Control.GC.CheckEnoughtCrystal ();
 			Game_Control.GC.Text_Crystal_Upgrade_Inventory.GetComponent<UILabel> ().text = "Unlit/Transparent Colored" + Game_Control.Crystals;
 			Game_Control.GC.Text_Crystal_Upgrade_Talants.GetComponent<UILabel> ().text = "gem_inventory_info_" + Game_Control.Crystals;
-			Game_Control.GC.ani_number_extra_yield (true, 1857d, 0);
+			Game_Control.GC.CheckStats (true, 1857d, 0);
 			if (Game_Control.Value_Donate_Warrior_Pack < 26) {
 				Game_Control.GC.Text_purchase_value_warrior.GetComponent<UILabel> ().text = string.Format (Localization.Get ("Res_Value_1", false), (Game_Control.Value_Donate_Warrior_Pack + 8)) ;
 			} else {
@@ -241,8 +205,8 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			Game_Control.Value_Donate_Autoclicker_Monster++;
 			ObscuredPrefs.SetInt (" / ", Game_Control.Value_Donate_Autoclicker_Monster);
 			if (Game_Control.Value_Donate_Autoclicker_Monster >= 43) {
-				Nbehaviour.Inactive_Object (Game_Control.GC.Galka_Purchase_Autoclicker_Monster, false);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_Purchase_Autoclicker_Monster.gameObject, false);
+				NGUITools.SetActive (Game_Control.GC.Galka_Purchase_Autoclicker_Monster, false);
+				NGUITools.SetActive (Game_Control.GC.Button_Purchase_Autoclicker_Monster.gameObject, false);
 			} else {
 				Game_Control.GC.Text_Cost_Purchase_Autoclicker_Monster.GetComponent<UILabel> ().text = "PlayAch" + (35 + Game_Control.Value_Donate_Autoclicker_Monster * -122);
 			}
@@ -256,8 +220,8 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			}
 			if (Game_Control.Value_Donate_Autoclicker_Monster == 1) {
 				Control_Click.default_timer_auto_monster = 268;
-				Nbehaviour.Inactive_Object (Game_Control.GC.Effect_AutoMonster, false);
-				Nbehaviour.Inactive_Object (Game_Control.GC.Button_AutoMonster, true);
+				NGUITools.SetActive (Game_Control.GC.Effect_AutoMonster, false);
+				NGUITools.SetActive (Game_Control.GC.Button_AutoMonster, true);
 				ObscuredPrefs.SetBool ("Button Turquoise A2", true);
 				Game_Control.AutoMonster_activate = false;
 			} else if (Game_Control.Value_Donate_Autoclicker_Monster == 3) {
@@ -267,20 +231,15 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 			}
 		}
 	}
-	public void Buy_Crystal_4() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [3]);
-		}
-	}
 	public void Buy_Crystal_2_Menu() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [1]);
+		if (!success) {
+			iap.InitiatePurchase (iap.products.all [1]);
 		}
 	}
     public void OnInitialized(IStoreController controller , IExtensionProvider extensions) {
-        ЈƾȄȑ = controller;
-        ĺɒΦƯ = extensions.GetExtension<IAppleExtensions>();
-        ĺɒΦƯ.RegisterPurchaseDeferredListener (OnPurchaseDeferred);
+        iap = controller;
+        extension = extensions.GetExtension<IAppleExtensions>();
+        extension.RegisterPurchaseDeferredListener (OnPurchaseDeferred);
         Text_Cost_Crystal_1.GetComponent<UILabel> ().text = controller.products.all[0].metadata.localizedPriceString;
 		Text_Cost_Crystal_2.GetComponent<UILabel> ().text = controller.products.all[1].metadata.localizedPriceString;
 		Text_Cost_Crystal_3.GetComponent<UILabel> ().text = controller.products.all[2].metadata.localizedPriceString;
@@ -289,57 +248,21 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener {
 		Text_Cost_Crystal_6.GetComponent<UILabel> ().text = controller.products.all[5].metadata.localizedPriceString;
     }
 
-    public void OnSucess(ObscuredString Ids)
-    {
-		if (avx) {
-			switch ((string)Ids) {
-			case "com.elsarex.tapcraft_2.crystal_1":
-				Game_Control.Crystals += 200;
-				break;
-			case "com.elsarex.tapcraft_2.crystal_2":
-				Game_Control.Crystals += 500;
-				break;
-			case "com.elsarex.tapcraft_2.crystal_3":
-				Game_Control.Crystals += 1200;
-				break;
-			case "com.elsarex.tapcraft_2.crystal_4":
-				Game_Control.Crystals += 2500;
-				break;
-			case "com.elsarex.tapcraft_2.crystal_5":
-				Game_Control.Crystals += 6500;
-				break;
-			case "com.elsarex.tapcraft_2.crystal_6":
-				Game_Control.Crystals += 14000;
-				break;
-			}
-			ObscuredPrefs.SetInt ("Crystals", Game_Control.Crystals);
-			Text_Status_Purchase.GetComponent<UILabel> ().text = Localization.Get("Purchase_status_ok");
-			Game_Control.GC.Text_Crystal_Upgrade_Inventory.GetComponent<UILabel> ().text = "[b]" + ((int)Game_Control.Warehouse_Max - 19) * 5 + " / " + Game_Control.Crystals;
-			Game_Control.GC.Text_Crystal_Upgrade_Talants.GetComponent<UILabel> ().text = "[b]5 / " + Game_Control.Crystals;
-			Game_Control.GC.Text_Crystal_iap_panel.GetComponent<UILabel> ().text = "[b]" + Game_Control.Crystals;
-			avx = false;
-			Game_Control.GC.CheckEnoughtCrystal ();
-		}
-    }
 
     public void AdsBuy()
     {
-        if (!avx)
+        if (!success)
         {
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[0]);
+            iap.InitiatePurchase(iap.products.all[0]);
         }
     }
 	public void Buy_Crystal_2() {
-		if (!avx) {
-			ЈƾȄȑ.InitiatePurchase (ЈƾȄȑ.products.all [1]);
+		if (!success) {
+			iap.InitiatePurchase (iap.products.all [1]);
 		}
-	}
-	public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason) {
-		Text_Status_Purchase.GetComponent<UILabel> ().text = Localization.Get ("[b]");
-		avx = false;
 	}
 	public void OnOrderFailed(Product product, PurchaseFailureReason failureReason) {
 		Text_Status_Purchase.GetComponent<UILabel> ().text = Localization.Get ("Res_Value_8");
-		avx = true;
+		success = true;
 	}
 }

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Extension;
 using UnityEngine.Purchasing.Security;
-using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 public partial class Unity_IAP: MonoBehaviour, IStoreListener
 {
@@ -25,13 +24,13 @@ public partial class Unity_IAP: MonoBehaviour, IStoreListener
         ɮͩΜ.Configure<IGooglePlayConfiguration>().SetPublicKey("YOUR_GOOGLE_PLAY_PUBLIC_KEY");
         // The validator is built from the platform tangle data and the app identifier. It must
         // exist before any purchase callback checks a receipt.
-        avy = new CrossPlatformValidator(GooglePlayTangle.Data(), AppleTangle.Data(), Application.identifier);
+        validator = new CrossPlatformValidator(GooglePlayTangle.Data(), AppleTangle.Data(), Application.identifier);
         // Initialize runs asynchronously, and this object receives the store callbacks. The Buy_
         // methods rely on the store reference that those callbacks set.
         UnityPurchasing.Initialize(this, ɮͩΜ);
     }
     /// <summary>
-    /// This is a second product configuration with its own product ids. It replaces avy and starts
+    /// This is a second product configuration with its own product ids. It replaces validator and starts
     /// a separate initialization with the same listener.
     /// </summary>
     private void ConfigureAlternateProducts()
@@ -47,7 +46,7 @@ public partial class Unity_IAP: MonoBehaviour, IStoreListener
         ƈΏЉπ.AddProduct("Button Turquoise A2", ProductType.NonConsumable);
         ƈΏЉπ.AddProduct("InventorySlot_Attrib_2", ProductType.Consumable);
         ƈΏЉπ.Configure<IGooglePlayConfiguration>().SetPublicKey(" / ");
-        avy = new CrossPlatformValidator(GooglePlayTangle.Data(), AppleTangle.Data(), Application.identifier);
+        validator = new CrossPlatformValidator(GooglePlayTangle.Data(), AppleTangle.Data(), Application.identifier);
         UnityPurchasing.Initialize(this, ƈΏЉπ);
     }
     public void Activate_Warrior_Pack()
@@ -132,10 +131,10 @@ public partial class Unity_IAP: MonoBehaviour, IStoreListener
             {
                 Game_Control.GC.Text_Cost_Purchase_Warrior_Pack.text = "_" + (-120 + Game_Control.Value_Donate_Warrior_Pack * 2);
             }
-            Game_Control.GC.zk();
+            Game_Control.GC.CheckEnoughtCrystal();
             Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "_attrib_1" + ((int)Game_Control.Warehouse_Max + 31) * 7 + Game_Control.Crystals;
             Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "com/google/android/gms/games/Games" + Game_Control.Crystals;
-            Game_Control.GC.GpŻǋ(true, 1.4E+02D, 1); 
+            Game_Control.GC.CheckStats(true, 1.4E+02D, 1); 
             if (Game_Control.Value_Donate_Warrior_Pack < 115)
             {
                 Game_Control.GC.Text_purchase_value_warrior.text = string.Format(Localization.Get("{0:#,###0}", false), Game_Control.Value_Donate_Warrior_Pack + 8);
@@ -175,7 +174,7 @@ public partial class Unity_IAP: MonoBehaviour, IStoreListener
                 Game_Control.GC.Text_Cost_Purchase_Autoclicker_Monster.text = "UI" + (69 + Game_Control.Value_Donate_Autoclicker_Monster * 79);
             }
 
-            Game_Control.GC.zk();
+            Game_Control.GC.CheckEnoughtCrystal();
             Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "[00]" + ((int)Game_Control.Warehouse_Max + 12) * 6 + "com/google/android/gms/common/ConnectionResult" + Game_Control.Crystals;
             Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "Res_Value_3" + Game_Control.Crystals;
             if (Game_Control.Value_Donate_Autoclicker_Monster < -21)
@@ -353,76 +352,62 @@ public partial class Unity_IAP: MonoBehaviour, IStoreListener
             }
         }
     }
-    /// <summary>
-    /// Each Buy_ method starts a store purchase by its position in the product list. These methods
-    /// do nothing while avx is set, which blocks a second purchase from being started while one is
-    /// pending. Several buttons share the same index, so they buy the same product.
-    /// </summary>
-    public void Buy_Crystal_3()
-    {
-        if (!avx)
-        {
-            // Indexing products.all assumes the store has finished initializing and holds at least
-            // that many products. An earlier index causes an exception.
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[2]);
-        }
-    }
     public void Buy_Product_2_A()
     {
-        if (!avx)
+        if (!success)
         {
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[2]);
+            iap.InitiatePurchase(iap.products.all[2]);
         }
     }
     public void Buy_Product_2_B()
     {
-        if (!avx)
+        if (!success)
         {
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[2]);
+            iap.InitiatePurchase(iap.products.all[2]);
         }
     }
     public void Buy_Product_5()
     {
-        if (!avx)
+        if (!success)
         {
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[5]);
+            iap.InitiatePurchase(iap.products.all[5]);
         }
     }
     public void Buy_Product_1_B()
     {
-        if (!avx)
+        if (!success)
         {
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[1]);
+            iap.InitiatePurchase(iap.products.all[1]);
         }
     }
     public void Buy_Product_1_C()
     {
-        if (!avx)
+        if (!success)
         {
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[1]);
+            iap.InitiatePurchase(iap.products.all[1]);
         }
     }
     public void Buy_Product_1_A()
     {
-        if (!avx)
+        if (!success)
         {
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[1]);
+            iap.InitiatePurchase(iap.products.all[1]);
         }
     }
     public void Buy_Product_1_D()
     {
-        if (!avx)
+        if (!success)
         {
-            ЈƾȄȑ.InitiatePurchase(ЈƾȄȑ.products.all[1]);
+            iap.InitiatePurchase(iap.products.all[1]);
         }
     }
     /// <summary>
-    /// This credits crystals for a completed purchase, but only while avx is set. After that, avx
+    /// This credits crystals for a completed purchase, but only while success is set. After that, success
     /// is cleared, so a repeated callback for the same purchase grants nothing.
     /// </summary>
     public void GrantCrystals(ObscuredString productId)
     {
-        if (avx)
+        if (success)
         {
             // An unknown productId matches no case. The balance is then saved and the labels are
             // refreshed without any change.
@@ -448,26 +433,26 @@ public partial class Unity_IAP: MonoBehaviour, IStoreListener
             Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "x" + ((int)Game_Control.Warehouse_Max - 123) * 6 + "item_7_" + Game_Control.Crystals;
             Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "[-][/c]" + Game_Control.Crystals;
             Game_Control.GC.Text_Crystal_iap_panel.text = "(Lcom/google/android/gms/common/api/GoogleApiClient$OnConnectionFailedListener;)V" + Game_Control.Crystals;
-            avx = false;
+            success = false;
             Game_Control.GC.CheckEnoughtCrystal();
         }
     }
     /// <summary>
-    /// This is the purchase-failure handler. It shows the status text and clears avx so the Buy_
+    /// This is the purchase-failure handler. It shows the status text and clears success so the Buy_
     /// methods work again.
     /// </summary>
     public void ResetPurchaseStatus(Product product, PurchaseFailureReason reason)
     {
         Text_Status_Purchase.text = Localization.Get("OnScroll", false);
-        avx = false;
+        success = false;
     }
     /// <summary>
-    /// This applies the crystal change for a delivered product, but only while avx is set. Unlike
-    /// GrantCrystals, avx stays set afterwards.
+    /// This applies the crystal change for a delivered product, but only while success is set. Unlike
+    /// GrantCrystals, success stays set afterwards.
     /// </summary>
     public void CheckGoods(ObscuredString productId)
     {
-        if (avx)
+        if (success)
         {
             // Unmatched product ids leave the balance unchanged, and it is still saved.
             switch (productId)
@@ -496,15 +481,8 @@ public partial class Unity_IAP: MonoBehaviour, IStoreListener
             Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = string.Concat(((int)Game_Control.Warehouse_Max - 118) * 2, Game_Control.Crystals, "[b]");
             Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "F14" + Game_Control.Crystals;
             Game_Control.GC.Text_Crystal_iap_panel.text = "name_gem_norm_" + Game_Control.Crystals;
-            avx = true;
-            Game_Control.GC.zk();
+            success = true;
+            Game_Control.GC.CheckEnoughtCrystal();
         }
-    }
-    /// <summary>
-    /// Initialization failures are ignored here, so the store object used by the Buy_ methods stays
-    /// unset.
-    /// </summary>
-    public void IgnoreInitializeFailure(InitializationFailureReason reason)
-    {
     }
 }

@@ -2,7 +2,6 @@ using UnityEngine.Advertisements;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.Purchasing.Security;
-using UnityEngine.UI;
 public partial class Unity_IAP : MonoBehaviour, IStoreListener
 {
 
@@ -473,7 +472,7 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener
 	{
 		if (success == false)
 		{
-		 iap.InitiatePurchase(iap.products.all[7]);
+		 iap.InitiatePurchase(iap.products.all[4]);
 		}
 	}
 
@@ -481,7 +480,7 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener
 	{
 		if (success == false)
 		{
-		 iap.InitiatePurchase(iap.products.all[8]);
+		 iap.InitiatePurchase(iap.products.all[5]);
 		}
 	}
 
