@@ -65,8 +65,8 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
 
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "Button Turquoise A2" || Button_ShowVideo_Crystal.spriteName == "Button Turquoise A2") {
@@ -75,8 +75,8 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
 
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			}
 		}
@@ -87,12 +87,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 0.01f;
+				Panel_Ads.GetComponent<UISprite>().alpha = 0.01f;
 			}
 			else if(f_Button_2){
 				Talant_Crystals();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 0.01f;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 0.01f;
 			}
 		}
 		
@@ -115,14 +115,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("FreePointSkill", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, true);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("text_upgrade_with_talants", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, false); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("text_upgrade_with_talants", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, false); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "Button Turquoise A2_black";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "Button Turquoise A2_black";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = false;
 	}
 
@@ -158,12 +158,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 189;
+				Panel_Ads.GetComponent<UISprite>().alpha = 189;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_12();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 186;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 186;
 			}
 		}
 		
@@ -216,12 +216,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_7();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1824;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1824;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_13();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 472;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 472;
 			}
 		}
 		
@@ -234,14 +234,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("[b]", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("[b]", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("[b]", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "Merc_";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "Merc_";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = false;
 	}
 
@@ -279,14 +279,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("Points_skill_", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("[b]", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("[b]", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "InventorySlot_isHell";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "InventorySlot_isHell";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = true;
 	}
 
@@ -309,16 +309,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "needlvl_for_talant";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "%" || Button_ShowVideo_Crystal.spriteName == "name_gem_") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "()Z";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			}
 		}
@@ -335,16 +335,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "Button Turquoise A2_black";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == " / " || Button_ShowVideo_Crystal.spriteName == "[b]") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = ":";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			}
 		}
@@ -355,14 +355,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("t$", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, true);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("[b]", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, false);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("[b]", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, false);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "00";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "00";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = true;
 	}
 
@@ -373,16 +373,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "Button Turquoise A2_black";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "com/google/android/gms/games/stats/PlayerStats" || Button_ShowVideo_Crystal.spriteName == "Button Turquoise A2") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "_ClipRange2";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			}
 		}
@@ -393,12 +393,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_8();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 751;
+				Panel_Ads.GetComponent<UISprite>().alpha = 751;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_1();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 899;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 899;
 			}
 		}
 		
@@ -444,12 +444,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_16();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1714;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1714;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_13();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 557;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 557;
 			}
 		}
 		
@@ -464,16 +464,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = " +";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == " / " || Button_ShowVideo_Crystal.spriteName == "750000000000000000000000000000000000000000000000000000000000000") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "Crit increases the chance of landing a critical strike";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			}
 		}
@@ -501,7 +501,7 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "" + ((Game_Control.Warehouse_Max + 21) * 6) + "Purchase_text_value_auto_craft" + Game_Control.Crystals + "InventorySlot_Quality";
 		Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "com/google/android/gms/games/Games" + Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_iap_panel.text = "Purchase_text_value_auto_craft" + Game_Control.Crystals;
-		Game_Control.GC.zk ();
+		Game_Control.GC.CheckEnoughtCrystal ();
 	}
 
 	public void ShowVideo_6() {
@@ -562,12 +562,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_8();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1096;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1096;
 			}
 			else if(f_Button_2){
 				Talant_Crystals();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 549;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 549;
 			}
 		}
 		
@@ -580,14 +580,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("player_level", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Button Turquoise A2", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Button Turquoise A2", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "{0:#,###0}";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "{0:#,###0}";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = false;
 	}
 
@@ -596,14 +596,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("type_attrib_8_attrib_1", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("reward", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, false);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("reward", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, false);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "UpdateAnchors";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "UpdateAnchors";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = true;
 	}
 
@@ -612,12 +612,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_18();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1789;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1789;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_1();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 183;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 183;
 			}
 		}
 		
@@ -630,14 +630,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("Button Turquoise A2_black", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, true);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("2600000000000000000000", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, false);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("2600000000000000000000", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, false);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "[b]";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "[b]";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = false;
 	}
 
@@ -646,14 +646,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("Stat_Use_Skill_4", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, true);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Curr_Exp_Craft_0", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Curr_Exp_Craft_0", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "[b]";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "[b]";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = false;
 	}
 
@@ -662,14 +662,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("InventorySlot_ItemID", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Gold", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Gold", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "item_1_";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "item_1_";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = false;
 	}
 
@@ -722,12 +722,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_17();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1851;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1851;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_8();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 1013;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 1013;
 			}
 		}
 		
@@ -770,14 +770,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("Crystals", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Hover: ", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Hover: ", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = " / 10";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = " / 10";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = false;
 	}
 
@@ -788,16 +788,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "()Lcom/google/android/gms/games/stats/PlayerStats;";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "Button Turquoise A2_black" || Button_ShowVideo_Crystal.spriteName == "\r\n") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "Stat_Create_Heroic";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			}
 		}
@@ -823,14 +823,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("s#", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Stat_Create_ShinPad", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Stat_Create_ShinPad", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "an_OpenPanel";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "an_OpenPanel";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = true;
 	}
 
@@ -839,14 +839,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("time_upgrade_hour", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, true);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Music", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Music", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = ")";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = ")";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = false;
 	}
 
@@ -861,7 +861,7 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "" + ((Game_Control.Warehouse_Max-77) * 2) + "\n" + Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "com.elsarex.tapcraft_2.crystal_1" + Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_iap_panel.text = "Res_Value_5" + Game_Control.Crystals;
-		Game_Control.GC.zk ();
+		Game_Control.GC.CheckEnoughtCrystal ();
 	}
 
 	void ShowResultCallback_9 (ShowResult result){
@@ -887,16 +887,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "Lcom/google/android/gms/games/snapshot/Snapshots;";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "InventorySlot_ItemID" || Button_ShowVideo_Crystal.spriteName == "[b]") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "Enemy_Attack";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			}
 		}
@@ -936,16 +936,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "sort_might";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "OnSelectionChange" || Button_ShowVideo_Crystal.spriteName == "[b]") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "gem_";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			}
 		}
@@ -962,16 +962,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "name_";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "res_9" || Button_ShowVideo_Crystal.spriteName == "Curr_Exp_Craft_5") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "Stat_Razobrano";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			}
 		}
@@ -982,12 +982,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1524;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1524;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_9();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 377;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 377;
 			}
 		}
 
@@ -1028,12 +1028,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_14();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1111;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1111;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_12();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 263;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 263;
 			}
 		}
 		
@@ -1046,14 +1046,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("English", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, true);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("K5", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("K5", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "Res_Value_5";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "Res_Value_5";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = false;
 	}
 
@@ -1095,12 +1095,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_1();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 209;
+				Panel_Ads.GetComponent<UISprite>().alpha = 209;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_12();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 490;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 490;
 			}
 		}
 		
@@ -1142,7 +1142,7 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "" + ((Game_Control.Warehouse_Max-48) * 0) + "Stat_Use_Skill_4" + Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "Stat_Total_Belt" + Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_iap_panel.text = "howmanyopened" + Game_Control.Crystals;
-		Game_Control.GC.zk ();
+		Game_Control.GC.CheckEnoughtCrystal ();
 	}
 
 	void InitializeAds_9 () {
@@ -1154,14 +1154,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("name_", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("()I", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("()I", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "Purchase_status_ok";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "Purchase_status_ok";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = true;
 	}
 
@@ -1176,7 +1176,7 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = string.Concat (parts);
 		Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "Curr_Exp_Craft_5" + Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_iap_panel.text = " [FF6666FF][b] (-" + Game_Control.Crystals;
-		Game_Control.GC.zk ();
+		Game_Control.GC.CheckEnoughtCrystal ();
 	}
 
 	void RefreshButtons_9 () {
@@ -1186,16 +1186,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "InventorySlot_type_attrib_3";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "getContext" || Button_ShowVideo_Crystal.spriteName == "[b]+") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "Hidden/";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			}
 		}
@@ -1206,12 +1206,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_11();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 915;
+				Panel_Ads.GetComponent<UISprite>().alpha = 915;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_7();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 1823;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 1823;
 			}
 		}
 		
@@ -1228,14 +1228,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("Stat_Total_Armor", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text (")", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, false); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get (")", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, false); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "Selection: ";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "Selection: ";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = true;
 	}
 
@@ -1244,14 +1244,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("getPlayerStats", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, true);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Purchase_status_ok", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, false);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Purchase_status_ok", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, false);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "Coin_gold";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "Coin_gold";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = true;
 	}
 
@@ -1262,16 +1262,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "info_point_bonus_craft";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "0" || Button_ShowVideo_Crystal.spriteName == "EXTRA_PLAYER_IDS") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "10900000000000000000000000000";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			}
 		}
@@ -1290,14 +1290,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("Res_Value_1", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("InventorySlot_Type", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("InventorySlot_Type", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "item_";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "item_";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = true;
 	}
 
@@ -1325,12 +1325,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_18();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1507;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1507;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_7();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 10;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 10;
 			}
 		}
 		
@@ -1343,12 +1343,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_6();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1552;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1552;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_8();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 147;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 147;
 			}
 		}
 		
@@ -1371,16 +1371,16 @@ public class VideoPlay : MonoBehaviour {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "InventorySlot_Attrib_1";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = false;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = false;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, false);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, false);
+					NGUITools.SetActive (Button_Free_Point, false);
+					NGUITools.SetActive (Button_Free_Crystals, false);
 				}
 			} else {
 				if (Button_ShowVideo.spriteName == "[b]" || Button_ShowVideo_Crystal.spriteName == "gift_code") {
 					Button_ShowVideo.spriteName = Button_ShowVideo_Crystal.spriteName = "talant_info_";
 					Button_ShowVideo.GetComponent<BoxCollider> ().enabled = true;
 					Button_ShowVideo_Crystal.GetComponent<BoxCollider> ().enabled = true;
-					GC.Bh_MT.Bh_Set (Button_Free_Point, true);
-					GC.Bh_MT.Bh_Set (Button_Free_Crystals, true);
+					NGUITools.SetActive (Button_Free_Point, true);
+					NGUITools.SetActive (Button_Free_Crystals, true);
 				}
 			}
 		}
@@ -1398,7 +1398,7 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = string.Concat (parts);
 		Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "bonus_" + Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_iap_panel.text = "\" because it doesn't specify an item slot" + Game_Control.Crystals;
-		Game_Control.GC.zk ();
+		Game_Control.GC.CheckEnoughtCrystal ();
 	}
 
 	public void ShowVideo_18() {
@@ -1421,14 +1421,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("][u]", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Stat_Gem_bonus_craft", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, false); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Stat_Gem_bonus_craft", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, false); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "{0:#,###0}";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "{0:#,###0}";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = false;
 	}
 
@@ -1452,14 +1452,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("text_upgrade_with_talants", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, true);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, true);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("Stat_Razobrano", true), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, true);
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("Stat_Razobrano", true), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, true);
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text = Game_Control.GC.Text_Info_SelectedTalant.text = Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "[b]";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "[b]";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider>().enabled = true;
 	}
 
@@ -1499,14 +1499,14 @@ public class VideoPlay : MonoBehaviour {
 		Game_Control.FreePointSkill += 1;
 		ObscuredPrefs.SetInt ("registerConnectionCallbacks", Game_Control.FreePointSkill);
 		if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Unused_Talants, false);
-			GC.Bh_MT.Bh_Set (Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Unused_Talants, false);
+			NGUITools.SetActive (Game_Control.GC.Znak_Upgrade_Merc, false);
 		}
-		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (DataInfo.value_text ("talant_info_next_", false), Game_Control.FreePointSkill);
-		GC.Bh_MT.Bh_Set (Game_Control.GC.Select_Skill_Talants.gameObject, false); 
+		Game_Control.GC.Text_Upgrade_Talant.text = string.Format (Localization.Get ("talant_info_next_", false), Game_Control.FreePointSkill);
+		NGUITools.SetActive (Game_Control.GC.Select_Skill_Talants.gameObject, false); 
 		Game_Control.GC.Select_Skill_Talants.transform.parent = gameObject.transform.parent;
 		Game_Control.GC.Text_Name_SelectedTalant.text  =  Game_Control.GC.Text_Info_SelectedTalant.text =  Game_Control.GC.Text_Info_Next_Level.text = string.Empty;
-		Game_Control.GC.Button_Upgrade_Talant.spriteName = "API";
+		Game_Control.GC.Button_Upgrade_Talant.normalSprite = "API";
 		Game_Control.GC.Button_Upgrade_Talant.GetComponent<BoxCollider> ().enabled = false;
 	}
 
@@ -1515,12 +1515,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_1();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 1065;
+				Panel_Ads.GetComponent<UISprite>().alpha = 1065;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_9();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 1623;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 1623;
 			}
 		}
 
@@ -1537,12 +1537,12 @@ public class VideoPlay : MonoBehaviour {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_12();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads.GetComponent<UISprite>().bottomAnchor = 704;
+				Panel_Ads.GetComponent<UISprite>().alpha = 704;
 			}
 			else if(f_Button_2){
 				Talant_Crystals_14();
 				Panel_Ads_Crystal.transform.localPosition = Control_Panel.position_window_close;
-				Panel_Ads_Crystal.GetComponent<UISprite>().bottomAnchor = 1710;
+				Panel_Ads_Crystal.GetComponent<UISprite>().alpha = 1710;
 			}
 		}
 		
