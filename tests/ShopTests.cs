@@ -1,0 +1,87 @@
+using Xunit;
+
+/// <summary>The shop (Unity_IAP) over the store stand-in, and the rewarded videos (VideoPlay) over the ads stand-in.</summary>
+public class ShopTests : PlayTest
+{
+    const string Product = "com.elsarex.tapcraft_2.crystal_";
+
+    [Fact]
+    public void StoreStartsWithTheGamesProducts()
+    {
+        for (int i = 0; i < 6; i++) Assert.Equal(Product + (i + 1), Show("Unity_IAP.iap.products.all." + i + ".definition.id"));
+        Assert.Equal("$0.01", Show("Unity_IAP.Text_Cost_Crystal_1"));
+        Assert.Equal("$0.01", Show("Unity_IAP.Text_Cost_Crystal_6"));
+    }
+
+    [Fact]
+    public void EachBuyButtonStartsItsPurchaseAndAnUnpaidOneGrantsNothing()
+    {
+        string[] buttons = { "Buy_Crystal_1", "Buy_Crystal_2", "Buy_Crystal_3", "Buy_Crystal_4", "BuyCrystal_5", "Buy_Crystal_6" };
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            Assert.Equal("InitiatePurchase " + Product + (i + 1) + ": unpaid", Run("call Unity_IAP." + buttons[i]));
+            Assert.Equal("%", Show("Unity_IAP.Text_Status_Purchase"));
+        }
+        Assert.Equal("0", Show("Game_Control.Crystals"));
+    }
+
+    [Fact]
+    public void APaidPurchaseWhoseReceiptIsRefusedGrantsNothing()
+    {
+        Run("call UnityPurchasing.PayNext");
+        Assert.Contains("InitiatePurchase " + Product + "1: paid", Run("call Unity_IAP.Buy_Crystal_1"));
+        Assert.Equal("Purchase_status_fail", Show("Unity_IAP.Text_Status_Purchase"));
+        Assert.Equal("0", Show("Game_Control.Crystals"));
+        Assert.Equal("InitiatePurchase " + Product + "2: unpaid", Run("call Unity_IAP.Buy_Crystal_2"));
+    }
+
+    [Fact]
+    public void CrystalsBuyAPackAndAnAutoClickerWhileTheyLast()
+    {
+        Run("type Game_Control.Crystals 250");
+        Run("call Unity_IAP.Activate_Blacksmith_Pack");
+        Assert.Equal("50", Show("Game_Control.Crystals"));
+        Assert.Equal("1", Show("Game_Control.Value_Donate_Blacksmith_Pack"));
+        Assert.Equal("[b]300", Show("Game_Control.Text_Cost_Purchase_Blacksmith_Pack"));
+        Run("call Unity_IAP.Activate_Warrior_Pack");
+        Assert.Equal("50", Show("Game_Control.Crystals"));
+        Assert.Equal("0", Show("Game_Control.Value_Donate_Warrior_Pack"));
+        Run("call Unity_IAP.Activate_Autoclicker_AutoCraft");
+        Assert.Equal("True", Show("Game_Control.AutoCraft_activate"));
+        Assert.Equal("1", Show("Game_Control.Value_Donate_Autoclicker_Blacksmith"));
+    }
+
+    [Fact]
+    public void VideoButtonsShowWhenAnAdIsReady()
+    {
+        Run("type VideoPlay.Button_ShowVideo.spriteName Button Turquoise A2_black");
+        Run("call NGUITools.SetActive VideoPlay.Button_Free_Crystals false");
+        Run("frames 1");
+        Assert.Equal("Button Turquoise A2", Show("VideoPlay.Button_ShowVideo"));
+        Assert.Equal("Button Turquoise A2", Show("VideoPlay.Button_ShowVideo_Crystal"));
+        Assert.Equal("Button_Free_Crystals active", Show("VideoPlay.Button_Free_Crystals"));
+    }
+
+    [Fact]
+    public void AnAdWatchedToTheEndPaysATalentPointOrACrystal()
+    {
+        Run("call VideoPlay.ShowVideo");
+        Assert.Equal("1", Show("Game_Control.FreePointSkill"));
+        Run("call VideoPlay.ShowVideo_Crystal");
+        Assert.Equal("1", Show("Game_Control.Crystals"));
+        Assert.Equal("[b]1", Show("Game_Control.Text_Crystal_iap_panel"));
+    }
+
+    [Fact]
+    public void ASkippedOrFailedAdPaysNothing()
+    {
+        Run("call Advertisement.EndNextAs Skipped");
+        Run("call VideoPlay.ShowVideo_Crystal");
+        Run("call Advertisement.EndNextAs Failed");
+        Run("call VideoPlay.ShowVideo");
+        Assert.Equal("0", Show("Game_Control.Crystals"));
+        Assert.Equal("0", Show("Game_Control.FreePointSkill"));
+        Run("call VideoPlay.ShowVideo");
+        Assert.Equal("1", Show("Game_Control.FreePointSkill"));
+    }
+}
