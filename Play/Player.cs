@@ -314,7 +314,7 @@ namespace Play
         void Frame()
         {
             StandIn.Frame();
-            if (Application.quitting) { Console.WriteLine("Application.Quit"); Quit = true; }
+            if (Application.quitting) { Console.WriteLine("Application.Quit"); StandIn.Broadcast("OnApplicationQuit"); PlayerPrefs.Save(); Quit = true; }
         }
 
         static string Capture(Action action)
