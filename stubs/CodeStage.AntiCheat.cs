@@ -13,7 +13,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static long Next() { lock (rng) return rng.NextInt64(1, long.MaxValue); }
     }
 
-    public struct ObscuredInt
+    public struct ObscuredInt : IFormattable
     {
         long key, hidden;
 
@@ -27,9 +27,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static ObscuredInt operator --(ObscuredInt o) { return new ObscuredInt((int)o - 1); }
         public override string ToString() { return ((int)this).ToString(); }
         public string ToString(string format) { return ((int)this).ToString(format); }
+        public string ToString(string format, IFormatProvider provider) { return ((int)this).ToString(format, provider); }
     }
 
-    public struct ObscuredDouble
+    public struct ObscuredDouble : IFormattable
     {
         long key, hidden;
 
@@ -44,6 +45,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static ObscuredDouble operator --(ObscuredDouble o) { return new ObscuredDouble((double)o - 1); }
         public override string ToString() { return ((double)this).ToString(); }
         public string ToString(string format) { return ((double)this).ToString(format); }
+        public string ToString(string format, IFormatProvider provider) { return ((double)this).ToString(format, provider); }
     }
 
     public struct ObscuredFloat
