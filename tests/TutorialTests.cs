@@ -36,9 +36,22 @@ public class TutorialTests : PlayTest
     }
 
     [Fact]
-    public void SavedStepResumesAndTheLastStepShowsTheMainInterface()
+    public void SavedStepResumesACraftMovesItOnAndTheLastStepShowsTheMainInterface()
     {
         Run("quit");
+        ObscuredPrefs.SetInt("Tutorial_Step", 2);
+        PlayerPrefs.Save();
+        player = Start();
+        Run("frames 100");
+        Assert.Equal("tutorial_3_1", Show("Tutorial_Control.Text_Frank_speak"));
+        Tap(1);
+        Run("type Craft_Control.CurrentRank_ItemCraft 1");
+        Run("tap Craft_Control");
+        Run("call Craft_Control.BeginCraft");
+        Assert.Equal("3", Show("Game_Control.Tutorial_Step"));
+        Assert.Equal("tutorial_4_1", Show("Tutorial_Control.Text_Frank_speak"));
+        Run("quit");
+
         ObscuredPrefs.SetInt("Tutorial_Step", 6);
         PlayerPrefs.Save();
         player = Start();
