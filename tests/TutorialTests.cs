@@ -24,12 +24,15 @@ public class TutorialTests : PlayTest
         Tap(8);
         Assert.Equal("12", Show("Tutorial_Control.CurrentStep"));
         Assert.Equal("Tutorial_Click_Button inactive", Show("Tutorial_Control.Tutorial_Click_Button"));
+        Assert.Equal("Target active", Show("Control_Panel#Tutorial_Control.Target.gameObject"));
 
         Run("type Game_Control.Text_Input_Name Hero");
         Run("call Game_Control.SelectName");
         Assert.Equal("[b]Hero", Show("Game_Control.Text_Name_Player"));
         Assert.Equal("1", Show("Game_Control.Tutorial_Step"));
         Assert.Equal("tutorial_2_1", Show("Tutorial_Control.Text_Frank_speak"));
+        Run("frames 20");
+        Assert.Equal("Target inactive", Show("Control_Panel#Tutorial_Control.Target.gameObject"));
         Assert.Equal("saved, bye", Run("quit"));
         Assert.Equal(1, ObscuredPrefs.GetInt("Tutorial_Step"));
         Assert.Equal("Hero", ObscuredPrefs.GetString("PlayerName"));
