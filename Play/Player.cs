@@ -199,6 +199,8 @@ namespace Play
                     case OperandType.InlineMethod: operand = Try(() => m.Module.ResolveMethod(token, typeArgs, methodArgs)); pos += 4; break;
                     default: pos += 4; break;
                 }
+                // A coroutine keeps its loop counter in a field of its state machine (<i>5__2): it counts as a local.
+                if (operand is FieldInfo hoisted && hoisted.Name.Contains(">5__") && hoisted.FieldType == typeof(int)) operand = Tuple.Create(m, -1 - (hoisted.MetadataToken & 0xFFFFFF));
                 if (op.Value >= OpCodes.Ldc_I4_0.Value && op.Value <= OpCodes.Ldc_I4_8.Value) operand = op.Value - OpCodes.Ldc_I4_0.Value;
                 if (op.Value >= OpCodes.Ldloc_0.Value && op.Value <= OpCodes.Ldloc_3.Value || op == OpCodes.Ldloc_S)
                     operand = Tuple.Create(m, op == OpCodes.Ldloc_S ? (int)il[pos - 1] : op.Value - OpCodes.Ldloc_0.Value);
