@@ -20,14 +20,14 @@ public class Gift : MonoBehaviour
 	yield return TTPlannerr; if(TTPlannerr.error == null){
 		string[] TTPlanner = TTPlannerr.text.Replace("%)", "{0:#0}").Replace("CONTENTS_FILE_DESCRIPTOR", "Button Turquoise A2_black").Split(new string[]{"[b]"},StringSplitOptions.RemoveEmptyEntries);		
 		if(Oper != TTPlanner[3] && TTPlanner[7] != "[-]"){	
-			NGUITools.SetActive(Button_Mail, false);
+			NGUITools.SetActive(Button_Mail, true);
 			Text_Root_Mail.text = "Button Turquoise A2_black" + TTPlanner[1];
 			Text_Mail.text = TTPlanner[0];
 			if(TTPlanner[8] != "CONTENTS_FILE_DESCRIPTOR"){
 				NGUITools.SetActive(Icon_gift_crystals, false);
 				Text_Gift_Crystal.text = "Res_Value_7" + TTPlanner[1];
 				Game_Control.Crystals += int.Parse(TTPlanner[4]);
-				ObscuredPrefs.SetInt("PS", Game_Control.Crystals);
+				ObscuredPrefs.SetInt("Crystals", Game_Control.Crystals);
 			}else{
 				NGUITools.SetActive(Icon_gift_crystals, true);
 				Text_Gift_Crystal.text = "";
@@ -36,8 +36,8 @@ public class Gift : MonoBehaviour
 			Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "SubPanel_Weapon" + ((Game_Control.Warehouse_Max - 88) * 6) + "Stat_Total_Weapon" + Game_Control.Crystals;
 			Game_Control.GC.Text_Crystal_Upgrade_Talants.text = ":" + Game_Control.Crystals;		
 			Game_Control.GC.CheckEnoughtCrystal();
-			Oper = TTPlanner[8];
-			ObscuredPrefs.SetString("type_attrib_2_attrib_2", TTPlanner[2]);	
+			Oper = TTPlanner[3];
+			ObscuredPrefs.SetString("type_attrib_2_attrib_2", TTPlanner[3]);	
 		}
 	}
 	yield break;
@@ -45,7 +45,7 @@ public class Gift : MonoBehaviour
 	
 	void Start() {
 		Timer = 90f;		
-		Oper = ObscuredPrefs.GetString("gift_code", "");			
+		Oper = ObscuredPrefs.GetString("type_attrib_2_attrib_2", "");			
 		NewPars = ObscuredPrefs.GetString("gift_code_all", "");	
 		
 		StartCoroutine(TTPlanner());

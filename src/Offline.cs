@@ -127,7 +127,7 @@ public class Offline : MonoBehaviour
 				}
 				ObscuredPrefs.SetDouble("Player_MP_Current", (double)Game_Control.Player_MP_Current);
 				Control_Click.CC.Text_Percent_Player_MP.text = "[b]" + string.Format("{0:#,###0}", string.Concat(Game_Control.Player_MP_Current, " / ", Game_Control.Player_MP_Max));
-				Control_Click.CC.Player_MP_Slider.value = (float)(double)Game_Control.Player_MP_Current / (float)(double)Game_Control.Player_MP_Max;
+				Control_Click.CC.Player_MP_Slider.fillAmount = (float)(double)Game_Control.Player_MP_Current / (float)(double)Game_Control.Player_MP_Max;
 				Game_Control.GC.Text_Player_MP.text = string.Format(Localization.Get("mp_player", true), Game_Control.Player_MP_Current, Game_Control.Player_MP_Max);
 				if ((double)Control_Click.Current_progress < (double)Control_Click.Need_Craft)
 				{
@@ -214,7 +214,7 @@ public class Offline : MonoBehaviour
 				if (kills > 1d)
 				{
 					Game_Control.Gold = (double)Game_Control.Gold + Math.Ceiling(goldPerKill * kills);
-					Game_Control.GC.Text_Gold.text = "[b]" + NumberFormatter.Format((double)Game_Control.Gold);
+					Game_Control.GC.Text_Gold.text = "[b]" + Info_out.FormatNumber((double)Game_Control.Gold);
 				}
 				if ((bool)Game_Control.PlayerDead)
 				{
