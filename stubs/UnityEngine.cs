@@ -1067,7 +1067,7 @@ namespace UnityEngine
 namespace UnityEngine
 {
     // A real HTTP GET. The setting PLAY_HOSTS maps a host the code names to a local address, as
-    // "host=127.0.0.1:8000,other.host=127.0.0.1:8001".
+    // "host=127.0.0.1:8000,other.host=127.0.0.1:8001", asked over plain http.
     public class WWW
     {
         readonly System.Threading.Tasks.Task<byte[]> request;
@@ -1088,7 +1088,7 @@ namespace UnityEngine
             {
                 string[] kv = pair.Split('=');
                 if (kv.Length == 2 && kv[0].Trim() == uri.Host)
-                    return new UriBuilder(uri) { Host = kv[1].Trim().Split(':')[0], Port = kv[1].Contains(':') ? int.Parse(kv[1].Split(':')[1]) : 80 }.Uri.ToString();
+                    return new UriBuilder(uri) { Scheme = "http", Host = kv[1].Trim().Split(':')[0], Port = kv[1].Contains(':') ? int.Parse(kv[1].Split(':')[1]) : 80 }.Uri.ToString();
             }
             return url;
         }
