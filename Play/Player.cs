@@ -287,7 +287,7 @@ namespace Play
                     Command(words[0], words.Skip(1).ToArray(), line.Trim());
                 }
                 catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
-                catch (Exception e) when (e is ArgumentException || e is TargetException || e is FormatException || e is InvalidOperationException || e is OverflowException || e is InvalidCastException)
+                catch (Exception e) when (e is ArgumentException || e is TargetException || e is IndexOutOfRangeException || e is FormatException || e is InvalidOperationException || e is OverflowException || e is InvalidCastException)
                 {
                     Console.WriteLine("? " + e.Message);
                 }
