@@ -1,0 +1,165 @@
+using System;
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Growth: craft bonus upgrades, talents, skills, the magic slot block, mercenaries and the auto-clickers.</summary>
+public class GrowthTests : PlayTest
+{
+    /// <summary>A save past the tutorial, with what the test writes into it, started anew.</summary>
+    void StartSaved(Action write)
+    {
+        Run("quit");
+        ObscuredPrefs.SetInt("Tutorial_Step", 7);
+        write();
+        PlayerPrefs.Save();
+        player = Start();
+        Run("frames 60");
+    }
+
+    [Fact]
+    public void BonusUpgradeSpendsACraftPointRaisesItsBonusAndIsRefusedWithoutOne()
+    {
+        StartSaved(() => ObscuredPrefs.SetInt("Points_skill_0_0", 1));
+        Run("call Game_Control.Craft_Slot_Weapon.1.OnPress");
+        Run("call Game_Control.UpgradeBonus_1");
+        Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.1.Points_skill"));
+        Assert.Equal("1", Show("Game_Control.Craft_Slot_Weapon.1.Bonus.0"));
+        Assert.Equal("1", Show("Game_Control.Text_Bonus_info_1.alpha"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("bonus_0_0_0"));
+        Run("call Game_Control.UpgradeBonus_7");
+        Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.1.Bonus.6"));
+        Assert.Equal("Button Turquoise A2_black", Show("Game_Control.Button_Upgrade_Bonus.0"));
+    }
+
+    [Fact]
+    public void TalentSelectShowsItAndItsUpgradeTakesAPointBoughtWithCrystals()
+    {
+        StartSaved(() => { ObscuredPrefs.SetInt("Crystals", 5); ObscuredPrefs.SetInt("Player_Level", 3); });
+        Run("type Game_Control.Talants_List.1.NumberTalant 2");
+        Run("call Game_Control.Talants_List.1.Select");
+        Assert.Equal("talant_2", Show("Game_Control.Text_Name_SelectedTalant"));
+        Assert.Equal("talant_info_2", Show("Game_Control.Text_Info_SelectedTalant"));
+        Run("call Game_Control.UpgradeTalant");
+        Assert.Equal("0", Show("Game_Control.Talants_List.1.Level"));
+
+        Run("call Game_Control.BuyTalantsForCrystals");
+        Run("call Game_Control.BuyTalantsForCrystals");
+        Assert.Equal("0", Show("Game_Control.Crystals"));
+        Assert.Equal("1", Show("Game_Control.FreePointSkill"));
+        Run("call Game_Control.Talants_List.1.Select");
+        Run("call Game_Control.UpgradeTalant");
+        Assert.Equal("1", Show("Game_Control.Talants_List.1.Level"));
+        Assert.Equal("0", Show("Game_Control.FreePointSkill"));
+        Assert.Equal("1.25", Show("Control_Click.Craft_for_click"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("Talants_Level_2"));
+    }
+
+    [Fact]
+    public void SkillButtonSpendsManaAppliesTheSkillForItsTimeThenCoolsDown()
+    {
+        StartSaved(() => ObscuredPrefs.SetDouble("Player_MP_Current", 2));
+        Skill_Control.SC.Time_Active_Skill = new ObscuredFloat[9];
+        Run("type Skill_Control.Slots_Panel.4.Number_Slot 5");
+        Run("type Skill_Control.Slots_Panel.4.Mana_cost 1");
+        Run("type Skill_Control.Time_Active_Skill.4 0.5");
+        Run("type Skill_Control.Timer_Restore_Skill.4 1");
+        Run("tap Slots_Panel_4");
+        Assert.Equal("1", Show("Game_Control.Player_MP_Current"));
+        Assert.Equal("20", Show("Skill_Control.Skill_5_percent"));
+        Run("tap Slots_Panel_4");
+        Assert.Equal("1", Show("Game_Control.Player_MP_Current"));
+
+        Run("frames 40");
+        Assert.Equal("0", Show("Skill_Control.Skill_5_percent"));
+        Assert.Equal("True", Show("Skill_Control.Slots_Panel.4.Skill_active_scripts.enabled"));
+        Run("tap Slots_Panel_4");
+        Assert.Equal("1", Show("Game_Control.Player_MP_Current"));
+        Run("frames 60");
+        Assert.Equal("False", Show("Skill_Control.Slots_Panel.4.Skill_active_scripts.enabled"));
+
+        Run("type Skill_Control.Slots_Panel.4.Mana_cost 2");
+        Run("tap Slots_Panel_4");
+        Assert.Equal("1", Show("Game_Control.Player_MP_Current"));
+        Assert.Equal("0", Show("Skill_Control.Skill_5_percent"));
+    }
+
+    [Fact]
+    public void MagicSlotBlockSaysWhyWhileLockedAndOpensOnceEnoughLocationsAreDone()
+    {
+        StartSaved(() => { });
+        Run("type Game_Control.Block_Magic_slots.0.need_lvl_for_open_slot_magic 3");
+        Run("call Game_Control.Block_Magic_slots.0.gameObject.SetActive True");
+        Run("call Game_Control.Block_Magic_slots.0.Skill_Sprite.SetActive False");
+        Run("call Game_Control.Block_Magic_slots.0.CheckOpen");
+        Run("call Game_Control.Block_Magic_slots.0.Info_block_skill");
+        Assert.Equal("block_magic_info", Show("Control_Click.Text_Dead_On_Boss"));
+        Assert.Equal("Block_Magic_slots_0 active", Show("Block_Magic_slots_0"));
+
+        Run("type Game_Control.LocationComplete 3");
+        Run("call Game_Control.Block_Magic_slots.0.CheckOpen");
+        Assert.Equal("Block_Magic_slots_0 inactive", Show("Block_Magic_slots_0"));
+        Assert.Equal("Skill_Sprite active", Show("Game_Control.Block_Magic_slots.0.Skill_Sprite"));
+    }
+
+    [Fact]
+    public void MercenaryIsSelectedPagedTrainedAndAddsItsDps()
+    {
+        StartSaved(() => { ObscuredPrefs.SetDouble("Gold", 1500); ObscuredPrefs.SetInt("Crystals", 3); });
+        Run("type Game_Control.AllMercenary.0.is_open True");
+        Run("type Game_Control.AllMercenary.1.NumberUnit 1");
+        Run("call Game_Control.AllMercenary.1.Select_This_Mercenary True");
+        Assert.Equal("name_Merc_1", Show("Game_Control.Text_root_Mercenary_name"));
+        Run("call Game_Control.Mercenary_Left_Button");
+        Assert.Equal("AllMercenary_0 (Mercenary)", Show("Mercenary.Selected_Mercenary"));
+        Run("call Game_Control.Mercenary_Right_Button");
+        Assert.Equal("AllMercenary_1 (Mercenary)", Show("Mercenary.Selected_Mercenary"));
+
+        Run("call Skill_Slots#Game_Control/AllMercenary_1/Skill_ramka_dublicate.SelectMerc");
+        Run("call Mercenary_Upgrade.StartUpgradeMerc");
+        Assert.Equal("500", Show("Game_Control.Gold"));
+        Run("call Mercenary_Upgrade.StartUpgradeMerc");
+        Assert.Equal("500", Show("Game_Control.Gold"));
+        Run("frames 30");
+        Assert.True(float.Parse(Show("Mercenary_Upgrade.Timer_1")) < 600f);
+        Run("call Mercenary_Upgrade.FastUpgradeMerc");
+        Assert.Equal("2", Show("Game_Control.Crystals"));
+        Assert.Equal("2", Show("Game_Control.AllMercenary.1.Level_Unit"));
+        Assert.Equal(2, ObscuredPrefs.GetInt("Level_Unit_Merc1"));
+
+        Run("type Game_Control.AllMercenary.1.Slots_Merc_items.8.Attrib_1 10");
+        Run("type Game_Control.AllMercenary.1.Slots_Merc_items.8.Attrib_2 100");
+        Run("call Game_Control.AllMercenary.1.Check_DPS_Merc");
+        Run("call Game_Control.CheckStats False 0 0");
+        Assert.Equal(10.5, double.Parse(Show("Control_Click.DPS")), 4);
+    }
+
+    [Fact]
+    public void AutoMonsterAndAutoCraftWorkByThemselvesOnceSwitchedOn()
+    {
+        StartSaved(() =>
+        {
+            ObscuredPrefs.SetDouble("Gold", 1000);
+            ObscuredPrefs.SetInt("Value_Donate_Autoclicker_Monster", 1);
+            ObscuredPrefs.SetInt("Value_Donate_Autoclicker_Blacksmith", 1);
+        });
+        Assert.Equal("Button_AutoMonster active", Show("Game_Control.Button_AutoMonster"));
+        // The scene's effect object starts shown; the first press hides it, the second switches the clicker on.
+        Run("call Game_Control.Switch_Auto_Monster");
+        Run("call Game_Control.Switch_Auto_Monster");
+        Assert.Equal("True", Show("Game_Control.AutoMonster_activate"));
+        Run("type Game_Control.miss_Chance 100"); // every hit lands
+        Run("frames 20");
+        Assert.True(double.Parse(Show("Control_Click.CurrentEnemy.CurrentHP")) < 10);
+        Run("call Game_Control.Switch_Auto_Monster");
+
+        Run("type Game_Control.Craft_Slot_Weapon.1.CurrentRank_ItemCraft 1");
+        Run("call Game_Control.Craft_Slot_Weapon.1.OnPress");
+        Run("call Game_Control.Craft_Slot_Weapon.1.BeginCraft");
+        Assert.Equal("0", Show("Control_Click.Current_progress"));
+        Run("call Game_Control.Switch_Auto_Craft");
+        Run("call Game_Control.Switch_Auto_Craft");
+        Run("frames 30");
+        Assert.True(double.Parse(Show("Control_Click.Current_progress")) > 0);
+    }
+}
