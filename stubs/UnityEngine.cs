@@ -114,6 +114,7 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type);
             c.gameObject = this;
             components.Add(c);
+            if (c is MonoBehaviour mb) StandIn.behaviours.Add(mb);
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
                     if (need != null && GetComponent(need) == null) AddComponent(need);
@@ -796,7 +797,9 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
         public static readonly List<Exception> exceptions = new List<Exception>();
-        static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        // Every MonoBehaviour of the scene, in the order they were added: the player loop's list.
+        internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
         public static string DataFolder { get { return Environment.GetEnvironmentVariable("PLAY_DATA") ?? Directory.GetCurrentDirectory(); } }
 
@@ -813,6 +816,7 @@ namespace UnityEngine
         {
             foreach (GameObject g in objects.ToArray()) if (g.transform.parent == null) DestroyNow(g);
             objects.Clear();
+            behaviours.Clear();
             destroyQueue.Clear();
             exceptions.Clear();
             Input.down.Clear(); Input.held.Clear(); Input.up.Clear();
@@ -826,7 +830,7 @@ namespace UnityEngine
 
         internal static MethodInfo Find(Type type, string name, int args)
         {
-            string key = type.FullName + "." + name + "/" + args;
+            var key = (type, name, args);
             if (methods.TryGetValue(key, out MethodInfo found)) return found;
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
                 found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
@@ -889,11 +893,22 @@ namespace UnityEngine
             foreach (Transform child in t.children) Collect(child, includeInactive, found);
         }
 
-        static IEnumerable<MonoBehaviour> Live()
+        static IEnumerable<MonoBehaviour> Live() { return Live(b => true); }
+
+        static readonly Dictionary<Type, (bool update, bool lateUpdate, bool fixedUpdate)> loops = new Dictionary<Type, (bool, bool, bool)>();
+
+        /// <summary>Which of the player loop's messages a behaviour's class has.</summary>
+        static (bool update, bool lateUpdate, bool fixedUpdate) Loop(MonoBehaviour b)
         {
-            return objects.ToArray().Where(g => g.activeInHierarchy)
-                .SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>()
-                .Where(b => !b.destroyed && b.enabled && b.awoken);
+            Type t = b.GetType();
+            if (!loops.TryGetValue(t, out var has)) loops[t] = has = (Find(t, "Update", 0) != null, Find(t, "LateUpdate", 0) != null, Find(t, "FixedUpdate", 0) != null);
+            return has;
+        }
+
+        /// <summary>The live behaviours that pass a cheap test first (the loop asks many thousands a frame).</summary>
+        static IEnumerable<MonoBehaviour> Live(Func<MonoBehaviour, bool> first)
+        {
+            return behaviours.ToArray().Where(b => first(b) && !b.destroyed && b.enabled && b.awoken && b.gameObject.activeInHierarchy);
         }
 
         /// <summary>Advances a coroutine to its next wait, or to its end.</summary>
@@ -930,27 +945,27 @@ namespace UnityEngine
             Time.mFrame++;
             Time.mTime += Time.deltaTime;
             Time.mUnscaled += Time.unscaledDeltaTime;
-            foreach (MonoBehaviour b in Live())
+            foreach (MonoBehaviour b in Live(b => !b.started))
                 if (!b.started) { b.started = true; Call(b, "Start"); }
             while (Time.mFixed + Time.fixedDeltaTime <= Time.mTime)
             {
                 Time.mFixed += Time.fixedDeltaTime;
-                foreach (MonoBehaviour b in Live()) if (b.started) Call(b, "FixedUpdate");
+                foreach (MonoBehaviour b in Live(b => b.started && Loop(b).fixedUpdate)) Call(b, "FixedUpdate");
             }
-            foreach (MonoBehaviour b in Live()) if (b.started && b.enabled) Call(b, "Update");
-            foreach (MonoBehaviour b in objects.ToArray().Where(g => g.activeInHierarchy).SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>())
+            foreach (MonoBehaviour b in Live(b => b.started && Loop(b).update)) if (b.enabled) Call(b, "Update");
+            foreach (MonoBehaviour b in behaviours.ToArray().Where(b => b.routines.Count > 0 && b.gameObject.activeInHierarchy))
             {
                 foreach (Coroutine c in b.routines.ToArray()) if (!b.destroyed) Step(b, c);
                 b.routines.RemoveAll(c => c.done);
             }
-            foreach (MonoBehaviour b in Live())
+            foreach (MonoBehaviour b in Live(b => b.invokes.Count > 0))
                 foreach (Invocation i in b.invokes.ToArray())
                 {
                     if (i.at > Time.time || !b.invokes.Contains(i)) continue;
                     if (i.repeat > 0f) i.at += i.repeat; else b.invokes.Remove(i);
                     Call(b, i.method);
                 }
-            foreach (MonoBehaviour b in Live()) if (b.started) Call(b, "LateUpdate");
+            foreach (MonoBehaviour b in Live(b => b.started && Loop(b).lateUpdate)) Call(b, "LateUpdate");
             EndOfFrame();
             Input.up.Clear();
             foreach (KeyCode k in Input.down) Input.up.Add(k);
@@ -983,6 +998,7 @@ namespace UnityEngine
                     Call(b, "OnDestroy");
                 }
                 if (!(c is Transform) || c.gameObject.destroyed) c.gameObject.components.Remove(c);
+                if (c is MonoBehaviour mb) behaviours.Remove(mb);
             }
             obj.destroyed = true;
         }
@@ -1028,6 +1044,7 @@ namespace UnityEngine
                 n.gameObject = g;
                 if (c is Behaviour b) ((Behaviour)n).enabled = b.enabled;
                 g.components.Add(n);
+                if (n is MonoBehaviour mb) behaviours.Add(mb);
                 map[c] = n;
             }
             foreach (Transform child in st.children) Copy(child.gameObject, map).transform.SetParent(t, false);
