@@ -56,4 +56,22 @@ public class ForgeTests : PlayTest
         Assert.Equal("1000", Show("Game_Control.Gold"));
         Assert.Equal("False", Show("Game_Control.CraftInProcess"));
     }
+
+    [Fact]
+    public void ForgeUpgradeTakesItsResourcesFillsOverTapsAndCompletes()
+    {
+        Run("quit");
+        ObscuredPrefs.SetInt("Res_Value_1", 100);
+        foreach (int type in new[] { 0, 1, 2, 3, 5, 6, 7, 8, 10, 11 }) ObscuredPrefs.SetInt("Curr_Exp_Craft_" + type, 10);
+        StartPastTutorial(0);
+        Run("call Game_Control.CheckHowMuchResNeedToUpgradeForge");
+        Assert.Equal("Znak_Ready_Upgrade_Forge active", Show("Game_Control.Znak_Ready_Upgrade_Forge"));
+        Run("call Game_Control.Upgrade_Forge");
+        Assert.Equal("30", Show("Game_Control.Res_Value_1"));
+        for (int i = 0; i < 300 && Show("Game_Control.UpgradeForgeinProcess") == "True"; i++) Run("tap Craft_Click_Button");
+        Assert.Equal("2", Show("Game_Control.Level_Forge"));
+        Assert.Equal("Button_Start_Craft inactive", Show("Game_Control.Button_Start_Craft"));
+        Run("frames 60");
+        Assert.Equal("Button_Start_Craft active", Show("Game_Control.Button_Start_Craft"));
+    }
 }
