@@ -33,6 +33,7 @@ namespace Play
         readonly Dictionary<Type, HashSet<Type>> needs = new Dictionary<Type, HashSet<Type>>();
         readonly Dictionary<FieldInfo, HashSet<Type>> fieldNeeds = new Dictionary<FieldInfo, HashSet<Type>>();
         readonly HashSet<string> found = new HashSet<string>();
+        readonly Dictionary<Type, HashSet<Type>> typeNeeds = new Dictionary<Type, HashSet<Type>>();
         readonly Queue<KeyValuePair<Component, int>> toFill = new Queue<KeyValuePair<Component, int>>();
 
         public bool Quit { get; private set; }
@@ -57,6 +58,7 @@ namespace Play
                 ResetStatics();
                 Type[] types = GameTypes.ToArray();
                 foreach (Type t in types) Scan(t);
+                foreach (var held in typeNeeds) if (needs.TryGetValue(held.Key, out var own)) own.UnionWith(held.Value);
                 foreach (var use in indexedBy)
                     if (!lengthRead.Contains(use.Key) && bounds.TryGetValue(use.Value, out int bound)) indexed[use.Key] = Math.Max(indexed.TryGetValue(use.Key, out int n) ? n : 0, bound);
                 var roots = new List<GameObject>();
@@ -138,6 +140,10 @@ namespace Play
                         if (!typeof(Component).IsAssignableFrom(need) || need.IsAbstract) { }
                         else if (onSelf) own.Add(need);
                         else if (from != null) (fieldNeeds.TryGetValue(from, out var set) ? set : fieldNeeds[from] = new HashSet<Type>()).Add(need);
+                        // What the code gets from one game object of a game class (an item's sprite), every object of that class has.
+                        Type held = from == null ? null : from.FieldType.IsArray ? from.FieldType.GetElementType() : from.FieldType.IsGenericType ? from.FieldType.GetGenericArguments()[0] : from.FieldType;
+                        if (held != null && held.Assembly == Game && held.Namespace == null && typeof(MonoBehaviour).IsAssignableFrom(held) && typeof(Component).IsAssignableFrom(need) && !need.IsAbstract)
+                            (typeNeeds.TryGetValue(held, out var all) ? all : typeNeeds[held] = new HashSet<Type>()).Add(need);
                     }
                     if (op is MethodInfo find && find.DeclaringType == typeof(GameObject) && find.Name == "Find" && before is string name)
                         found.Add(name);
@@ -246,19 +252,26 @@ namespace Play
                 }
         }
 
-        /// <summary>Adds a component the code gets from an object; one of a game class gets its own inspector fields (a few levels deep).</summary>
+        /// <summary>Adds a component the code gets from an object, with those it gets from its own; one of a game class gets its own inspector fields (a few levels deep).</summary>
         void Add(GameObject go, Type type, int depth)
         {
             Component c = go.AddComponent(type);
+            if (needs.TryGetValue(type, out var mine))
+                foreach (Type need in mine) if (go.GetComponent(need) == null) Add(go, need, depth);
             if (type.Assembly == Game && type.Namespace == null && depth < 3) toFill.Enqueue(new KeyValuePair<Component, int>(c, depth));
         }
 
         static bool IsObject(Type t) { return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract; }
 
-        /// <summary>A new object for a field: a child of the owner's object, or the scene's own component of a game class.</summary>
+        /// <summary>
+        /// A new object for a field: a child of the owner's object; for a single field of a game class, the
+        /// owner's own component of it or else the scene's one; an array's or list's element gets its own.
+        /// </summary>
         object Make(Component owner, Type type, string name, FieldInfo field, int depth)
         {
-            if (scene.TryGetValue(type, out Component existing)) return existing;
+            bool element = field.FieldType.IsArray || field.FieldType.IsGenericType;
+            if (!element && type.Assembly == Game && type.Namespace == null && owner.GetComponent(type) is Component own) return own;
+            if (!element && scene.TryGetValue(type, out Component existing)) return existing;
             if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
             {
                 Object asset = (Object)Activator.CreateInstance(type);
@@ -267,7 +280,8 @@ namespace Play
             }
             GameObject go = new GameObject(name);
             go.transform.SetParent(owner.transform, false);
-            Component made = type == typeof(GameObject) ? null : type == typeof(Transform) ? go.transform : go.AddComponent(type);
+            Component made = type == typeof(GameObject) ? null : type == typeof(Transform) ? go.transform : null;
+            if (made == null && type != typeof(GameObject)) { Add(go, type, depth + 1); made = go.GetComponent(type); }
             if (fieldNeeds.TryGetValue(field, out var more))
                 foreach (Type need in more) if (go.GetComponent(need) == null) Add(go, need, depth + 1);
             return made == null ? go : made;
@@ -486,7 +500,7 @@ namespace Play
             return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>Enters text into an input field, as typing and submitting it would.</summary>
+        /// <summary>Enters text into an input field, as typing and submitting it would (or sets a plain field or a list's element).</summary>
         void TypeText(string path, string text)
         {
             int dot = path.LastIndexOf('.');
@@ -494,7 +508,8 @@ namespace Play
             string name = path.Substring(dot + 1);
             FieldInfo f = owner.GetType().GetField(name, All);
             object field = f != null ? f.GetValue(owner) : null;
-            if (field is UIInput input) { input.value = text; input.Submit(); }
+            if (owner is IList list && int.TryParse(name, out int index)) list[index] = Convert(text, list.GetType().GetElementType() ?? typeof(object));
+            else if (field is UIInput input) { input.value = text; input.Submit(); }
             else if (f != null && !IsObject(f.FieldType)) f.SetValue(owner, Convert(text, f.FieldType));
             else throw new ArgumentException(path + " is not an input field");
         }

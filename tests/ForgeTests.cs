@@ -24,6 +24,14 @@ public class ForgeTests : PlayTest
         Run("call Craft_Control.OnPress");
     }
 
+    /// <summary>Taps the forge ten times (each tap fills one), then makes the rest of the taps as Craft_Click, the method a tap reaches, without the frames between taps.</summary>
+    void TapTheForgeUntil(string full)
+    {
+        for (int i = 0; i < 10; i++) Run("tap Craft_Click_Button");
+        Assert.Equal("10", Show("Control_Click.Current_progress"));
+        while (Show("Control_Click.Current_progress") != full) Run("call Control_Click.Craft_Click False False");
+    }
+
     [Fact]
     public void CraftTakesGoldTapsFillTheForgeAndTheItemGoesToTheInventory()
     {
@@ -33,7 +41,7 @@ public class ForgeTests : PlayTest
         Run("call Craft_Control.BeginCraft");
         Assert.Equal("994", Show("Game_Control.Gold"));
         Assert.Equal("60", Show("Control_Click.Need_Craft"));
-        for (int i = 0; i < 120 && Show("Control_Click.Current_progress") != "60"; i++) Run("tap Craft_Click_Button");
+        TapTheForgeUntil("60");
         Assert.Equal("[b]60 / 60 (100%)", Show("Control_Click.Text_Craft_Progress"));
         Assert.Equal("Craft_Progress_gameobject inactive", Show("Game_Control.Craft_Progress_gameobject"));
         Assert.Equal("", Run("call Control_Click.CompleteCraft"));
@@ -68,10 +76,87 @@ public class ForgeTests : PlayTest
         Assert.Equal("Znak_Ready_Upgrade_Forge active", Show("Game_Control.Znak_Ready_Upgrade_Forge"));
         Run("call Game_Control.Upgrade_Forge");
         Assert.Equal("30", Show("Game_Control.Res_Value_1"));
-        for (int i = 0; i < 300 && Show("Game_Control.UpgradeForgeinProcess") == "True"; i++) Run("tap Craft_Click_Button");
+        TapTheForgeUntil("150");
         Assert.Equal("2", Show("Game_Control.Level_Forge"));
         Assert.Equal("Button_Start_Craft inactive", Show("Game_Control.Button_Start_Craft"));
-        Run("frames 60");
+        Run("frames 70");
         Assert.Equal("Button_Start_Craft active", Show("Game_Control.Button_Start_Craft"));
+    }
+
+    /// <summary>
+    /// A weapon of rank 1 made at the forge (the Done button's CompleteCraft, the dice fixed), in a
+    /// warehouse slot numbered 1 and with the player's equipment slots as mercenary 0's, as the scene holds them.
+    /// </summary>
+    void MakeWeapon()
+    {
+        Run("type Game_Control.AllMercenary.0.Slots_Merc_items Game_Control.Player_Equip_List");
+        Run("type Game_Control.Warehouse_List.0.Slot_ID 1");
+        Run("type Craft_Control.CurrentType_ItemCraft 8");
+        SelectRankOne();
+        Run("call Random.InitState 2");
+        Assert.Equal("", Run("call Control_Click.CompleteCraft"));
+    }
+
+    [Fact]
+    public void InventoryShowsAnItemThatEquipsRaisingDamageAndComesOffAgain()
+    {
+        StartPastTutorial(0);
+        MakeWeapon();
+        Run("call Control_Panel.OpenPanel");
+        Run("frames 20");
+        Assert.Equal("", Run("call Game_Control.Warehouse_List.0.ShowInfoItem"));
+        Assert.Equal("[b]name_8_1", Show("Game_Control.Inv_Text_NameItem"));
+        Assert.Equal("1", Show("Control_Click.Damage"));
+        string attack = Show("Game_Control.Warehouse_List.0.Attrib_1");
+        Assert.Equal("", Run("call Game_Control.Equip_Item"));
+        Assert.Equal(attack, Show("Control_Click.Damage"));
+        Assert.NotEqual("1", attack);
+        Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
+        Assert.Equal("", Run("call Game_Control.Player_Equip_List.8.ShowInfoItem"));
+        Assert.Equal("", Run("call Game_Control.Unequip_Item"));
+        Assert.Equal("1", Show("Control_Click.Damage"));
+        Assert.Equal("1", Show("Game_Control.Warehouse_Have"));
+    }
+
+    [Fact]
+    public void InventorySortsInEachOrderThrowsOutAndBreaksOneOrAllForMaterials()
+    {
+        Run("quit");
+        ObscuredPrefs.SetBool("checkbox_value_0", true);
+        StartPastTutorial(0);
+        MakeWeapon();
+        foreach (string order in new[] { "sort_type", "sort_quality", "sort_might" })
+        {
+            Run("call Game_Control.SelectSort");
+            Assert.Equal(order, Show("Game_Control.Text_Sort_button"));
+            Assert.Equal("1", Show("Game_Control.Warehouse_List.0.ItemID"));
+        }
+        Run("call Game_Control.Warehouse_List.0.ShowInfoItem");
+        Run("call Game_Control.BreakItem False");
+        Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
+        Assert.Equal("0", Show("Game_Control.Res_Value_1"));
+
+        MakeWeapon();
+        Run("call Game_Control.Warehouse_List.0.ShowInfoItem");
+        Run("call Game_Control.BreakItem True");
+        Assert.Equal("2", Show("Game_Control.Res_Value_1"));
+        MakeWeapon();
+        Run("call Game_Control.BreakAllItem");
+        Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
+        Assert.Equal("4", Show("Game_Control.Res_Value_1"));
+    }
+
+    [Fact]
+    public void MoreRoomCostsCrystalsAndIsRefusedWithoutThem()
+    {
+        Run("quit");
+        ObscuredPrefs.SetInt("Crystals", 12);
+        StartPastTutorial(0);
+        Run("call Game_Control.UpgradeInventory");
+        Assert.Equal("21", Show("Game_Control.Warehouse_Max"));
+        Assert.Equal("7", Show("Game_Control.Crystals"));
+        Run("call Game_Control.UpgradeInventory");
+        Assert.Equal("21", Show("Game_Control.Warehouse_Max"));
+        Assert.Equal("7", Show("Game_Control.Crystals"));
     }
 }
