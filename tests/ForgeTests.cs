@@ -159,4 +159,77 @@ public class ForgeTests : PlayTest
         Assert.Equal("21", Show("Game_Control.Warehouse_Max"));
         Assert.Equal("7", Show("Game_Control.Crystals"));
     }
+
+    /// <summary>A gem of type 20, rank 1 into the warehouse, as a dropped gem is added.</summary>
+    void AddGem()
+    {
+        Run("type Control_Click.NewGem_Type 20");
+        Run("type Control_Click.NewGemRank 1");
+        Run("call Game_Control.AddItemToWarehouse 3");
+    }
+
+    [Fact]
+    public void GemUpgradeTakesThreeGemsAndGoldAndTapsMakeOneOfTheNextRank()
+    {
+        StartPastTutorial(1000);
+        Run("type Game_Control.Warehouse_List.0.Slot_ID 1");
+        for (int i = 0; i < 3; i++) AddGem();
+        Assert.Equal("3", Show("Game_Control.Warehouse_List.0.gem_count"));
+        Run("call Game_Control.Warehouse_List.0.ShowInfoItem");
+        Assert.Equal("", Run("call Game_Control.StartUpgradeGem"));
+        Assert.Equal("240", Show("Game_Control.Gold"));
+        Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
+        TapTheForgeUntil("300");
+        Assert.Equal("False", Show("Game_Control.UpgradeGeminProcess"));
+        Assert.Equal("2", Show("Game_Control.Warehouse_List.0.Rank_Item"));
+        Assert.Equal("1", Show("Game_Control.Warehouse_List.0.gem_count"));
+    }
+
+    /// <summary>An equipped weapon with a free gem slot (the dice fixed), and a gem set into it from the warehouse.</summary>
+    void SetGemIntoEquippedWeapon()
+    {
+        Run("type Game_Control.AllMercenary.0.Slots_Merc_items Game_Control.Player_Equip_List");
+        Run("type Game_Control.Warehouse_List.0.Slot_ID 1");
+        Run("type Craft_Control.CurrentType_ItemCraft 8");
+        SelectRankOne();
+        Run("call Random.InitState 1");
+        Run("call Control_Click.CompleteCraft");
+        Assert.Equal("True", Show("Game_Control.Warehouse_List.0.have_slot_for_gem"));
+        Run("call Game_Control.Warehouse_List.0.ShowInfoItem");
+        Run("call Game_Control.Equip_Item");
+        AddGem();
+        Run("call Game_Control.Warehouse_List.0.ShowInfoItem");
+        Assert.Equal("", Run("call Game_Control.Gem_Equip"));
+        Assert.Equal("", Run("call Game_Control.Player_Equip_List.8.ShowInfoItem"));
+        Assert.Equal("True", Show("Game_Control.Player_Equip_List.8._gem_inside"));
+        Assert.Equal("20", Show("Game_Control.Player_Equip_List.8.gem_inside_type"));
+        Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
+        Run("call Game_Control.Cancel_Incrustation");
+        Run("call Game_Control.Player_Equip_List.8.ShowInfoItem");
+    }
+
+    [Fact]
+    public void GemGoesIntoAnItemsFreeSlotAndComesBackToTheWarehouse()
+    {
+        StartPastTutorial(0);
+        SetGemIntoEquippedWeapon();
+        Assert.Equal("", Run("call Game_Control.Gem_withdraw"));
+        Assert.Equal("False", Show("Game_Control.Player_Equip_List.8._gem_inside"));
+        Assert.Equal("1", Show("Game_Control.Warehouse_Have"));
+        Assert.Equal("True", Show("Game_Control.Warehouse_List.0._isGem"));
+        Assert.Equal("20", Show("Game_Control.Warehouse_List.0.TypeItem_int"));
+    }
+
+    [Fact]
+    public void GemStaysInTheItemWhileTheWarehouseIsFull()
+    {
+        StartPastTutorial(0, 1);
+        SetGemIntoEquippedWeapon();
+        AddGem();
+        Assert.Equal("1", Show("Game_Control.Warehouse_Have"));
+        Run("call Game_Control.Player_Equip_List.8.ShowInfoItem");
+        Run("call Game_Control.Gem_withdraw");
+        Assert.Equal("True", Show("Game_Control.Player_Equip_List.8._gem_inside"));
+        Assert.Equal("1", Show("Game_Control.Warehouse_List.0.gem_count"));
+    }
 }
