@@ -104,6 +104,7 @@ public class ForgeTests : PlayTest
         MakeWeapon();
         Run("call Control_Panel.OpenPanel");
         Run("frames 20");
+        Assert.Equal("Control_Panel (Control_Panel)", Show("Control_Panel.openedPanel_1"));
         Assert.Equal("", Run("call Game_Control.Warehouse_List.0.ShowInfoItem"));
         Assert.Equal("[b]name_8_1", Show("Game_Control.Inv_Text_NameItem"));
         Assert.Equal("1", Show("Control_Click.Damage"));
