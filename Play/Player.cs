@@ -33,7 +33,6 @@ namespace Play
         readonly Dictionary<Type, HashSet<Type>> needs = new Dictionary<Type, HashSet<Type>>();
         readonly Dictionary<FieldInfo, HashSet<Type>> fieldNeeds = new Dictionary<FieldInfo, HashSet<Type>>();
         readonly HashSet<string> found = new HashSet<string>();
-        readonly Dictionary<Type, HashSet<Type>> typeNeeds = new Dictionary<Type, HashSet<Type>>();
         readonly Queue<KeyValuePair<Component, int>> toFill = new Queue<KeyValuePair<Component, int>>();
 
         public bool Quit { get; private set; }
@@ -58,7 +57,6 @@ namespace Play
                 ResetStatics();
                 Type[] types = GameTypes.ToArray();
                 foreach (Type t in types) Scan(t);
-                foreach (var held in typeNeeds) if (needs.TryGetValue(held.Key, out var own)) own.UnionWith(held.Value);
                 foreach (var use in indexedBy)
                     if (!lengthRead.Contains(use.Key) && bounds.TryGetValue(use.Value, out int bound)) indexed[use.Key] = Math.Max(indexed.TryGetValue(use.Key, out int n) ? n : 0, bound);
                 var roots = new List<GameObject>();
@@ -140,10 +138,6 @@ namespace Play
                         if (!typeof(Component).IsAssignableFrom(need) || need.IsAbstract) { }
                         else if (onSelf) own.Add(need);
                         else if (from != null) (fieldNeeds.TryGetValue(from, out var set) ? set : fieldNeeds[from] = new HashSet<Type>()).Add(need);
-                        // What the code gets from one game object of a game class (an item's sprite), every object of that class has.
-                        Type held = from == null ? null : from.FieldType.IsArray ? from.FieldType.GetElementType() : from.FieldType.IsGenericType ? from.FieldType.GetGenericArguments()[0] : from.FieldType;
-                        if (held != null && held.Assembly == Game && held.Namespace == null && typeof(MonoBehaviour).IsAssignableFrom(held) && typeof(Component).IsAssignableFrom(need) && !need.IsAbstract)
-                            (typeNeeds.TryGetValue(held, out var all) ? all : typeNeeds[held] = new HashSet<Type>()).Add(need);
                     }
                     if (op is MethodInfo find && find.DeclaringType == typeof(GameObject) && find.Name == "Find" && before is string name)
                         found.Add(name);
@@ -259,7 +253,8 @@ namespace Play
         {
             Component c = go.AddComponent(type);
             if (needs.TryGetValue(type, out var mine))
-                foreach (Type need in mine) if (go.GetComponent(need) == null) Add(go, need, depth);
+                foreach (Type need in mine.Concat(fieldNeeds.Where(f => f.Key.FieldType == type).SelectMany(f => f.Value)))
+                    if (go.GetComponent(need) == null) Add(go, need, depth);
             if (type.Assembly == Game && type.Namespace == null && depth < 3) toFill.Enqueue(new KeyValuePair<Component, int>(c, depth));
         }
 
