@@ -481,6 +481,13 @@ namespace Play
                 return new EventDelegate((MonoBehaviour)Target(text.Substring(0, dot), out _), text.Substring(dot + 1));
             }
             if (type == typeof(Type)) return FindType(text);
+            if (type.IsArray && !text.Contains('#') && !Game.GetTypes().Any(t => t.Name == text.Split('.')[0]))
+            {
+                string[] items = text.Split(',');
+                Array a = Array.CreateInstance(type.GetElementType(), items.Length);
+                for (int i = 0; i < items.Length; i++) a.SetValue(Convert(items[i], type.GetElementType()), i);
+                return a;
+            }
             if (!type.IsPrimitive && (text.Contains('#') || Game.GetTypes().Any(t => t.Name == text.Split('.')[0])))
             {
                 object value = Member(text);

@@ -59,11 +59,10 @@ public class GrowthTests : PlayTest
     public void SkillButtonSpendsManaAppliesTheSkillForItsTimeThenCoolsDown()
     {
         StartSaved(() => ObscuredPrefs.SetDouble("Player_MP_Current", 2));
-        Skill_Control.SC.Time_Active_Skill = new ObscuredFloat[9];
+        Run("type Skill_Control.Time_Active_Skill 0,0,0,0,0.5,0,0,0,0");
+        Run("type Skill_Control.Timer_Restore_Skill 0,0,0,0,1,0,0,0,0");
         Run("type Skill_Control.Slots_Panel.4.Number_Slot 5");
         Run("type Skill_Control.Slots_Panel.4.Mana_cost 1");
-        Run("type Skill_Control.Time_Active_Skill.4 0.5");
-        Run("type Skill_Control.Timer_Restore_Skill.4 1");
         Run("tap Slots_Panel_4");
         Assert.Equal("1", Show("Game_Control.Player_MP_Current"));
         Assert.Equal("20", Show("Skill_Control.Skill_5_percent"));
