@@ -33,6 +33,7 @@ namespace Play
         readonly Dictionary<Type, HashSet<Type>> needs = new Dictionary<Type, HashSet<Type>>();
         readonly Dictionary<FieldInfo, HashSet<Type>> fieldNeeds = new Dictionary<FieldInfo, HashSet<Type>>();
         readonly HashSet<string> found = new HashSet<string>();
+        readonly HashSet<KeyValuePair<Type, string>> ownNames = new HashSet<KeyValuePair<Type, string>>();
         readonly Queue<KeyValuePair<Component, int>> toFill = new Queue<KeyValuePair<Component, int>>();
 
         public bool Quit { get; private set; }
@@ -72,6 +73,14 @@ namespace Play
                         if (scene[t].GetComponent(need) == null) Add(scene[t].gameObject, need, 1);
                 foreach (string name in found) if (GameObject.Find(name) == null) roots.Add(MakePath(name));
                 foreach (Component c in scene.Values) toFill.Enqueue(new KeyValuePair<Component, int>(c, 0));
+                while (toFill.Count > 0) { var next = toFill.Dequeue(); Fill(next.Key, next.Value); }
+                // A class that asks its own object's name (name == "Button_Inventory") sits on an object of that name.
+                foreach (var named in ownNames)
+                {
+                    GameObject go = StandIn.Objects.FirstOrDefault(g => g.name == named.Value && g.GetComponent(named.Key) == null);
+                    if (go == null) { go = new GameObject(named.Value); go.transform.SetParent(scene[named.Key].transform, false); }
+                    if (!StandIn.Objects.Any(g => g.name == named.Value && g.GetComponent(named.Key) != null)) Add(go, named.Key, 1);
+                }
                 while (toFill.Count > 0) { var next = toFill.Dequeue(); Fill(next.Key, next.Value); }
                 foreach (GameObject go in roots) go.SetActive(true);
             });
@@ -141,6 +150,10 @@ namespace Play
                     }
                     if (op is MethodInfo find && find.DeclaringType == typeof(GameObject) && find.Name == "Find" && before is string name)
                         found.Add(name);
+                    if (op is string asked && before is MethodInfo getName && getName.Name == "get_name" && i + 1 < code.Count
+                        && code[i + 1].Value is MethodInfo equals && equals.DeclaringType == typeof(string) && (equals.Name == "op_Equality" || equals.Name == "Equals")
+                        && (code[i - 2].Key == OpCodes.Ldarg_0 || code[i - 2].Value is MethodInfo g && g.Name == "get_gameObject" && code[i - 3].Key == OpCodes.Ldarg_0))
+                        ownNames.Add(new KeyValuePair<Type, string>(type, asked));
                     if (before is FieldInfo array && array.FieldType.IsArray && code[i].Value is int index)
                         indexed[array] = Math.Max(indexed.TryGetValue(array, out int n) ? n : 0, index + 1);
                     // A loop's local (k < 10) or a counter field that goes back to 0 at a bound (if (k >= 15) k = 0) that
@@ -405,7 +418,9 @@ namespace Play
             if (typeof(Component).IsAssignableFrom(type))
             {
                 Type t = type;
-                if (parts.Length > 1) return FindObject(parts[1])?.GetComponent(t) ?? throw new ArgumentException("no " + spec);
+                if (parts.Length > 1)
+                    return (parts[1].Contains('/') ? FindObject(parts[1])?.GetComponent(t) : StandIn.Objects.Where(g => g.name == parts[1]).Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null))
+                        ?? throw new ArgumentException("no " + spec);
                 if (scene.TryGetValue(t, out Component c) && c) return c;
                 return StandIn.Objects.Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null);
             }
