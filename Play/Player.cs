@@ -27,6 +27,9 @@ namespace Play
         readonly Dictionary<Type, Component> scene = new Dictionary<Type, Component>();
         readonly Dictionary<Type, object> plain = new Dictionary<Type, object>();
         readonly Dictionary<FieldInfo, int> indexed = new Dictionary<FieldInfo, int>();
+        readonly Dictionary<object, int> bounds = new Dictionary<object, int>();
+        readonly List<KeyValuePair<FieldInfo, object>> indexedBy = new List<KeyValuePair<FieldInfo, object>>();
+        readonly HashSet<FieldInfo> lengthRead = new HashSet<FieldInfo>();
         readonly Dictionary<Type, HashSet<Type>> needs = new Dictionary<Type, HashSet<Type>>();
         readonly Dictionary<FieldInfo, HashSet<Type>> fieldNeeds = new Dictionary<FieldInfo, HashSet<Type>>();
         readonly HashSet<string> found = new HashSet<string>();
@@ -54,6 +57,8 @@ namespace Play
                 ResetStatics();
                 Type[] types = GameTypes.ToArray();
                 foreach (Type t in types) Scan(t);
+                foreach (var use in indexedBy)
+                    if (!lengthRead.Contains(use.Key) && bounds.TryGetValue(use.Value, out int bound)) indexed[use.Key] = Math.Max(indexed.TryGetValue(use.Key, out int n) ? n : 0, bound);
                 var roots = new List<GameObject>();
                 foreach (Type t in types)
                 {
@@ -138,6 +143,17 @@ namespace Play
                         found.Add(name);
                     if (before is FieldInfo array && array.FieldType.IsArray && code[i].Value is int index)
                         indexed[array] = Math.Max(indexed.TryGetValue(array, out int n) ? n : 0, index + 1);
+                    // A loop's local (k < 10) or a counter field that goes back to 0 at a bound (if (k >= 15) k = 0) that
+                    // indexes an array: the array holds that many, unless the code reads its Length (then any size does).
+                    object counter = before is Tuple<MethodBase, int> ? before : before as FieldInfo ?? (before is MethodInfo && i >= 2 ? code[i - 2].Value as FieldInfo : null);
+                    if (counter is FieldInfo cf && cf.FieldType.IsArray) counter = null;
+                    if (op is int limit && i + 1 < code.Count && new[] { "clt", "cgt", "blt", "bge", "bgt", "ble" }.Any(code[i + 1].Key.Name.StartsWith) && counter != null
+                        && (counter is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Where((x, j) => x.Key == OpCodes.Ldc_I4_0 && code.Skip(i + 3 + j).Take(2).Any(y => y.Key == OpCodes.Stfld && Equals(y.Value, counter))).Any()))
+                        bounds[counter] = Math.Max(bounds.TryGetValue(counter, out int b) ? b : 0, limit + 1);
+                    if (op is FieldInfo measured && code[i + 1 < code.Count ? i + 1 : i].Key == OpCodes.Ldlen) lengthRead.Add(measured);
+                    if (code[i].Key.Name.StartsWith("ldelem") && i >= 3 && counter != null)
+                        foreach (int k in new[] { i - 2, i - 3, i - 4 })
+                            if (k >= 0 && code[k].Value is FieldInfo indexedArray && indexedArray.FieldType.IsArray) { indexedBy.Add(new KeyValuePair<FieldInfo, object>(indexedArray, counter)); break; }
                 }
             }
         }
@@ -184,6 +200,8 @@ namespace Play
                     default: pos += 4; break;
                 }
                 if (op.Value >= OpCodes.Ldc_I4_0.Value && op.Value <= OpCodes.Ldc_I4_8.Value) operand = op.Value - OpCodes.Ldc_I4_0.Value;
+                if (op.Value >= OpCodes.Ldloc_0.Value && op.Value <= OpCodes.Ldloc_3.Value || op == OpCodes.Ldloc_S)
+                    operand = Tuple.Create(m, op == OpCodes.Ldloc_S ? (int)il[pos - 1] : op.Value - OpCodes.Ldloc_0.Value);
                 yield return new KeyValuePair<OpCode, object>(op, operand);
             }
         }
