@@ -1,0 +1,156 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using NGUI;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The fight: taps on the monster, kills and their pay, damage per second, the monster's attack, the level page.</summary>
+public class FightTests : PlayTest
+{
+    /// <summary>A saved game past the tutorial (the fight starts with it), with the given saved values.</summary>
+    void StartSaved(params (string key, object value)[] saved)
+    {
+        Assert.Equal("saved, bye", Run("quit"));
+        ObscuredPrefs.SetInt("Tutorial_Step", 7);
+        foreach (var (key, value) in saved)
+            if (value is bool on) ObscuredPrefs.SetBool(key, on); else ObscuredPrefs.SetInt(key, (int)value);
+        PlayerPrefs.Save();
+        player = Start();
+        Assert.Equal("", Run("frames 60"));
+        UnityEngine.Random.InitState(7);
+    }
+
+    static Enemy Enemy => Control_Click.CurrentEnemy;
+
+    void TapUntil(System.Func<bool> done, int most)
+    {
+        for (int i = 0; i < most && !done(); i++) Assert.Equal("", Run("tap Monster_Click_Button"));
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void TapsTakeTheClickDamageOffTheEnemyAndShowIt()
+    {
+        StartSaved();
+        double max = Enemy.MaxHP;
+        for (int i = 0; i < 6; i++) Assert.Equal("", Run("tap Monster_Click_Button"));
+
+        Assert.Equal("6", Show("Statistic.Stat_Click_Monster"));
+        Assert.True(Enemy.CurrentHP < max);
+        string[] labels = new string[6];
+        for (int i = 0; i < 6; i++) labels[i] = Control_Click.CC.Damage_info[i].GetComponent<UILabel>().text;
+        double hits = 0;
+        foreach (string label in labels)
+            if (label != "[b]miss") hits += double.Parse(label.Substring(3));
+        Assert.Equal(max - hits, (double)Enemy.CurrentHP, 6);
+        Assert.Equal((float)(Enemy.CurrentHP / Enemy.MaxHP), Game_Control.GC.Slider_Enemy_hp.value, 5);
+        Assert.Equal("[b]" + string.Format("{0:#,###0}", Enemy.CurrentHP / Enemy.MaxHP * 100.0) + "%", Show("Game_Control.Text_Percent_Enemy_HP"));
+    }
+
+    [Fact]
+    public void AKillPaysGoldAndExperienceLevelsUpAndTheNextEnemyComes()
+    {
+        StartSaved(("CurrentExp", 9990));
+        Enemy first = Enemy;
+        TapUntil(() => (int)Game_Control.CurrentMonsterKill == 1, 40);
+
+        Assert.Equal("dead", Show("Game_Control.Text_NameEnemy"));
+        Assert.Equal("1", Show("Game_Control.Gold"));
+        Assert.Equal("[b]1", Show("Game_Control.Text_Gold"));
+        Assert.Equal(1.0, ObscuredPrefs.GetDouble("Gold"));
+        Assert.Equal("1", Show("Statistic.Stat_Kill_Monster"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("CurrentMonsterKill"));
+        Assert.Equal("2", Show("Game_Control.Player_Level"));
+        Assert.Equal("[b]2", Show("Game_Control.Text_Level_Player_Root"));
+        Assert.Equal(2, ObscuredPrefs.GetInt("Player_Level"));
+
+        Assert.Equal("", Run("frames 60"));
+        Assert.NotSame(first, Enemy);
+        Assert.Equal(Enemy.name, Show("Game_Control.Text_NameEnemy"));
+        Assert.Equal(10.0, (double)Enemy.CurrentHP);
+        Assert.Equal((double)Enemy.MaxHP, (double)Enemy.CurrentHP);
+    }
+
+    [Fact]
+    public void TheBossAfterTenKillsHasRageAndItsKillCompletesTheLocation()
+    {
+        StartSaved(("CurrentMonsterKill", 10));
+        Assert.Equal("50", Show("Control_Click.CurrentEnemy.MaxHP"));
+        Assert.Equal("Rage_Boss active", Show("Game_Control.Rage_Boss"));
+        Assert.Equal("True", Show("Control_Click._rage_active"));
+        TapUntil(() => (int)Game_Control.LocationComplete == 1, 150);
+
+        Assert.Equal("2", Show("Game_Control.CurrentLocation"));
+        Assert.Equal("0", Show("Game_Control.CurrentMonsterKill"));
+        Assert.Equal(2, ObscuredPrefs.GetInt("CurrentLocation"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("LocationComplete"));
+        Assert.Equal("", Run("frames 60"));
+        Assert.Equal(27.0, (double)Enemy.MaxHP);
+    }
+
+    [Fact]
+    public void DamagePerSecondAndTheAutoClickerTakeHpOverFrames()
+    {
+        // One auto clicker bought and switched on.
+        StartSaved(("Value_Donate_Autoclicker_Monster", 1), ("AutoMonster_activate", true));
+        Assert.Equal("", Run("type Control_Click.DPS 6"));
+        int clicks = Statistic.Stat_Click_Monster;
+        Assert.Equal("", Run("frames 30"));
+
+        // 6 per second for half a second, and the auto clicker's hits (one each 0.333 s).
+        Assert.Equal(clicks + 2, (int)Statistic.Stat_Click_Monster);
+        Assert.InRange((double)Enemy.CurrentHP, 0.1, 7.0001);
+        Assert.Equal("[b]" + string.Format("{0:#,###0}", Enemy.CurrentHP / Enemy.MaxHP * 100.0) + "%", Show("Game_Control.Text_Percent_Enemy_HP"));
+        Assert.Equal("", Run("frames 120"));
+        Assert.Equal("1", Show("Game_Control.CurrentMonsterKill"));
+    }
+
+    [Fact]
+    public void TheMonsterAttacksOnItsTimerThePlayerDiesAndIsBroughtBack()
+    {
+        StartSaved();
+        Assert.Equal("", Run("frames 180"));
+        Assert.Equal("Enemy_Attack", Show("Control_Click.animEnemy.playing"));
+        Assert.True(Enemy.GetComponent<AudioSource>().isPlaying);
+        // The attack clip's event hits the player.
+        Assert.Equal("", Run("call Control_Click.CurrentEnemy.AttackPlayer_root"));
+        Assert.Equal("9", Show("Game_Control.Player_HP_Current"));
+        Assert.Equal("[b]9 / 10", Show("Control_Click.Text_Percent_Player_HP"));
+        for (int i = 0; i < 9; i++) Assert.Equal("", Run("call Control_Click.CurrentEnemy.AttackPlayer_root"));
+
+        Assert.Equal("True", Show("Game_Control.PlayerDead"));
+        Assert.Equal("Back_Ressurect_Image active", Show("Game_Control.Back_Ressurect_Image"));
+        Assert.Equal("1", Show("Statistic.Stat_Dead_Player"));
+        Assert.True(ObscuredPrefs.GetBool("PlayerDead"));
+        Assert.Equal("", Run("call Game_Control.Ressurect_Player"));
+        Assert.Equal("False", Show("Game_Control.PlayerDead"));
+        Assert.Equal("10", Show("Game_Control.Player_HP_Current"));
+        Assert.Equal("[b]10 / 10", Show("Control_Click.Text_Percent_Player_HP"));
+        Assert.Equal("Back_Ressurect_Image inactive", Show("Game_Control.Back_Ressurect_Image"));
+    }
+
+    [Fact]
+    public void LevelArrowsPageTheUnlockedLevelsAndALockedLevelIsRefused()
+    {
+        StartSaved(("LocationComplete", 7), ("MaxLevel", 7), ("CurrentLocation", 7));
+        Assert.Equal("6", Show("Game_Control.Loc_Scene.0.NumberLoc"));
+        Assert.Equal("[b]8", Show("Game_Control.Loc_Scene.2.Text_Level"));
+        Assert.Equal("", Game_Control.GC.Loc_Scene[3].Text_Level.text);
+        Assert.Equal("False", Show("Game_Control.Right_Arrow_level.enabled"));
+
+        Assert.Equal("", Run("call Game_Control.Level_Arrow_Left"));
+        Assert.Equal("1", Show("Game_Control.Loc_Scene.0.NumberLoc"));
+        Assert.Equal("[b]5", Show("Game_Control.Loc_Scene.4.Text_Level"));
+        Assert.Equal("False", Show("Game_Control.Left_Arrow_level.enabled"));
+        Assert.Equal("True", Show("Game_Control.Right_Arrow_level.enabled"));
+        Assert.Equal("", Run("call Game_Control.Level_Arrow_Right"));
+        Assert.Equal("6", Show("Game_Control.Loc_Scene.0.NumberLoc"));
+        Assert.Equal("False", Show("Game_Control.Right_Arrow_level.enabled"));
+
+        Assert.Equal("", Run("call Location#Loc_Scene_2.ChangeLocation true"));
+        Assert.Equal("8", Show("Game_Control.CurrentLocation"));
+        Assert.Equal("", Run("call Location#Loc_Scene_3.ChangeLocation true"));
+        Assert.Equal("8", Show("Game_Control.CurrentLocation"));
+        Assert.Equal("", Run("frames 60"));
+        Assert.Equal(System.Convert.ToDouble(EnemyStat.HP[7]), (double)Enemy.MaxHP);
+    }
+}
