@@ -88,6 +88,27 @@ public class FightTests : PlayTest
     }
 
     [Fact]
+    public void TheTreasureChestAndAGoldMonsterPayFiveTimesTheGold()
+    {
+        StartSaved();
+        Enemy chest = Game_Control.GC.Treasure_chest;
+        for (int i = 0; i < 1000 && Enemy != chest; i++) Assert.Equal("", Run("call Game_Control.NewEnemy"));
+        Assert.Same(chest, Enemy);
+        int mimic = Statistic.Stat_Kill_Mimic, monster = Statistic.Stat_Kill_Monster;
+        TapUntil(() => (int)Game_Control.CurrentMonsterKill == 1, 40);
+        Assert.Equal(5.0, (double)Game_Control.Gold);
+        Assert.Equal(mimic + 1, (int)Statistic.Stat_Kill_Mimic);
+        Assert.Equal(monster, (int)Statistic.Stat_Kill_Monster);
+        Assert.Equal("", Run("frames 60"));
+
+        for (int i = 0; i < 1000 && !(Enemy.is_treasure && Enemy != chest); i++) Assert.Equal("", Run("call Game_Control.NewEnemy"));
+        Assert.Equal("Sun_Light_Gold active", Show("Game_Control.Sun_Light_Gold"));
+        TapUntil(() => (int)Game_Control.CurrentMonsterKill == 2, 40);
+        Assert.Equal(10.0, (double)Game_Control.Gold);
+        Assert.False(Enemy.is_treasure);
+    }
+
+    [Fact]
     public void DamagePerSecondAndTheAutoClickerTakeHpOverFrames()
     {
         // One auto clicker bought and switched on.
