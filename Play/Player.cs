@@ -33,9 +33,7 @@ namespace Play
         readonly Dictionary<Type, HashSet<Type>> needs = new Dictionary<Type, HashSet<Type>>();
         readonly Dictionary<FieldInfo, HashSet<Type>> fieldNeeds = new Dictionary<FieldInfo, HashSet<Type>>();
         readonly HashSet<string> found = new HashSet<string>();
-        readonly HashSet<FieldInfo> drawn = new HashSet<FieldInfo>();
-        readonly Dictionary<FieldInfo, HashSet<int>> written = new Dictionary<FieldInfo, HashSet<int>>();
-        readonly Dictionary<object, int> rings = new Dictionary<object, int>();
+        readonly Dictionary<Type, HashSet<Type>> typeNeeds = new Dictionary<Type, HashSet<Type>>();
         readonly Queue<KeyValuePair<Component, int>> toFill = new Queue<KeyValuePair<Component, int>>();
 
         public bool Quit { get; private set; }
@@ -60,6 +58,7 @@ namespace Play
                 ResetStatics();
                 Type[] types = GameTypes.ToArray();
                 foreach (Type t in types) Scan(t);
+                foreach (var held in typeNeeds) if (needs.TryGetValue(held.Key, out var own)) own.UnionWith(held.Value);
                 foreach (var use in indexedBy)
                     if (!lengthRead.Contains(use.Key) && bounds.TryGetValue(use.Value, out int bound)) indexed[use.Key] = Math.Max(indexed.TryGetValue(use.Key, out int n) ? n : 0, bound);
                 var roots = new List<GameObject>();
@@ -141,20 +140,13 @@ namespace Play
                         if (!typeof(Component).IsAssignableFrom(need) || need.IsAbstract) { }
                         else if (onSelf) own.Add(need);
                         else if (from != null) (fieldNeeds.TryGetValue(from, out var set) ? set : fieldNeeds[from] = new HashSet<Type>()).Add(need);
+                        // What the code gets from one game object of a game class (an item's sprite), every object of that class has.
+                        Type held = from == null ? null : from.FieldType.IsArray ? from.FieldType.GetElementType() : from.FieldType.IsGenericType ? from.FieldType.GetGenericArguments()[0] : from.FieldType;
+                        if (held != null && held.Assembly == Game && held.Namespace == null && typeof(MonoBehaviour).IsAssignableFrom(held) && typeof(Component).IsAssignableFrom(need) && !need.IsAbstract)
+                            (typeNeeds.TryGetValue(held, out var all) ? all : typeNeeds[held] = new HashSet<Type>()).Add(need);
                     }
                     if (op is MethodInfo find && find.DeclaringType == typeof(GameObject) && find.Name == "Find" && before is string name)
                         found.Add(name);
-                    // An array the code draws from at random (X[Random.Range(a, X.Length)]): Unity's scene holds a few different things there.
-                    if (op is MethodInfo draw && draw.DeclaringType == typeof(UnityEngine.Random) && draw.Name == "Range" && i >= 3 && code[i - 2].Key == OpCodes.Ldlen && code[i - 3].Value is FieldInfo pool && pool.FieldType.IsArray)
-                        drawn.Add(pool);
-                    // Fields of two or more fixed slots set apart (X[0].F = ..., X[1].F = ...): the slots are objects of their own too.
-                    if (code[i].Key == OpCodes.Ldelem_Ref && i >= 2 && code[i - 1].Value is int at && code[i - 2].Value is FieldInfo slots && slots.FieldType.IsArray
-                        && code.Skip(i + 1).Take(12).TakeWhile(x => x.Key != OpCodes.Ldelem_Ref && !(x.Value is MethodInfo set && set.Name != "op_Implicit")).Any(x => x.Key == OpCodes.Stfld && ((FieldInfo)x.Value).DeclaringType == slots.FieldType.GetElementType()))
-                        (written.TryGetValue(slots, out var at0) ? at0 : written[slots] = new HashSet<int>()).Add(at);
-                    // A loop's local (k < N) or a counter field that goes back at a bound (if (k >= N) k = 0): an array it indexes whose Length the code reads holds the smallest such N.
-                    object rc = before is Tuple<MethodBase, int> ? before : before as FieldInfo ?? (before is MethodInfo && i >= 2 ? code[i - 2].Value as FieldInfo : null);
-                    if (op is int ring && rc != null && i + 1 < code.Count && code[i + 1].Key == OpCodes.Clt && (rc is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Any(x => x.Key == OpCodes.Stfld && Equals(x.Value, rc))))
-                        rings[rc] = Math.Min(rings.TryGetValue(rc, out int r) ? r : ring, ring);
                     if (before is FieldInfo array && array.FieldType.IsArray && code[i].Value is int index)
                         indexed[array] = Math.Max(indexed.TryGetValue(array, out int n) ? n : 0, index + 1);
                     // A loop's local (k < 10) or a counter field that goes back to 0 at a bound (if (k >= 15) k = 0) that
@@ -234,8 +226,7 @@ namespace Play
                     if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(HideInInspector)) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))) continue;
                     Type ft = f.FieldType;
                     object value = f.GetValue(c);
-                    int count = Math.Max(drawn.Contains(f) ? 3 : 1, indexed.TryGetValue(f, out int n) ? n : 0);
-                    if (lengthRead.Contains(f)) count = Math.Max(count, indexedBy.Where(x => x.Key == f && rings.ContainsKey(x.Value)).Select(x => rings[x.Value]).DefaultIfEmpty(0).Min());
+                    int count = Math.Max(1, indexed.TryGetValue(f, out int n) ? n : 0);
                     if (ft.IsArray && IsObject(ft.GetElementType()))
                     {
                         Array a = (Array)value;
@@ -245,7 +236,7 @@ namespace Play
                             if (a != null) Array.Copy(a, grown, a.Length);
                             a = grown;
                         }
-                        for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(drawn.Contains(f) || written.TryGetValue(f, out var at) && at.Count > 1 ? Own(c, ft.GetElementType(), f.Name + "_" + i, f, depth) : Make(c, ft.GetElementType(), f.Name + "_" + i, f, depth), i);
+                        for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(Make(c, ft.GetElementType(), f.Name + "_" + i, f, depth), i);
                         f.SetValue(c, a);
                     }
                     else if (ft.IsArray && value == null)
@@ -261,19 +252,26 @@ namespace Play
                 }
         }
 
-        /// <summary>Adds a component the code gets from an object; one of a game class gets its own inspector fields (a few levels deep).</summary>
+        /// <summary>Adds a component the code gets from an object, with those it gets from its own; one of a game class gets its own inspector fields (a few levels deep).</summary>
         void Add(GameObject go, Type type, int depth)
         {
             Component c = go.AddComponent(type);
+            if (needs.TryGetValue(type, out var mine))
+                foreach (Type need in mine) if (go.GetComponent(need) == null) Add(go, need, depth);
             if (type.Assembly == Game && type.Namespace == null && depth < 3) toFill.Enqueue(new KeyValuePair<Component, int>(c, depth));
         }
 
         static bool IsObject(Type t) { return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract; }
 
-        /// <summary>A new object for a field: a child of the owner's object, or the scene's own component of a game class.</summary>
+        /// <summary>
+        /// A new object for a field: a child of the owner's object; for a single field of a game class, the
+        /// owner's own component of it or else the scene's one; an array's or list's element gets its own.
+        /// </summary>
         object Make(Component owner, Type type, string name, FieldInfo field, int depth)
         {
-            if (scene.TryGetValue(type, out Component existing)) return existing;
+            bool element = field.FieldType.IsArray || field.FieldType.IsGenericType;
+            if (!element && type.Assembly == Game && type.Namespace == null && owner.GetComponent(type) is Component own) return own;
+            if (!element && scene.TryGetValue(type, out Component existing)) return existing;
             if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
             {
                 Object asset = (Object)Activator.CreateInstance(type);
@@ -282,24 +280,11 @@ namespace Play
             }
             GameObject go = new GameObject(name);
             go.transform.SetParent(owner.transform, false);
-            Component made = type == typeof(GameObject) ? null : type == typeof(Transform) ? go.transform : go.AddComponent(type);
+            Component made = type == typeof(GameObject) ? null : type == typeof(Transform) ? go.transform : null;
+            if (made == null && type != typeof(GameObject)) { Add(go, type, depth + 1); made = go.GetComponent(type); }
             if (fieldNeeds.TryGetValue(field, out var more))
                 foreach (Type need in more) if (go.GetComponent(need) == null) Add(go, need, depth + 1);
             return made == null ? go : made;
-        }
-
-        /// <summary>A slot of an array drawn from at random or set apart: an object of its own (not the scene's one of a game class), its text fields reading its name.</summary>
-        object Own(Component owner, Type type, string name, FieldInfo field, int depth)
-        {
-            if (!scene.ContainsKey(type)) return Make(owner, type, name, field, depth);
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(owner.transform, false);
-            Add(go, type, depth + 1);
-            foreach (Type need in needs[type].Concat(fieldNeeds.Where(x => x.Key == field || x.Key.FieldType == type).SelectMany(x => x.Value))) if (go.GetComponent(need) == null) Add(go, need, depth + 1);
-            Component made = go.GetComponent(type);
-            foreach (FieldInfo text in type.GetFields(BindingFlags.Instance | BindingFlags.Public).Where(x => x.FieldType == typeof(string) || x.FieldType == typeof(CodeStage.AntiCheat.ObscuredTypes.ObscuredString)))
-                if (text.GetValue(made) == null) text.SetValue(made, Convert(name, text.FieldType));
-            return made;
         }
 
         /// <summary>Runs one command line and returns what it printed.</summary>
@@ -515,7 +500,7 @@ namespace Play
             return System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
 
-        /// <summary>Enters text into an input field, as typing and submitting it would.</summary>
+        /// <summary>Enters text into an input field, as typing and submitting it would (or sets a plain field or a list's element).</summary>
         void TypeText(string path, string text)
         {
             int dot = path.LastIndexOf('.');
@@ -523,7 +508,8 @@ namespace Play
             string name = path.Substring(dot + 1);
             FieldInfo f = owner.GetType().GetField(name, All);
             object field = f != null ? f.GetValue(owner) : null;
-            if (field is UIInput input) { input.value = text; input.Submit(); }
+            if (owner is IList list && int.TryParse(name, out int index)) list[index] = Convert(text, list.GetType().GetElementType() ?? typeof(object));
+            else if (field is UIInput input) { input.value = text; input.Submit(); }
             else if (f != null && !IsObject(f.FieldType)) f.SetValue(owner, Convert(text, f.FieldType));
             else throw new ArgumentException(path + " is not an input field");
         }
