@@ -33,6 +33,8 @@ namespace Play
         readonly Dictionary<Type, HashSet<Type>> needs = new Dictionary<Type, HashSet<Type>>();
         readonly Dictionary<FieldInfo, HashSet<Type>> fieldNeeds = new Dictionary<FieldInfo, HashSet<Type>>();
         readonly HashSet<string> found = new HashSet<string>();
+        readonly HashSet<FieldInfo> drawn = new HashSet<FieldInfo>();
+        readonly Dictionary<object, int> rings = new Dictionary<object, int>();
         readonly Dictionary<Type, HashSet<Type>> typeNeeds = new Dictionary<Type, HashSet<Type>>();
         readonly Queue<KeyValuePair<Component, int>> toFill = new Queue<KeyValuePair<Component, int>>();
 
@@ -147,6 +149,13 @@ namespace Play
                     }
                     if (op is MethodInfo find && find.DeclaringType == typeof(GameObject) && find.Name == "Find" && before is string name)
                         found.Add(name);
+                    // An array the code draws from at random (X[Random.Range(a, X.Length)]): Unity's scene holds a few different things there.
+                    if (op is MethodInfo draw && draw.DeclaringType == typeof(UnityEngine.Random) && draw.Name == "Range" && i >= 3 && code[i - 2].Key == OpCodes.Ldlen && code[i - 3].Value is FieldInfo pool && pool.FieldType.IsArray)
+                        drawn.Add(pool);
+                    // A loop's local (k < N) or a counter field that goes back at a bound (if (k >= N) k = 0): an array it indexes whose Length the code reads holds the smallest such N.
+                    object rc = before is Tuple<MethodBase, int> ? before : before as FieldInfo ?? (before is MethodInfo && i >= 2 ? code[i - 2].Value as FieldInfo : null);
+                    if (op is int ring && rc != null && i + 1 < code.Count && code[i + 1].Key == OpCodes.Clt && (rc is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Any(x => x.Key == OpCodes.Stfld && Equals(x.Value, rc))))
+                        rings[rc] = Math.Min(rings.TryGetValue(rc, out int r) ? r : ring, ring);
                     if (before is FieldInfo array && array.FieldType.IsArray && code[i].Value is int index)
                         indexed[array] = Math.Max(indexed.TryGetValue(array, out int n) ? n : 0, index + 1);
                     // A loop's local (k < 10) or a counter field that goes back to 0 at a bound (if (k >= 15) k = 0) that
@@ -226,7 +235,8 @@ namespace Play
                     if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(HideInInspector)) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))) continue;
                     Type ft = f.FieldType;
                     object value = f.GetValue(c);
-                    int count = Math.Max(1, indexed.TryGetValue(f, out int n) ? n : 0);
+                    int count = Math.Max(drawn.Contains(f) ? 3 : 1, indexed.TryGetValue(f, out int n) ? n : 0);
+                    if (lengthRead.Contains(f)) count = Math.Max(count, indexedBy.Where(x => x.Key == f && rings.ContainsKey(x.Value)).Select(x => rings[x.Value]).DefaultIfEmpty(0).Min());
                     if (ft.IsArray && IsObject(ft.GetElementType()))
                     {
                         Array a = (Array)value;
@@ -237,6 +247,10 @@ namespace Play
                             a = grown;
                         }
                         for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(Make(c, ft.GetElementType(), f.Name + "_" + i, f, depth), i);
+                        // The things drawn at random differ: each one's text fields (a monster's name) hold its object's name.
+                        foreach (Component drawnOne in drawn.Contains(f) ? a.OfType<Component>() : new Component[0])
+                            foreach (FieldInfo text in drawnOne.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(x => x.FieldType == typeof(string) || x.FieldType == typeof(CodeStage.AntiCheat.ObscuredTypes.ObscuredString)))
+                                if (text.GetValue(drawnOne) == null) text.SetValue(drawnOne, Convert(drawnOne.name, text.FieldType));
                         f.SetValue(c, a);
                     }
                     else if (ft.IsArray && value == null)

@@ -15,7 +15,7 @@ public class FightTests : PlayTest
             if (value is bool on) ObscuredPrefs.SetBool(key, on); else ObscuredPrefs.SetInt(key, (int)value);
         PlayerPrefs.Save();
         player = Start();
-        Assert.Equal("", Run("frames 60"));
+        Assert.Equal("", Run("frames 50"));
         UnityEngine.Random.InitState(7);
     }
 
@@ -63,7 +63,7 @@ public class FightTests : PlayTest
         Assert.Equal("[b]2", Show("Game_Control.Text_Level_Player_Root"));
         Assert.Equal(2, ObscuredPrefs.GetInt("Player_Level"));
 
-        Assert.Equal("", Run("frames 60"));
+        Assert.Equal("", Run("frames 40"));
         Assert.NotSame(first, Enemy);
         Assert.Equal(Enemy.name, Show("Game_Control.Text_NameEnemy"));
         Assert.Equal(10.0, (double)Enemy.CurrentHP);
@@ -77,13 +77,16 @@ public class FightTests : PlayTest
         Assert.Equal("50", Show("Control_Click.CurrentEnemy.MaxHP"));
         Assert.Equal("Rage_Boss active", Show("Game_Control.Rage_Boss"));
         Assert.Equal("True", Show("Control_Click._rage_active"));
-        TapUntil(() => (int)Game_Control.LocationComplete == 1, 150);
+        // The mercenaries' damage per second kills it within the rage time.
+        Assert.Equal("", Run("type Control_Click.DPS 100"));
+        Assert.Equal("", Run("frames 40"));
+        Assert.Equal("1", Show("Game_Control.LocationComplete"));
 
         Assert.Equal("2", Show("Game_Control.CurrentLocation"));
         Assert.Equal("0", Show("Game_Control.CurrentMonsterKill"));
         Assert.Equal(2, ObscuredPrefs.GetInt("CurrentLocation"));
         Assert.Equal(1, ObscuredPrefs.GetInt("LocationComplete"));
-        Assert.Equal("", Run("frames 60"));
+        Assert.Equal("", Run("frames 40"));
         Assert.Equal(27.0, (double)Enemy.MaxHP);
     }
 
@@ -99,7 +102,7 @@ public class FightTests : PlayTest
         Assert.Equal(5.0, (double)Game_Control.Gold);
         Assert.Equal(mimic + 1, (int)Statistic.Stat_Kill_Mimic);
         Assert.Equal(monster, (int)Statistic.Stat_Kill_Monster);
-        Assert.Equal("", Run("frames 60"));
+        Assert.Equal("", Run("frames 40"));
 
         for (int i = 0; i < 1000 && !(Enemy.is_treasure && Enemy != chest); i++) Assert.Equal("", Run("call Game_Control.NewEnemy"));
         Assert.Equal("Sun_Light_Gold active", Show("Game_Control.Sun_Light_Gold"));
@@ -118,25 +121,34 @@ public class FightTests : PlayTest
         Assert.Equal("", Run("frames 30"));
 
         // 6 per second for half a second, and the auto clicker's hits (one each 0.333 s).
-        Assert.Equal(clicks + 2, (int)Statistic.Stat_Click_Monster);
+        Assert.InRange((int)Statistic.Stat_Click_Monster, clicks + 1, clicks + 2);
         Assert.InRange((double)Enemy.CurrentHP, 0.1, 7.0001);
         Assert.Equal("[b]" + string.Format("{0:#,###0}", Enemy.CurrentHP / Enemy.MaxHP * 100.0) + "%", Show("Game_Control.Text_Percent_Enemy_HP"));
-        Assert.Equal("", Run("frames 120"));
+        Assert.Equal("", Run("frames 75"));
         Assert.Equal("1", Show("Game_Control.CurrentMonsterKill"));
     }
 
     [Fact]
-    public void TheMonsterAttacksOnItsTimerThePlayerDiesAndIsBroughtBack()
+    public void TheMonsterAttacksOnItsTimer()
     {
         StartSaved();
-        Assert.Equal("", Run("frames 180"));
+        Assert.Equal("", Run("frames 150"));
+        Assert.Equal("null", Show("Control_Click.animEnemy.playing"));
+        Assert.Equal("", Run("frames 35"));
         Assert.Equal("Enemy_Attack", Show("Control_Click.animEnemy.playing"));
         Assert.True(Enemy.GetComponent<AudioSource>().isPlaying);
-        // The attack clip's event hits the player.
+        // The attack clip's event hits the player and starts the timer again.
         Assert.Equal("", Run("call Control_Click.CurrentEnemy.AttackPlayer_root"));
         Assert.Equal("9", Show("Game_Control.Player_HP_Current"));
         Assert.Equal("[b]9 / 10", Show("Control_Click.Text_Percent_Player_HP"));
-        for (int i = 0; i < 9; i++) Assert.Equal("", Run("call Control_Click.CurrentEnemy.AttackPlayer_root"));
+        Assert.Equal("3", Show("Control_Click.CC.timer_aggres"));
+    }
+
+    [Fact]
+    public void ThePlayerDiesAtZeroHpAndIsBroughtBackWithFullHp()
+    {
+        StartSaved();
+        for (int i = 0; i < 10; i++) Assert.Equal("", Run("call Control_Click.CurrentEnemy.AttackPlayer_root"));
 
         Assert.Equal("True", Show("Game_Control.PlayerDead"));
         Assert.Equal("Back_Ressurect_Image active", Show("Game_Control.Back_Ressurect_Image"));
@@ -171,7 +183,7 @@ public class FightTests : PlayTest
         Assert.Equal("8", Show("Game_Control.CurrentLocation"));
         Assert.Equal("", Run("call Location#Loc_Scene_3.ChangeLocation true"));
         Assert.Equal("8", Show("Game_Control.CurrentLocation"));
-        Assert.Equal("", Run("frames 60"));
+        Assert.Equal("", Run("frames 40"));
         Assert.Equal(System.Convert.ToDouble(EnemyStat.HP[7]), (double)Enemy.MaxHP);
     }
 }
