@@ -214,6 +214,8 @@ namespace Play
                     case OperandType.InlineMethod: operand = Try(() => m.Module.ResolveMethod(token, typeArgs, methodArgs)); pos += 4; break;
                     default: pos += 4; break;
                 }
+                // A coroutine keeps its loop counter in a field of its state machine (<i>5__2): it counts as a local.
+                if (operand is FieldInfo hoisted && hoisted.Name.Contains(">5__") && hoisted.FieldType == typeof(int)) operand = Tuple.Create(m, -1 - (hoisted.MetadataToken & 0xFFFFFF));
                 if (op.Value >= OpCodes.Ldc_I4_0.Value && op.Value <= OpCodes.Ldc_I4_8.Value) operand = op.Value - OpCodes.Ldc_I4_0.Value;
                 if (op.Value >= OpCodes.Ldloc_0.Value && op.Value <= OpCodes.Ldloc_3.Value || op == OpCodes.Ldloc_S)
                     operand = Tuple.Create(m, op == OpCodes.Ldloc_S ? (int)il[pos - 1] : op.Value - OpCodes.Ldloc_0.Value);
@@ -313,7 +315,7 @@ namespace Play
                     Command(words[0], words.Skip(1).ToArray(), line.Trim());
                 }
                 catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
-                catch (Exception e) when (e is ArgumentException || e is TargetException || e is FormatException || e is InvalidOperationException || e is OverflowException || e is InvalidCastException)
+                catch (Exception e) when (e is ArgumentException || e is TargetException || e is IndexOutOfRangeException || e is FormatException || e is InvalidOperationException || e is OverflowException || e is InvalidCastException)
                 {
                     Console.WriteLine("? " + e.Message);
                 }
@@ -360,7 +362,7 @@ namespace Play
         void Frame()
         {
             StandIn.Frame();
-            if (Application.quitting) { Console.WriteLine("Application.Quit"); Quit = true; }
+            if (Application.quitting) { Console.WriteLine("Application.Quit"); StandIn.Broadcast("OnApplicationQuit"); PlayerPrefs.Save(); Quit = true; }
         }
 
         static string Capture(Action action)

@@ -714,11 +714,16 @@ namespace UnityEngine
         public static void Vibrate() { }
     }
 
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, Android = 11 }
+
     public static class Application
     {
         public static int loadedLevel { get { return 0; } }
         public static bool quitting;
         public static int targetFrameRate = -1;
+        /// <summary>The build is the game's Android one (UNITY_ANDROID).</summary>
+        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
+        public static string identifier = "";
         public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
         public static void Quit() { quitting = true; }
     }
@@ -1062,7 +1067,7 @@ namespace UnityEngine
 namespace UnityEngine
 {
     // A real HTTP GET. The setting PLAY_HOSTS maps a host the code names to a local address, as
-    // "host=127.0.0.1:8000,other.host=127.0.0.1:8001".
+    // "host=127.0.0.1:8000,other.host=127.0.0.1:8001", asked over plain http.
     public class WWW
     {
         readonly System.Threading.Tasks.Task<byte[]> request;
@@ -1083,7 +1088,7 @@ namespace UnityEngine
             {
                 string[] kv = pair.Split('=');
                 if (kv.Length == 2 && kv[0].Trim() == uri.Host)
-                    return new UriBuilder(uri) { Host = kv[1].Trim().Split(':')[0], Port = kv[1].Contains(':') ? int.Parse(kv[1].Split(':')[1]) : 80 }.Uri.ToString();
+                    return new UriBuilder(uri) { Scheme = "http", Host = kv[1].Trim().Split(':')[0], Port = kv[1].Contains(':') ? int.Parse(kv[1].Split(':')[1]) : 80 }.Uri.ToString();
             }
             return url;
         }
@@ -1236,4 +1241,9 @@ namespace UnityEngine
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch { public Vector2 position; public TouchPhase phase; }
+}
+
+namespace UnityEngine.UI
+{
+    // Unity's UI kit: a built file names its namespace and uses none of its types.
 }
