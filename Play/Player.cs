@@ -34,6 +34,8 @@ namespace Play
         readonly Dictionary<FieldInfo, HashSet<Type>> fieldNeeds = new Dictionary<FieldInfo, HashSet<Type>>();
         readonly HashSet<string> found = new HashSet<string>();
         readonly HashSet<KeyValuePair<Type, string>> ownNames = new HashSet<KeyValuePair<Type, string>>();
+        readonly HashSet<FieldInfo> drawn = new HashSet<FieldInfo>();
+        readonly Dictionary<object, int> rings = new Dictionary<object, int>();
         readonly Queue<KeyValuePair<Component, int>> toFill = new Queue<KeyValuePair<Component, int>>();
 
         public bool Quit { get; private set; }
@@ -154,6 +156,13 @@ namespace Play
                         && code[i + 1].Value is MethodInfo equals && equals.DeclaringType == typeof(string) && (equals.Name == "op_Equality" || equals.Name == "Equals")
                         && (code[i - 2].Key == OpCodes.Ldarg_0 || code[i - 2].Value is MethodInfo g && g.Name == "get_gameObject" && code[i - 3].Key == OpCodes.Ldarg_0))
                         ownNames.Add(new KeyValuePair<Type, string>(type, asked));
+                    // An array the code draws from at random (X[Random.Range(a, X.Length)]): Unity's scene holds a few different things there.
+                    if (op is MethodInfo draw && draw.DeclaringType == typeof(UnityEngine.Random) && draw.Name == "Range" && i >= 3 && code[i - 2].Key == OpCodes.Ldlen && code[i - 3].Value is FieldInfo pool && pool.FieldType.IsArray)
+                        drawn.Add(pool);
+                    // A loop's local (k < N) or a counter field that goes back at a bound (if (k >= N) k = 0): an array it indexes whose Length the code reads holds the smallest such N.
+                    object rc = before is Tuple<MethodBase, int> ? before : before as FieldInfo ?? (before is MethodInfo && i >= 2 ? code[i - 2].Value as FieldInfo : null);
+                    if (op is int ring && rc != null && i + 1 < code.Count && code[i + 1].Key == OpCodes.Clt && (rc is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Any(x => x.Key == OpCodes.Stfld && Equals(x.Value, rc))))
+                        rings[rc] = Math.Min(rings.TryGetValue(rc, out int r) ? r : ring, ring);
                     if (before is FieldInfo array && array.FieldType.IsArray && code[i].Value is int index)
                         indexed[array] = Math.Max(indexed.TryGetValue(array, out int n) ? n : 0, index + 1);
                     // A loop's local (k < 10) or a counter field that goes back to 0 at a bound (if (k >= 15) k = 0) that
@@ -235,7 +244,8 @@ namespace Play
                     if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(HideInInspector)) || (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))) continue;
                     Type ft = f.FieldType;
                     object value = f.GetValue(c);
-                    int count = Math.Max(1, indexed.TryGetValue(f, out int n) ? n : 0);
+                    int count = Math.Max(drawn.Contains(f) ? 3 : 1, indexed.TryGetValue(f, out int n) ? n : 0);
+                    if (lengthRead.Contains(f)) count = Math.Max(count, indexedBy.Where(x => x.Key == f && rings.ContainsKey(x.Value)).Select(x => rings[x.Value]).DefaultIfEmpty(0).Min());
                     if (ft.IsArray && IsObject(ft.GetElementType()))
                     {
                         Array a = (Array)value;
@@ -246,6 +256,10 @@ namespace Play
                             a = grown;
                         }
                         for (int i = 0; i < a.Length; i++) if (a.GetValue(i) == null) a.SetValue(Make(c, ft.GetElementType(), f.Name + "_" + i, f, depth), i);
+                        // The things drawn at random differ: each one's text fields (a monster's name) hold its object's name.
+                        foreach (Component drawnOne in drawn.Contains(f) ? a.OfType<Component>() : new Component[0])
+                            foreach (FieldInfo text in drawnOne.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(x => x.FieldType == typeof(string) || x.FieldType == typeof(CodeStage.AntiCheat.ObscuredTypes.ObscuredString)))
+                                if (text.GetValue(drawnOne) == null) text.SetValue(drawnOne, Convert(drawnOne.name, text.FieldType));
                         f.SetValue(c, a);
                     }
                     else if (ft.IsArray && value == null)
