@@ -100,6 +100,20 @@ public class TutorialTests : PlayTest
     }
 
     [Fact]
+    public void NamedWindowsOpenAndCloseAndTheTabsAreSelected()
+    {
+        Run("frames 60");
+        Run("call Control_Panel#Button_Inventory.OpenPanel");
+        Assert.Equal("Button_Inventory (Control_Panel)", Show("Control_Panel.openedPanel_1"));
+        Run("frames 20");
+        Run("call Control_Panel#Button_Close_inventory.ClosePanel");
+        Assert.Equal("null", Show("Control_Panel.openedPanel_1"));
+        Assert.Equal("", Run("call Control_Panel#SubPanel_Settings.Tab_Select_Settings"));
+        Assert.Equal("", Run("call Control_Panel#SubPanel_Weapon.Tab_Select_Craft"));
+        Assert.Equal("SubPanel_Weapon (Control_Panel)", Show("Control_Panel.prev_tab_in_craft"));
+    }
+
+    [Fact]
     public void SettingsAreKeptAndLoadedOnTheNextStart()
     {
         Run("frames 10");
