@@ -163,12 +163,16 @@ public class TutorialTests : PlayTest
     }
 
     [Fact]
-    public void NameShorterThanTwoLettersIsRefused()
+    public void AShortNameIsRefusedAndALongerOneLetsTheButtonBack()
     {
-        Run("type UISprite#Button_Ok_Name.spriteName bonus_3_");
+        Run("type UISprite#Button_Ok_Name.spriteName Button Turquoise A2");
         Run("type Game_Control.Text_Input_Name A");
-        Run("call Game_Control.CheckNameLength");
+        Run("call Game_Control.CheckLenghtName");
         Assert.Equal("False", Show("BoxCollider#Button_Ok_Name.enabled"));
+        Run("type Game_Control.Text_Input_Name Hero");
+        Run("call Game_Control.CheckLenghtName");
+        Assert.Equal("True", Show("BoxCollider#Button_Ok_Name.enabled"));
+        Assert.Equal("Button Turquoise A2", Show("Game_Control.Button_Ok_Name"));
     }
 
     [Fact]
