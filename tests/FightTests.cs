@@ -9,12 +9,12 @@ public class FightTests : PlayTest
     /// <summary>A saved game past the tutorial (the fight starts with it), with the given saved values.</summary>
     void StartSaved(params (string key, object value)[] saved)
     {
-        Assert.Equal("saved, bye", Run("quit"));
-        ObscuredPrefs.SetInt("Tutorial_Step", 7);
-        foreach (var (key, value) in saved)
-            if (value is bool on) ObscuredPrefs.SetBool(key, on); else ObscuredPrefs.SetInt(key, (int)value);
-        PlayerPrefs.Save();
-        player = Start();
+        Restart(() =>
+        {
+            ObscuredPrefs.SetInt("Tutorial_Step", 7);
+            foreach (var (key, value) in saved)
+                if (value is bool on) ObscuredPrefs.SetBool(key, on); else ObscuredPrefs.SetInt(key, (int)value);
+        });
         Assert.Equal("", Run("frames 50"));
         UnityEngine.Random.InitState(7);
     }

@@ -8,12 +8,12 @@ public class ForgeTests : PlayTest
     /// <summary>Restarts on a save past the tutorial holding this much gold (and the given extra values).</summary>
     void StartPastTutorial(double gold, int warehouseMax = 20)
     {
-        Run("quit");
-        ObscuredPrefs.SetInt("Tutorial_Step", 7);
-        ObscuredPrefs.SetDouble("Gold", gold);
-        ObscuredPrefs.SetInt("Warehouse_Max", warehouseMax);
-        PlayerPrefs.Save();
-        player = Start();
+        Restart(() =>
+        {
+            ObscuredPrefs.SetInt("Tutorial_Step", 7);
+            ObscuredPrefs.SetDouble("Gold", gold);
+            ObscuredPrefs.SetInt("Warehouse_Max", warehouseMax);
+        });
         Run("frames 30");
     }
 

@@ -9,11 +9,7 @@ public class GrowthTests : PlayTest
     /// <summary>A save past the tutorial, with what the test writes into it, started anew.</summary>
     void StartSaved(Action write)
     {
-        Run("quit");
-        ObscuredPrefs.SetInt("Tutorial_Step", 7);
-        write();
-        PlayerPrefs.Save();
-        player = Start();
+        Restart(() => { ObscuredPrefs.SetInt("Tutorial_Step", 7); write(); });
         Run("frames 60");
     }
 

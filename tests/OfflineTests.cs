@@ -70,14 +70,14 @@ public class OfflineTests : PlayTest, IDisposable
     /// last time seen `away` seconds ago (no time seen at all if away is null).</summary>
     void ComeBack(double? away)
     {
-        Assert.Equal("saved, bye", Run("quit"));
-        ObscuredPrefs.SetDouble("Player_MP_Current", 0);
-        ObscuredPrefs.SetBool("PlayerDead", true);
-        ObscuredPrefs.SetFloat("timer_ressurect_player", 100000f);
-        if (away == null) PlayerPrefs.DeleteKey("TimeOffline");
-        else ObscuredPrefs.SetDouble("TimeOffline", Now - away.Value);
-        PlayerPrefs.Save();
-        player = Start();
+        Restart(() =>
+        {
+            ObscuredPrefs.SetDouble("Player_MP_Current", 0);
+            ObscuredPrefs.SetBool("PlayerDead", true);
+            ObscuredPrefs.SetFloat("timer_ressurect_player", 100000f);
+            if (away == null) PlayerPrefs.DeleteKey("TimeOffline");
+            else ObscuredPrefs.SetDouble("TimeOffline", Now - away.Value);
+        });
     }
 
     float Resurrect { get { return float.Parse(Show("Game_Control.timer_ressurect_player")); } }

@@ -29,6 +29,15 @@ public abstract class PlayTest : IDisposable
 
     protected string Run(string line) { return player.Run(line).Trim(); }
 
+    /// <summary>Quits, writes into the save what a longer game would have left there, and starts anew on it.</summary>
+    protected void Restart(Action write)
+    {
+        Run("quit");
+        write();
+        UnityEngine.PlayerPrefs.Save();
+        player = Start();
+    }
+
     protected string Show(string path)
     {
         string line = Run("show " + path);

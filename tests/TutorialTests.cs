@@ -41,10 +41,7 @@ public class TutorialTests : PlayTest
     [Fact]
     public void SavedStepResumesACraftMovesItOnAndTheLastStepShowsTheMainInterface()
     {
-        Run("quit");
-        ObscuredPrefs.SetInt("Tutorial_Step", 2);
-        PlayerPrefs.Save();
-        player = Start();
+        Restart(() => ObscuredPrefs.SetInt("Tutorial_Step", 2));
         Run("frames 100");
         Assert.Equal("tutorial_3_1", Show("Tutorial_Control.Text_Frank_speak"));
         Tap(1);
@@ -53,11 +50,8 @@ public class TutorialTests : PlayTest
         Run("call Craft_Control.BeginCraft");
         Assert.Equal("3", Show("Game_Control.Tutorial_Step"));
         Assert.Equal("tutorial_4_1", Show("Tutorial_Control.Text_Frank_speak"));
-        Run("quit");
 
-        ObscuredPrefs.SetInt("Tutorial_Step", 6);
-        PlayerPrefs.Save();
-        player = Start();
+        Restart(() => ObscuredPrefs.SetInt("Tutorial_Step", 6));
         Run("frames 100");
         Assert.Equal("tutorial_6_1", Show("Tutorial_Control.Text_Frank_speak"));
         Assert.Equal("Portrait_Player inactive", Show("Game_Control.Portrait_Player"));
@@ -149,11 +143,11 @@ public class TutorialTests : PlayTest
     [Fact]
     public void StatisticsLoadCountPlayTimeAndShowIt()
     {
-        Run("quit");
-        ObscuredPrefs.SetDouble("Stat_Total_Time_In_Game", 4000);
-        ObscuredPrefs.SetInt("Stat_Kill_Monster", 12);
-        PlayerPrefs.Save();
-        player = Start();
+        Restart(() =>
+        {
+            ObscuredPrefs.SetDouble("Stat_Total_Time_In_Game", 4000);
+            ObscuredPrefs.SetInt("Stat_Kill_Monster", 12);
+        });
         Run("frames 600");
         Assert.InRange(double.Parse(Show("Statistic.Stat_Total_Time_In_Game")), 4009.9, 4010.1);
         Run("call Game_Control.Save");
