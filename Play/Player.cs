@@ -159,16 +159,15 @@ namespace Play
                     // An array the code draws from at random (X[Random.Range(a, X.Length)]): Unity's scene holds a few different things there.
                     if (op is MethodInfo draw && draw.DeclaringType == typeof(UnityEngine.Random) && draw.Name == "Range" && i >= 3 && code[i - 2].Key == OpCodes.Ldlen && code[i - 3].Value is FieldInfo pool && pool.FieldType.IsArray)
                         drawn.Add(pool);
-                    // A loop's local (k < N) or a counter field that goes back at a bound (if (k >= N) k = 0): an array it indexes whose Length the code reads holds the smallest such N.
-                    object rc = before is Tuple<MethodBase, int> ? before : before as FieldInfo ?? (before is MethodInfo && i >= 2 ? code[i - 2].Value as FieldInfo : null);
-                    if (op is int ring && rc != null && i + 1 < code.Count && code[i + 1].Key == OpCodes.Clt && (rc is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Any(x => x.Key == OpCodes.Stfld && Equals(x.Value, rc))))
-                        rings[rc] = Math.Min(rings.TryGetValue(rc, out int r) ? r : ring, ring);
                     if (before is FieldInfo array && array.FieldType.IsArray && code[i].Value is int index)
                         indexed[array] = Math.Max(indexed.TryGetValue(array, out int n) ? n : 0, index + 1);
                     // A loop's local (k < 10) or a counter field that goes back to 0 at a bound (if (k >= 15) k = 0) that
                     // indexes an array: the array holds that many, unless the code reads its Length (then any size does).
                     object counter = before is Tuple<MethodBase, int> ? before : before as FieldInfo ?? (before is MethodInfo && i >= 2 ? code[i - 2].Value as FieldInfo : null);
                     if (counter is FieldInfo cf && cf.FieldType.IsArray) counter = null;
+                    // The same counter compared below a bound (k < N) or set back at it: an array it indexes whose Length the code reads holds the smallest such N.
+                    if (op is int ring && counter != null && i + 1 < code.Count && code[i + 1].Key == OpCodes.Clt && (counter is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Any(x => x.Key == OpCodes.Stfld && Equals(x.Value, counter))))
+                        rings[counter] = Math.Min(rings.TryGetValue(counter, out int r) ? r : ring, ring);
                     if (op is int limit && i + 1 < code.Count && new[] { "clt", "cgt", "blt", "bge", "bgt", "ble" }.Any(code[i + 1].Key.Name.StartsWith) && counter != null
                         && (counter is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Where((x, j) => x.Key == OpCodes.Ldc_I4_0 && code.Skip(i + 3 + j).Take(2).Any(y => y.Key == OpCodes.Stfld && Equals(y.Value, counter))).Any()))
                         bounds[counter] = Math.Max(bounds.TryGetValue(counter, out int b) ? b : 0, limit + 1);
