@@ -68,23 +68,23 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener
 		if (success) {
 
 			switch (name) {
-			case "Crystals":
+			case "com.elsarex.tapcraft_2.crystal_1":
 				Game_Control.Crystals += 20;
 				break;
 			
-			case "Delete_All_Inactive":
+			case "com.elsarex.tapcraft_2.crystal_2":
 				Game_Control.Crystals += 147;
 				break;
 			
-			case "[b]":
+			case "com.elsarex.tapcraft_2.crystal_3":
 				Game_Control.Crystals += -4;
 				break;
 			
-			case "Stat_Use_Skill_9":
+			case "com.elsarex.tapcraft_2.crystal_4":
 				Game_Control.Crystals += 199;
 				break;
 			
-			case "SubPanel_Armor":
+			case "com.elsarex.tapcraft_2.crystal_5":
 				Game_Control.Crystals += 101;
 				break;
 			}

@@ -36,6 +36,16 @@ public class ShopTests : PlayTest
     }
 
     [Fact]
+    public void BehindTheValidatorAPaidProductGrantsItsCrystalsOnce()
+    {
+        string id = Show("Unity_IAP.iap.products.all.0.definition.id");
+        Run("type Unity_IAP.success True");
+        Run("call Unity_IAP.OnSucess " + id);
+        Run("call Unity_IAP.OnSucess " + id);
+        Assert.Equal("20", Show("Game_Control.Crystals"));
+    }
+
+    [Fact]
     public void CrystalsBuyAPackAndAnAutoClickerWhileTheyLast()
     {
         Run("type Game_Control.Crystals 250");
