@@ -9,13 +9,11 @@ public class FightTests : PlayTest
     /// <summary>A saved game past the tutorial (the fight starts with it), with the given saved values.</summary>
     void StartSaved(params (string key, object value)[] saved)
     {
-        Restart(() =>
+        Assert.Equal("", RestartPastTutorial(() =>
         {
-            ObscuredPrefs.SetInt("Tutorial_Step", 7);
             foreach (var (key, value) in saved)
                 if (value is bool on) ObscuredPrefs.SetBool(key, on); else ObscuredPrefs.SetInt(key, (int)value);
-        });
-        Assert.Equal("", Run("frames 50"));
+        }, 50));
         UnityEngine.Random.InitState(7);
     }
 

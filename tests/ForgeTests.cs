@@ -8,13 +8,11 @@ public class ForgeTests : PlayTest
     /// <summary>Restarts on a save past the tutorial holding this much gold (and the given extra values).</summary>
     void StartPastTutorial(double gold, int warehouseMax = 20)
     {
-        Restart(() =>
+        RestartPastTutorial(() =>
         {
-            ObscuredPrefs.SetInt("Tutorial_Step", 7);
             ObscuredPrefs.SetDouble("Gold", gold);
             ObscuredPrefs.SetInt("Warehouse_Max", warehouseMax);
-        });
-        Run("frames 30");
+        }, 30);
     }
 
     /// <summary>Chooses the rank-1 slot of the forge, as a tap on it does.</summary>

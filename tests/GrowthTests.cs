@@ -1,4 +1,3 @@
-using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
@@ -6,17 +5,10 @@ using Xunit;
 /// <summary>Growth: craft bonus upgrades, talents, skills, the magic slot block, mercenaries and the auto-clickers.</summary>
 public class GrowthTests : PlayTest
 {
-    /// <summary>A save past the tutorial, with what the test writes into it, started anew.</summary>
-    void StartSaved(Action write)
-    {
-        Restart(() => { ObscuredPrefs.SetInt("Tutorial_Step", 7); write(); });
-        Run("frames 60");
-    }
-
     [Fact]
     public void BonusUpgradeSpendsACraftPointRaisesItsBonusAndIsRefusedWithoutOne()
     {
-        StartSaved(() => ObscuredPrefs.SetInt("Points_skill_0_0", 1));
+        RestartPastTutorial(() => ObscuredPrefs.SetInt("Points_skill_0_0", 1));
         Run("call Game_Control.Craft_Slot_Weapon.1.OnPress");
         Run("call Game_Control.UpgradeBonus_1");
         Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.1.Points_skill"));
@@ -31,7 +23,7 @@ public class GrowthTests : PlayTest
     [Fact]
     public void TalentSelectShowsItAndItsUpgradeTakesAPointBoughtWithCrystals()
     {
-        StartSaved(() => { ObscuredPrefs.SetInt("Crystals", 5); ObscuredPrefs.SetInt("Player_Level", 3); });
+        RestartPastTutorial(() => { ObscuredPrefs.SetInt("Crystals", 5); ObscuredPrefs.SetInt("Player_Level", 3); });
         Run("type Game_Control.Talants_List.1.NumberTalant 2");
         Run("call Game_Control.Talants_List.1.Select");
         Assert.Equal("talant_2", Show("Game_Control.Text_Name_SelectedTalant"));
@@ -54,7 +46,7 @@ public class GrowthTests : PlayTest
     [Fact]
     public void SkillButtonSpendsManaAppliesTheSkillForItsTimeThenCoolsDown()
     {
-        StartSaved(() => ObscuredPrefs.SetDouble("Player_MP_Current", 2));
+        RestartPastTutorial(() => ObscuredPrefs.SetDouble("Player_MP_Current", 2));
         Run("type Skill_Control.Time_Active_Skill 0,0,0,0,0.5,0,0,0,0");
         Run("type Skill_Control.Timer_Restore_Skill 0,0,0,0,1,0,0,0,0");
         Run("type Skill_Control.Slots_Panel.4.Number_Slot 5");
@@ -82,7 +74,7 @@ public class GrowthTests : PlayTest
     [Fact]
     public void MagicSlotBlockSaysWhyWhileLockedAndOpensOnceEnoughLocationsAreDone()
     {
-        StartSaved(() => { });
+        RestartPastTutorial(() => { });
         Run("type Game_Control.Block_Magic_slots.0.need_lvl_for_open_slot_magic 3");
         Run("call Game_Control.Block_Magic_slots.0.gameObject.SetActive True");
         Run("call Game_Control.Block_Magic_slots.0.Skill_Sprite.SetActive False");
@@ -100,7 +92,7 @@ public class GrowthTests : PlayTest
     [Fact]
     public void MercenaryIsSelectedPagedTrainedAndAddsItsDps()
     {
-        StartSaved(() => { ObscuredPrefs.SetDouble("Gold", 1500); ObscuredPrefs.SetInt("Crystals", 3); });
+        RestartPastTutorial(() => { ObscuredPrefs.SetDouble("Gold", 1500); ObscuredPrefs.SetInt("Crystals", 3); });
         Run("type Game_Control.AllMercenary.0.is_open True");
         Run("type Game_Control.AllMercenary.1.NumberUnit 1");
         Run("call Game_Control.AllMercenary.1.Select_This_Mercenary True");
@@ -132,7 +124,7 @@ public class GrowthTests : PlayTest
     [Fact]
     public void AutoMonsterAndAutoCraftWorkByThemselvesOnceSwitchedOn()
     {
-        StartSaved(() =>
+        RestartPastTutorial(() =>
         {
             ObscuredPrefs.SetDouble("Gold", 1000);
             ObscuredPrefs.SetInt("Value_Donate_Autoclicker_Monster", 1);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using CodeStage.AntiCheat.ObscuredTypes;
 using Play;
 using Xunit;
 
@@ -36,6 +37,13 @@ public abstract class PlayTest : IDisposable
         write();
         UnityEngine.PlayerPrefs.Save();
         player = Start();
+    }
+
+    /// <summary>Starts anew on a save past the tutorial (its last step, 7) with what write adds, runs the frames and returns what they printed.</summary>
+    protected string RestartPastTutorial(Action write, int frames = 60)
+    {
+        Restart(() => { ObscuredPrefs.SetInt("Tutorial_Step", 7); write(); });
+        return Run("frames " + frames);
     }
 
     protected string Show(string path)
