@@ -71,11 +71,11 @@ namespace Play
                     scene[t] = go.AddComponent(t);
                 }
                 foreach (Type t in types)
-                    foreach (Type need in needs[t].Concat(fieldNeeds.Where(f => f.Key.FieldType == t).SelectMany(f => f.Value)))
+                    foreach (Type need in Needs(t))
                         if (scene[t].GetComponent(need) == null) Add(scene[t].gameObject, need, 1);
                 foreach (string name in found) if (GameObject.Find(name) == null) roots.Add(MakePath(name));
                 foreach (Component c in scene.Values) toFill.Enqueue(new KeyValuePair<Component, int>(c, 0));
-                while (toFill.Count > 0) { var next = toFill.Dequeue(); Fill(next.Key, next.Value); }
+                FillQueued();
                 // A class that asks its own object's name (name == "Button_Inventory") sits on an object of that name.
                 foreach (var named in ownNames)
                 {
@@ -83,7 +83,7 @@ namespace Play
                     if (go == null) { go = new GameObject(named.Value); go.transform.SetParent(scene[named.Key].transform, false); }
                     if (!StandIn.Objects.Any(g => g.name == named.Value && g.GetComponent(named.Key) != null)) Add(go, named.Key, 1);
                 }
-                while (toFill.Count > 0) { var next = toFill.Dequeue(); Fill(next.Key, next.Value); }
+                FillQueued();
                 foreach (GameObject go in roots) go.SetActive(true);
             });
         }
@@ -234,6 +234,12 @@ namespace Play
             try { return resolve(); } catch (Exception) { return null; }
         }
 
+        /// <summary>Fills the components queued for it, and those that filling adds.</summary>
+        void FillQueued()
+        {
+            while (toFill.Count > 0) { var next = toFill.Dequeue(); Fill(next.Key, next.Value); }
+        }
+
         /// <summary>Gives each empty inspector field of a component an object named after the field.</summary>
         void Fill(Component c, int depth)
         {
@@ -278,10 +284,15 @@ namespace Play
         void Add(GameObject go, Type type, int depth)
         {
             Component c = go.AddComponent(type);
-            if (needs.TryGetValue(type, out var mine))
-                foreach (Type need in mine.Concat(fieldNeeds.Where(f => f.Key.FieldType == type).SelectMany(f => f.Value)))
-                    if (go.GetComponent(need) == null) Add(go, need, depth);
+            foreach (Type need in Needs(type))
+                if (go.GetComponent(need) == null) Add(go, need, depth);
             if (type.Assembly == Game && type.Namespace == null && depth < 3) toFill.Enqueue(new KeyValuePair<Component, int>(c, depth));
+        }
+
+        /// <summary>What a game class's object carries beside it: the components its code gets from its own object, and those got from fields of its type.</summary>
+        IEnumerable<Type> Needs(Type type)
+        {
+            return needs.TryGetValue(type, out var own) ? own.Concat(fieldNeeds.Where(f => f.Key.FieldType == type).SelectMany(f => f.Value)) : Enumerable.Empty<Type>();
         }
 
         static bool IsObject(Type t) { return typeof(Object).IsAssignableFrom(t) && !t.IsAbstract; }

@@ -945,14 +945,13 @@ namespace UnityEngine
             Time.mFrame++;
             Time.mTime += Time.deltaTime;
             Time.mUnscaled += Time.unscaledDeltaTime;
-            foreach (MonoBehaviour b in Live(b => !b.started))
-                if (!b.started) { b.started = true; Call(b, "Start"); }
+            foreach (MonoBehaviour b in Live(b => !b.started)) { b.started = true; Call(b, "Start"); }
             while (Time.mFixed + Time.fixedDeltaTime <= Time.mTime)
             {
                 Time.mFixed += Time.fixedDeltaTime;
                 foreach (MonoBehaviour b in Live(b => b.started && Loop(b).fixedUpdate)) Call(b, "FixedUpdate");
             }
-            foreach (MonoBehaviour b in Live(b => b.started && Loop(b).update)) if (b.enabled) Call(b, "Update");
+            foreach (MonoBehaviour b in Live(b => b.started && Loop(b).update)) Call(b, "Update");
             foreach (MonoBehaviour b in behaviours.ToArray().Where(b => b.routines.Count > 0 && b.gameObject.activeInHierarchy))
             {
                 foreach (Coroutine c in b.routines.ToArray()) if (!b.destroyed) Step(b, c);
