@@ -547,13 +547,15 @@ namespace Play
         void TypeText(string path, string text)
         {
             int dot = path.LastIndexOf('.');
-            object owner = Owner(path.Substring(0, dot), out _);
+            object owner = Owner(path.Substring(0, dot), out Type type);
             string name = path.Substring(dot + 1);
-            FieldInfo f = owner.GetType().GetField(name, All);
+            FieldInfo f = (owner?.GetType() ?? type).GetField(name, All);
+            PropertyInfo p = f == null ? (owner?.GetType() ?? type).GetProperty(name, All) : null;
             object field = f != null ? f.GetValue(owner) : null;
             if (owner is IList list && int.TryParse(name, out int index)) list[index] = Convert(text, list.GetType().GetElementType() ?? typeof(object));
             else if (field is UIInput input) { input.value = text; input.Submit(); }
             else if (f != null && !IsObject(f.FieldType)) f.SetValue(owner, Convert(text, f.FieldType));
+            else if (p != null && p.CanWrite && !IsObject(p.PropertyType)) p.SetValue(owner, Convert(text, p.PropertyType));
             else throw new ArgumentException(path + " is not an input field");
         }
 

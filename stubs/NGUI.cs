@@ -107,7 +107,8 @@ public static class RealTime
 
 public static class NGUITools
 {
-    public static float soundVolume = 1f;
+    /// <summary>Kept in PlayerPrefs, as NGUI keeps it.</summary>
+    public static float soundVolume { get { return PlayerPrefs.GetFloat("Sound Volume", 1f); } set { PlayerPrefs.SetFloat("Sound Volume", value); } }
 
     public static void SetActive(GameObject go, bool state) { if (go != null) go.SetActive(state); }
 

@@ -957,7 +957,8 @@ namespace UnityEngine
                 foreach (Coroutine c in b.routines.ToArray()) if (!b.destroyed) Step(b, c);
                 b.routines.RemoveAll(c => c.done);
             }
-            foreach (MonoBehaviour b in Live(b => b.invokes.Count > 0))
+            // Unity runs a pending Invoke whether or not its behaviour is enabled or its object active.
+            foreach (MonoBehaviour b in behaviours.ToArray().Where(b => b.invokes.Count > 0 && !b.destroyed))
                 foreach (Invocation i in b.invokes.ToArray())
                 {
                     if (i.at > Time.time || !b.invokes.Contains(i)) continue;
