@@ -123,6 +123,9 @@ public class StartTests : PlayTest
     {
         Run("call UISlider#UISoundVolume.set_value 0.25");
         Assert.Equal("0.25", Show("NGUITools.soundVolume"));
+        Run("quit");
+        player = Start();
+        Assert.Equal(new[] { "0.25", "0.25" }, new[] { Show("UISlider#UISoundVolume"), Show("NGUITools.soundVolume") });
     }
 
     [Fact]
@@ -240,6 +243,8 @@ public class StartTests : PlayTest
         Assert.Contains("NullReferenceException", output);
         Assert.Contains("at BlackBackSize.Awake()", output);
         Assert.Equal("", Run("frames 1"));
+        Assert.Equal("", Run("type Screen.width 1000"));
+        Assert.Equal("1000", Show("Screen.width"));
         Assert.Equal("2", Show("Time.frameCount"));
     }
 }

@@ -108,6 +108,31 @@ public class TutorialTests : PlayTest
     }
 
     [Fact]
+    public void DoneButtonHidesItselfAndTheWindowsAndTheForgeGoOn()
+    {
+        RestartPastTutorial(() => ObscuredPrefs.SetDouble("Gold", 1000), 30);
+        Run("type Craft_Control.CurrentRank_ItemCraft 1");
+        for (int craft = 0; craft < 2; craft++)
+        {
+            Run("call Craft_Control.OnPress");
+            Run("call Craft_Control.BeginCraft");
+            Run("frames 30");
+            Run("tap Craft_Click_Button");
+            Assert.Equal("1", Show("Control_Click.Current_progress"));
+            while (Show("Control_Click.Current_progress") != "60") Run("call Control_Click.Craft_Click False False");
+            Assert.Equal("", Run("call Control_Panel#Button_DoneCraft.OpenPanel"));
+            Assert.Equal("", Run("frames 30"));
+            Assert.Equal((craft + 1).ToString(), Show("Game_Control.Warehouse_Have"));
+            Run("call Control_Panel#Button_Inventory.OpenPanel");
+            Assert.Equal("Target active", Show("Control_Panel#Button_Inventory.Target.gameObject"));
+            Run("frames 20");
+            Run("call Control_Panel#Button_Close_inventory.ClosePanel");
+            Run("frames 20");
+            Assert.Equal("Target inactive", Show("Control_Panel#Button_Close_inventory.Target.gameObject"));
+        }
+    }
+
+    [Fact]
     public void SettingsAreKeptAndLoadedOnTheNextStart()
     {
         Run("frames 10");
