@@ -84,6 +84,17 @@ namespace Play
                     if (!StandIn.Objects.Any(g => g.name == named.Value && g.GetComponent(named.Key) != null)) Add(go, named.Key, 1);
                 }
                 FillQueued();
+                // Set in the scene file, by no rule of the code: the break-all quality toggles, one a quality (checkbox_bool's 9),
+                // each named by its index, its change calling Change_checkbox_delete_all with it.
+                foreach (var set in new (Type type, string field, int size, Action<Component, Component, int> each)[] {
+                    (typeof(Game_Control), "checkbox_quality", 9, (gc, toggle, i) => { toggle.name = i.ToString(); EventDelegate.Add(((UIToggle)toggle).onChange, () => ((Game_Control)gc).Change_checkbox_delete_all(UIToggle.current)); }) })
+                {
+                    FieldInfo f = set.type.GetField(set.field);
+                    indexed[f] = set.size;
+                    Fill(scene[set.type], 0);
+                    Array a = (Array)f.GetValue(scene[set.type]);
+                    for (int i = 0; i < a.Length; i++) set.each(scene[set.type], (Component)a.GetValue(i), i);
+                }
                 foreach (GameObject go in roots) go.SetActive(true);
             });
         }

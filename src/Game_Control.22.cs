@@ -220,9 +220,9 @@ true), Statistic.Stat_Bonus_Click);
 // The label shows the total from this item: Bonus[5] times 2.5. For example, 3 upgrades show 7.5.
 Text_Bonus_info_6.text = string.Format(Localization.Get("Text_Bonus_info_6", 
 true), (2.5 * Craft_Control.Selected_Craft_Item.Bonus[5])); 
-if (Text_Bonus_info_6.height != 1F) 
+if (Text_Bonus_info_6.alpha != 1F) 
 {
-Text_Bonus_info_6.height = 1;
+Text_Bonus_info_6.alpha = 1;
 }
 // With no points left, every button still shown as active is greyed out and its collider is turned
 // off, so no other bonus can be clicked.

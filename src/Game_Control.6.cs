@@ -159,8 +159,8 @@ public partial class Game_Control : MonoBehaviour
         Warehouse_List =
             Warehouse_List.OrderByDescending(a => a._Quality)
                 .ThenByDescending(a => !a._Placed)
-                .ThenByDescending(a => a.TypeItem_int)
-                .ThenByDescending(a => a.Rank_Item)
+                .ThenByDescending(a => (int)a.TypeItem_int)
+                .ThenByDescending(a => (int)a.Rank_Item)
                 .ToList();
         for (int i = 0; i < Warehouse_List.Count; i++)
         {
@@ -242,10 +242,10 @@ public partial class Game_Control : MonoBehaviour
     public void SortInventory_Place()
     {
         // Same renaming scheme as the quality sort, but keyed first on item type.
-        Warehouse_List = Warehouse_List.OrderByDescending(a => a.TypeItem_int)
+        Warehouse_List = Warehouse_List.OrderByDescending(a => (int)a.TypeItem_int)
             .ThenByDescending(a => a._Quality)
             .ThenByDescending(a => !a._Placed)
-            .ThenByDescending(a => a.Rank_Item)
+            .ThenByDescending(a => (int)a.Rank_Item)
             .ToList();
         for (int i = 0; i < Warehouse_List.Count; i++)
         {
@@ -279,6 +279,47 @@ public partial class Game_Control : MonoBehaviour
         else
         {
             SortInventory_Quality();
+        }
+    }
+
+    /// <summary>
+    /// Saves one bulk-delete quality toggle and updates the delete button. The toggle's name must
+    /// be a number, because Convert.ToInt32 throws a FormatException otherwise; that number is also
+    /// the index into checkbox_bool.
+    /// </summary>
+    public void Change_checkbox_delete_all(UIToggle toggle)
+    {
+        ObscuredPrefs.SetBool("checkbox_value_" + toggle.name, toggle.value);
+        checkbox_bool[System.Convert.ToInt32(toggle.name)] = (ObscuredBool)toggle.value;
+
+        // The count of unchecked toggles is rebuilt on every change rather than adjusted by one.
+        total_value_checkbox_delete_all = (ObscuredInt)0;
+
+        for (int i = 0; i < checkbox_quality.Length; i++)
+        {
+            if (checkbox_quality[i].value)
+            {
+                // The loop stops at the first checked toggle only when it re-enables a greyed
+                // button. The count then covers only the toggles before it.
+                if (Button_All_Delete.normalSprite == "Button Turquoise A2_black")
+                {
+                    Button_All_Delete.normalSprite = "Button Turquoise A2";
+                    Button_All_Delete.gameObject.GetComponent<BoxCollider>().enabled = true;
+                    break;
+                }
+            }
+            else
+            {
+                total_value_checkbox_delete_all += 1;
+            }
+        }
+
+        // When 9 or more toggles are unchecked, nothing is selected for deletion, so the button is
+        // greyed and its collider disabled.
+        if ((int)total_value_checkbox_delete_all >= 9)
+        {
+            Button_All_Delete.normalSprite = "Button Turquoise A2_black";
+            Button_All_Delete.gameObject.GetComponent<BoxCollider>().enabled = false;
         }
     }
 

@@ -6,6 +6,7 @@ public partial class Game_Control : MonoBehaviour
 {
 	public static Game_Control GC;
 	public GameObject Button_DoneCraft;
+	public UIButton Button_All_Delete;
 	public GameObject Action_Bar;
 	public Enemy[] AllEnemy;
 	public Transform All_Attrib_Craft;
@@ -158,7 +159,7 @@ public partial class Game_Control : MonoBehaviour
 	public UISprite Left_Button_Merc;
 	public static ObscuredInt Level_Loc_For_Feedback;
 	public GameObject Levels_Root;
-	public GameObject[] Light_Complete_Forge;
+	public GameObject[] Light_Complete_Forge = new GameObject[40];
 	public UISprite Line_item_progress;
 	public Animation LoadScene;
 	public Vector3 Location_Galka_Russian;

@@ -804,7 +804,7 @@ public partial class Item : MonoBehaviour
 						Game_Control.GC.Text_Craft_NeedGoldToCraft_Upgrade_Gem.text = "[b]" + Info_out.FormatNumber(Math.Floor(Table_formula.Craft_Gold_Cost_Gem[(int)this.Rank_Item])) + " / " + Info_out.FormatNumber(Game_Control.Gold);
 						// The click cost shown is the table value multiplied by 5.
 						Game_Control.GC.Text_Craft_NeedClickToCraft_Gem.text = "[b]" + string.Format("{0:#,###0}", (double)Table_formula.Craft_Click_Cost[(int)this.Rank_Item] * 5.0);
-						this.ShowCraft();
+						this.Button_Plus_one_more();
 					}
 					else
 					{

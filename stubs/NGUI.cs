@@ -236,10 +236,30 @@ public class UIProgressBar : UIWidget
 
 public class UISlider : UIProgressBar { }
 
+/// <summary>A check box: a change of value runs onChange (current set to it); a click flips it.</summary>
 public class UIToggle : MonoBehaviour
 {
-    public bool value;
+    public static UIToggle current;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+    bool mValue;
+
+    public bool value
+    {
+        get { return mValue; }
+        set
+        {
+            if (mValue == value) return;
+            mValue = value;
+            UIToggle before = current;
+            current = this;
+            EventDelegate.Execute(onChange);
+            current = before;
+        }
+    }
+
     public bool isChecked { get { return value; } set { this.value = value; } }
+
+    void OnClick() { value = !value; }
 }
 
 public class UIButton : MonoBehaviour

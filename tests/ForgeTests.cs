@@ -25,9 +25,9 @@ public class ForgeTests : PlayTest
     /// <summary>Taps the forge ten times (each tap fills one), then makes the rest of the taps as Craft_Click, the method a tap reaches, without the frames between taps.</summary>
     void TapTheForgeUntil(string full)
     {
-        for (int i = 0; i < 10; i++) Run("tap Craft_Click_Button");
+        for (int i = 0; i < 10; i++) Assert.Equal("", Run("tap Craft_Click_Button"));
         Assert.Equal("10", Show("Control_Click.Current_progress"));
-        while (Show("Control_Click.Current_progress") != full) Run("call Control_Click.Craft_Click False False");
+        while (Show("Control_Click.Current_progress") != full) Assert.Equal("", Run("call Control_Click.Craft_Click False False"));
     }
 
     [Fact]
@@ -42,7 +42,9 @@ public class ForgeTests : PlayTest
         TapTheForgeUntil("60");
         Assert.Equal("[b]60 / 60 (100%)", Show("Control_Click.Text_Craft_Progress"));
         Assert.Equal("Craft_Progress_gameobject inactive", Show("Game_Control.Craft_Progress_gameobject"));
-        Assert.Equal("", Run("call Control_Click.CompleteCraft"));
+        Assert.Equal("", Run("call Control_Panel#Button_DoneCraft.OpenPanel"));
+        Assert.Equal("", Run("frames 20"));
+        Assert.Equal("Button_DoneCraft inactive", Show("Game_Control.Button_DoneCraft"));
         Assert.Equal("1", Show("Game_Control.Warehouse_Have"));
         Assert.Equal("1", Show("Game_Control.Warehouse_List.0.Rank_Item"));
         Assert.Equal("False", Show("Game_Control.CraftInProcess"));
@@ -76,6 +78,7 @@ public class ForgeTests : PlayTest
         Assert.Equal("30", Show("Game_Control.Res_Value_1"));
         TapTheForgeUntil("150");
         Assert.Equal("2", Show("Game_Control.Level_Forge"));
+        Assert.Equal("0", Show("Game_Control.Curr_Exp_Craft_Weapon"));
         Assert.Equal("Button_Start_Craft inactive", Show("Game_Control.Button_Start_Craft"));
         Run("frames 70");
         Assert.Equal("Button_Start_Craft active", Show("Game_Control.Button_Start_Craft"));
@@ -118,18 +121,37 @@ public class ForgeTests : PlayTest
     }
 
     [Fact]
-    public void InventorySortsInEachOrderThrowsOutAndBreaksOneOrAllForMaterials()
+    public void SeveralItemsSortInEachOrderAndTheNextCraftIsDone()
     {
-        Run("quit");
-        ObscuredPrefs.SetBool("checkbox_value_0", true);
+        StartPastTutorial(1000);
+        // Three warehouse slots, numbered 1 to 3, as the scene holds them.
+        Run("call Game_Control.Warehouse_List.Add Game_Control.Panel_Merc_14_slots.0");
+        Run("call Game_Control.Warehouse_List.Add Game_Control.Panel_Merc_15_slots.0");
+        Run("type Game_Control.Warehouse_List.1.Slot_ID 2");
+        Run("type Game_Control.Warehouse_List.2.Slot_ID 3");
+        MakeWeapon();
+        Run("type Craft_Control.CurrentType_ItemCraft 0");
+        Run("call Craft_Control.OnPress");
+        Run("call Control_Click.CompleteCraft");
+        foreach (string order in new[] { "sort_type", "sort_quality", "sort_might", "sort_type" })
+        {
+            Assert.Equal("", Run("call Game_Control.SelectSort"));
+            Assert.Equal(order, Show("Game_Control.Text_Sort_button"));
+        }
+        Assert.Equal("8", Show("Game_Control.Warehouse_List.0.TypeItem_int"));
+        Run("call Craft_Control.BeginCraft");
+        TapTheForgeUntil("60");
+        Assert.Equal("", Run("call Control_Panel#Button_DoneCraft.OpenPanel"));
+        Assert.Equal("3", Show("Game_Control.Warehouse_Have"));
+        Assert.Equal("False", Show("Game_Control.CraftInProcess"));
+    }
+
+    /// <summary>Break all breaks the items of quality 1, which a new game ticks.</summary>
+    [Fact]
+    public void InventoryThrowsOutAndBreaksOneOrAllForMaterials()
+    {
         StartPastTutorial(0);
         MakeWeapon();
-        foreach (string order in new[] { "sort_type", "sort_quality", "sort_might" })
-        {
-            Run("call Game_Control.SelectSort");
-            Assert.Equal(order, Show("Game_Control.Text_Sort_button"));
-            Assert.Equal("1", Show("Game_Control.Warehouse_List.0.ItemID"));
-        }
         Run("call Game_Control.Warehouse_List.0.ShowInfoItem");
         Run("call Game_Control.BreakItem False");
         Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
@@ -143,6 +165,22 @@ public class ForgeTests : PlayTest
         Run("call Game_Control.BreakAllItem");
         Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
         Assert.Equal("4", Show("Game_Control.Res_Value_1"));
+    }
+
+    [Fact]
+    public void ATickedQualityIsSavedAndBreakAllBreaksOnlyTheTickedOnes()
+    {
+        StartPastTutorial(0);
+        MakeWeapon();
+        Assert.Equal("", Run("tap 0"));
+        Assert.False(ObscuredPrefs.GetBool("checkbox_value_0", true));
+        Run("call Game_Control.BreakAllItem");
+        Assert.Equal("1", Show("Game_Control.Warehouse_Have"));
+        Run("frames 60");
+        Assert.Equal("", Run("tap 0"));
+        Assert.True(ObscuredPrefs.GetBool("checkbox_value_0", false));
+        Run("call Game_Control.BreakAllItem");
+        Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
     }
 
     [Fact]
@@ -174,9 +212,13 @@ public class ForgeTests : PlayTest
         Run("type Game_Control.Warehouse_List.0.Slot_ID 1");
         for (int i = 0; i < 3; i++) AddGem();
         Assert.Equal("3", Show("Game_Control.Warehouse_List.0.gem_count"));
-        Run("call Game_Control.Warehouse_List.0.ShowInfoItem");
+        Run("call Control_Panel#Button_Close_Gem_Panel.OpenPanel");
+        Run("frames 20");
+        Assert.Equal("", Run("call Game_Control.Warehouse_List.0.ShowInfoItem"));
+        Assert.Equal("Button Turquoise A2", Run("call GameObject#Button_Begin_Craft_Gem.GetComponent UISprite"));
         Assert.Equal("", Run("call Game_Control.StartUpgradeGem"));
         Assert.Equal("240", Show("Game_Control.Gold"));
+        Run("frames 20");
         Assert.Equal("0", Show("Game_Control.Warehouse_Have"));
         TapTheForgeUntil("300");
         Assert.Equal("False", Show("Game_Control.UpgradeGeminProcess"));

@@ -8,12 +8,14 @@ public class GrowthTests : PlayTest
     [Fact]
     public void BonusUpgradeSpendsACraftPointRaisesItsBonusAndIsRefusedWithoutOne()
     {
-        RestartPastTutorial(() => ObscuredPrefs.SetInt("Points_skill_0_0", 1));
+        RestartPastTutorial(() => ObscuredPrefs.SetInt("Points_skill_0_0", 2));
         Run("call Game_Control.Craft_Slot_Weapon.1.OnPress");
         Run("call Game_Control.UpgradeBonus_1");
+        Run("call Game_Control.UpgradeBonus_6");
         Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.1.Points_skill"));
         Assert.Equal("1", Show("Game_Control.Craft_Slot_Weapon.1.Bonus.0"));
         Assert.Equal("1", Show("Game_Control.Text_Bonus_info_1.alpha"));
+        Assert.Equal("1", Show("Game_Control.Text_Bonus_info_6.alpha"));
         Assert.Equal(1, ObscuredPrefs.GetInt("bonus_0_0_0"));
         Run("call Game_Control.UpgradeBonus_7");
         Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.1.Bonus.6"));
