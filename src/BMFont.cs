@@ -87,7 +87,7 @@ public class BMFont
 
     public BMGlyph GetOrAddGlyph(int index)
     {
-        return this.GetGlyph4(index, true);
+        return this.GetGlyph(index, true);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
@@ -143,7 +143,7 @@ public class BMFont
 
     public BMGlyph FindGlyph(int index)
     {
-        return this.GetGlyph4(index, false);
+        return this.GetGlyph(index, false);
     }
 
     /// <summary>

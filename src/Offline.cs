@@ -92,6 +92,7 @@ public class Offline : MonoBehaviour
 			{
 				TimeOffline = serverTime;
 				ObscuredPrefs.SetDouble("TimeOffline", serverTime);
+				StartCoroutine(PeriodicCheck());
 			}
 			double offlineSeconds = serverTime - (double)TimeOffline;
 			TimeOffline = serverTime - offlineSeconds;

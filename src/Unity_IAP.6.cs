@@ -352,6 +352,119 @@ public partial class Unity_IAP: MonoBehaviour, IStoreListener
             }
         }
     }
+    public void Activate_Autoclicker_Blacksmith()
+    {
+        if (Game_Control.Crystals >= 200 + (Game_Control.Value_Donate_Autoclicker_Blacksmith * 100) && Game_Control.Value_Donate_Autoclicker_Blacksmith < 9)
+        {
+            Game_Control.GC.Icon_Part_Donate_Autoclicker_Blacksmith[Game_Control.Value_Donate_Autoclicker_Blacksmith].color = Color.green;
+            Game_Control.Crystals -= (200 + (Game_Control.Value_Donate_Autoclicker_Blacksmith * 100));
+            Game_Control.GC.Text_Crystal_iap_panel.text = "[b]" + Game_Control.Crystals;
+            ObscuredPrefs.SetInt("Crystals", Game_Control.Crystals);
+            Game_Control.Value_Donate_Autoclicker_Blacksmith += 1;
+            ObscuredPrefs.SetInt("Value_Donate_Autoclicker_Blacksmith", Game_Control.Value_Donate_Autoclicker_Blacksmith);
+            if (Game_Control.Value_Donate_Autoclicker_Blacksmith >= 9)
+            {
+                NGUITools.SetActive(Game_Control.GC.Galka_Purchase_Autoclicker_Craft, true);
+                NGUITools.SetActive(Game_Control.GC.Button_Purchase_Autoclicker_Craft.gameObject, false);
+            }
+            else
+            {
+                Game_Control.GC.Text_Cost_Purchase_Autoclicker_Craft.text = "[b]" + (200 + (Game_Control.Value_Donate_Autoclicker_Blacksmith * 100));
+            }
+            Game_Control.GC.CheckEnoughtCrystal();
+            Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "[b]" + ((Game_Control.Warehouse_Max - 19) * 5) + " / " + Game_Control.Crystals;
+            Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "[b]5 / " + Game_Control.Crystals;
+            if (Game_Control.Value_Donate_Autoclicker_Blacksmith < 9)
+            {
+                Game_Control.GC.Text_purchase_value_auto_craft.text = string.Format(Localization.Get("Purchase_text_value_auto_craft", true), (Game_Control.Value_Donate_Autoclicker_Blacksmith * 3) + 3);
+            }
+            else
+            {
+                Game_Control.GC.Text_purchase_value_auto_craft.text = string.Format(Localization.Get("Purchase_text_value_auto_craft", true), (Game_Control.Value_Donate_Autoclicker_Blacksmith * 3));
+            }
+            if (Game_Control.Value_Donate_Autoclicker_Blacksmith == 1)
+            {
+                Control_Click.default_timer_auto_craft = 0.25f;
+                NGUITools.SetActive(Game_Control.GC.Effect_AutoCraft, true);
+                NGUITools.SetActive(Game_Control.GC.Button_AutoCraft, true);
+                ObscuredPrefs.SetBool("AutoCraft_activate", true);
+                Game_Control.AutoCraft_activate = true;
+            }
+            else if (Game_Control.Value_Donate_Autoclicker_Blacksmith == 2)
+            {
+                Control_Click.default_timer_auto_craft = 0.125f;
+            }
+            else if (Game_Control.Value_Donate_Autoclicker_Blacksmith == 3)
+            {
+
+                Control_Click.default_timer_auto_craft = 0.083f;
+            }
+            else if (Game_Control.Value_Donate_Autoclicker_Blacksmith == 4)
+            {
+                Control_Click.default_timer_auto_craft = 0.062f;
+            }
+            else if (Game_Control.Value_Donate_Autoclicker_Blacksmith == 5)
+            {
+                Control_Click.default_timer_auto_craft = 0.05f;
+            }
+        }
+    }
+    public void Activate_Autoclicker_Monster()
+    {
+        if (Game_Control.Crystals >= 200 + (Game_Control.Value_Donate_Autoclicker_Monster * 100) && Game_Control.Value_Donate_Autoclicker_Monster < 9)
+        {
+            Game_Control.GC.Icon_Part_Donate_Autoclicker_Monster[Game_Control.Value_Donate_Autoclicker_Monster].color = Color.green;
+            Game_Control.Crystals -= (200 + (Game_Control.Value_Donate_Autoclicker_Monster * 100));
+            Game_Control.GC.Text_Crystal_iap_panel.text = "[b]" + Game_Control.Crystals;
+            ObscuredPrefs.SetInt("Crystals", Game_Control.Crystals);
+            Game_Control.Value_Donate_Autoclicker_Monster += 1;
+            ObscuredPrefs.SetInt("Value_Donate_Autoclicker_Monster", Game_Control.Value_Donate_Autoclicker_Monster);
+            if (Game_Control.Value_Donate_Autoclicker_Monster >= 9)
+            {
+                NGUITools.SetActive(Game_Control.GC.Galka_Purchase_Autoclicker_Monster, true);
+                NGUITools.SetActive(Game_Control.GC.Button_Purchase_Autoclicker_Monster.gameObject, false);
+            }
+            else
+            {
+                Game_Control.GC.Text_Cost_Purchase_Autoclicker_Monster.text = "[b]" + (200 + (Game_Control.Value_Donate_Autoclicker_Monster * 100));
+            }
+           Game_Control.GC.CheckEnoughtCrystal();
+            Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "[b]" + ((Game_Control.Warehouse_Max - 19) * 5) + " / " + Game_Control.Crystals;
+            Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "[b]5 / " + Game_Control.Crystals;
+            if (Game_Control.Value_Donate_Autoclicker_Monster < 9)
+            {
+                Game_Control.GC.Text_purchase_value_auto_monster.text = string.Format(Localization.Get("Purchase_text_value_auto_warrior", true), (Game_Control.Value_Donate_Autoclicker_Monster * 3) + 3);
+            }
+            else
+            {
+                Game_Control.GC.Text_purchase_value_auto_monster.text = string.Format(Localization.Get("Purchase_text_value_auto_warrior", true), (Game_Control.Value_Donate_Autoclicker_Monster * 3));
+            }
+            if (Game_Control.Value_Donate_Autoclicker_Monster == 1)
+            {
+                Control_Click.default_timer_auto_monster = 0.25f;
+                NGUITools.SetActive(Game_Control.GC.Effect_AutoMonster, true);
+                NGUITools.SetActive(Game_Control.GC.Button_AutoMonster, true);
+                ObscuredPrefs.SetBool("AutoMonster_activate", true);
+                Game_Control.AutoMonster_activate = true;
+            }
+            else if (Game_Control.Value_Donate_Autoclicker_Monster == 2)
+            {
+                Control_Click.default_timer_auto_monster = 0.125f;
+            }
+            else if (Game_Control.Value_Donate_Autoclicker_Monster == 3)
+            {
+                Control_Click.default_timer_auto_monster = 0.083f;
+            }
+            else if (Game_Control.Value_Donate_Autoclicker_Monster == 4)
+            {
+                Control_Click.default_timer_auto_monster = 0.062f;
+            }
+            else if (Game_Control.Value_Donate_Autoclicker_Monster == 5)
+            {
+                Control_Click.default_timer_auto_monster = 0.05f;
+            }
+        }
+    }
     public void Buy_Product_2_A()
     {
         if (!success)

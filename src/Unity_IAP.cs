@@ -90,7 +90,7 @@ public partial class Unity_IAP : MonoBehaviour, IStoreListener
 			}
 
 			//Save Crystals
-			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("describeContents", Game_Control.Crystals); 
+			CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("Crystals", Game_Control.Crystals); 
 
 
 

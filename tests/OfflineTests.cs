@@ -46,7 +46,7 @@ public class OfflineTests : PlayTest, IDisposable
             while (true)
             {
                 HttpListenerContext c = giftServer.GetContext();
-                if (c.Request.Url.AbsolutePath.StartsWith("/Stat_Click_Monster/")) giftAsked++;
+                giftAsked++;
                 string file = Path.Combine(gifts, c.Request.Url.AbsolutePath.TrimStart('/'));
                 c.Response.StatusCode = File.Exists(file) ? 200 : 404;
                 if (File.Exists(file)) { byte[] b = File.ReadAllBytes(file); c.Response.OutputStream.Write(b, 0, b.Length); }
@@ -114,6 +114,19 @@ public class OfflineTests : PlayTest, IDisposable
     }
 
     [Fact]
+    public void FirstSessionSavesItsTimeEveryHalfMinuteSoARestartPaysNoneOfIt()
+    {
+        ComeBack(null);
+        Assert.True(Until(() => ObscuredPrefs.HasKey("TimeOffline")));
+        ObscuredPrefs.SetDouble("TimeOffline", Now - 60); // the first time was saved a minute ago
+        Run("frames 1800");
+        Assert.True(Until(() => ObscuredPrefs.GetDouble("TimeOffline") > Now - 30));
+        Restart(() => { });
+        Assert.False(Until(() => Show("Game_Control.Player_MP_Current") != "0", 1));
+        Assert.InRange(Resurrect, 99900f, 100000f);
+    }
+
+    [Fact]
     public void FailedTimeRequestChangesNothing()
     {
         Hosts("timeserver.example=127.0.0.1:" + FreePort());
@@ -142,10 +155,10 @@ public class OfflineTests : PlayTest, IDisposable
         Run("call GameObject#Button_Mail.SetActive False");
     }
 
-    /// <summary>Runs frames until the gift file was asked for and its answer can have come.</summary>
+    /// <summary>Runs frames until both gift files (the player's, the all-players one) were asked for and their answers can have come.</summary>
     void GiftAsked(int before)
     {
-        Assert.True(Until(() => giftAsked > before));
+        Assert.True(Until(() => giftAsked >= before + 2));
         Until(() => false, 0.3);
     }
 
@@ -182,5 +195,20 @@ public class OfflineTests : PlayTest, IDisposable
         Assert.Equal("Gift.Text_Mail =", Run("show Gift.Text_Mail"));
         Assert.Equal("Button_Mail inactive", Show("Gift.Button_Mail"));
         Assert.Equal("0", Show("Game_Control.Crystals"));
+    }
+
+    [Fact]
+    public void AllPlayersGiftShowsItsMailAndPaysOnceAlsoAfterARestart()
+    {
+        File.WriteAllText(Path.Combine(gifts, "TAPCRAFT2_All_a.txt"), "News of the forge\nA gift for all\n30\nALL1\n");
+        Restart();
+        Assert.True(Until(() => Show("Game_Control.Crystals") == "30"));
+        Assert.Equal("Button_Mail active", Show("Gift.Button_Mail"));
+        Assert.Equal("A gift for all", Show("Gift.Text_Mail"));
+        int asked = giftAsked;
+        Restart();
+        GiftAsked(asked);
+        Assert.Equal("Gift.Text_Mail =", Run("show Gift.Text_Mail"));
+        Assert.Equal("30", Show("Game_Control.Crystals"));
     }
 }

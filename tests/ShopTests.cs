@@ -1,3 +1,4 @@
+using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
 /// <summary>The shop (Unity_IAP) over the store stand-in, and the rewarded videos (VideoPlay) over the ads stand-in.</summary>
@@ -43,10 +44,12 @@ public class ShopTests : PlayTest
         Run("call Unity_IAP.OnSucess " + id);
         Run("call Unity_IAP.OnSucess " + id);
         Assert.Equal("20", Show("Game_Control.Crystals"));
+        Restart(() => { });
+        Assert.Equal("20", Show("Game_Control.Crystals"));
     }
 
     [Fact]
-    public void CrystalsBuyAPackAndAnAutoClickerWhileTheyLast()
+    public void CrystalsBuyAPackWhileTheyLast()
     {
         Run("type Game_Control.Crystals 250");
         Run("call Unity_IAP.Activate_Blacksmith_Pack");
@@ -56,9 +59,30 @@ public class ShopTests : PlayTest
         Run("call Unity_IAP.Activate_Warrior_Pack");
         Assert.Equal("50", Show("Game_Control.Crystals"));
         Assert.Equal("0", Show("Game_Control.Value_Donate_Warrior_Pack"));
-        Run("call Unity_IAP.Activate_Autoclicker_AutoCraft");
-        Assert.Equal("True", Show("Game_Control.AutoCraft_activate"));
+        Run("call Unity_IAP.Activate_Autoclicker_Blacksmith");
+        Assert.Equal("50", Show("Game_Control.Crystals"));
+        Assert.Equal("0", Show("Game_Control.Value_Donate_Autoclicker_Blacksmith"));
+    }
+
+    [Fact]
+    public void AutoClickersBoughtForCrystalsWorkByThemselvesAndStayBought()
+    {
+        RestartPastTutorial(() => { ObscuredPrefs.SetInt("Crystals", 450); ObscuredPrefs.SetDouble("Gold", 1000); });
+        Assert.Equal("[b]200", Show("Game_Control.Text_Cost_Purchase_Autoclicker_Craft"));
+        Run("call Unity_IAP.Activate_Autoclicker_Blacksmith");
+        Run("call Unity_IAP.Activate_Autoclicker_Monster");
+        Assert.Equal("50", Show("Game_Control.Crystals"));
+        Assert.Equal("[b]300", Show("Game_Control.Text_Cost_Purchase_Autoclicker_Craft"));
+        Run("type Game_Control.Craft_Slot_Weapon.1.CurrentRank_ItemCraft 1");
+        Run("call Game_Control.Craft_Slot_Weapon.1.OnPress");
+        Run("call Game_Control.Craft_Slot_Weapon.1.BeginCraft");
+        Assert.Equal("", Run("frames 30"));
+        Assert.True(double.Parse(Show("Control_Click.Current_progress")) > 0);
+        RestartPastTutorial(() => { });
+        Assert.Equal("50", Show("Game_Control.Crystals"));
+        foreach (string clicker in new[] { "Craft", "Monster" }) Assert.Equal("True", Show("Game_Control.Auto" + clicker + "_activate"));
         Assert.Equal("1", Show("Game_Control.Value_Donate_Autoclicker_Blacksmith"));
+        Assert.Equal("1", Show("Game_Control.Value_Donate_Autoclicker_Monster"));
     }
 
     [Fact]

@@ -203,6 +203,17 @@ public class StartTests : PlayTest
     }
 
     [Fact]
+    public void ALoadedFontFindsEachGlyphByItsIndex()
+    {
+        BMFont made = new BMFont(), loaded = new BMFont();
+        foreach (int index in new[] { 65, 66, 67 }) made.GetOrAddGlyph(index);
+        loaded.glyphs.AddRange(made.glyphs); // a load brings back the saved glyphs, not their lookup
+        foreach (BMGlyph g in made.glyphs) Assert.Same(g, loaded.FindGlyph(g.index));
+        Assert.Same(made.glyphs[0], loaded.GetOrAddGlyph(65));
+        Assert.Equal(3, loaded.glyphCount);
+    }
+
+    [Fact]
     public void MeshSegmentTransformsAndFillsItsVertices()
     {
         MeshSegment m = new MeshSegment();
