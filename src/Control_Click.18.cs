@@ -522,7 +522,7 @@ public partial class Control_Click : MonoBehaviour
         if (!Ressurect)
         {
             _rage_active = false;
-            Drop_Gem();
+            GemLootFunction();
             Ressurect = true;
             // Enemy_5 has a root animation that has to be stopped before the death animation
             // plays.
@@ -531,6 +531,82 @@ public partial class Control_Click : MonoBehaviour
                 CurrentEnemy.root_enemy.Stop();
             }
             animEnemy.Play("Enemy_Death");
+        }
+    }
+
+    void GemLootFunction()
+    {
+        if (Game_Control.Tutorial_Step >= 7) //Tutorial Presolve
+        {
+            // The location within each block of 50 picks the drop chance. For example, location
+            // 137 gives 37, which falls in the 0.70 band, meaning 0.70 out of a 0 to 100 roll.
+            chance_gem_drop = (int)Game_Control.CurrentLocation % 50;
+
+            if (chance_gem_drop < 11)
+            {
+                chance_gem_drop = 0.40f;
+            }
+
+            else if (chance_gem_drop < 21)
+            {
+                chance_gem_drop = 0.50f;
+            }
+
+            else if (chance_gem_drop < 31)
+            {
+                chance_gem_drop = 0.60f;
+            }
+
+            else if (chance_gem_drop < 41)
+            {
+                chance_gem_drop = 0.70f;
+            }
+
+            else if (chance_gem_drop < 50)
+            {
+                chance_gem_drop = 0.80f;
+            }
+
+
+            // The float Range includes both ends, so the chance reads as a percentage.
+            check_add_gem = UnityEngine.Random.Range(0f, 100f);
+
+            if (check_add_gem < chance_gem_drop)
+            {
+                //Выбираем гем
+                NewGem_Type = UnityEngine.Random.Range(20, 24);
+                // The rank ceiling rises every 50 locations: location 137 gives 3. The rank is
+                // then picked at random from 1 to that ceiling, so rank 1 is always possible.
+                NewGemRank = (int)Game_Control.CurrentLocation / 50 + 1;
+
+                //Выбираем ранг (выбор ранга за локации, и случайный в любом случае хотя бы меловой ранг)
+                if (NewGemRank > 1)
+                {
+                    NewGemRank = UnityEngine.Random.Range(1, NewGemRank + 1);
+                }
+
+
+                // The falling-gem visual plays only when the warehouse has room.
+                // AddItemToWarehouse is called either way.
+                if (Game_Control.Warehouse_Have < Game_Control.Warehouse_Max)
+                {
+                    // The rank is 1-based, so rank 1 uses texture 0.
+                    gem_mat.mainTexture = gem_texture[NewGemRank - 1]; //Серия текстур гема выигрыша
+
+                    gem_mat.SetColor("_EmisColor", Game_Control.GC.Color_type_gem[NewGem_Type - 20]); //Цвет выигрыша
+                    GemFall.Play();  //Запуск вывода гемов
+
+
+                    //Если гемов нет вообще, ставим обучение на заточку
+                    if (Game_Control.Gem_ID == 10000000 && Game_Control.UpgradeForgeinProcess == false && Game_Control.UpgradeGeminProcess == false && Game_Control.CraftInProcess == false)
+                    {
+                        NGUITools.SetActive(Game_Control.GC.Button_Upgrade_Gems.gameObject, true);
+                    }
+                }
+
+                // 3 is the item kind for a gem.
+                Game_Control.GC.AddItemToWarehouse(3); //3 - Гем
+            }
         }
     }
 

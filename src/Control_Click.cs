@@ -327,8 +327,8 @@ public partial class Control_Click : MonoBehaviour
 			ObscuredPrefs.SetInt("LocationComplete", Game_Control.LocationComplete);
 			if(!Game_Control.feedback && Game_Control.Level_Loc_For_Feedback == Game_Control.LocationComplete)
 			{
-				launch_bool_feedback = false;
-				timer_feedback = 23;
+				launch_bool_feedback = true;
+				timer_feedback = 1;
 			}
 			if (Game_Control.LocationComplete > Statistic.Stat_Max_Level_Complete)
 			{
@@ -342,9 +342,8 @@ public partial class Control_Click : MonoBehaviour
 			Game_Control.CurrentLocation += 1;
 			ObscuredPrefs.SetInt("CurrentLocation", Game_Control.CurrentLocation);
 			NGUITools.SetActive(Game_Control.GC.Rage_Boss, true);
-			// The loop starts at index 1, so slot 0 is left as it was.
-			for (int i = 1; i < Game_Control.GC.level_mini_complete.Length; i += 1) {
-				NGUITools.SetActive(Game_Control.GC.level_mini_complete[i], true);
+			for (int i = 0; i < Game_Control.GC.level_mini_complete.Length; i += 1) {
+				NGUITools.SetActive(Game_Control.GC.level_mini_complete[i], false);
 				Game_Control.GC.level_mini[i].enabled = true;
 			}
 			if (Game_Control.LocationComplete > Game_Control.MaxLevel)
@@ -385,12 +384,12 @@ public partial class Control_Click : MonoBehaviour
 			Game_Control.GC.LevelCheck(true);
 			Game_Control.GC.CraftBonusLevel_Check();
 		}
-		// This step of the tutorial ends after 8 kills. It hides the monster button and hands
+		// This step of the tutorial ends after 6 kills. It hides the monster button and hands
 		// control back after a delay.
-		if (Game_Control.Tutorial_Step == 1 && Game_Control.CurrentMonsterKill >= 8)
+		if (Game_Control.Tutorial_Step == 1 && Game_Control.CurrentMonsterKill >= 6)
 		{
 			NGUITools.SetActive(Game_Control.GC.Monter_Click_Button, false);
-			Tutorial_Control.TC.Invoke("Tutorial_Step", 1672f);
+			Tutorial_Control.TC.Invoke("Tutorial_Step", 2f);
 		}
 		// The kill count is saved on every call, including calls that change nothing.
 		ObscuredPrefs.SetInt("CurrentMonsterKill", Game_Control.CurrentMonsterKill);

@@ -280,10 +280,10 @@ public partial class Game_Control : MonoBehaviour
 				Loc_Scene [2].NumberLoc = 3 + LocValue;
 				Loc_Scene [3].NumberLoc = 4 + LocValue;
 				Loc_Scene [4].NumberLoc = 5 + LocValue;
-				// ResetTimer is delayed by the same 1 second as InvokeChangeLocation, so both
-				// happen after the page has been rebuilt.
+				// Unblock_Attack_Level_Arrow_Left is delayed by the same 1 second as
+				// InvokeChangeLocation, so both happen after the page has been rebuilt.
 				if (Location.Prev_stat_Location == Loc_Scene [4]) {
-					Invoke ("ResetTimer",1.0f);
+					Invoke ("Unblock_Attack_Level_Arrow_Left",1.0f);
 				}
 				Location.Prev_stat_Location.Invoke ("InvokeChangeLocation", 1.0f);
 			}

@@ -69,9 +69,10 @@ public class FightTests : PlayTest
     }
 
     [Fact]
-    public void TheBossAfterTenKillsHasRageAndItsKillCompletesTheLocation()
+    public void TheBossAfterTenKillsHasRageAndItsKillCompletesTheLocationClearsTheMarkersAndAsksForARating()
     {
-        StartSaved(("CurrentMonsterKill", 10));
+        StartSaved(("CurrentMonsterKill", 10), ("Level_Loc_For_Feedback", 1));
+        Assert.Equal("level_mini_complete_0 active", Show("Game_Control.level_mini_complete.0"));
         Assert.Equal("50", Show("Control_Click.CurrentEnemy.MaxHP"));
         Assert.Equal("Rage_Boss active", Show("Game_Control.Rage_Boss"));
         Assert.Equal("True", Show("Control_Click._rage_active"));
@@ -84,8 +85,15 @@ public class FightTests : PlayTest
         Assert.Equal("0", Show("Game_Control.CurrentMonsterKill"));
         Assert.Equal(2, ObscuredPrefs.GetInt("CurrentLocation"));
         Assert.Equal(1, ObscuredPrefs.GetInt("LocationComplete"));
+        Assert.Equal("level_mini_complete_0 inactive", Show("Game_Control.level_mini_complete.0"));
+        Assert.Equal("level_mini_complete_9 inactive", Show("Game_Control.level_mini_complete.9"));
+        Assert.Equal("True", Show("Game_Control.level_mini.0.enabled"));
         Assert.Equal("", Run("frames 40"));
         Assert.Equal(27.0, (double)Enemy.MaxHP);
+        Assert.Equal("null", Show("Control_Panel.openedPanel_1"));
+        Assert.Equal("", Run("frames 40"));
+        Assert.Same(Control_Click.CC.Panel_Feedback, Control_Panel.openedPanel_1);
+        Assert.True(ObscuredPrefs.GetBool("feedback"));
     }
 
     [Fact]
@@ -183,5 +191,47 @@ public class FightTests : PlayTest
         Assert.Equal("8", Show("Game_Control.CurrentLocation"));
         Assert.Equal("", Run("frames 40"));
         Assert.Equal(System.Convert.ToDouble(EnemyStat.HP[7]), (double)Enemy.MaxHP);
+    }
+
+    [Fact]
+    public void ADeathOnThePagesFirstLocationTurnsThePageBackAndLeavesTapsAndArrowsWorking()
+    {
+        StartSaved(("LocationComplete", 5), ("MaxLevel", 5), ("CurrentLocation", 6));
+        // Each marker's Prev_Location is the one before it, the page's first one's is the last (not yet in Play's scene).
+        Game_Control.GC.Loc_Scene[0].Prev_Location = Game_Control.GC.Loc_Scene[4];
+        Assert.Equal("", Run("call Location#Loc_Scene_0.ChangeLocation true"));
+        for (int i = 0; i < 10 && !Game_Control.PlayerDead; i++) Assert.Equal("", Run("call Control_Click.CurrentEnemy.AttackPlayer_root"));
+        Assert.Equal("True", Show("Control_Click.block_attack"));
+        Assert.Equal("", Run("frames 70"));
+
+        Assert.Equal("False", Show("Control_Click.block_attack"));
+        Assert.Equal("5", Show("Game_Control.CurrentLocation"));
+        Assert.Equal("1", Show("Game_Control.Loc_Scene.0.NumberLoc"));
+        Assert.Equal("[b]5", Show("Game_Control.Loc_Scene.4.Text_Level"));
+        int clicks = Statistic.Stat_Click_Monster;
+        Assert.Equal("", Run("tap Monster_Click_Button"));
+        Assert.Equal(clicks + 1, (int)Statistic.Stat_Click_Monster);
+        Assert.Equal("", Run("call Game_Control.Level_Arrow_Right"));
+        Assert.Equal("6", Show("Game_Control.Loc_Scene.0.NumberLoc"));
+    }
+
+    [Fact]
+    public void FarmingKillsAtALocationDropsAGemIntoTheInventory()
+    {
+        StartSaved(("LocationComplete", 1), ("MaxLevel", 1));
+        UnityEngine.Random.InitState(6);
+        for (int kill = 0; kill < 4 && (int)Game_Control.Warehouse_Have == 0; kill++)
+        {
+            TapUntil(() => (double)Enemy.CurrentHP <= 0, 40);
+            Assert.Equal("", Run("frames 40"));
+        }
+
+        Assert.Equal("1", Show("Game_Control.Warehouse_Have"));
+        Item gem = Game_Control.GC.Warehouse_List[0];
+        Assert.True(gem._isGem);
+        Assert.Equal(1, (int)gem.gem_count);
+        Assert.InRange((int)gem.TypeItem_int, 20, 23);
+        Assert.Equal("gem_1", gem.Item_sprite.spriteName);
+        Assert.Equal(1, ObscuredPrefs.GetInt("Stat_GemCreate"));
     }
 }

@@ -39,6 +39,20 @@ public class TutorialTests : PlayTest
     }
 
     [Fact]
+    public void TheTutorialsFightIsWonByTappingTheMonsterAndMovesOnToTheForge()
+    {
+        Restart(() => ObscuredPrefs.SetInt("Tutorial_Step", 1));
+        Run("frames 100");
+        for (int i = 0; i < 20 && !Game_Control.GC.Monter_Click_Button.activeSelf; i++) Tap(1);
+        for (int i = 0; i < 400 && Game_Control.CurrentMonsterKill < 6; i++) { Assert.Equal("", Run("tap Monster_Click_Button")); Run("frames 3"); }
+        Assert.Equal("6", Show("Game_Control.CurrentMonsterKill"));
+        Assert.Equal("Monter_Click_Button inactive", Show("Game_Control.Monter_Click_Button"));
+        Assert.Equal("", Run("frames 150"));
+        Assert.Equal("2", Show("Game_Control.Tutorial_Step"));
+        Assert.Equal("tutorial_3_1", Show("Tutorial_Control.Text_Frank_speak"));
+    }
+
+    [Fact]
     public void SavedStepResumesACraftMovesItOnAndTheLastStepShowsTheMainInterface()
     {
         Restart(() => ObscuredPrefs.SetInt("Tutorial_Step", 2));
