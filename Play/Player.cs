@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
+using CodeStage.AntiCheat.ObscuredTypes;
 using NGUI;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -36,6 +37,8 @@ namespace Play
         readonly HashSet<KeyValuePair<Type, string>> ownNames = new HashSet<KeyValuePair<Type, string>>();
         readonly HashSet<FieldInfo> drawn = new HashSet<FieldInfo>();
         readonly Dictionary<object, int> rings = new Dictionary<object, int>();
+        readonly List<KeyValuePair<object, FieldInfo>> walkedTo = new List<KeyValuePair<object, FieldInfo>>();
+        readonly Dictionary<Tuple<MethodBase, FieldInfo>, int> caps = new Dictionary<Tuple<MethodBase, FieldInfo>, int>();
         readonly Queue<KeyValuePair<Component, int>> toFill = new Queue<KeyValuePair<Component, int>>();
 
         public bool Quit { get; private set; }
@@ -60,8 +63,17 @@ namespace Play
                 ResetStatics();
                 Type[] types = GameTypes.ToArray();
                 foreach (Type t in types) Scan(t);
+                foreach (var walk in walkedTo)
+                    if (caps.TryGetValue(Tuple.Create(((Tuple<MethodBase, int>)walk.Key).Item1, walk.Value), out int cap)) bounds[walk.Key] = Math.Max(bounds.TryGetValue(walk.Key, out int b) ? b : 0, cap);
                 foreach (var use in indexedBy)
                     if (!lengthRead.Contains(use.Key) && bounds.TryGetValue(use.Value, out int bound)) indexed[use.Key] = Math.Max(indexed.TryGetValue(use.Key, out int n) ? n : 0, bound);
+                // Counts that no index shows: the warehouse holds Warehouse_Max items, which stops at 100 (Game_Control.15.cs:360);
+                // the units are the player and mercenaries 1 to 24 (Game_Control.31.cs:184, Load_Items). A unit's equipment is also the
+                // player's or a Panel_Merc_i_slots (Join): it holds what each of them reaches.
+                indexed[typeof(Game_Control).GetField("Warehouse_List")] = 100;
+                indexed[typeof(Game_Control).GetField("AllMercenary")] = 25;
+                FieldInfo equipment = typeof(Mercenary).GetField("Slots_Merc_items");
+                indexed[equipment] = Math.Max(indexed[equipment], indexed[typeof(Game_Control).GetField("Player_Equip_List")]);
                 var roots = new List<GameObject>();
                 foreach (Type t in types)
                 {
@@ -84,8 +96,82 @@ namespace Play
                     if (!StandIn.Objects.Any(g => g.name == named.Value && g.GetComponent(named.Key) != null)) Add(go, named.Key, 1);
                 }
                 FillQueued();
+                Join();
+                Number();
                 foreach (GameObject go in roots) go.SetActive(true);
             });
+        }
+
+        /// <summary>
+        /// Fields of different classes that stand for one object in the game's scene get that object;
+        /// what Fill made for the second goes.
+        /// </summary>
+        void Join()
+        {
+            Game_Control gc = (Game_Control)scene[typeof(Game_Control)];
+            Control_Click cc = (Control_Click)scene[typeof(Control_Click)];
+            Skill_Control sc = (Skill_Control)scene[typeof(Skill_Control)];
+            gc.Monter_Click_Button = Same(gc.Monter_Click_Button, cc.Monster_Click_Button);
+            gc.Craft_Click_Button = Same(gc.Craft_Click_Button, cc.Craft_Click_Button);
+            // The back key registers the exit window's closer as the open panel (Control_Click.5.cs:309): it is the window's own.
+            cc.Button_Close_ExitGame = Same(cc.Button_Close_ExitGame, cc.Panel_ExitGame.GetComponent<Control_Panel>());
+            for (int i = 0; i < sc.Slots_Panel.Length; i++) sc.Skill_act[i] = Same(sc.Skill_act[i], sc.Slots_Panel[i].Skill_active_scripts);
+            // Unit i's equipment is the set Load_Items loads for it: the player's, then Panel_Merc_i_slots (Game_Control.3.cs:102).
+            for (int i = 0; i < gc.AllMercenary.Length; i++)
+            {
+                FieldInfo set = typeof(Game_Control).GetField(i == 0 ? "Player_Equip_List" : "Panel_Merc_" + i + "_slots");
+                set.SetValue(gc, Same((Item[])set.GetValue(gc), gc.AllMercenary[i].Slots_Merc_items));
+            }
+            // Dying steps back to the tile before; from the page's first tile that is its last, Loc_Scene[4] (Game_Control.2.cs:285).
+            for (int i = 0; i < gc.Loc_Scene.Length; i++) gc.Loc_Scene[i].Prev_Location = gc.Loc_Scene[i == 0 ? 4 : i - 1];
+        }
+
+        /// <summary>One object for two fields: the one made for the first (an object or an array's elements) goes.</summary>
+        static T Same<T>(T made, T one) where T : class
+        {
+            foreach (object o in made as Array ?? new object[] { made })
+                if (o is Object x && x && !ReferenceEquals(x, one)) Object.DestroyImmediate(x is Component c ? c.gameObject : x);
+            return one;
+        }
+
+        /// <summary>Each element's own number field, counted by its place as the code that reads it counts (from 0 or from 1).</summary>
+        static readonly Dictionary<string, int> numberedFrom = new Dictionary<string, int>
+        {
+            { "NumberUnit", 0 },            // AllMercenary[NumberUnit] is the unit itself, 0 the player (Mercenary.cs:52, 60)
+            { "NumberTalant", 1 },          // talent 11 is Talants_List[10] (Talants.cs:87, Control_Click.5.cs:331)
+            { "Number_Slot", 1 },           // skill N reads Time_Active_Skill[N - 1] (Skill_Slots.cs:41)
+            { "NumberLoc", 1 },             // LevelCheck numbers the five tiles from 1 (Game_Control.5.cs:432)
+            { "CurrentRank_ItemCraft", 1 }, // forge level N opens the slots 0 to N-1 for ranks 1 to N (Craft_Control.17.cs:56)
+        };
+
+        /// <summary>What each element holds for its place: its own number, its item type, its save key, its name.</summary>
+        void Number()
+        {
+            foreach (Component c in scene.Values)
+                foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+                    if (f.GetValue(c) is IList list)
+                        for (int i = 0; i < list.Count; i++)
+                            foreach (var number in numberedFrom)
+                                list[i]?.GetType().GetField(number.Key)?.SetValue(list[i], (ObscuredInt)(number.Value + i));
+            Game_Control gc = (Game_Control)scene[typeof(Game_Control)];
+            // A craft slot makes the item type its array is named after (Craft_Slot_Belts: Type_Item.Belt).
+            foreach (FieldInfo f in typeof(Game_Control).GetFields().Where(x => x.Name.StartsWith("Craft_Slot_")))
+            {
+                int type = (int)typeof(AllEnum.Type_Item).GetFields().First(t => f.Name.Substring("Craft_Slot_".Length).StartsWith(t.Name)).GetValue(null);
+                foreach (Craft_Control slot in (Craft_Control[])f.GetValue(gc)) slot.CurrentType_ItemCraft = type;
+            }
+            // Items are saved under their Slot_ID: the warehouse's from 1 (Slot_ID > 0 is a warehouse item, Item.2.cs:169), the
+            // units' equipment from 0 down, so that no two slots share a key (Game_Control.3.cs:122).
+            for (int i = 0; i < gc.Warehouse_List.Count; i++) gc.Warehouse_List[i].Slot_ID = i + 1;
+            int next = 0;
+            foreach (Mercenary unit in gc.AllMercenary) foreach (Item slot in unit.Slots_Merc_items) slot.Slot_ID = next--;
+            // A mercenary's slot in the training panel stands for AllMercenary[Number_Slot + 1] (Skill_Slots.cs:66). Unit 0, the
+            // player's, is open from the start: the code opens mercenaries from 1 (Game_Control.15.cs:949) and pages back to 0.
+            for (int i = 1; i < gc.AllMercenary.Length; i++) gc.AllMercenary[i].Skill_ramka_dublicate.GetComponent<Skill_Slots>().Number_Slot = i - 1;
+            gc.AllMercenary[0].is_open = true;
+            // The windows that the code knows by name, each the Target of the button that opens it (Control_Panel.7.cs:36, 71, 94-131).
+            foreach (string window in new[] { "DoneCraft", "Cancel_Craft" })
+                StandIn.Objects.Select(g => g.GetComponent<Control_Panel>()).First(p => p != null && p.name == "Button_" + window).Target.name = "Panel_" + window;
         }
 
         static Dictionary<FieldInfo, object> statics;
@@ -137,6 +223,7 @@ namespace Play
             foreach (MethodBase m in bodies)
             {
                 var code = Decode(m).ToList();
+                Func<int, bool> compares = k => k < code.Count && new[] { "clt", "cgt", "blt", "bge", "bgt", "ble" }.Any(code[k].Key.Name.StartsWith);
                 for (int i = 1; i < code.Count; i++)
                 {
                     object op = code[i].Value, before = code[i - 1].Value;
@@ -171,6 +258,11 @@ namespace Play
                     if (op is int limit && i + 1 < code.Count && new[] { "clt", "cgt", "blt", "bge", "bgt", "ble" }.Any(code[i + 1].Key.Name.StartsWith) && counter != null
                         && (counter is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Where((x, j) => x.Key == OpCodes.Ldc_I4_0 && code.Skip(i + 3 + j).Take(2).Any(y => y.Key == OpCodes.Stfld && Equals(y.Value, counter))).Any()))
                         bounds[counter] = Math.Max(bounds.TryGetValue(counter, out int b) ? b : 0, limit + 1);
+                    // A loop that walks up to a count field (i < Value_Donate_Blacksmith_Pack), and the bound its method stops that count at (>= 9).
+                    if (op is FieldInfo count && !count.FieldType.IsArray && before is Tuple<MethodBase, int> && (compares(i + 1) || i + 1 < code.Count && code[i + 1].Value is MethodInfo && compares(i + 2)))
+                        walkedTo.Add(new KeyValuePair<object, FieldInfo>(before, count));
+                    if (op is int cap && counter is FieldInfo capped && compares(i + 1))
+                        caps[Tuple.Create(m, capped)] = Math.Max(caps.TryGetValue(Tuple.Create(m, capped), out int c) ? c : 0, cap);
                     if (op is FieldInfo measured && code[i + 1 < code.Count ? i + 1 : i].Key == OpCodes.Ldlen) lengthRead.Add(measured);
                     if (code[i].Key.Name.StartsWith("ldelem") && i >= 3 && counter != null)
                         foreach (int k in new[] { i - 2, i - 3, i - 4 })
@@ -305,7 +397,8 @@ namespace Play
         {
             bool element = field.FieldType.IsArray || field.FieldType.IsGenericType;
             if (!element && type.Assembly == Game && type.Namespace == null && owner.GetComponent(type) is Component own) return own;
-            if (!element && scene.TryGetValue(type, out Component existing)) return existing;
+            // A class that asks its own object's name (Control_Panel) is no shared one: each such field has its own, named after the field.
+            if (!element && scene.TryGetValue(type, out Component existing) && !ownNames.Any(n => n.Key == type)) return existing;
             if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
             {
                 Object asset = (Object)Activator.CreateInstance(type);

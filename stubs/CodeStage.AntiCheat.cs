@@ -13,7 +13,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static long Next() { lock (rng) return rng.NextInt64(1, long.MaxValue); }
     }
 
-    public struct ObscuredInt : IFormattable
+    public struct ObscuredInt : IFormattable, IComparable
     {
         long key, hidden;
 
@@ -25,6 +25,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static implicit operator ObscuredInt(int value) { return new ObscuredInt(value); }
         public static ObscuredInt operator ++(ObscuredInt o) { return new ObscuredInt((int)o + 1); }
         public static ObscuredInt operator --(ObscuredInt o) { return new ObscuredInt((int)o - 1); }
+        public int CompareTo(object other) { return ((int)this).CompareTo((int)(ObscuredInt)other); }
         public override string ToString() { return ((int)this).ToString(); }
         public string ToString(string format) { return ((int)this).ToString(format); }
         public string ToString(string format, IFormatProvider provider) { return ((int)this).ToString(format, provider); }

@@ -814,9 +814,11 @@ namespace UnityEngine
         /// <summary>Empties the world: a new start, with PlayerPrefs read again from PLAY_DATA.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in objects.ToArray()) if (g.transform.parent == null) DestroyNow(g);
+            GameObject[] roots = objects.Where(g => g.transform.parent == null).ToArray();
+            // Emptied first, so that destroying each object has no list to search (a scene holds some ten thousand).
             objects.Clear();
             behaviours.Clear();
+            foreach (GameObject g in roots) DestroyNow(g);
             destroyQueue.Clear();
             exceptions.Clear();
             Input.down.Clear(); Input.held.Clear(); Input.up.Clear();

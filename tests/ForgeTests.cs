@@ -15,11 +15,10 @@ public class ForgeTests : PlayTest
         }, 30);
     }
 
-    /// <summary>Chooses the rank-1 slot of the forge, as a tap on it does.</summary>
+    /// <summary>Chooses the forge's first weapon slot (rank 1) with a tap on it.</summary>
     void SelectRankOne()
     {
-        Run("type Craft_Control.CurrentRank_ItemCraft 1");
-        Run("call Craft_Control.OnPress");
+        Run("tap Craft_Slot_Weapon_0");
     }
 
     /// <summary>Taps the forge ten times (each tap fills one), then makes the rest of the taps as Craft_Click, the method a tap reaches, without the frames between taps.</summary>
@@ -81,15 +80,9 @@ public class ForgeTests : PlayTest
         Assert.Equal("Button_Start_Craft active", Show("Game_Control.Button_Start_Craft"));
     }
 
-    /// <summary>
-    /// A weapon of rank 1 made at the forge (the Done button's CompleteCraft, the dice fixed), in a
-    /// warehouse slot numbered 1 and with the player's equipment slots as mercenary 0's, as the scene holds them.
-    /// </summary>
+    /// <summary>A weapon of rank 1 made at the forge (the Done button's CompleteCraft, the dice fixed).</summary>
     void MakeWeapon()
     {
-        Run("type Game_Control.AllMercenary.0.Slots_Merc_items Game_Control.Player_Equip_List");
-        Run("type Game_Control.Warehouse_List.0.Slot_ID 1");
-        Run("type Craft_Control.CurrentType_ItemCraft 8");
         SelectRankOne();
         Run("call Random.InitState 2");
         Assert.Equal("", Run("call Control_Click.CompleteCraft"));
@@ -171,7 +164,6 @@ public class ForgeTests : PlayTest
     public void GemUpgradeTakesThreeGemsAndGoldAndTapsMakeOneOfTheNextRank()
     {
         StartPastTutorial(1000);
-        Run("type Game_Control.Warehouse_List.0.Slot_ID 1");
         for (int i = 0; i < 3; i++) AddGem();
         Assert.Equal("3", Show("Game_Control.Warehouse_List.0.gem_count"));
         Run("call Game_Control.Warehouse_List.0.ShowInfoItem");
@@ -187,9 +179,6 @@ public class ForgeTests : PlayTest
     /// <summary>An equipped weapon with a free gem slot (the dice fixed), and a gem set into it from the warehouse.</summary>
     void SetGemIntoEquippedWeapon()
     {
-        Run("type Game_Control.AllMercenary.0.Slots_Merc_items Game_Control.Player_Equip_List");
-        Run("type Game_Control.Warehouse_List.0.Slot_ID 1");
-        Run("type Craft_Control.CurrentType_ItemCraft 8");
         SelectRankOne();
         Run("call Random.InitState 1");
         Run("call Control_Click.CompleteCraft");

@@ -8,15 +8,15 @@ public class GrowthTests : PlayTest
     [Fact]
     public void BonusUpgradeSpendsACraftPointRaisesItsBonusAndIsRefusedWithoutOne()
     {
-        RestartPastTutorial(() => ObscuredPrefs.SetInt("Points_skill_0_0", 1));
-        Run("call Game_Control.Craft_Slot_Weapon.1.OnPress");
+        RestartPastTutorial(() => ObscuredPrefs.SetInt("Points_skill_8_1", 1));
+        Run("tap Craft_Slot_Weapon_0");
         Run("call Game_Control.UpgradeBonus_1");
-        Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.1.Points_skill"));
-        Assert.Equal("1", Show("Game_Control.Craft_Slot_Weapon.1.Bonus.0"));
+        Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.0.Points_skill"));
+        Assert.Equal("1", Show("Game_Control.Craft_Slot_Weapon.0.Bonus.0"));
         Assert.Equal("1", Show("Game_Control.Text_Bonus_info_1.alpha"));
-        Assert.Equal(1, ObscuredPrefs.GetInt("bonus_0_0_0"));
+        Assert.Equal(1, ObscuredPrefs.GetInt("bonus_0_8_1"));
         Run("call Game_Control.UpgradeBonus_7");
-        Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.1.Bonus.6"));
+        Assert.Equal("0", Show("Game_Control.Craft_Slot_Weapon.0.Bonus.6"));
         Assert.Equal("Button Turquoise A2_black", Show("Game_Control.Button_Upgrade_Bonus.0"));
     }
 
@@ -24,7 +24,6 @@ public class GrowthTests : PlayTest
     public void TalentSelectShowsItAndItsUpgradeTakesAPointBoughtWithCrystals()
     {
         RestartPastTutorial(() => { ObscuredPrefs.SetInt("Crystals", 5); ObscuredPrefs.SetInt("Player_Level", 3); });
-        Run("type Game_Control.Talants_List.1.NumberTalant 2");
         Run("call Game_Control.Talants_List.1.Select");
         Assert.Equal("talant_2", Show("Game_Control.Text_Name_SelectedTalant"));
         Assert.Equal("talant_info_2", Show("Game_Control.Text_Info_SelectedTalant"));
@@ -49,7 +48,6 @@ public class GrowthTests : PlayTest
         RestartPastTutorial(() => ObscuredPrefs.SetDouble("Player_MP_Current", 2));
         Run("type Skill_Control.Time_Active_Skill 0,0,0,0,0.5,0,0,0,0");
         Run("type Skill_Control.Timer_Restore_Skill 0,0,0,0,1,0,0,0,0");
-        Run("type Skill_Control.Slots_Panel.4.Number_Slot 5");
         Run("type Skill_Control.Slots_Panel.4.Mana_cost 1");
         Run("tap Slots_Panel_4");
         Assert.Equal("1", Show("Game_Control.Player_MP_Current"));
@@ -93,8 +91,6 @@ public class GrowthTests : PlayTest
     public void MercenaryIsSelectedPagedTrainedAndAddsItsDps()
     {
         RestartPastTutorial(() => { ObscuredPrefs.SetDouble("Gold", 1500); ObscuredPrefs.SetInt("Crystals", 3); });
-        Run("type Game_Control.AllMercenary.0.is_open True");
-        Run("type Game_Control.AllMercenary.1.NumberUnit 1");
         Run("call Game_Control.AllMercenary.1.Select_This_Mercenary True");
         Assert.Equal("name_Merc_1", Show("Game_Control.Text_root_Mercenary_name"));
         Run("call Game_Control.Mercenary_Left_Button");
@@ -140,9 +136,8 @@ public class GrowthTests : PlayTest
         Assert.True(double.Parse(Show("Control_Click.CurrentEnemy.CurrentHP")) < 10);
         Run("call Game_Control.Switch_Auto_Monster");
 
-        Run("type Game_Control.Craft_Slot_Weapon.1.CurrentRank_ItemCraft 1");
-        Run("call Game_Control.Craft_Slot_Weapon.1.OnPress");
-        Run("call Game_Control.Craft_Slot_Weapon.1.BeginCraft");
+        Run("tap Craft_Slot_Weapon_0");
+        Run("call Game_Control.Craft_Slot_Weapon.0.BeginCraft");
         Assert.Equal("0", Show("Control_Click.Current_progress"));
         Run("call Game_Control.Switch_Auto_Craft");
         Run("call Game_Control.Switch_Auto_Craft");

@@ -45,8 +45,7 @@ public class TutorialTests : PlayTest
         Run("frames 100");
         Assert.Equal("tutorial_3_1", Show("Tutorial_Control.Text_Frank_speak"));
         Tap(1);
-        Run("type Craft_Control.CurrentRank_ItemCraft 1");
-        Run("tap Craft_Control");
+        Run("tap Craft_Slot_Weapon_0");
         Run("call Craft_Control.BeginCraft");
         Assert.Equal("3", Show("Game_Control.Tutorial_Step"));
         Assert.Equal("tutorial_4_1", Show("Tutorial_Control.Text_Frank_speak"));
@@ -66,7 +65,21 @@ public class TutorialTests : PlayTest
         player = Start();
         Run("frames 100");
         Assert.Equal("Tutorial_Control inactive", Show("Tutorial_Control"));
-        Assert.Equal("Monter_Click_Button active", Show("Game_Control.Monter_Click_Button"));
+        Assert.Equal("Monster_Click_Button active", Show("Game_Control.Monter_Click_Button"));
+    }
+
+    [Fact]
+    public void TheFirstPhaseHidesTheMonsterAndTheBackKeyOpensAndClosesTheExitWindow()
+    {
+        Run("frames 100");
+        Assert.Equal("? no active object to tap", Run("tap Monster_Click_Button"));
+        Run("key Escape");
+        Assert.Equal("", Run("frames 20"));
+        Assert.Equal("Panel_ExitGame (Control_Panel)", Show("Control_Panel.openedPanel_1"));
+        Run("key Escape");
+        Assert.Equal("", Run("frames 20"));
+        Assert.Equal("null", Show("Control_Panel.openedPanel_1"));
+        Assert.Equal("Target inactive", Show("Control_Panel#Panel_ExitGame.Target.gameObject"));
     }
 
     [Fact]
