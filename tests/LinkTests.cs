@@ -65,7 +65,7 @@ public class LinkTests : PlayTest
         Assert.Equal("OnPan", Show("Link.Button_Next_Feedback.spriteName"));
         Assert.Equal("OpenURL: [", Run("call Link.AnalizeFeedback_5"));
         Run("frames 20");
-        Assert.Equal("Control_Panel (Control_Panel)", Show("Control_Panel.openedPanel_1"));
+        Assert.Equal("Panel_Feedback (Control_Panel)", Show("Control_Panel.openedPanel_1"));
         Assert.Equal("True", Show("Control_Click.Panel_Feedback.Target.gameObject.activeSelf"));
         Run("call Link.SwitchOpenedPanel");
         Run("frames 20");
