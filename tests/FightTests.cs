@@ -197,8 +197,6 @@ public class FightTests : PlayTest
     public void ADeathOnThePagesFirstLocationTurnsThePageBackAndLeavesTapsAndArrowsWorking()
     {
         StartSaved(("LocationComplete", 5), ("MaxLevel", 5), ("CurrentLocation", 6));
-        // Each marker's Prev_Location is the one before it, the page's first one's is the last (not yet in Play's scene).
-        Game_Control.GC.Loc_Scene[0].Prev_Location = Game_Control.GC.Loc_Scene[4];
         Assert.Equal("", Run("call Location#Loc_Scene_0.ChangeLocation true"));
         for (int i = 0; i < 10 && !Game_Control.PlayerDead; i++) Assert.Equal("", Run("call Control_Click.CurrentEnemy.AttackPlayer_root"));
         Assert.Equal("True", Show("Control_Click.block_attack"));

@@ -73,9 +73,8 @@ public class ShopTests : PlayTest
         Run("call Unity_IAP.Activate_Autoclicker_Monster");
         Assert.Equal("50", Show("Game_Control.Crystals"));
         Assert.Equal("[b]300", Show("Game_Control.Text_Cost_Purchase_Autoclicker_Craft"));
-        Run("type Game_Control.Craft_Slot_Weapon.1.CurrentRank_ItemCraft 1");
-        Run("call Game_Control.Craft_Slot_Weapon.1.OnPress");
-        Run("call Game_Control.Craft_Slot_Weapon.1.BeginCraft");
+        Run("tap Craft_Slot_Weapon_0");
+        Run("call Game_Control.Craft_Slot_Weapon.0.BeginCraft");
         Assert.Equal("", Run("frames 30"));
         Assert.True(double.Parse(Show("Control_Click.Current_progress")) > 0);
         RestartPastTutorial(() => { });

@@ -46,7 +46,7 @@ public class TutorialTests : PlayTest
         for (int i = 0; i < 20 && !Game_Control.GC.Monter_Click_Button.activeSelf; i++) Tap(1);
         for (int i = 0; i < 400 && Game_Control.CurrentMonsterKill < 6; i++) { Assert.Equal("", Run("tap Monster_Click_Button")); Run("frames 3"); }
         Assert.Equal("6", Show("Game_Control.CurrentMonsterKill"));
-        Assert.Equal("Monter_Click_Button inactive", Show("Game_Control.Monter_Click_Button"));
+        Assert.Equal("Monster_Click_Button inactive", Show("Game_Control.Monter_Click_Button"));
         Assert.Equal("", Run("frames 150"));
         Assert.Equal("2", Show("Game_Control.Tutorial_Step"));
         Assert.Equal("tutorial_3_1", Show("Tutorial_Control.Text_Frank_speak"));
@@ -59,8 +59,7 @@ public class TutorialTests : PlayTest
         Run("frames 100");
         Assert.Equal("tutorial_3_1", Show("Tutorial_Control.Text_Frank_speak"));
         Tap(1);
-        Run("type Craft_Control.CurrentRank_ItemCraft 1");
-        Run("tap Craft_Control");
+        Run("tap Craft_Slot_Weapon_0");
         Run("call Craft_Control.BeginCraft");
         Assert.Equal("3", Show("Game_Control.Tutorial_Step"));
         Assert.Equal("tutorial_4_1", Show("Tutorial_Control.Text_Frank_speak"));
@@ -80,7 +79,21 @@ public class TutorialTests : PlayTest
         player = Start();
         Run("frames 100");
         Assert.Equal("Tutorial_Control inactive", Show("Tutorial_Control"));
-        Assert.Equal("Monter_Click_Button active", Show("Game_Control.Monter_Click_Button"));
+        Assert.Equal("Monster_Click_Button active", Show("Game_Control.Monter_Click_Button"));
+    }
+
+    [Fact]
+    public void TheFirstPhaseHidesTheMonsterAndTheBackKeyOpensAndClosesTheExitWindow()
+    {
+        Run("frames 100");
+        Assert.Equal("? no active object to tap", Run("tap Monster_Click_Button"));
+        Run("key Escape");
+        Assert.Equal("", Run("frames 20"));
+        Assert.Equal("Panel_ExitGame (Control_Panel)", Show("Control_Panel.openedPanel_1"));
+        Run("key Escape");
+        Assert.Equal("", Run("frames 20"));
+        Assert.Equal("null", Show("Control_Panel.openedPanel_1"));
+        Assert.Equal("Target inactive", Show("Control_Panel#Panel_ExitGame.Target.gameObject"));
     }
 
     [Fact]
@@ -125,10 +138,9 @@ public class TutorialTests : PlayTest
     public void DoneButtonHidesItselfAndTheWindowsAndTheForgeGoOn()
     {
         RestartPastTutorial(() => ObscuredPrefs.SetDouble("Gold", 1000), 30);
-        Run("type Craft_Control.CurrentRank_ItemCraft 1");
         for (int craft = 0; craft < 2; craft++)
         {
-            Run("call Craft_Control.OnPress");
+            Run("tap Craft_Slot_Weapon_0");
             Run("call Craft_Control.BeginCraft");
             Run("frames 30");
             Run("tap Craft_Click_Button");
