@@ -263,7 +263,7 @@ namespace Play
                     // The same counter compared below a bound (k < N) or set back at it: an array it indexes whose Length the code reads holds the smallest such N.
                     if (op is int ring && counter != null && i + 1 < code.Count && code[i + 1].Key == OpCodes.Clt && (counter is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Any(x => x.Key == OpCodes.Stfld && Equals(x.Value, counter))))
                         rings[counter] = Math.Min(rings.TryGetValue(counter, out int r) ? r : ring, ring);
-                    if (op is int limit && i + 1 < code.Count && new[] { "clt", "cgt", "blt", "bge", "bgt", "ble" }.Any(code[i + 1].Key.Name.StartsWith) && counter != null
+                    if (op is int limit && compares(i + 1) && counter != null
                         && (counter is Tuple<MethodBase, int> || code.Skip(i + 2).Take(10).Where((x, j) => x.Key == OpCodes.Ldc_I4_0 && code.Skip(i + 3 + j).Take(2).Any(y => y.Key == OpCodes.Stfld && Equals(y.Value, counter))).Any()))
                         bounds[counter] = Math.Max(bounds.TryGetValue(counter, out int b) ? b : 0, limit + 1);
                     // A loop that walks up to a count field (i < Value_Donate_Blacksmith_Pack), and the bound its method stops that count at (>= 9).

@@ -21,14 +21,6 @@ public class ForgeTests : PlayTest
         Run("tap Craft_Slot_Weapon_0");
     }
 
-    /// <summary>Taps the forge ten times (each tap fills one), then makes the rest of the taps as Craft_Click, the method a tap reaches, without the frames between taps.</summary>
-    void TapTheForgeUntil(string full)
-    {
-        for (int i = 0; i < 10; i++) Assert.Equal("", Run("tap Craft_Click_Button"));
-        Assert.Equal("10", Show("Control_Click.Current_progress"));
-        while (Show("Control_Click.Current_progress") != full) Assert.Equal("", Run("call Control_Click.Craft_Click False False"));
-    }
-
     [Fact]
     public void CraftTakesGoldTapsFillTheForgeAndTheItemGoesToTheInventory()
     {

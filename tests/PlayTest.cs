@@ -46,6 +46,14 @@ public abstract class PlayTest : IDisposable
         return Run("frames " + frames);
     }
 
+    /// <summary>Taps the forge ten times (each tap fills one), then makes the rest of the taps as Craft_Click, the method a tap reaches, without the frames between taps.</summary>
+    protected void TapTheForgeUntil(string full)
+    {
+        for (int i = 0; i < 10; i++) Assert.Equal("", Run("tap Craft_Click_Button"));
+        Assert.Equal("10", Show("Control_Click.Current_progress"));
+        while (Show("Control_Click.Current_progress") != full) Assert.Equal("", Run("call Control_Click.Craft_Click False False"));
+    }
+
     protected string Show(string path)
     {
         string line = Run("show " + path);

@@ -143,9 +143,7 @@ public class TutorialTests : PlayTest
             Run("tap Craft_Slot_Weapon_0");
             Run("call Craft_Control.BeginCraft");
             Run("frames 30");
-            Run("tap Craft_Click_Button");
-            Assert.Equal("1", Show("Control_Click.Current_progress"));
-            while (Show("Control_Click.Current_progress") != "60") Run("call Control_Click.Craft_Click False False");
+            TapTheForgeUntil("60");
             Assert.Equal("", Run("call Control_Panel#Button_DoneCraft.OpenPanel"));
             Assert.Equal("", Run("frames 30"));
             Assert.Equal((craft + 1).ToString(), Show("Game_Control.Warehouse_Have"));
