@@ -177,6 +177,10 @@ namespace Play
                 gc.checkbox_quality[i].name = i.ToString();
                 EventDelegate.Add(gc.checkbox_quality[i].onChange, () => gc.Change_checkbox_delete_all(UIToggle.current));
             }
+            // The gem-slot filter of break all saves its own change (Game_Control.11.cs:271).
+            EventDelegate.Add(gc.checkbox_have_slot.onChange, gc.Change_checkbox_slot_gem);
+            // Each window opens from the main screen: its closer lifts the fight's pause (LateClosePanel, Control_Panel.3.cs:8).
+            foreach (Control_Panel closer in StandIn.Objects.SelectMany(g => g.GetComponents<Control_Panel>())) closer.is_root_close = true;
             // The windows that the code knows by name, each the Target of the button that opens it (Control_Panel.7.cs:36, 71, 94-131).
             foreach (string window in new[] { "DoneCraft", "Cancel_Craft" })
                 StandIn.Objects.Select(g => g.GetComponent<Control_Panel>()).First(p => p != null && p.name == "Button_" + window).Target.name = "Panel_" + window;

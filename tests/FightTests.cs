@@ -135,6 +135,21 @@ public class FightTests : PlayTest
     }
 
     [Fact]
+    public void AWindowClosedWithTheBackKeyLetsTheFightGoOn()
+    {
+        StartSaved();
+        Assert.Equal("", Run("type Control_Click.DPS 2"));
+        Assert.Equal("", Run("call Control_Panel#Button_Inventory.OpenPanel"));
+        Assert.Equal("", Run("frames 30"));
+        Assert.Equal("", Run("key Escape"));
+        Assert.Equal("", Run("frames 30"));
+        Assert.Equal("null", Show("Control_Panel.openedPanel_1"));
+        double hp = Enemy.CurrentHP;
+        Assert.Equal("", Run("frames 60"));
+        Assert.InRange((double)Enemy.CurrentHP, 0.1, hp - 1.9);
+    }
+
+    [Fact]
     public void TheMonsterAttacksOnItsTimer()
     {
         StartSaved();

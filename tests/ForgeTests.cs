@@ -147,6 +147,16 @@ public class ForgeTests : PlayTest
     }
 
     [Fact]
+    public void TheTickedGemSlotFilterIsStillTickedAfterARestart()
+    {
+        StartPastTutorial(0);
+        Assert.Equal("", Run("tap checkbox_have_slot"));
+        Restart(() => { });
+        Assert.Equal("", Run("frames 30"));
+        Assert.Equal("True", Show("Game_Control.checkbox_have_slot.value"));
+    }
+
+    [Fact]
     public void ATickedQualityIsSavedAndBreakAllBreaksOnlyTheTickedOnes()
     {
         StartPastTutorial(0);
