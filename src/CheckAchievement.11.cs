@@ -20,7 +20,7 @@ public partial class CheckAchievement : MonoBehaviour {
 				switch(Achievements[i].typeAch) {
 				case "Stat_Click_Monster":  //нажатия на монстра
 					if (Statistic.Stat_Click_Monster>=Achievements[i].Int_NeedForAch) {
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Click_Blacksmith":  //нажатия на кузницу
@@ -30,7 +30,7 @@ public partial class CheckAchievement : MonoBehaviour {
 					break;
 				case "Player_Level":  //Player_Level
 					if (Game_Control.Player_Level>=Achievements[i].Int_NeedForAch) {
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Mercenary_Lvl1":  //Mercenary_Lvl1
@@ -73,12 +73,12 @@ public partial class CheckAchievement : MonoBehaviour {
 					break;
 				case "Stat_Total_Razobrano":  //Stat_Total_Razobrano
 					if (Statistic.Stat_Total_Razobrano>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Total_Hell":  //Stat_Total_Hell
 					if (Statistic.Stat_Total_Hell>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Level_Forge":  //Level_Forge
@@ -103,12 +103,12 @@ public partial class CheckAchievement : MonoBehaviour {
 					break;
 				case "Stat_Total_Helmet": //Stat_Total_Helmet
 					if (Statistic.Stat_Total_Helmet>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Total_ShoulderPad": //Stat_Total_ShoulderPad
 					if (Statistic.Stat_Total_ShoulderPad>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Total_Bracer": //Stat_Total_Bracer
@@ -123,12 +123,12 @@ public partial class CheckAchievement : MonoBehaviour {
 					break;
 				case "Stat_Total_Belt": //Stat_Total_Belt
 					if (Statistic.Stat_Total_Belt>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Total_Ring": //Stat_Total_Ring
 					if (Statistic.Stat_Total_Ring>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Total_Necklace": //Stat_Total_Necklace
@@ -148,12 +148,12 @@ public partial class CheckAchievement : MonoBehaviour {
 					break;
 				case "Stat_Use_Skill_3": //Stat_Use_Skill_3
 					if (Statistic.Stat_Use_Skill_3>=Achievements[i].Int_NeedForAch) {
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Use_Skill_4": //Stat_Use_Skill_4
 					if (Statistic.Stat_Use_Skill_4>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Use_Skill_5": //Stat_Use_Skill_5
@@ -168,17 +168,17 @@ public partial class CheckAchievement : MonoBehaviour {
 					break;
 				case "Stat_Use_Skill_7": //Stat_Use_Skill_7
 					if (Statistic.Stat_Use_Skill_7>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Use_Skill_8": //Stat_Use_Skill_8
 					if (Statistic.Stat_Use_Skill_8>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "Stat_Use_Skill_9": //Stat_Use_Skill_9
 					if (Statistic.Stat_Use_Skill_9>=Achievements[i].Int_NeedForAch) { 
-						nu = false;
+						nu = true;
 					}
 					break;
 				case "LocationComplete": //"LocationComplete"
