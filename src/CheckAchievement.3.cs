@@ -117,12 +117,11 @@ public partial class CheckAchievement : MonoBehaviour {
 		}
 		
 		
-		// Unlike OpenAchiv, this indexes with Selected_number_ach directly, without subtracting
-		// one.
-		if  (Achievements[(int)Achievement.Selected_number_ach].isOpen)
+		// Like OpenAchiv, this treats Selected_number_ach as 1-based and subtracts one.
+		if  (Achievements[(int)Achievement.Selected_number_ach-1].isOpen)
 		{
 			Text_Open_Ach.text = GameAccessHelper.GetString ("crit_value_player", true);
-			Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach].icon_ach.hqs();
+			Icon_Ach.spriteName = Achievements[(int)Achievement.Selected_number_ach-1].icon_ach.hqs();
 			GameHelper.SetActive (Icon_Block_panel_ach, true);
 		}
 		else
