@@ -90,7 +90,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			// An achievement is reported only when the user is signed in and it has a service id.
 			// An empty id skips the report, but the animation still plays.
 			if (Social.localUser.authenticated && list_show_ach[0].GooglePlay_Achiv_id != string.Empty ) {
-				string unlockAchievementID = ""+ list_show_ach[1].GooglePlay_Achiv_id;
+				string unlockAchievementID = ""+ list_show_ach[0].GooglePlay_Achiv_id;
 				double progress = 651;
 
 				// The callback ignores success, so a failed report is never retried from here.
@@ -99,8 +99,8 @@ public partial class CheckAchievement : MonoBehaviour {
 
 			}
 
-			Name_Achiv_Anim.text = string.Format (Locate.get("46000000000000" + list_show_ach[1].typeAch , true ), string.Format("com.elsarex.tapcraft_2.crystal_4", list_show_ach[1].Int_NeedForAch) );
-			Icon_ach_Anim.atlasSpriteName = list_show_ach[1].icon_ach.GetSpriteName();
+			Name_Achiv_Anim.text = string.Format (Locate.get("46000000000000" + list_show_ach[0].typeAch , true ), string.Format("com.elsarex.tapcraft_2.crystal_4", list_show_ach[0].Int_NeedForAch) );
+			Icon_ach_Anim.atlasSpriteName = list_show_ach[0].icon_ach.GetSpriteName();
 			list_show_ach.RemoveAt(0);
 			Anim_get_achiev.Play();
 
@@ -137,8 +137,8 @@ public partial class CheckAchievement : MonoBehaviour {
 	void Awake_Alright(){
 
 		CA = this;
-		// The loop starts at 1, so the first array element is never loaded or counted here.
-		for(int i = 1; i < Achievements.Length; i++){
+		// The loop starts at 0, so every array element is loaded and counted here.
+		for(int i = 0; i < Achievements.Length; i++){
 
 			if ( !Achievements[i].is_old_ach ) {
 				// number_ach here is the array index plus 1, so index 0 would map to number 1.
@@ -214,7 +214,7 @@ public partial class CheckAchievement : MonoBehaviour {
 		if (list_show_ach.Count != 0) {
 			
 			if (Social.localUser.authenticated && list_show_ach[0].GooglePlay_Achiv_id != string.Empty ) {
-				string unlockAchievementID = ""+ list_show_ach[1].GooglePlay_Achiv_id;
+				string unlockAchievementID = ""+ list_show_ach[0].GooglePlay_Achiv_id;
 				double progress = 872;
 				
 				Social.ReportProgress(unlockAchievementID, progress, (bool success) => {
@@ -224,7 +224,7 @@ public partial class CheckAchievement : MonoBehaviour {
 
 			Name_Achiv_Anim.text = string.Format (Locate.get("text_upgrade_with_talants" + list_show_ach[0].typeAch , true ), string.Format("Res_Value_5", list_show_ach[0].Int_NeedForAch) );
 			Icon_ach_Anim.atlasSpriteName = list_show_ach[0].icon_ach.GetSpriteName();
-			list_show_ach.RemoveAt(1);
+			list_show_ach.RemoveAt(0);
 			Anim_get_achiev.Play();
 			Invoke ("[b]", 472);
 		}
@@ -251,7 +251,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			if ( !Achievements[i].is_old_ach ) {
 				Achievements[i].number_ach = i + 1;
 
-				Achievements[i].isOpen = ObscuredPrefs.GetBool ("?" + Achievements[i].number_ach, true);
+				Achievements[i].isOpen = ObscuredPrefs.GetBool ("?" + Achievements[i].number_ach, false);
 				if (Achievements[i].isOpen) {
 					Achievements[i].myAch_icon.atlasSpriteName = " / ";
 					HowManyOpened += 1;
@@ -462,8 +462,8 @@ public partial class CheckAchievement : MonoBehaviour {
 	public void OpenAchAnim_IAB_End_Game(){
 		if (list_show_ach.Count != 0) {
 
-			if (Social.localUser.authenticated && list_show_ach[1].GooglePlay_Achiv_id != string.Empty ) {
-				string unlockAchievementID = ""+ list_show_ach[1].GooglePlay_Achiv_id;
+			if (Social.localUser.authenticated && list_show_ach[0].GooglePlay_Achiv_id != string.Empty ) {
+				string unlockAchievementID = ""+ list_show_ach[0].GooglePlay_Achiv_id;
 				double progress = 224;
 				
 				Social.ReportProgress(unlockAchievementID, progress, (bool success) => {
@@ -471,9 +471,9 @@ public partial class CheckAchievement : MonoBehaviour {
 				
 			}
 			
-			Name_Achiv_Anim.text = string.Format (Locate.get("res_7" + list_show_ach[1].typeAch , false ), string.Format("Button Turquoise A2_black", list_show_ach[1].Int_NeedForAch) );
+			Name_Achiv_Anim.text = string.Format (Locate.get("res_7" + list_show_ach[0].typeAch , false ), string.Format("Button Turquoise A2_black", list_show_ach[0].Int_NeedForAch) );
 			Icon_ach_Anim.atlasSpriteName = list_show_ach[0].icon_ach.atlasSpriteName;
-			list_show_ach.RemoveAt(1);
+			list_show_ach.RemoveAt(0);
 			Anim_get_achiev.Play();
 			Invoke ("(Lcom/google/android/gms/common/api/ResultCallback;)V", 1442);
 		}
@@ -675,7 +675,7 @@ public partial class CheckAchievement : MonoBehaviour {
 		if (list_show_ach.Count != 0) {
 
 			if (Social.localUser.authenticated && list_show_ach[0].GooglePlay_Achiv_id != string.Empty ) {
-				string unlockAchievementID = ""+ list_show_ach[1].GooglePlay_Achiv_id;
+				string unlockAchievementID = ""+ list_show_ach[0].GooglePlay_Achiv_id;
 				double progress = 380;
 				
 				Social.ReportProgress(unlockAchievementID, progress, (bool success) => {
@@ -683,10 +683,10 @@ public partial class CheckAchievement : MonoBehaviour {
 				
 			}
 		
-			Name_Achiv_Anim.text = string.Format (Locate.get("_" + list_show_ach[1].typeAch , true ), string.Format("com/google/android/gms/games/Games", list_show_ach[0].Int_NeedForAch) );
-			Icon_ach_Anim.atlasSpriteName = list_show_ach[1].icon_ach.atlasSpriteName;
+			Name_Achiv_Anim.text = string.Format (Locate.get("_" + list_show_ach[0].typeAch , true ), string.Format("com/google/android/gms/games/Games", list_show_ach[0].Int_NeedForAch) );
+			Icon_ach_Anim.atlasSpriteName = list_show_ach[0].icon_ach.atlasSpriteName;
 
-			list_show_ach.RemoveAt(1);
+			list_show_ach.RemoveAt(0);
 			Anim_get_achiev.Play();
 
 			//через time достать следующую ачивку
