@@ -22,7 +22,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			_rage_active = true;
 			Activate_Rage_hide();
-			Ressurect = false;
+			Ressurect = true;
 			if (CurrentEnemy.name.Equals("UI"))
 			{
 				CurrentEnemy.root_enemy.Stop();
@@ -159,10 +159,10 @@ public partial class Control_Click : MonoBehaviour
 				{
 					Vibration.Vibrate(-6L);
 				}
-				_rage_active = true;
-				RAGE_ACTIVATED = false;
+				_rage_active = false;
+				RAGE_ACTIVATED = true;
 				Rage_Icon.Play();
-				Rage_Back_Sprite.gameObject.SetActive(false);
+				Rage_Back_Sprite.gameObject.SetActive(true);
 				Rage_Back_Sprite.Play();
 				if (Game_Control.Sound)
 				{
