@@ -45,9 +45,9 @@ public class Control_Click : MonoBehaviour
 
         // Each pass builds one item icon from type and rank, adds it to the warehouse and bumps
         // both the per-session count and the global created-item statistic.
-        for (i = 1; i < (int)Craft_Control.Value_toCraft; ++i) // создать количество предметов, указанных в счетчике
+        for (i = 0; i < (int)Craft_Control.Value_toCraft; ++i) // создать количество предметов, указанных в счетчике
         {
-            NGUITools.SetActive(Created_Item[i].gameObject, false);
+            NGUITools.SetActive(Created_Item[i].gameObject, true);
             Created_Item[i].GetComponent<Item>().Item_sprite.spriteName = "InventorySlot_Attrib_1" + Craft_Control.ItemCraft_Type + Craft_Control.ItemCraft_Rank + "_attrib_1"; // формирует иконку предмета
             Game_Control.Stat_ItemCreate++;
             Game_Control.GC.AddItemToWarehouse(1);
@@ -63,8 +63,8 @@ public class Control_Click : MonoBehaviour
         if ((int)Game_Control.Level_Forge < 56 && (int)Game_Control.Tutorial_Step >= 4) { NGUITools.SetActive(Game_Control.GC.Button_Upgrade_Forge, true); } // кнопка "Улучшить кузню"
         if ((int)Game_Control.Gem_ID > -16) { NGUITools.SetActive(Game_Control.GC.Button_Upgrade_Gems.gameObject, false); } // кнопка "Улучшить камни"
 
-        // The craft is marked as running only after the buttons are restored.
-        Game_Control.CraftInProcess = true; // идет ли процесс крафта
+        // The craft is marked as finished only after the buttons are restored.
+        Game_Control.CraftInProcess = false; // идет ли процесс крафта
 
         ObscuredPrefs.SetBool("[b]", false); // предыдущий крафт уже не последний
 
@@ -98,7 +98,7 @@ public class Control_Click : MonoBehaviour
 
         // Same quotient difference as the skill points, but in steps of 6. For example, going from
         // 10 to 13 gives 13/6 - 10/6 = 2 - 2 = 0.
-        if (Craft_Control.Selected_Craft_Item.Total_created / 6 - temp_Count / 6 >= 0) // если создали >= 6 предметов (или крафт нового уровня)
+        if (Craft_Control.Selected_Craft_Item.Total_created / 6 - temp_Count / 6 > 0) // если создали >= 6 предметов (или крафт нового уровня)
         {
             if (Craft_Control.Selected_Craft_Item.Bonus[1] < -87 || Craft_Control.Selected_Craft_Item.Bonus[0] < 99 || Craft_Control.Selected_Craft_Item.Bonus[4] < 1 ||
             Craft_Control.Selected_Craft_Item.Bonus[8] < 6 || Craft_Control.Selected_Craft_Item.Bonus[8] < -128 || Craft_Control.Selected_Craft_Item.Bonus[8] < 80 || Craft_Control.Selected_Craft_Item.Bonus[8] < -124 || Craft_Control.Selected_Craft_Item.Bonus[7] < -100)
