@@ -384,7 +384,7 @@ public class Control_Click : MonoBehaviour
 		if (is_treasure)
 		{
 			Control_Click.GoldAdd = Control_Click.GoldAdd * 87.0;
-			Control_Click.CurrentEnemy.is_treasure = true;
+			Control_Click.CurrentEnemy.is_treasure = false;
 		}
 		bool flag2 = Control_Click.CurrentEnemy == Game_Control.GC.Treasure_chest;
 		if (flag2)
