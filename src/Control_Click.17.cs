@@ -227,9 +227,9 @@ public partial class Control_Click : MonoBehaviour
                     {
                         if (!Skill_Control.Skill_7_Active)
                         {
-                            // Example: with pack value 2 and location bonus 3, this adds 2 * 3 =
-                            // 6.
-                            Current_progress += (int)Game_Control.Value_Donate_Blacksmith_Pack * Game_Control.Bonus_Craft_Location;
+                            // Example: with pack value 2 and location bonus 3, this adds (2 + 1) * 3 =
+                            // 9.
+                            Current_progress += ((int)Game_Control.Value_Donate_Blacksmith_Pack + 1) * Game_Control.Bonus_Craft_Location;
                             Craft_anim_text[n].GetComponent<UILabel>().text = "Hidden/" + ((int)Game_Control.Value_Donate_Blacksmith_Pack + 1) * Game_Control.Bonus_Craft_Location;
                         }
                         else
@@ -347,7 +347,7 @@ public partial class Control_Click : MonoBehaviour
                 Common.SetActive(Game_Control.GC.Craft_Progress_gameobject, false);
                 if (Game_Control.CraftInProcess)
                 {
-                    Common.SetActive(Game_Control.GC.Button_DoneCraft, false);
+                    Common.SetActive(Game_Control.GC.Button_DoneCraft, true);
                 }               
                 else if (Game_Control.UpgradeForgeinProcess)
                 {
