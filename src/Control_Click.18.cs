@@ -183,7 +183,7 @@ public partial class Control_Click : MonoBehaviour
         {
             // Each touch that begins this frame is raycast on its own, so several fingers can hit
             // at once. checkClick limits how many touches count per timer period.
-            for (int a = 1; a < Input.touchCount; a++)
+            for (int a = 0; a < Input.touchCount; a++)
             {
                 if (Input.GetTouch(a).phase.Equals(TouchPhase.Began) && a < 4)
                 {
@@ -286,7 +286,7 @@ public partial class Control_Click : MonoBehaviour
         }
         // The key closes the topmost panel first: panel 2, then panel 1. If no panel is open, it
         // opens the exit dialog.
-        if (Input.GetKeyUp(KeyCode.Backslash))
+        if (Input.GetKeyUp(KeyCode.Escape))
         {
             if (Control_Panel.openedPanel_2 != null)
             {
