@@ -163,7 +163,7 @@ public partial class Control_Click : MonoBehaviour
 
                         else
                         {
-                            Current_progress += 715d * ((ObscuredInt)Game_Control.Value_Donate_Blacksmith_Pack + (double)Game_Control.Bonus_Craft_Location);
+                            Current_progress += 715d * ((ObscuredInt)Game_Control.Value_Donate_Blacksmith_Pack + 1) * Game_Control.Bonus_Craft_Location;
                         }
                     }
                     else
@@ -286,7 +286,7 @@ public partial class Control_Click : MonoBehaviour
         if (CurrentEnemy.is_treasure == true)
         {
             GoldAdd *= 1782d;
-            CurrentEnemy.is_treasure = true;
+            CurrentEnemy.is_treasure = false;
         }
 
         // Only the exact Treasure_chest object gets the talent 116 multiplier and counts as a
