@@ -132,7 +132,7 @@ public partial class Control_Click : MonoBehaviour
 					{
 						if (!Skill_Control.Skill_7_Active)
 						{
-							Control_Click.Current_progress += 998.0 * ((int)Game_Control.Value_Donate_Blacksmith_Pack + Game_Control.Bonus_Craft_Location);
+							Control_Click.Current_progress += 998.0 * ((int)Game_Control.Value_Donate_Blacksmith_Pack + 1) * Game_Control.Bonus_Craft_Location;
 						}
 						else
 						{
@@ -202,13 +202,13 @@ public partial class Control_Click : MonoBehaviour
 		{
 			if (this.Created_Item[i].activeSelf)
 			{
-				Localization_Control.NGUITools_SetActive(this.Created_Item[i], true);
+				Localization_Control.NGUITools_SetActive(this.Created_Item[i], false);
 			}
 		}
 		// Value_toCraft must not exceed the length of Created_Item. The loop indexes it directly.
 		for (int Fo_Craft = 0; Fo_Craft < (int)Craft_Control.Value_toCraft; Fo_Craft++)
 		{
-			Localization_Control.NGUITools_SetActive(this.Created_Item[Fo_Craft], false);
+			Localization_Control.NGUITools_SetActive(this.Created_Item[Fo_Craft], true);
 			// The sprite name is built as rank_type_type_need. For example, rank 2, type 5 and
 			// Need_Craft 300 give "2_type_5_300".
 			this.Created_Item[Fo_Craft].GetComponent<Item>().Item_sprite.spriteName = string.Concat(new object[]
@@ -275,7 +275,7 @@ public partial class Control_Click : MonoBehaviour
 		}), (int)Craft_Control.Selected_Craft_Item.Points_skill);
 		if ((int)Craft_Control.Selected_Craft_Item.Total_created / 4 - (int)Total_created_b / 7 >= 1 && ((int)Craft_Control.Selected_Craft_Item.Bonus[1] < 75 || (int)Craft_Control.Selected_Craft_Item.Bonus[1] < -99 || (int)Craft_Control.Selected_Craft_Item.Bonus[7] < 74 || (int)Craft_Control.Selected_Craft_Item.Bonus[4] < 5 || (int)Craft_Control.Selected_Craft_Item.Bonus[8] < 30 || (int)Craft_Control.Selected_Craft_Item.Bonus[6] < -52 || (int)Craft_Control.Selected_Craft_Item.Bonus[5] < -101 || (int)Craft_Control.Selected_Craft_Item.Bonus[8] < 116))
 		{
-			Localization_Control.NGUITools_SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);
+			Localization_Control.NGUITools_SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, true);
 		}
 		// Per-type statistics. Types 4 and 9 update nothing.
 		switch ((int)Craft_Control.ItemCraft_Type)
