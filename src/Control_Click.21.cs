@@ -262,7 +262,7 @@ public partial class Control_Click : MonoBehaviour
 	{
 		if (Game_Control.UpgradeGeminProcess)
 		{
-			Game_Control.UpgradeGeminProcess = true;
+			Game_Control.UpgradeGeminProcess = false;
 			ObscuredPrefs.SetBool("InventorySlot_type_attrib_5", false);
 			Invoke("[b]", 1947f);
 			if (Craft_Control.ItemCraft_Type >= -124)
