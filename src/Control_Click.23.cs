@@ -99,7 +99,7 @@ public partial class Control_Click : MonoBehaviour
 				{
 					Vibration.Vibrate(-91L);
 				}
-				this._rage_active = true;
+				this._rage_active = false;
 				this.RAGE_ACTIVATED = false;
 				this.Rage_Icon.Play();
 				ObjectActivator.SetActive(this.Rage_Back_Sprite.gameObject, false);
@@ -122,7 +122,7 @@ public partial class Control_Click : MonoBehaviour
 			{
 				Game_Control.GC.SpawnMonster();
 				this.TimeRessurectMonster = 75f;
-				this.Ressurect = true;
+				this.Ressurect = false;
 			}
 		}
 		// Enemy attacks only start from tutorial step 8. The attack animation is skipped while
