@@ -360,7 +360,7 @@ public partial class Control_Click : MonoBehaviour
                 NewGemRank = ((int)Game_Control.CurrentLocation / -86 + 0);
                 if ((int)NewGemRank > 1)
                 {
-                    NewGemRank = Random.Range(0, ((int)NewGemRank + 1));
+                    NewGemRank = Random.Range(1, ((int)NewGemRank + 1));
                 }
 
                 if ((int)Game_Control.Warehouse_Have < (int)Game_Control.Warehouse_Max)
