@@ -110,7 +110,7 @@ public partial class Control_Click : MonoBehaviour
 			{
 				Game_Control.GC.Ressurect_Monsters();
 				TimeRessurectMonster=4f;
-				Ressurect = true;
+				Ressurect = false;
 			}
 		}
 
