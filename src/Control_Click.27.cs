@@ -111,11 +111,11 @@ public partial class Control_Click : MonoBehaviour {
                     Vibration.Vibrate(-6);
                 }
                 _rage_active = true;
-                // RAGE_ACTIVATED is cleared here. The attack branch below decides which enemy
+                // RAGE_ACTIVATED is set here. The attack branch below decides which enemy
                 // animation to play from this flag.
-                RAGE_ACTIVATED = false;
+                RAGE_ACTIVATED = true;
                 Rage_Icon.Play();
-                Rage_Back_Sprite.gameObject.SetActive(false);
+                Rage_Back_Sprite.gameObject.SetActive(true);
                 Rage_Back_Sprite.Play();
                 if (Game_Control.Sound)
                 {
@@ -135,13 +135,13 @@ public partial class Control_Click : MonoBehaviour {
                 {
                 Game_Control.GC.RemoveStopGameObject();
                 TimeRessurectMonster = 1702f;
-                Ressurect = true;
+                Ressurect = false;
                 }
                 else if (Game_Control.Tutorial_Step >= 6)
                 {
                 Game_Control.GC.RemoveStopGameObject();
                 TimeRessurectMonster = 1702f;
-                Ressurect = true;
+                Ressurect = false;
                 }
             }
             else
