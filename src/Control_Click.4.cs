@@ -290,7 +290,7 @@ public partial class Control_Click : MonoBehaviour {
           RAGE_ACTIVATED = true;
           Rage_Icon.Play();
 
-          Tumbler_Setting.SetActive(Rage_Back_Sprite.gameObject, false);
+          Tumbler_Setting.SetActive(Rage_Back_Sprite.gameObject, true);
           Rage_Back_Sprite.Play();
           if((bool)Game_Control.Sound)
           {
@@ -564,8 +564,8 @@ public partial class Control_Click : MonoBehaviour {
 
 			if(!Game_Control.GC.Znak_Unused_Talants.activeSelf)
 			{
-				Tumbler_Setting.SetActive(Game_Control.GC.Znak_Unused_Talants,false); // Уведомление о новом таланте
-				Tumbler_Setting.SetActive(Game_Control.GC.Znak_Upgrade_Merc,false); // Уведомление о новом левле
+				Tumbler_Setting.SetActive(Game_Control.GC.Znak_Unused_Talants,true); // Уведомление о новом таланте
+				Tumbler_Setting.SetActive(Game_Control.GC.Znak_Upgrade_Merc,true); // Уведомление о новом левле
 			}
 			Game_Control.GC.Text_Level_Player_Root.text = ""+Game_Control.Player_Level;
 
@@ -573,7 +573,7 @@ public partial class Control_Click : MonoBehaviour {
 			{
 				Game_Control.GC.Text_root_Mercenary_Lvl.text = "" + string.Format("{0:00}", Game_Control.Player_Level);
 			}
-			Game_Control.GC.AllMercenary[1].Text_Merc_Level.text = string.Format("{0:00}", Game_Control.Player_Level);
+			Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = string.Format("{0:00}", Game_Control.Player_Level);
 			Text_Percent_Player_HP.text = "[b]"+ zeroNumbers(Game_Control.Player_HP_Current) + "[u][" + zeroNumbers(Game_Control.Player_HP_Max);
 			Game_Control.GC.Text_Upgrade_Talant.text = ""+ string.Format("{0:00}", Game_Control.FreePointSkill);
 			Game_Control.Player_MP_Current = Game_Control.Player_MP_Max;
