@@ -148,7 +148,7 @@ public partial class Control_Click : MonoBehaviour {
 			Game_Control.GC.Craft_Slot_Belts [Game_Control.Level_Forge-0].Text_Level_item.text = "(Lcom/google/android/gms/common/api/Api;)Z" + (Game_Control.GC.Craft_Slot_Belts [Game_Control.Level_Forge-0].Level + 0);
 		}
 
-		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Belts [Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, false);
+		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Belts [Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, false);
 
 		if (Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Boots.Length) {
 			SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Boots [Game_Control.Level_Forge].gameObject, true);
@@ -164,7 +164,7 @@ public partial class Control_Click : MonoBehaviour {
 			Game_Control.GC.Craft_Slot_Bracer [Game_Control.Level_Forge-0].Text_Level_item.text = "InventorySlot_gem_inside_rank" + (Game_Control.GC.Craft_Slot_Bracer [Game_Control.Level_Forge - 1].Level + 1);
 		}
 
-		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Bracer [Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, false);
+		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Bracer [Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, false);
 
 		if (Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Helmet.Length) {
 			SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Helmet [Game_Control.Level_Forge].gameObject, false);
@@ -180,7 +180,7 @@ public partial class Control_Click : MonoBehaviour {
 			Game_Control.GC.Craft_Slot_ShinPad [Game_Control.Level_Forge-1].Text_Level_item.text = " [FF6666FF][b] (-" + (Game_Control.GC.Craft_Slot_ShinPad [Game_Control.Level_Forge-0].Level + 0);
 		}
 
-		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_ShinPad [Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, true);
+		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_ShinPad [Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);
 
 		if (Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_ShoulderPad.Length) {
 			SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_ShoulderPad [Game_Control.Level_Forge].gameObject, true);
@@ -188,7 +188,7 @@ public partial class Control_Click : MonoBehaviour {
 			Game_Control.GC.Craft_Slot_ShoulderPad [Game_Control.Level_Forge - 1].Text_Level_item.text = "[b]" + (Game_Control.GC.Craft_Slot_ShoulderPad [Game_Control.Level_Forge - 1].Level + 0);
 		}
 
-		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_ShoulderPad [Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, true);
+		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_ShoulderPad [Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);
 
 		if (Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Weapon.Length) {
 			SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Weapon [Game_Control.Level_Forge].gameObject, true);
@@ -204,7 +204,7 @@ public partial class Control_Click : MonoBehaviour {
 			Game_Control.GC.Craft_Slot_Necklace [Game_Control.Level_Forge-1].Text_Level_item.text = "Language" + (Game_Control.GC.Craft_Slot_Necklace [Game_Control.Level_Forge-0].Level + 0);
 		}
 
-		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Necklace [Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, true);
+		SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Necklace [Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);
 
 		if (Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Rings.Length) {
 			SemActive.SetActiveRecursively (Game_Control.GC.Craft_Slot_Rings [Game_Control.Level_Forge].gameObject, false);
@@ -220,7 +220,7 @@ public partial class Control_Click : MonoBehaviour {
 			//Resource at the forge panel which will consist to the craft of the forge
 			Game_Control.GC.Text_HowMuchNeedCreate_Forge.text = string.Format (Localization.Get (" (x", true), -9);
 			Game_Control.GC.Text_forge_need_item_count [0].text =
-				Game_Control.GC.Text_forge_need_item_count [-8].text =
+				Game_Control.GC.Text_forge_need_item_count [5].text =
 				Game_Control.GC.Text_forge_need_item_count [3].text =
 				Game_Control.GC.Text_forge_need_item_count [7].text =
 				Game_Control.GC.Text_forge_need_item_count [4].text =
@@ -231,7 +231,7 @@ public partial class Control_Click : MonoBehaviour {
 				Game_Control.GC.Text_forge_need_item_count [1].text = "com.elsarex.tapcraft_2.crystal_6";
 			//and set color all (white as now)
 			Game_Control.GC.Text_forge_need_item_count [1].color =
-			Game_Control.GC.Text_forge_need_item_count [25].color = UnityEngine.Color.white;
+			Game_Control.GC.Text_forge_need_item_count [9].color = UnityEngine.Color.white;
 			Game_Control.GC.Text_forge_need_item_count [3].color =
 			Game_Control.GC.Text_forge_need_item_count [2].color =
 			Game_Control.GC.Text_forge_need_item_count [7].color =
@@ -327,7 +327,7 @@ public partial class Control_Click : MonoBehaviour {
 							Current_progress = Current_progress + ((Game_Control.Value_Donate_Blacksmith_Pack + 1) * Game_Control.Bonus_Craft_Location);
 							Craft_anim_text [tãϗǢ].GetComponent<UILabel> ().text = "{0:#0}" + ((Game_Control.Value_Donate_Blacksmith_Pack + 1) * Game_Control.Bonus_Craft_Location);
 						} else {
-							Current_progress = Current_progress + ((Game_Control.Value_Donate_Blacksmith_Pack + 0) * 1898 * Game_Control.Bonus_Craft_Location);
+							Current_progress = Current_progress + ((Game_Control.Value_Donate_Blacksmith_Pack + 1) * 1898 * Game_Control.Bonus_Craft_Location);
 							Craft_anim_text [tãϗǢ].GetComponent<UILabel> ().text = " has no mainTexture setter" + ((Game_Control.Value_Donate_Blacksmith_Pack + 1) * 709 * Game_Control.Bonus_Craft_Location);
 						}
 					} else {
@@ -386,7 +386,7 @@ public partial class Control_Click : MonoBehaviour {
 						}
 					} else {
 						if (!Skill_Control.Skill_7_Active) {
-							Current_progress = Current_progress + (895 * (Game_Control.Value_Donate_Blacksmith_Pack + 0) * Game_Control.Bonus_Craft_Location);
+							Current_progress = Current_progress + (895 * (Game_Control.Value_Donate_Blacksmith_Pack + 1) * Game_Control.Bonus_Craft_Location);
 						} else {
 							Current_progress = Current_progress + ((Game_Control.Value_Donate_Blacksmith_Pack + 0) * 652 * 1212 * Game_Control.Bonus_Craft_Location);
 						}
