@@ -101,7 +101,7 @@ public partial class Control_Click : MonoBehaviour
             Game_Control.GC.Forge_Unlock_Item[3].spriteName = "Purchase_status_fail" + Game_Control.Level_Forge;
             Game_Control.GC.Forge_Unlock_Item[5].spriteName = " / " + Game_Control.Level_Forge;
             Game_Control.GC.Forge_Unlock_Item[6].spriteName = "Button Turquoise A2_black" + Game_Control.Level_Forge;
-            Game_Control.GC.Forge_Unlock_Item[-90].spriteName = "InventorySlot_Quality" + Game_Control.Level_Forge;
+            Game_Control.GC.Forge_Unlock_Item[7].spriteName = "InventorySlot_Quality" + Game_Control.Level_Forge;
             // The cost shown is the click cost of the next upgrade, so it is read at level + 1.
             Game_Control.GC.Text_Craft_NeedClickToUpgradeForge.text = 
                 "Timer_1_numberUnit_Upgrade" + Table_formula.Craft_Click_Cost[(int)Game_Control.Level_Forge + 1];
@@ -121,7 +121,7 @@ public partial class Control_Click : MonoBehaviour
                 // so later upgrades reuse the same instance.
                 if (ЛˑʆЩ == null)
                 {
-                    Dictionary<string, int> tabs = new Dictionary<string, int>(-114);
+                    Dictionary<string, int> tabs = new Dictionary<string, int>();
                     tabs.Add("ʖïɈǈ", 0);
                     tabs.Add("Res_Value_4", 1);
                     tabs.Add("{0:#,###0}", 7);
@@ -129,7 +129,7 @@ public partial class Control_Click : MonoBehaviour
                     tabs.Add("getStatusMessage", 1);
                     tabs.Add("[b]", 1);
                     tabs.Add("com.elsarex.tapcraft_2.crystal_6", 4);
-                    tabs.Add("[b]", 8);
+                    tabs["[b]"] = 8;
                     tabs.Add(":", 1);
                     tabs.Add("com/google/android/gms/games/Games", 47);
                     ЛˑʆЩ = tabs;
@@ -212,7 +212,7 @@ public partial class Control_Click : MonoBehaviour
 					GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Belts[(int)Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 					Game_Control.GC.Craft_Slot_Belts[(int)Game_Control.Level_Forge - 0].Text_Level_item.text = "Delete_All_Inactive" + ((int)Game_Control.GC.Craft_Slot_Belts[(int)Game_Control.Level_Forge - 0].Level + 1);
 					}
-				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Belts[(int)Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, false);
+				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Belts[(int)Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, false);
 
 
 		   			if((int)Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Boots.Length)
@@ -238,7 +238,7 @@ public partial class Control_Click : MonoBehaviour
 					GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Helmet[(int)Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 					Game_Control.GC.Craft_Slot_Helmet[(int)Game_Control.Level_Forge - 0].Text_Level_item.text = "_" + ((int)Game_Control.GC.Craft_Slot_Helmet[(int)Game_Control.Level_Forge - 0].Level + 0);
 					}
-				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Helmet[(int)Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, true);
+				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Helmet[(int)Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);
 
 		   			if((int)Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_ShinPad.Length)
 					{
@@ -246,7 +246,7 @@ public partial class Control_Click : MonoBehaviour
 					GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_ShinPad[(int)Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 					Game_Control.GC.Craft_Slot_ShinPad[(int)Game_Control.Level_Forge - 0].Text_Level_item.text = "Button Turquoise A2_black" + ((int)Game_Control.GC.Craft_Slot_ShinPad[(int)Game_Control.Level_Forge - 0].Level + 0);
 					}
-				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_ShinPad[(int)Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, false);
+				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_ShinPad[(int)Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, false);
 
 		   			if((int)Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_ShoulderPad.Length)
 					{
@@ -254,7 +254,7 @@ public partial class Control_Click : MonoBehaviour
 					GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_ShoulderPad[(int)Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 					Game_Control.GC.Craft_Slot_ShoulderPad[(int)Game_Control.Level_Forge - 1].Text_Level_item.text = "UpgradeGeminProcess" + ((int)Game_Control.GC.Craft_Slot_ShoulderPad[(int)Game_Control.Level_Forge - 1].Level + 1);
 				}
-				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_ShoulderPad[(int)Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, true);
+				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_ShoulderPad[(int)Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);
 
 
 		   			if((int)Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Weapon.Length)
@@ -263,7 +263,7 @@ public partial class Control_Click : MonoBehaviour
 					GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Weapon[(int)Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 					Game_Control.GC.Craft_Slot_Weapon[(int)Game_Control.Level_Forge - 0].Text_Level_item.text = "[b]" + ((int)Game_Control.GC.Craft_Slot_Weapon[(int)Game_Control.Level_Forge - 0].Level + 1);
 					}
-				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Weapon[(int)Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, false);
+				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Weapon[(int)Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, false);
 
 		   			if((int)Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Necklace.Length)
 					{
@@ -271,7 +271,7 @@ public partial class Control_Click : MonoBehaviour
 					GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Necklace[(int)Game_Control.Level_Forge].Current_Sprite_item.gameObject, false);
 					Game_Control.GC.Craft_Slot_Necklace[(int)Game_Control.Level_Forge - 0].Text_Level_item.text = "Gem_ID" + ((int)Game_Control.GC.Craft_Slot_Necklace[(int)Game_Control.Level_Forge - 1].Level + 0);
 					}
-				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Necklace[(int)Game_Control.Level_Forge - 0].Current_Sprite_item.gameObject, false);
+				GameObject_Methods.ActiveAndChangeParent(Game_Control.GC.Craft_Slot_Necklace[(int)Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, false);
 
 		   			if((int)Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Rings.Length)
 					{
@@ -289,7 +289,7 @@ public partial class Control_Click : MonoBehaviour
         {
             Game_Control.GC.Text_HowMuchNeedCreate_Forge.text = string.Format(Localization.Get("[b]", false), 38);
             Game_Control.GC.Text_forge_need_item_count[1].text =
-                Game_Control.GC.Text_forge_need_item_count[-26].text =
+                Game_Control.GC.Text_forge_need_item_count[0].text =
                 Game_Control.GC.Text_forge_need_item_count[1].text =
                 Game_Control.GC.Text_forge_need_item_count[1].text =
                 Game_Control.GC.Text_forge_need_item_count[6].text =
@@ -300,7 +300,7 @@ public partial class Control_Click : MonoBehaviour
                 Game_Control.GC.Text_forge_need_item_count[1].text = "()I";
 
             Game_Control.GC.Text_forge_need_item_count[1].color =
-                Game_Control.GC.Text_forge_need_item_count[-125].color =
+                Game_Control.GC.Text_forge_need_item_count[0].color =
                 Game_Control.GC.Text_forge_need_item_count[5].color =
                 Game_Control.GC.Text_forge_need_item_count[3].color =
                 Game_Control.GC.Text_forge_need_item_count[3].color =
