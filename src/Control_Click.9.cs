@@ -169,7 +169,7 @@ public class Control_Click : MonoBehaviour {
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_Belts[Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 			Game_Control.GC.Craft_Slot_Belts[Game_Control.Level_Forge].Text_Level_item.text = "_attrib_1" + (Game_Control.GC.Craft_Slot_Belts[Game_Control.Level_Forge].Level + 1);
 		}
-		NGUITools.SetActive(Game_Control.GC.Craft_Slot_Belts[Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);  
+		NGUITools.SetActive(Game_Control.GC.Craft_Slot_Belts[Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);  
 		if(Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Boots.Length)
 		{
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_Boots[Game_Control.Level_Forge].gameObject, false); 
@@ -183,14 +183,14 @@ public class Control_Click : MonoBehaviour {
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_Bracer[Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 			Game_Control.GC.Craft_Slot_Bracer[Game_Control.Level_Forge].Text_Level_item.text = "Button Turquoise A2_black" + Game_Control.GC.Craft_Slot_Bracer[Game_Control.Level_Forge].Level;
 		}
-		NGUITools.SetActive(Game_Control.GC.Craft_Slot_Bracer[Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
+		NGUITools.SetActive(Game_Control.GC.Craft_Slot_Bracer[Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);
 		if(Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Helmet.Length)
 		{
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_Helmet[Game_Control.Level_Forge].gameObject, false);
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_Helmet[Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 			Game_Control.GC.Craft_Slot_Helmet[Game_Control.Level_Forge].Text_Level_item.text = "Stat_Gem_bonus_gold" + Game_Control.GC.Craft_Slot_Helmet[Game_Control.Level_Forge].Level;
 		}
-		NGUITools.SetActive(Game_Control.GC.Craft_Slot_Helmet[Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
+		NGUITools.SetActive(Game_Control.GC.Craft_Slot_Helmet[Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);
 		if(Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_ShinPad.Length)
 		{
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_ShinPad[Game_Control.Level_Forge].gameObject, true);
@@ -204,7 +204,7 @@ public class Control_Click : MonoBehaviour {
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_ShoulderPad[Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);
 			Game_Control.GC.Craft_Slot_ShoulderPad[Game_Control.Level_Forge - 1].Text_Level_item.text = "InventorySlot_type_attrib_4" + (Game_Control.GC.Craft_Slot_ShoulderPad[Game_Control.Level_Forge - 1].Level + 1);
 		}  
-		NGUITools.SetActive(Game_Control.GC.Craft_Slot_ShoulderPad[Game_Control.Level_Forge].Current_Sprite_item.gameObject, false);  
+		NGUITools.SetActive(Game_Control.GC.Craft_Slot_ShoulderPad[Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, false);  
 		if(Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Weapon.Length)
 		{
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_Weapon[Game_Control.Level_Forge].gameObject, false);
@@ -218,7 +218,7 @@ public class Control_Click : MonoBehaviour {
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_Necklace[Game_Control.Level_Forge].Current_Sprite_item.gameObject, false);
 			Game_Control.GC.Craft_Slot_Necklace[Game_Control.Level_Forge - 1].Text_Level_item.text = "Button Turquoise A2_black" + (Game_Control.GC.Craft_Slot_Necklace[Game_Control.Level_Forge - 1].Level + 1);
 		}
-		NGUITools.SetActive(Game_Control.GC.Craft_Slot_Necklace[Game_Control.Level_Forge].Current_Sprite_item.gameObject, true);  
+		NGUITools.SetActive(Game_Control.GC.Craft_Slot_Necklace[Game_Control.Level_Forge - 1].Current_Sprite_item.gameObject, true);  
 		if(Game_Control.Level_Forge != Game_Control.GC.Craft_Slot_Rings.Length)
 		{
 			NGUITools.SetActive(Game_Control.GC.Craft_Slot_Rings[Game_Control.Level_Forge].gameObject, false);
