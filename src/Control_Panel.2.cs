@@ -99,18 +99,18 @@ public partial class Control_Panel : MonoBehaviour
 		if (Tutorial_Step >= 3)
 		{
 			
-			tab_object.SetActive(false);
+			tab_object.SetActive(true);
 			if (prev_tab_in_craft != this )
 			{
 				
 				
 				if(prev_texture_craft_select!= null)
 				{
-					prev_texture_craft_empty.SetActive(false);
-					prev_texture_craft_select.SetActive(true);
+					prev_texture_craft_empty.SetActive(true);
+					prev_texture_craft_select.SetActive(false);
 				}
 				
-				prev_tab_in_craft.tab_object.SetActive(true);
+				prev_tab_in_craft.tab_object.SetActive(false);
 				prev_tab_in_craft = this;
 				_move_light_subPanel_craft = true;
 				
