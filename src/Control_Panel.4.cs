@@ -21,8 +21,8 @@ public partial class Control_Panel : MonoBehaviour
                 // are only touched when one was recorded.
                 if (prev_texture_craft_select != null)
                 {
-                    NGUITools.SetActive(prev_texture_craft_empty, false);
-                    NGUITools.SetActive(prev_texture_craft_select, true);
+                    NGUITools.SetActive(prev_texture_craft_empty, true);
+                    NGUITools.SetActive(prev_texture_craft_select, false);
                 }
                 NGUITools.SetActive(prev_tab_in_craft.tab_object, false);
                 // The previous-tab references are stored after the old tab has been restored, so
@@ -275,9 +275,9 @@ public partial class Control_Panel : MonoBehaviour
                         NGUITools.SetActive(Game_Control.GC.Return_gem_go, false);
                     }
                 }
-                // The target is deactivated, moved to the open position, and then its open
+                // The target is activated, moved to the open position, and then its open
                 // animation is played.
-                NGUITools.SetActive(Target.gameObject, false);
+                NGUITools.SetActive(Target.gameObject, true);
                 Target.transform.position = position_window_open;
                 Target.GetComponent<Animation>().Play("gem_inventory_info_");
             }
@@ -341,7 +341,7 @@ public partial class Control_Panel : MonoBehaviour
     {
         if (is_root_close)
         {
-            Control_Click.pause_agress = true;
+            Control_Click.pause_agress = false;
         }
         _block_click = false;
         NGUITools.SetActive(Target.gameObject, true);
