@@ -524,9 +524,9 @@ public partial class Control_Panel : UnityEngine.MonoBehaviour
         }
       }
 
-      // Unlike the other open handler, this one clears the lock and click block immediately
-      // instead of setting them.
-      Control_Panel._windows_animated = Control_Panel._block_click = false;
+      // Like the other open handler, this one sets the lock and click block in one assignment
+      // while the window animates.
+      Control_Panel._windows_animated = Control_Panel._block_click = true;
       this.Invoke("_", 822f);
       Control_Click.pause_agress = true;
     }
