@@ -555,9 +555,9 @@ public partial class Control_Panel : MonoBehaviour
                         Game_Control.GC.Return_gem_go.SetActive(true);
                     }
                 }
-                // The target is deactivated before being moved and played, so it does not show at
-                // its old position first.
-                Target.gameObject.SetActive(false);
+                // The target is activated, moved and played, so its open animation can show the
+                // window.
+                Target.gameObject.SetActive(true);
                 Target.transform.position = position_window_open;
                 Target.GetComponent<Animation>().Play("[b]");
             }
