@@ -113,7 +113,7 @@ public partial class Craft_Control : MonoBehaviour {
 
         if(Table_formula.Cost_Res_2[CurrentRank_ItemCraft] != 0)
         {
-            NGUITools.SetActive(Game_Control.GC.Icon_Res_2_Need.gameObject,false);
+            NGUITools.SetActive(Game_Control.GC.Icon_Res_2_Need.gameObject,true);
             Game_Control.GC.Text_Craft_Need_Res_2.text = "Stat_Total_Belt" + Table_formula.Cost_Res_2[CurrentRank_ItemCraft] + "Button Turquoise A2" + check_resource_2;
         }
         else
@@ -123,7 +123,7 @@ public partial class Craft_Control : MonoBehaviour {
 
         if(Table_formula.Cost_Res_3[CurrentRank_ItemCraft] != 0)
         {
-            NGUITools.SetActive(Game_Control.GC.Icon_Res_3_Need.gameObject,false);
+            NGUITools.SetActive(Game_Control.GC.Icon_Res_3_Need.gameObject,true);
             Game_Control.GC.Text_Craft_Need_Res_3.text = Table_formula.Cost_Res_3[CurrentRank_ItemCraft] + "(Lcom/google/android/gms/common/api/GoogleApiClient;I)V" + "_" + check_resource_3;
         }
         else
@@ -533,7 +533,7 @@ public partial class Craft_Control : MonoBehaviour {
             check_resource_3 >= Table_formula.Cost_Res_3[CurrentRank_ItemCraft] * 8)
         {
             Game_Control.GC.Button_Plus.spriteName = "187000000";
-            Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = false;
+            Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = true;
         }
         else
         {
