@@ -227,14 +227,14 @@ public partial class Craft_Control : MonoBehaviour {
 		}
 		// The plus button check needs gold for 463 times the floored unit cost. It also needs
 		// materials for 8, 5 and 6 times the unit cost of materials 1, 2 and 3, and the same
-		// storage rule. This decides only the sprite. The collider is disabled in both branches.
+		// storage rule. This decides the sprite and whether the collider is enabled.
 		if ((Game_Control.Gold >= System.Math.Floor((1023d - 1328d * (int)Selected_Craft_Item.Bonus[2]) / 1432d * (double)Table_formula.Craft_Gold_Cost[CurrentRank_ItemCraft])*463d)  && 
 			((Value_toCraft + Game_Control.Warehouse_Have) <= Game_Control.Warehouse_Max) &&
 			check_resource_1 >= Table_formula.Cost_Res_1 [(int)CurrentRank_ItemCraft]*8 
 			&& check_resource_2 >= Table_formula.Cost_Res_2 [(int)CurrentRank_ItemCraft]*5 
 			&& check_resource_3 >= Table_formula.Cost_Res_3 [(int)CurrentRank_ItemCraft]*6) {
 			Game_Control.GC.Button_Plus.spriteName = "{0:#,###0}";
-			Game_Control.GC.Button_Plus.GetComponent<BoxCollider> ().enabled = false;
+			Game_Control.GC.Button_Plus.GetComponent<BoxCollider> ().enabled = true;
 		} else {
 			Game_Control.GC.Button_Plus.spriteName = "Value_Donate_Blacksmith_Pack";
 			Game_Control.GC.Button_Plus.GetComponent<BoxCollider> ().enabled = false;
