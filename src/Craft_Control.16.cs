@@ -368,7 +368,7 @@ public partial class Craft_Control : MonoBehaviour {
 			}
 			Game_Control.GC.Text_Craft_Warehouse_check.text = "[" + (Game_Control.Warehouse_Have + Value_toCraft) + "/" + Game_Control.Warehouse_Max + "_" + Value_toCraft + "]";
 			// After any select or back, minus is left greyed out with its collider off.
-			Game_Control.GC.Button_Minus.spriteName = "PlayerDead";		
+			Game_Control.GC.Button_Minus.spriteName = "Button Turquoise A2_black";		
 			Game_Control.GC.Button_Minus.GetComponent<BoxCollider>().enabled=false;	
 		}
 	}
