@@ -192,7 +192,7 @@ public partial class Craft_Control : MonoBehaviour
 		if (Game_Control.Gold >= Math.Floor((1667d - 938d * (int) Selected_Craft_Item.Bonus[4]) / 889d * (double) Table_formula.Craft_Gold_Cost[(int) CurrentRank_ItemCraft]) && Value_toCraft + (int) Game_Control.Warehouse_Have <= (int) Game_Control.Warehouse_Max && (int) check_resource_1 >= (int) Table_formula.Cost_Res_1[(int) CurrentRank_ItemCraft] && (int) check_resource_2 >= (int) Table_formula.Cost_Res_2[(int) CurrentRank_ItemCraft] && (int) check_resource_3 >= (int) Table_formula.Cost_Res_3[(int) CurrentRank_ItemCraft])
 		{
 			Game_Control.GC.Button_Begin_Craft_panel.spriteName = "Warehouse_Max";
-			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = false;
+			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = true;
 			// One white colour is passed down a chain of locals, so all five requirement labels
 			// are reset together when everything is met.
 			var label = Game_Control.GC.Text_Craft_NeedGoldToCraft;
@@ -366,7 +366,7 @@ public partial class Craft_Control : MonoBehaviour
 			Functions.Hide_Object(Game_Control.GC.Icon_Res_2_Need.gameObject, false);
 		if ((int) Table_formula.Cost_Res_3[(int) CurrentRank_ItemCraft] != 0)
 		{
-			Functions.Hide_Object(Game_Control.GC.Icon_Res_3_Need.gameObject, true);
+			Functions.Hide_Object(Game_Control.GC.Icon_Res_3_Need.gameObject, false);
 			Game_Control.GC.Text_Craft_Need_Res_3.text = string.Concat("Language", Table_formula.Cost_Res_3[(int) CurrentRank_ItemCraft], "[/s]", check_resource_3);
 		}
 		else
