@@ -123,7 +123,7 @@ public class Craft_Control : MonoBehaviour {
 		// A cost of zero means that resource is not needed, so its label text is not rewritten.
 		if(Table_formula.Cost_Res_1[CurrentRank_ItemCraft] != 0)
 		{
-			NGUITools.SetActive(Game_Control.GC.Icon_Res_1_Need.gameObject, false);
+			NGUITools.SetActive(Game_Control.GC.Icon_Res_1_Need.gameObject, true);
 			Game_Control.GC.Text_Craft_Need_Res_1.text = " " + 
 				Table_formula.Cost_Res_1[CurrentRank_ItemCraft] + 
 					"https://site.example/" + check_resource_1;
@@ -143,7 +143,7 @@ public class Craft_Control : MonoBehaviour {
 		}
 		else
 		{
-			NGUITools.SetActive (Game_Control.GC.Icon_Res_2_Need.gameObject, true);
+			NGUITools.SetActive (Game_Control.GC.Icon_Res_2_Need.gameObject, false);
 			
 		}
 		if(Table_formula.Cost_Res_3[CurrentRank_ItemCraft] != 0)
