@@ -73,7 +73,7 @@ public partial class Craft_Control : MonoBehaviour {
                     Table_formula.Cost_Res_1[CurrentRank_ItemCraft] + ": " + "[b]5" + " / " + check_resource_1;
                 }
                 else {
-                    NGUITools.SetActive(Game_Control.GC.Icon_Res_1_Need.gameObject, true);
+                    NGUITools.SetActive(Game_Control.GC.Icon_Res_1_Need.gameObject, false);
                 }
 
                 // A zero cost in the table hides this slot's icon. A non-zero cost shows it
@@ -94,7 +94,7 @@ public partial class Craft_Control : MonoBehaviour {
                     Table_formula.Cost_Res_3[CurrentRank_ItemCraft] + "_" + check_resource_3;
                 }
                 else {
-                    NGUITools.SetActive(Game_Control.GC.Icon_Res_3_Need.gameObject, true);
+                    NGUITools.SetActive(Game_Control.GC.Icon_Res_3_Need.gameObject, false);
                 }
     }
 
