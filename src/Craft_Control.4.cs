@@ -396,16 +396,16 @@ public partial class Craft_Control : MonoBehaviour
 		}
 		if ((int)Table_formula.Cost_Res_2 [(int)CurrentRank_ItemCraft] != 0) 
 		{
-			UI_Helper.Switch_Object (Game_Control.GC.Icon_Res_2_Need.gameObject, false);
+			UI_Helper.Switch_Object (Game_Control.GC.Icon_Res_2_Need.gameObject, true);
 			Game_Control.GC.Text_Craft_Need_Res_2.text = Table_formula.Cost_Res_2[(int)CurrentRank_ItemCraft] + "Snapshots" + check_resource_2 + "Attack_icon";
 		}
 		else 
 		{
-			UI_Helper.Switch_Object (Game_Control.GC.Icon_Res_2_Need.gameObject, true);			
+			UI_Helper.Switch_Object (Game_Control.GC.Icon_Res_2_Need.gameObject, false);			
 		}
 		if ((int)Table_formula.Cost_Res_3 [(int)CurrentRank_ItemCraft] != 0) 
 		{
-			UI_Helper.Switch_Object (Game_Control.GC.Icon_Res_3_Need.gameObject, false);
+			UI_Helper.Switch_Object (Game_Control.GC.Icon_Res_3_Need.gameObject, true);
 			Game_Control.GC.Text_Craft_Need_Res_3.text = Table_formula.Cost_Res_3[(int)CurrentRank_ItemCraft] + "Timer_1_Update_Merc_Default" + check_resource_3 + "_";
 		}
 		else 
