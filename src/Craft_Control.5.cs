@@ -143,8 +143,8 @@ public partial class Craft_Control:MonoBehaviour
 
 		} else {
 			Game_Control.GC.Button_Begin_Craft_panel.spriteName = "Premultiplied";
-			// The collider is set to true on both paths.
-			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider> ().enabled = true;//Проверка ресурсов
+			// The collider is disabled on this path.
+			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider> ().enabled = false;//Проверка ресурсов
 
 					// Each requirement is tested on its own, so several texts can be highlighted
 					// at once. Color with three arguments sets alpha to 1.
@@ -184,8 +184,8 @@ public partial class Craft_Control:MonoBehaviour
 			check_resource_3 >= Table_formula.Cost_Res_3 [CurrentRank_ItemCraft] * 4) {//Проверка ресурсов
 
 			Game_Control.GC.Button_Plus.spriteName = "Armor protects from damage";
-			// The collider is set to false on both paths.
-			Game_Control.GC.Button_Plus.GetComponent<BoxCollider> ().enabled = false;
+			// The collider is enabled on this path.
+			Game_Control.GC.Button_Plus.GetComponent<BoxCollider> ().enabled = true;
 		} else {
 			Game_Control.GC.Button_Plus.spriteName = "Delete_All_Inactive";
 			Game_Control.GC.Button_Plus.GetComponent<BoxCollider> ().enabled = false;
