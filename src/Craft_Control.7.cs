@@ -84,11 +84,11 @@ public partial class Craft_Control : MonoBehaviour
 			};
 			Game_Control.GC.Text_Bonus_next_info.text = string.Format(text2, num, LocalizationManager.Get(string.Concat(array), false));
 			Game_Control.GC.Text_Bonus_skillpoint_info.text = string.Format(LocalizationManager.Get("Delete_All_Inactive", false), Points_skill);
-			// In both branches the progress-button marker ends up inactive. This happens only when
+			// The progress-button marker is set to match Znak_Free_Point. This happens only when
 			// its state differs from Znak_Free_Point.
 			if (Znak_Free_Point.activeSelf && !Game_Control.GC.Znak_Free_Point_Progress_button.activeSelf)
 			{
-				UiUtility.SetActive(Game_Control.GC.Znak_Free_Point_Progress_button, false);
+				UiUtility.SetActive(Game_Control.GC.Znak_Free_Point_Progress_button, true);
 			}
 			else if (!Znak_Free_Point.activeSelf && Game_Control.GC.Znak_Free_Point_Progress_button.activeSelf)
 			{
@@ -489,7 +489,7 @@ public partial class Craft_Control : MonoBehaviour
 		}
 		if (!Game_Control.GC.Craft_tab_folder.gameObject.activeSelf)
 		{
-			UiUtility.SetActive(Game_Control.GC.Craft_tab_folder.gameObject, false);
+			UiUtility.SetActive(Game_Control.GC.Craft_tab_folder.gameObject, true);
 		}
 		// The highlight is reparented to this slot first, so pos_select_craft_light is read as a
 		// position relative to this slot.
