@@ -50,7 +50,7 @@ public partial class Game_Control : MonoBehaviour
     /// </summary>
     public void zb()
     {
-        int divisor = 0;
+        int divisor = 1;
         // The whole cancel runs only while block_double_click is false. It is reset to false at
         // the end of this block, so the flag is never left set by this method.
         if (!(bool)block_double_click)
