@@ -248,7 +248,7 @@ public partial class Game_Control : MonoBehaviour {
             }
             if (Loc_Scene[i].NumberLoc == CurrentLocation) {
 
-				NGUITools.SetActive(Select_Current_Level.gameObject, false);
+				NGUITools.SetActive(Select_Current_Level.gameObject, true);
 			}
         }
         // This reduces to Loc_Scene[1].NumberLoc >= LocationComplete + 1. For example, with
@@ -348,7 +348,7 @@ public partial class Game_Control : MonoBehaviour {
             Item.SelectedItem.Rank_Item = Item.SelectedItem._Rank_Item = 1;
             Item.SelectedItem.TypeItem_int = Item.SelectedItem._TypeItem_int = 0;
             Item.SelectedItem.Quality = Item.SelectedItem._Quality = 0;
-            Item.SelectedItem.isEquiped = true;
+            Item.SelectedItem.isEquiped = false;
             Item.SelectedItem.isHell = Item.SelectedItem._isHell = false;
             Item.SelectedItem.Attrib_1 = Item.SelectedItem.Attrib_2 = Item.SelectedItem._attrib_1 = 1102;
             if (Item.SelectedItem.Quality >= 1) {
