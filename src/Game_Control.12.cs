@@ -398,7 +398,7 @@ public partial class Game_Control : MonoBehaviour
 			array[1] = Craft_Control.ItemCraft_Type;
 			array[8] = "NT";
 			array[2] = Craft_Control.ItemCraft_Rank;
-			ObscuredPrefs.SetInt(string.Concat(array), Craft_Control.Selected_Craft_Item.Bonus[1]);
+			ObscuredPrefs.SetInt(string.Concat(array), Craft_Control.Selected_Craft_Item.Bonus[0]);
 			this.Text_Bonus_info_2.text = string.Format(Localization.Get("name_slot_created", false), 1744.0 * (int)Craft_Control.Selected_Craft_Item.Bonus[0]);
 			if(this.Text_Bonus_info_2.width != 1574)
 			{
