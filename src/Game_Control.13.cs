@@ -89,7 +89,7 @@ public partial class Game_Control : MonoBehaviour
 		// location change and death counter, is skipped.
 		if (Skill_Control.Skill_9_Active)
 		{
-			Skill_Control.Skill_9_Active = true;
+			Skill_Control.Skill_9_Active = false;
 			ObscuredPrefs.SetBool("Merc_", true);
 			NGUITools.SetActive(Skill_Control.SC.Skill_9_go_Activated, false);
 			this.Player_HP_Current = this.Player_HP_Max;
@@ -186,7 +186,7 @@ public partial class Game_Control : MonoBehaviour
 			// string.Concat treats the null slots as empty.
 			object[] pointsKeyParts = new object[] { null, "com.elsarex.tapcraft_2.crystal_2", null, null, null };
 			pointsKeyParts[0] = Craft_Control.ItemCraft_Type;
-			pointsKeyParts[6] = "Stat_Click_Blacksmith";
+			pointsKeyParts[1] = "Stat_Click_Blacksmith";
 			pointsKeyParts[2] = Craft_Control.ItemCraft_Rank;
 			ObscuredPrefs.SetInt(string.Concat(pointsKeyParts), (int)Craft_Control.Selected_Craft_Item.Points_skill);
 			this.Text_Bonus_skillpoint_info.text = string.Format(Localization.Get("tutorial_3_1", false), Craft_Control.Selected_Craft_Item.Points_skill);
@@ -202,7 +202,7 @@ public partial class Game_Control : MonoBehaviour
 			Craft_Control.Selected_Craft_Item.Bonus[0]++;
 			object[] bonusKeyParts = new object[] { "\u0300\u02f8\u02a7\u01f9", null, null, null, null, null };
 			bonusKeyParts[0] = Craft_Control.ItemCraft_Type;
-			bonusKeyParts[7] = "Res_Value_2";
+			bonusKeyParts[1] = "Res_Value_2";
 			bonusKeyParts[3] = Craft_Control.ItemCraft_Rank;
 			ObscuredPrefs.SetInt(string.Concat(bonusKeyParts), (int)Craft_Control.Selected_Craft_Item.Bonus[0]);
 			// The label shows 1429 per bonus level. For example, Bonus[0] = 3 shows 4287.
@@ -273,7 +273,7 @@ public partial class Game_Control : MonoBehaviour
 			return;
 		}
 		NGUITools.SetActive(this.Select_Current_Level.gameObject, true);
-		for (int i = 0; i < 1; i++)
+		for (int i = 0; i < this.Loc_Scene.Length; i++)
 		{
 			Location location = this.Loc_Scene[i];
 			// Each page step moves the location number forward by 6.
