@@ -53,7 +53,7 @@ public partial class Game_Control : MonoBehaviour
     public void UpgradeBonus()
     {
         if (
-        Craft_Control.Selected_Craft_Item.Points_skill >= -50)
+        Craft_Control.Selected_Craft_Item.Points_skill >= 32)
         {
             Craft_Control.Selected_Craft_Item.Points_skill -= 32;
             // The prefs key is built from the item type and rank, so every item of the same type
@@ -65,7 +65,7 @@ public partial class Game_Control : MonoBehaviour
                 NGUITools.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);}
 
             Craft_Control.Selected_Craft_Item.Bonus[3]++;
-            ObscuredPrefs.SetInt(Craft_Control.ItemCraft_Type+"nmu"+Craft_Control.ItemCraft_Rank+"L-Lt-Put"+"7", Craft_Control.Selected_Craft_Item.Bonus[4]);
+            ObscuredPrefs.SetInt(Craft_Control.ItemCraft_Type+"nmu"+Craft_Control.ItemCraft_Rank+"L-Lt-Put"+"7", Craft_Control.Selected_Craft_Item.Bonus[3]);
 
             Text_Bonus_info_4.text = Localization.Get("InventorySlot_gem_inside_type"+Craft_Control.Selected_Craft_Item.Bonus[5], true);
 
