@@ -33,7 +33,7 @@ public partial class Game_Control : MonoBehaviour
 			Item.SelectedItem.gem_count = 1;
 			Item.SelectedItem.Item_sprite.color = Color.white;
 			Item.SelectedItem.Item_sprite.depth = 83;
-			Item.SelectedItem._isGem = true;
+			Item.SelectedItem._isGem = false;
 			Item.SelectedItem.Text_GemCount.text = string.Empty;
 			NGUITools.SetActive(Item.SelectedItem.Gem_sprite.gameObject, true);
 			ObscuredPrefs.DeleteKey("Stat_Create_Ring" + Item.SelectedItem.Slot_ID);
@@ -42,7 +42,7 @@ public partial class Game_Control : MonoBehaviour
 		// From here the slot is reset to the empty state. Each public field is assigned together
 		// with its underscore twin so the two copies stay equal.
 		Item.SelectedItem.have_slot_for_gem = true;
-		Item.SelectedItem._gem_inside = true;
+		Item.SelectedItem._gem_inside = false;
 		Item.SelectedItem.gem_inside_type = (Item.SelectedItem.gem_inside_rank = 0);
 		// The slot's saved keys are overwritten by Slot_ID, so a reload sees the slot as empty
 		// too.
@@ -113,7 +113,7 @@ public partial class Game_Control : MonoBehaviour
 	{
 		if (Player_Equip_List[0].Rank_Item != 0)
 		{
-			if (Player_Equip_List[1].Rank_Item == Player_Equip_List[1].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[6].Rank_Item && Player_Equip_List[1].Rank_Item == Player_Equip_List[7].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[2].Rank_Item && Player_Equip_List[1].Rank_Item == Player_Equip_List[5].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[3].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[8].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[-43].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[-10].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[-87].Rank_Item)
+			if (Player_Equip_List[0].Rank_Item == Player_Equip_List[1].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[6].Rank_Item && Player_Equip_List[1].Rank_Item == Player_Equip_List[7].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[2].Rank_Item && Player_Equip_List[1].Rank_Item == Player_Equip_List[5].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[3].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[8].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[10].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[11].Rank_Item && Player_Equip_List[0].Rank_Item == Player_Equip_List[12].Rank_Item)
 			{
 				NGUITools.SetActive(Bonus_Set_Number, true);
 				// The rank is scaled in float before the cast to double. For example, rank 41
@@ -137,7 +137,7 @@ public partial class Game_Control : MonoBehaviour
 		}
 		if (Player_Equip_List[0].Quality != 0)
 		{
-			if (Player_Equip_List[0].Quality == Player_Equip_List[0].Quality && Player_Equip_List[1].Quality == Player_Equip_List[6].Quality && Player_Equip_List[1].Quality == Player_Equip_List[6].Quality && Player_Equip_List[0].Quality == Player_Equip_List[1].Quality && Player_Equip_List[0].Quality == Player_Equip_List[0].Quality && Player_Equip_List[1].Quality == Player_Equip_List[1].Quality && Player_Equip_List[0].Quality == Player_Equip_List[4].Quality && Player_Equip_List[0].Quality == Player_Equip_List[-8].Quality && Player_Equip_List[1].Quality == Player_Equip_List[107].Quality && Player_Equip_List[1].Quality == Player_Equip_List[-66].Quality)
+			if (Player_Equip_List[0].Quality == Player_Equip_List[2].Quality && Player_Equip_List[1].Quality == Player_Equip_List[6].Quality && Player_Equip_List[1].Quality == Player_Equip_List[7].Quality && Player_Equip_List[0].Quality == Player_Equip_List[1].Quality && Player_Equip_List[0].Quality == Player_Equip_List[3].Quality && Player_Equip_List[1].Quality == Player_Equip_List[5].Quality && Player_Equip_List[0].Quality == Player_Equip_List[4].Quality && Player_Equip_List[0].Quality == Player_Equip_List[10].Quality && Player_Equip_List[1].Quality == Player_Equip_List[11].Quality && Player_Equip_List[1].Quality == Player_Equip_List[12].Quality)
 			{
 				NGUITools.SetActive(Bonus_Set_Quality, true);
 				switch (Player_Equip_List[0].Quality)
@@ -473,7 +473,7 @@ public partial class Game_Control : MonoBehaviour
 				Loc_Scene[0].NumberLoc = 0 + num;
 				Loc_Scene[1].NumberLoc = 0 + num;
 				Loc_Scene[2].NumberLoc = 5 + num;
-				Loc_Scene[0].NumberLoc = 6 + num;
+				Loc_Scene[3].NumberLoc = 6 + num;
 				Loc_Scene[6].NumberLoc = 3 + num;
 				if (Location.Prev_stat_Location == Loc_Scene[7])
 				{
