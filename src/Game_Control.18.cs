@@ -94,6 +94,7 @@ public partial class Game_Control : MonoBehaviour
 			Control_Click.Craft_for_click += Talants_List[23].Level * 0.25;
 		}
 
+		var craftBeforeMercs = Control_Click.Craft_for_click;
 		// второй цикл с учетом калечкуляции наемников
 		for (int j = 0; j < AllMercenary.Length; j++)
 		{
@@ -780,6 +781,28 @@ public partial class Game_Control : MonoBehaviour
 			}
 		}
 
+
+		Control_Click.Craft_for_click = craftBeforeMercs;
+		if (Craft_Control.ItemCraft_Type == Items.wep_axe)
+			Control_Click.Craft_for_click += bonus_craft_weapon;
+		else if (Craft_Control.ItemCraft_Type == Items.armor)
+			Control_Click.Craft_for_click += bonus_craft_armor;
+		else if (Craft_Control.ItemCraft_Type == Items.shinpad)
+			Control_Click.Craft_for_click += bonus_craft_shinpad;
+		else if (Craft_Control.ItemCraft_Type == Items.helmet)
+			Control_Click.Craft_for_click += bonus_craft_helmet;
+		else if (Craft_Control.ItemCraft_Type == Items.shoulderpad)
+			Control_Click.Craft_for_click += bonus_craft_shoulderpad;
+		else if (Craft_Control.ItemCraft_Type == Items.bracer)
+			Control_Click.Craft_for_click += bonus_craft_bracer;
+		else if (Craft_Control.ItemCraft_Type == Items.boots)
+			Control_Click.Craft_for_click += bonus_craft_boots;
+		else if (Craft_Control.ItemCraft_Type == Items.belt)
+			Control_Click.Craft_for_click += bonus_craft_belts;
+		else if (Craft_Control.ItemCraft_Type == Items.ring)
+			Control_Click.Craft_for_click += bonus_craft_ring;
+		else if (Craft_Control.ItemCraft_Type == Items.Necklace)
+			Control_Click.Craft_for_click += bonus_craft_necklace;
 
 		Control_Click.Craft_for_click += Gem_Bonus_Craft;
 		Control_Click.Craft_for_click_offline = Control_Click.Craft_for_click * ((int) Value_Donate_Blacksmith_Pack + 1);
