@@ -419,9 +419,8 @@ public partial class Game_Control : MonoBehaviour
             {
                 if (Warehouse_List[i].have_slot_for_gem && !Warehouse_List[i]._isGem)
                 {
-                    // The marker is set inactive first and then its sprite is changed. It is not
-                    // shown again here.
-                    NGUITools.SetActive(Warehouse_List[i].Gem_sprite_enter.gameObject, false);
+                    // The marker is shown first and then its sprite is changed.
+                    NGUITools.SetActive(Warehouse_List[i].Gem_sprite_enter.gameObject, true);
 
                     if (!Warehouse_List[i]._gem_inside)
                     {
@@ -442,7 +441,7 @@ public partial class Game_Control : MonoBehaviour
             {
                 if (AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i].have_slot_for_gem)
                 {
-                    NGUITools.SetActive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i].Gem_sprite_enter.gameObject, false);
+                    NGUITools.SetActive(AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i].Gem_sprite_enter.gameObject, true);
 
                     if (!AllMercenary[Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items[i]._gem_inside)
                     {
