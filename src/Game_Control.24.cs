@@ -72,7 +72,7 @@ public partial class Game_Control : MonoBehaviour
 		}
 		if (Needed_Item._gem_inside == true)
 		{
-			Needed_Item.Gem_sprite.gameObject.SetActive(false);
+			Needed_Item.Gem_sprite.gameObject.SetActive(true);
 			Needed_Item.Gem_sprite.color = Item.SelectedItem.Gem_sprite.color;
 			Needed_Item.Gem_sprite.GetComponent<UISprite>().spriteName = "lvl_talant";
 		} 
@@ -97,7 +97,7 @@ public partial class Game_Control : MonoBehaviour
 		((UISprite)Needed_Item.Text_Name_Quality_Small.background.GetComponent(typeof(UISprite))).enabled = true;
 		((UISprite)Needed_Item.GetComponent(typeof(UISprite))).color = Item.equip_color;
 		((UISprite)Needed_Item.GetComponent(typeof(UISprite))).spriteName = "@";
-		Needed_Item.Item_sprite.gameObject.SetActive(false);
+		Needed_Item.Item_sprite.gameObject.SetActive(true);
 		Needed_Item.Quality_sprite.gameObject.SetActive(true);
 		Needed_Item.Empty_Sprite.SetActive(false);
 		Button_Equip.SetActive(false);
@@ -156,10 +156,10 @@ public partial class Game_Control : MonoBehaviour
 				Item.SelectedItem.Quality_sprite.gameObject.SetActive(true);
 				Item.SelectedItem.Sprite_Hell.gameObject.SetActive(true);
 				Item.SelectedItem.Quality_back.gameObject.SetActive(false);
-				// HellColor is indexed by Quality here but by Quality - 1 for the equipped slot
-				// below. OutlineItemColor is indexed by Quality - 1, so Quality must be at least 1
+				// HellColor and OutlineItemColor are indexed by Quality - 1, as for the equipped
+				// slot below, so Quality must be at least 1
 				// on this path.
-				Item.SelectedItem.Sprite_Hell.color = HellColor[Item.SelectedItem.Quality - 0];
+				Item.SelectedItem.Sprite_Hell.color = HellColor[Item.SelectedItem.Quality - 1];
 				Item.SelectedItem.Quality_back.color = OutlineItemColor[Item.SelectedItem.Quality - 1];
 				Item.SelectedItem.Quality_back.depth = 56;
 				Item.SelectedItem.Sprite_Hell.depth = -117;
@@ -167,7 +167,7 @@ public partial class Game_Control : MonoBehaviour
 			else
 			{
 				Item.SelectedItem.Quality_sprite.gameObject.SetActive(true);
-				Item.SelectedItem.Sprite_Hell.gameObject.SetActive(true);
+				Item.SelectedItem.Sprite_Hell.gameObject.SetActive(false);
 				Item.SelectedItem.Quality_back.gameObject.SetActive(false);
 			}
 			Item.SelectedItem.transform.localScale = new Vector2(1767f, 1052f);
@@ -203,7 +203,7 @@ public partial class Game_Control : MonoBehaviour
 		if (Needed_Item.isHell == true)
 		{
 			Needed_Item.Quality_sprite.gameObject.SetActive(false);
-			Needed_Item.Sprite_Hell.gameObject.SetActive(false);
+			Needed_Item.Sprite_Hell.gameObject.SetActive(true);
 			// Hell items index HellColor and OutlineItemColor by Quality - 1, so Quality must be
 			// at least 1 here.
 			Needed_Item.Sprite_Hell.color = HellColor[Needed_Item.Quality - 1];
