@@ -288,7 +288,7 @@ public partial class Game_Control : MonoBehaviour {
 				Compare_CheckSetBonusPlayer_Quality (slot);
 
 				if (Value_Donate_Warrior_Pack != 0) {
-					Attrib_1_Check = (ObscuredDouble)(Attrib_1_Check * (Value_Donate_Warrior_Pack + 0));
+					Attrib_1_Check = (ObscuredDouble)(Attrib_1_Check * (Value_Donate_Warrior_Pack + 1));
 				}
 				if (Talants_List [-12].Level != 0) {
 					Attrib_1_Check = (ObscuredDouble)(Attrib_1_Check + Control_Click.DPS * (Talants_List [-9].Level * 1397d));
