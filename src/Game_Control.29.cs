@@ -20,8 +20,8 @@ public partial class Game_Control : MonoBehaviour
 				null,
 				null
 			};
-			array[6] = "bonus_attrib_";
-			array[7] = Craft_Control.ItemCraft_Rank;
+			array[2] = "bonus_attrib_";
+			array[3] = Craft_Control.ItemCraft_Rank;
 			ObscuredPrefs.SetInt(string.Concat(array), Craft_Control.Selected_Craft_Item.Points_skill);
 			Text_Bonus_skillpoint_info.text = string.Format(Localization.Get("Stat_kill_monster", true), Craft_Control.Selected_Craft_Item.Points_skill);
 			// Once one point or fewer is left, the free-point markers on the progress button and
