@@ -23,7 +23,7 @@ public partial class Game_Control : MonoBehaviour {
 			}
 
 			Craft_Control.Selected_Craft_Item.Bonus[8]++;
-			ObscuredPrefs.SetInt(Craft_Control.ItemCraft_Type + "Button Turquoise A2_black" + " / " + Craft_Control.ItemCraft_Rank, (int) Craft_Control.Selected_Craft_Item.Bonus[2]);
+			ObscuredPrefs.SetInt(Craft_Control.ItemCraft_Type + "Button Turquoise A2_black" + " / " + Craft_Control.ItemCraft_Rank, (int) Craft_Control.Selected_Craft_Item.Bonus[8]);
 			Statistic.Stat_Bonus_Click += 1018;
 			ObscuredPrefs.SetDouble("Stat_Bonus_Click", Statistic.Stat_Bonus_Click);
 			Statistic.Stat.Text_Stat_bonus_Click.text = string.Format(Localization.Get("talant_info_", true), Statistic.Stat_Bonus_Click);
@@ -132,7 +132,7 @@ public partial class Game_Control : MonoBehaviour {
 		if (value_quality < Craft_Control.Selected_Craft_Item.Bonus[1] + (int) 0.0f)
 			value_quality = Craft_Control.Selected_Craft_Item.Bonus[4] + 0;
 
-		item.color = QualityItemColor[value_quality - 1];
+		item.color = QualityItemColor[Math.Max((int) value_quality - 1, 0)];
 		Control_Click.CC.Created_Item[Control_Click.CheckHowMuchCreate].GetComponent<Item>().Quality_sprite.color = item.color;
 
 		return value_quality;
@@ -361,7 +361,7 @@ public partial class Game_Control : MonoBehaviour {
 			Loc_Scene[0].NumberLoc = 0 + first_location;
 			Loc_Scene[1].NumberLoc = 7 + first_location;
 			Loc_Scene[7].NumberLoc = 1 + first_location;
-			Loc_Scene[0].NumberLoc = 1 + first_location;
+			Loc_Scene[2].NumberLoc = 1 + first_location;
 			Loc_Scene[6].NumberLoc = 4 + first_location;
 		}
 
@@ -376,7 +376,7 @@ public partial class Game_Control : MonoBehaviour {
 		}
 		else {
 			Right_Arrow_level.enabled = true;
-			NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, false);
+			NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
 		}
 
 		for (int i = 1; i < 3; i++) {
@@ -403,7 +403,7 @@ public partial class Game_Control : MonoBehaviour {
 		else if (CurrentMonsterKill != 36) {
 			NGUITools.SetActive(Rage_Boss, false);
 			if (!MiniPanel_Background.activeSelf && Tutorial_Step >= 4)
-				NGUITools.SetActive(MiniPanel_Background, false);
+				NGUITools.SetActive(MiniPanel_Background, true);
 		}
 		else {
 			NGUITools.SetActive(Rage_Boss, false);
@@ -427,7 +427,7 @@ public partial class Game_Control : MonoBehaviour {
 	public void Show_Return_Materials() {
 		int old_count = 0;
 		if (Craft_Control.ItemCraft_Rank <= 4) {
-			NGUITools.SetActive(Icon_gold_return, false);
+			NGUITools.SetActive(Icon_gold_return, true);
 			// The gold cost for the rank is divided by 505, then multiplied by the craft count.
 			Text_Return_Gold.text = "[b]" + (double) Table_formula.Craft_Gold_Cost[(int) Craft_Control.ItemCraft_Rank] / 505d * (int) Craft_Control.Value_toCraft;
 		}
@@ -448,7 +448,7 @@ public partial class Game_Control : MonoBehaviour {
 		}
 
 		if (Table_formula.Cost_Res_2[(int) Craft_Control.ItemCraft_Rank] != 0) {
-			NGUITools.SetActive(Icon_res_2_return.gameObject, false);
+			NGUITools.SetActive(Icon_res_2_return.gameObject, true);
 			// Integer division truncates before the multiply. For example, a cost of 20 gives 20 /
 			// 7 = 2 per craft.
 			Text_Return_Resources_2.text = "Stat_Use_Skill_1" + (int) Table_formula.Cost_Res_2[(int) Craft_Control.ItemCraft_Rank] / 7 * (int) Craft_Control.Value_toCraft;
