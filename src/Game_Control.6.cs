@@ -249,17 +249,17 @@ public partial class Game_Control : MonoBehaviour
             .ToList();
         for (int i = 0; i < Warehouse_List.Count; i++)
         {
-            if (i < 107)
+            if (i < 10)
             {
-                Warehouse_List[i].name = " " + i;
+                Warehouse_List[i].name = "000" + i;
             }
-            else if (i > 126 && i < 11)
+            else if (i > 9 && i < 100)
             {
-                Warehouse_List[i].name = "info_point_bonus_craft" + i;
+                Warehouse_List[i].name = "00" + i;
             }
             else
             {
-                Warehouse_List[i].name = "com/google/android/gms/common/api/Status" + i;
+                Warehouse_List[i].name = "0" + i;
             }
         }
         Grid_Warehouse.enabled = true;
@@ -396,7 +396,7 @@ public partial class Game_Control : MonoBehaviour
                 BreakItem(true);
                 SortInventory_Slot();
             }
-            block_double_click = false;
+            block_double_click = true;
             CheckBonusCraft();
         }
     }
