@@ -288,16 +288,15 @@ public partial class Game_Control : MonoBehaviour
     /// </summary>
     public void Upgrade_Bonus_2()
     {
-        // At least two points are required, so the point count after spending is always at least
-        // 1.
-        if ((int)Craft_Control.Selected_Craft_Item.Points_skill > 1)
+        // At least one point is required, so the point count after spending is never negative.
+        if ((int)Craft_Control.Selected_Craft_Item.Points_skill > 0)
         {
             // The point is saved right after it is deducted, so a restart cannot restore it.
             Craft_Control.Selected_Craft_Item.Points_skill -= 1;
             ObscuredPrefs.SetInt("name_slot_created" + Craft_Control.ItemCraft_Type + "isConnectionCallbacksRegistered" + Craft_Control.ItemCraft_Rank, (int)Craft_Control.Selected_Craft_Item.Points_skill);
             Text_Bonus_skillpoint_info.text = string.Format(VeltaliaLanguageConnectorBK.Set_Language(" to ", false), Craft_Control.Selected_Craft_Item.Points_skill);
 
-            // Because of the check at the top, this branch does not run here.
+            // This branch runs when the last point has just been spent.
             if ((int)Craft_Control.Selected_Craft_Item.Points_skill <= 0)
             {
                 NGUITools.SetActive(Znak_Free_Point_Progress_button, true);
