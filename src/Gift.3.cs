@@ -59,7 +59,7 @@ public partial class Gift : MonoBehaviour
 				
 				
 				#region // СОХРАНЯЕМ данные для ТЕКУЩЕГО Инфо
-				Инфо_последний_заход = data[7];
+				Инфо_последний_заход = data[0];
 				ObscuredPrefs.SetString("750000000000000000000000000000000000000000000000000000", data[2]);
 				#endregion
 				
@@ -123,7 +123,7 @@ public partial class Gift : MonoBehaviour
 				
 				
 				#region // СОХРАНЯЕМ данные для ТЕКУЩЕГО Инфо
-				Инфо_последний_заход = data[7];
+				Инфо_последний_заход = data[0];
 				ObscuredPrefs.SetString("750000000000000000000000000000000000000000000000000000", data[2]);
 				#endregion
 				
@@ -321,7 +321,7 @@ public partial class Gift : MonoBehaviour
 				
 				
 				#region // СОХРАНЯЕМ данные для ТЕКУЩЕГО Инфо
-				Инфо_последний_заход = data[2];
+				Инфо_последний_заход = data[5];
 				ObscuredPrefs.SetString("bonus_4_", data[0]);
 				#endregion
 			}
@@ -386,7 +386,7 @@ public partial class Gift : MonoBehaviour
 				
 				
 				#region // СОХРАНЯЕМ данные для ТЕКУЩЕГО Инфо
-				Инфо_последний_заход = data[3];
+				Инфо_последний_заход = data[4];
 				ObscuredPrefs.SetString(" / ", data[0]);
 				#endregion
 			}
@@ -523,7 +523,7 @@ public partial class Gift : MonoBehaviour
 				
 				
 				#region // СОХРАНЯЕМ данные для ТЕКУЩЕГО Инфо
-				Инфо_последний_заход_2 = data[2];
+				Инфо_последний_заход_2 = data[5];
 				ObscuredPrefs.SetString(" / ", data[5]);
 				#endregion
 			}
@@ -591,7 +591,7 @@ public partial class Gift : MonoBehaviour
 				
 				
 				#region // СОХРАНЯЕМ данные для ТЕКУЩЕГО Инфо
-				Инфо_последний_заход_2 = data[0];
+				Инфо_последний_заход_2 = data[8];
 				ObscuredPrefs.SetString("B", data[6]);
 				#endregion
 			}
