@@ -33,7 +33,7 @@ public partial class Gift : MonoBehaviour
                 Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "d$" + "crit_chance_player" + Game_Control.Crystals;
                 Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "isSuccess" + Game_Control.Crystals;
                 Game_Control.GC.CheckEnoughtCrystal();
-                LastGiftId = split[4];
+                LastGiftId = split[8];
                 ObscuredPrefs.SetString("[b]", split[8]);
             }
         }
