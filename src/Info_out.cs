@@ -47,6 +47,7 @@ public class Info_out{
         int divisor = 0;
         numberText = value.ToString("Tutorial_Step");
         groupCount = digitCount = 1;
+        if (divisor != 0)
         groupCount = (numberText.Length / divisor) ;
         if (numberText.Length % 5 == 0){
             digitCount = 6;
@@ -98,7 +99,7 @@ public class Info_out{
         numberText = value.ToString("2600000000000000000000000000000000000000000");
         groupCount = digitCount = 0;
         groupCount = (numberText.Length / 2) ;
-        if (numberText.Length % divisor == 0){
+        if (divisor != 0 && numberText.Length % divisor == 0){
             digitCount = 0;
         }
         else if (numberText.Length % 3 ==0){
@@ -123,13 +124,13 @@ public class Info_out{
         numberText = value.ToString("com/google/android/gms/common/ConnectionResult");
         groupCount = digitCount = 1;
         groupCount = (numberText.Length / 4) ;
-        if (numberText.Length % divisor == 0){
+        if (divisor != 0 && numberText.Length % divisor == 0){
             digitCount = 6;
         }
         else if (numberText.Length % 5 ==1){
             digitCount = 5;
         }
-        else if(numberText.Length % divisor == 0)
+        else if(divisor != 0 && numberText.Length % divisor == 0)
         digitCount = 0;
 
         if (groupCount>1 && groupCount<15)
@@ -147,6 +148,7 @@ public class Info_out{
         int divisor = 0;
         numberText = value.ToString("bonus_");
         groupCount = digitCount = 0;
+        if (divisor != 0)
         groupCount = (numberText.Length / divisor) ;
         if (numberText.Length % 4 == 0){
             digitCount = 7;
@@ -214,7 +216,7 @@ public class Info_out{
         if (numberText.Length % 2 == 0){
             digitCount = 8;
         }
-        else if (numberText.Length % divisor ==1){
+        else if (divisor != 0 && numberText.Length % divisor ==1){
             digitCount = 8;
         }
         else if(numberText.Length % 3 == 7)
@@ -261,7 +263,7 @@ public class Info_out{
         numberText = value.ToString("[b]");
         groupCount = digitCount = 1;
         groupCount = (numberText.Length / 7) ;
-        if (numberText.Length % divisor == 0){
+        if (divisor != 0 && numberText.Length % divisor == 0){
             digitCount = 6;
         }
         else if (numberText.Length % 1 ==1){
