@@ -57,10 +57,11 @@ public partial class Item : MonoBehaviour
 						}
 					}
 					// With no matching stack, the first empty warehouse slot (ItemID == 0) takes
-					// the gem. If every slot is full the loop finds none, and the old gem is not
-					// stored anywhere.
+					// the gem. If every slot is full the loop finds none, and the incrustation is
+					// not carried out.
 					if (!flag)
 					{
+						bool flag3 = false;
 						for (int j = 0; j < Game_Control.GC.Warehouse_List.Count; j++)
 						{
 							if (Game_Control.GC.Warehouse_List[j].ItemID == 0)
@@ -111,8 +112,14 @@ public partial class Item : MonoBehaviour
 								ObscuredPrefs.SetInt("InventorySlot_Rank" + Game_Control.GC.Warehouse_List[j].Slot_ID, Game_Control.GC.Warehouse_List[j].Rank_Item);
 								ObscuredPrefs.SetBool("InventorySlot_isGem" + Game_Control.GC.Warehouse_List[j].Slot_ID, true);
 								ObscuredPrefs.SetInt("InventorySlot_gem_count" + Game_Control.GC.Warehouse_List[j].Slot_ID, Game_Control.GC.Warehouse_List[j].gem_count);
+								flag3 = true;
 								break;
 							}
+						}
+						if (!flag3)
+						{
+							this.Gem_sprite.color = Game_Control.GC.Color_type_gem[this.gem_inside_type - 20];
+							return;
 						}
 					}
 				}
