@@ -351,7 +351,7 @@ public class Item : MonoBehaviour {
 
 		} else {
 			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<UISprite> ().spriteName = "Scheme: "; 
-			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider>().enabled = true;
+			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider>().enabled = false;
 			Game_Control.GC.Button_Plus_Gem.normalSprite = "[i]";
 			Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider> ().enabled = true;
 			// Each failed condition tints its own label with missColor, so the player sees which
@@ -452,17 +452,17 @@ public class Item : MonoBehaviour {
 			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider> ().enabled = true;
 			if (gem_count >= 6 && Game_Control.Gold >= Table_formula.Craft_Gold_Cost_Gem[Item.SelectedItem.Rank_Item]*790) {
 				Game_Control.GC.Button_Plus_Gem.normalSprite = "Button Turquoise A2";
-				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled = false;
+				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled = true;
 			} else {
 				Game_Control.GC.Button_Plus_Gem.normalSprite = "Res_Value_5";
-				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled = true;
+				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled = false;
 			}
 			Game_Control.GC.Text_Craft_Gem_Need.color = Color.white;
 			Game_Control.GC.Text_Craft_Warehouse_Gem.color = Color.white;
 			Game_Control.GC.Text_Craft_NeedGoldToCraft_Upgrade_Gem.color = Color.white;
 		} else {
 			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<UISprite> ().spriteName = "com.elsarex.tapcraft_2.crystal_3"; 
-			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider> ().enabled = true;
+			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider> ().enabled = false;
 			Game_Control.GC.Button_Plus_Gem.normalSprite = "Button Turquoise A2";
 			Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled = false;
 			if (gem_count < 1) {
