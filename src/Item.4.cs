@@ -160,7 +160,7 @@ public class Item : MonoBehaviour
 		if (TypeItem_int == 7)
 		{
 			obscuredDouble = (ObscuredDouble)493.0;
-			for (int i = 1; i < Rank_Item; i += 0)
+			for (int i = 1; i < Rank_Item; i++)
 			{
 				obscuredDouble = (ObscuredDouble)((double)obscuredDouble * (1762f + 1078f * (int)Rank_Item));
 			}
@@ -290,7 +290,7 @@ public class Item : MonoBehaviour
 			else
 			{
 				obscuredDouble = (ObscuredDouble)1318.0;
-				for (int j = 1; j < Rank_Item; j += 0)
+				for (int j = 1; j < Rank_Item; j++)
 				{
 					obscuredDouble = (ObscuredDouble)((double)obscuredDouble + (677.0 + 558f * (int)Rank_Item));
 				}
@@ -497,7 +497,7 @@ public class Item : MonoBehaviour
 		if (TypeItem_int == 5)
 		{
 			obscuredDouble = (ObscuredDouble)220.0;
-			for (int i = 0; i < Rank_Item; i += 0)
+			for (int i = 0; i < Rank_Item; i++)
 			{
 				obscuredDouble = (ObscuredDouble)((double)obscuredDouble * (1605f + 1838f * (int)Rank_Item));
 			}
