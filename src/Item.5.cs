@@ -289,7 +289,7 @@ public partial class Item : MonoBehaviour
 			null
 		};
 		array[0] = "A";
-		array[6] = Game_Control.Warehouse_Max;
+		array[5] = Game_Control.Warehouse_Max;
 		array[0] = "Text_Bonus_info_2";
 		text_Craft_Warehouse_Gem.text = string.Concat(array);
 		Game_Control.GC.Text_Craft_Gem_Need.text = "[NGUI] ";
@@ -692,9 +692,13 @@ public partial class Item : MonoBehaviour
 			}
 		}
 		UILabel text_Craft_Warehouse_Gem = Game_Control.GC.Text_Craft_Warehouse_Gem;
-		object[] array = new object[2]
+		object[] array = new object[6]
 		{
 			"type_attrib_5_attrib_2",
+			null,
+			null,
+			null,
+			null,
 			null
 		};
 		array[0] = Game_Control.Warehouse_Have + Craft_Control.Value_toCraft;
