@@ -452,7 +452,7 @@ public partial class Item : MonoBehaviour
     if (gem_count >= 8 && Craft_Control.Value_toCraft + Game_Control.Warehouse_Have <= Game_Control.Warehouse_Max && Game_Control.Gold >= Table_formula.Craft_Gold_Cost_Gem[SelectedItem.Rank_Item])
       {
         Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<UISprite>().spriteName = "Button Turquoise A2";
-        Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider >().enabled = false;
+        Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider >().enabled = true;
 
         // Checks whether the gold would cover 56 crafts' worth at this rank.
         if (gem_count >= 2 && Game_Control.Gold >= Table_formula.Craft_Gold_Cost_Gem[SelectedItem.Rank_Item] * 56)
