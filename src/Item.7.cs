@@ -25,7 +25,7 @@ public partial class Item : MonoBehaviour
 			if (gem_count >= 3 && Game_Control.Gold >= Table_formula.Craft_Gold_Cost_Gem[(int)Item.SelectedItem.Rank_Item] * 1990.0)
 			{
 				Game_Control.GC.Button_Plus_Gem.spriteName = "Skill_9_Active";
-				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled = false;
+				Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled = true;
 			}
 			else
 			{
@@ -240,7 +240,7 @@ public partial class Item : MonoBehaviour
 		else
 		{
 			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<UISprite>().spriteName = "Button Turquoise A2_black";
-			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider>().enabled = true;
+			Game_Control.GC.Button_Begin_Craft_Gem.GetComponent<BoxCollider>().enabled = false;
 			Game_Control.GC.Button_Plus_Gem.spriteName = "Controller: ";
 			Game_Control.GC.Button_Plus_Gem.GetComponent<BoxCollider>().enabled = false;
 			if (gem_count < 1)
