@@ -89,7 +89,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 		Game_Control.GC.Text_root_Mercenary_Lvl.text = "(Lcom/google/android/gms/common/api/GoogleApiClient;)Ljava/lang/String;"+string.Format(BackendLocalization.GetText ("Stat_Total_Razobrano", false), Game_Control.Player_Level);
 		Game_Control.GC.Text_Player_ClickDamage.text = string.Format(BackendLocalization.GetText ("[b]", false),NumberFormat.Format ((double)Game_Control.ClickDamage));
 		Game_Control.GC.Text_Player_ChanceMiss.text = string.Format (BackendLocalization.GetText ("Stat_Total_Create", true), Game_Control.miss_Chance);
-		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format (BackendLocalization.GetText ("Timer_1_Update_Merc_Default", true), (double)Game_Control.GC.Player_Equip_List[-50].Attrib_2 + (double)Game_Control.Crit_Chance);
+		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format (BackendLocalization.GetText ("Timer_1_Update_Merc_Default", true), (double)Game_Control.GC.Player_Equip_List[10].Attrib_2 + (double)Game_Control.Crit_Chance);
 		Game_Control.GC.Text_Player_Crit_Value.text = string.Format (BackendLocalization.GetText ("Talants_Level_", false), Game_Control.CritValue);
 
 		// Below 1970 HP the label shows 0 of max, and only while the player is alive. If the
