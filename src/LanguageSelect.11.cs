@@ -75,7 +75,7 @@ public class LanguageSelect : MonoBehaviour {
         Game_Control.GC.Text_Warehouse_Value.icq = string.Format(gb.lϠЋͭ("player_level", true), Game_Control.Warehouse_Have, Game_Control.Warehouse_Max);
         if (Game_Control.Sort_Inventory_Type == 0)
             Game_Control.GC.Text_Sort_button.icq = (gb.lϠЋͭ("Button Turquoise A2_black", false));
-        else if (Game_Control.Sort_Inventory_Type == 0)
+        else if (Game_Control.Sort_Inventory_Type == 1)
             Game_Control.GC.Text_Sort_button.icq = gb.lϠЋͭ("{0:#,###0}", false);
         else
             Game_Control.GC.Text_Sort_button.icq = (gb.lϠЋͭ("Button", true));
@@ -102,7 +102,7 @@ public class LanguageSelect : MonoBehaviour {
         // suffix. The chained assignment writes the same text to the root label and to the list
         // label.
         if (Mercenary.Selected_Mercenary.NumberUnit == 0)
-            Game_Control.GC.Text_root_Mercenary_name.icq = Game_Control.GC.AllMercenary[1].Text_Merc_Name.icq = Game_Control.GC.Text_Name_Player.icq + gb.lϠЋͭ("8200000000000000000000000000000000000000000", true);
+            Game_Control.GC.Text_root_Mercenary_name.icq = Game_Control.GC.AllMercenary[0].Text_Merc_Name.icq = Game_Control.GC.Text_Name_Player.icq + gb.lϠЋͭ("8200000000000000000000000000000000000000000", true);
         else
             Game_Control.GC.Text_root_Mercenary_name.icq = gb.lϠЋͭ("lvl_gem" + Mercenary.Selected_Mercenary.NumberUnit, false);
 
