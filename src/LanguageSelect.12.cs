@@ -126,7 +126,7 @@ public partial class LanguageSelect : MonoBehaviour {
 					Game_Control.GC.Text_root_Mercenary_name.text = lg.com( "BlackBack_Gem_Panel" + Mercenary.Selected_Mercenary.NumberUnit);
 				
 				Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = 	string.Format( lg.Player_Level_Pplayer, Game_Control.Player_Level);
-				Game_Control.GC.AllMercenary[1].Text_Merc_Damage.text = string.Format( lg.Info_Damage_Menu_Merc, LanveRix.NumberFormatShort( Game_Control.ClickDamage));
+				Game_Control.GC.AllMercenary[0].Text_Merc_Damage.text = string.Format( lg.Info_Damage_Menu_Merc, LanveRix.NumberFormatShort( Game_Control.ClickDamage));
 				// Mercenaries unlock in order, so the loop stops at the first closed one and
 				// leaves later level labels untouched.
 				for( int i=0; i < Game_Control.GC.AllMercenary.Length; i++)
@@ -164,10 +164,9 @@ public partial class LanguageSelect : MonoBehaviour {
 						Game_Control.GC.Text_Current_Level_Merc.text = 	string.Format( lg.Level_Merc_Level_2, Game_Control.GC.AllMercenary[ ( int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, 
 																								( Game_Control.GC.AllMercenary[ ( int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 1) * 3);
 					
-					// The next level number is read from AllMercenary[s] while the bonus, level
-					// times 4, comes from AllMercenary[s + 1], so the two can refer to different
-					// units.
-					Game_Control.GC.Text_Next_Level_Merc.text = 		string.Format( lg.Level_Merc_Desteye, ( Game_Control.GC.AllMercenary[ ( int)Skill_Slots.Selected_Merc_Slot].Level_Unit + 1), 
+					// The next level number and the bonus, level times 4, are both read from
+					// AllMercenary[s + 1].
+					Game_Control.GC.Text_Next_Level_Merc.text = 		string.Format( lg.Level_Merc_Desteye, ( Game_Control.GC.AllMercenary[ ( int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1), 
 																								( Game_Control.GC.AllMercenary[ ( int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 4));
 				}
 				
