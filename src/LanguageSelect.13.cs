@@ -141,12 +141,12 @@ public partial class LanguageSelect : MonoBehaviour
 		Game_Control.GC.Text_Player_Evasion.text = string.Format(Localization.Get(" / 10", false), Game_Control.Evasion);
 
 		// Unit 0 is the player: its name is the player's own name plus a localized suffix, copied
-		// onto the mercenary card at index 1.
+		// onto the mercenary card at index 0.
 		if((int)Mercenary.Selected_Mercenary.NumberUnit == 0)
 		{
 			Game_Control.GC.Text_root_Mercenary_name.text = Game_Control.GC.Text_Name_Player.text + Localization.Get("InventorySlot_gem_inside_type", true);
 
-			Game_Control.GC.AllMercenary[1].Text_Merc_Name.text = Game_Control.GC.Text_root_Mercenary_name.text;
+			Game_Control.GC.AllMercenary[0].Text_Merc_Name.text = Game_Control.GC.Text_root_Mercenary_name.text;
 		}
 		else
 		{
