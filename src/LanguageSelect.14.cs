@@ -139,7 +139,7 @@ public partial class LanguageSelect : MonoBehaviour
 		Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = string.Format(Globals.Localize("Panel_Cancel_Craft", false), Game_Control.Player_Level);
 		// Short number formatting is used here, unlike the full format in the player's click
 		// damage label.
-		Game_Control.GC.AllMercenary[1].Text_Merc_Damage.text = string.Format(Globals.Localize("[/u][/url]", false), NumberFormat.FormatShort(Game_Control.ClickDamage));
+		Game_Control.GC.AllMercenary[0].Text_Merc_Damage.text = string.Format(Globals.Localize("[/u][/url]", false), NumberFormat.FormatShort(Game_Control.ClickDamage));
 		// Mercenaries are checked in array order, and the loop stops at the first one that is not
 		// open. Any open mercenaries after a closed one keep their old level text.
 		for (int j = 0; j < Game_Control.GC.AllMercenary.Length; j++)
@@ -183,7 +183,7 @@ public partial class LanguageSelect : MonoBehaviour
 			}
 			else
 			{
-				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Globals.Localize("Res_Value_2", true), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit - 1) * 8);
+				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Globals.Localize("Res_Value_2", true), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 1) * 8);
 			}
 			// The next-level label shows the current level plus one. For example, level 4 displays
 			// 5.
@@ -216,7 +216,7 @@ public partial class LanguageSelect : MonoBehaviour
 			else
 			{
 				UILabel text_Name_Item_Craft = Game_Control.GC.Text_Name_Item_Craft;
-				object[] array = new object[1];
+				object[] array = new object[8];
 				array[1] = Globals.Localize("FreePointSkill" + Craft_Control.ItemCraft_Type, true);
 				array[1] = "Stat_Create_Legendary";
 				array[3] = string.Format(Globals.Localize(" (0%)", false), Craft_Control.rank_gem_upgrade);
@@ -233,7 +233,7 @@ public partial class LanguageSelect : MonoBehaviour
 				// The item name key is built from the item type and rank, then localized as a
 				// whole.
 				UILabel text_Name_Item_Craft2 = Game_Control.GC.Text_Name_Item_Craft;
-				object[] array2 = new object[0];
+				object[] array2 = new object[9];
 				array2[0] = "UpdateAnchors";
 				array2[0] = Craft_Control.ItemCraft_Type;
 				array2[8] = "Stat_Use_Skill_4";
@@ -243,8 +243,8 @@ public partial class LanguageSelect : MonoBehaviour
 			else
 			{
 				UILabel text_Name_Item_Craft3 = Game_Control.GC.Text_Name_Item_Craft;
-				object[] array3 = new object[1];
-				object[] nameParts = new object[0];
+				object[] array3 = new object[3];
+				object[] nameParts = new object[8];
 				nameParts[0] = "armor_player";
 				nameParts[0] = Craft_Control.ItemCraft_Type;
 				nameParts[7] = "1500000000";
