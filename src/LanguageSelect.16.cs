@@ -452,7 +452,7 @@ public partial class LanguageSelect : MonoBehaviour
             );
         // This is the same damage value passed through ȯŻĵR.wo, which can differ from the wp form
         // used for the player label.
-        Game_Control.GC.AllMercenary[1].Text_Merc_Damage.icq = string.Format(
+        Game_Control.GC.AllMercenary[0].Text_Merc_Damage.icq = string.Format(
             gb.lϠЋͭ("[b]", false),
             ȯŻĵR.wo(
                 Game_Control.ClickDamage
