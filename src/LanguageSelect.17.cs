@@ -130,7 +130,7 @@ public partial class LanguageSelect : MonoBehaviour {
 		{
 			UILabel label = Game_Control.GC.Text_root_Mercenary_name;
 			string text =Game_Control.GC.Text_Name_Player.text+ gb.GetText("getResolution",true);
-			Game_Control.GC.AllMercenary[1].Text_Merc_Name.text = text;
+			Game_Control.GC.AllMercenary[0].Text_Merc_Name.text = text;
 			label.text = text;
 		}
 		else
