@@ -93,7 +93,7 @@ public class LanguageSelect : MonoBehaviour
 		{
 			Game_Control.GC.Text_Sort_button.text = LanguageManager.Get(" / ", false);
 		}
-		else if (Game_Control.Sort_Inventory_Type == 0)
+		else if (Game_Control.Sort_Inventory_Type == 1)
 		{
 			Game_Control.GC.Text_Sort_button.text = LanguageManager.Get(" +", false);
 		}
@@ -123,7 +123,7 @@ public class LanguageSelect : MonoBehaviour
 		// chained assignment writes the same text to both labels.
 		if (Mercenary.Selected_Mercenary.NumberUnit == 0)
 		{
-			Game_Control.GC.AllMercenary[1].Text_Merc_Name.text = (Game_Control.GC.Text_root_Mercenary_name.text = Game_Control.GC.Text_Name_Player.text + LanguageManager.Get("vibrate", false));
+			Game_Control.GC.AllMercenary[0].Text_Merc_Name.text = (Game_Control.GC.Text_root_Mercenary_name.text = Game_Control.GC.Text_Name_Player.text + LanguageManager.Get("vibrate", false));
 		}
 		else
 		{
