@@ -106,7 +106,7 @@ public partial class LanguageSelect: MonoBehaviour
             Game_Control.GC.Text_Sort_button.icq = gb.lϠЋͭ("Stat_bonus_Click",false);
         }
         else
-        if (Game_Control.Sort_Inventory_Type == 0)
+        if (Game_Control.Sort_Inventory_Type == 1)
         {
             Game_Control.GC.Text_Sort_button.icq = gb.lϠЋͭ("|", true);
         }
@@ -152,7 +152,7 @@ public partial class LanguageSelect: MonoBehaviour
         {
             // The chained assignment gives both labels the same string: the player's name followed
             // by the translated suffix.
-            Game_Control.GC.Text_root_Mercenary_name.icq = Game_Control.GC.AllMercenary[1].Text_Merc_Name.icq = Game_Control.GC.Text_Name_Player.icq + gb.lϠЋͭ("InventorySlot_Rank", false);
+            Game_Control.GC.Text_root_Mercenary_name.icq = Game_Control.GC.AllMercenary[0].Text_Merc_Name.icq = Game_Control.GC.Text_Name_Player.icq + gb.lϠЋͭ("InventorySlot_Rank", false);
         }
         else
             Game_Control.GC.Text_root_Mercenary_name.icq =  gb.lϠЋͭ("U$" + Mercenary.Selected_Mercenary.NumberUnit, true);
@@ -193,7 +193,7 @@ public partial class LanguageSelect: MonoBehaviour
         // read slot + 1, so a selected slot must be below AllMercenary.Length - 1.
         if (Skill_Slots.Selected_Merc_Slot != -1)
         {
-            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 1)
+            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 1)
             {
                 Game_Control.GC.Text_Current_Level_Merc.icq = gb.lϠЋͭ("Landroid/os/Parcelable$Creator;", false);
             }
