@@ -118,9 +118,9 @@ public partial class LanguageSelect : MonoBehaviour {
             Game_Control.GC.Text_root_Mercenary_name.text = Language.T("Text_NameMercenaryN" + Mercenary.Selected_Mercenary.NumberUnit, false);
         }
 
-        // Slot 1 gets the player level here, then the loop below overwrites it with its own
-        // Level_Unit whenever slot 1 is open.
-        Game_Control.GC.AllMercenary[1].Text_Merc_Level.text = string.Format(Language.T("Text_Merc_Level", true), Game_Control.Player_Level);
+        // Slot 0, the player, gets the player level here; the loop below sets each open
+        // mercenary from its own Level_Unit.
+        Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = string.Format(Language.T("Text_Merc_Level", true), Game_Control.Player_Level);
         Game_Control.GC.AllMercenary[0].Text_Merc_Damage.text = string.Format(Language.T("Text_Merc_Dmg", false), Control_Click.FormatDamage(Game_Control.ClickDamage));
 
         // Mercenaries are scanned in array order from index 1 and the loop stops at the first
