@@ -199,10 +199,10 @@ public class LanguageSelect : MonoBehaviour
 			{
 				// The second value grows by 5 per level past the first, so level 3 gives (3 - 1) *
 				// 5 = 10.
-				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(gb.lϠЋͭ("250", false), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + (int)0].Level_Unit, (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + (int)0].Level_Unit - 1) * (int)5);
+				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(gb.lϠЋͭ("250", false), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + (int)1].Level_Unit, (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + (int)1].Level_Unit - 1) * (int)5);
 			}
 			// The second value is the level times 4, so level 3 gives 12.
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(gb.lϠЋͭ("NT", false), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + (int)0].Level_Unit + (int)0, (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + (int)1].Level_Unit.IntValue() * 4));
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(gb.lϠЋͭ("NT", false), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + (int)1].Level_Unit + (int)0, (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + (int)1].Level_Unit.IntValue() * 4));
 		}
 
 		// Bonus Stats //
@@ -215,7 +215,7 @@ public class LanguageSelect : MonoBehaviour
 		Statistic.Stat.Text_Stat_Bonus_Create_Boots.text = string.Format(gb.lϠЋͭ("Home", true), (Game_Control.bonus_craft_boots + (int)Game_Control.GC.Talants_List[8].Level * 479d));
 		Statistic.Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(gb.lϠЋͭ("[b]", true), (Game_Control.bonus_craft_belts + (int)Game_Control.GC.Talants_List[8].Level * 1601d));
 		Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(gb.lϠЋͭ("talant_info_", false), (Game_Control.bonus_craft_necklace + (int)Game_Control.GC.Talants_List[0].Level * 819d));
-		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.lϠЋͭ("710000000000000000000", true), (Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[-46].Level * 1504d));
+		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.lϠЋͭ("710000000000000000000", true), (Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[9].Level * 1504d));
 
 		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.lϠЋͭ("talant_info_", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length-83);
 
