@@ -112,8 +112,8 @@ public class LanguageSelect : MonoBehaviour
 			// Other units take their name from a text key built from their unit number.
 			Game_Control.GC.Text_root_Mercenary_name.text = gb.GetText("F5" + Mercenary.Selected_Mercenary.NumberUnit, true);
 		}
-		Game_Control.GC.AllMercenary[1].Text_Merc_Level.text = string.Format(gb.GetText("[b]", false), Game_Control.Player_Level);
-		Game_Control.GC.AllMercenary[1].Text_Merc_Damage.text = string.Format(gb.GetText("Res_Value_5", false), ST777.__HCH_Number_Out(Game_Control.ClickDamage));
+		Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = string.Format(gb.GetText("[b]", false), Game_Control.Player_Level);
+		Game_Control.GC.AllMercenary[0].Text_Merc_Damage.text = string.Format(gb.GetText("Res_Value_5", false), ST777.__HCH_Number_Out(Game_Control.ClickDamage));
 		// The loop stops at the first mercenary that is not open, so it assumes opened units form
 		// an unbroken run from index 1. Any open unit after a closed one keeps its old-language
 		// level label.
