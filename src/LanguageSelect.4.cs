@@ -127,11 +127,11 @@ public partial class LanguageSelect : MonoBehaviour
         Game_Control.GC.Text_Player_Evasion.text = string.Format(Localization.Get("(Start)", false), Game_Control.Evasion);
 
         // Unit 0 is the player, so its name comes from the player name label and is copied to the
-        // entry at index 1; other units take a localized name built from their number.
+        // entry at index 0; other units take a localized name built from their number.
         if ((int)Mercenary.Selected_Mercenary.NumberUnit == 0)
         {
             Game_Control.GC.Text_root_Mercenary_name.text = Game_Control.GC.Text_Name_Player.text + Localization.Get("%", false);
-            Game_Control.GC.AllMercenary[1].Text_Merc_Name.text = Game_Control.GC.Text_root_Mercenary_name.text;
+            Game_Control.GC.AllMercenary[0].Text_Merc_Name.text = Game_Control.GC.Text_root_Mercenary_name.text;
         }
         else
         {
@@ -178,9 +178,9 @@ public partial class LanguageSelect : MonoBehaviour
         {
             if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 1)
                 Game_Control.GC.Text_Current_Level_Merc.text = Localization.Get("Text_Bonus_info_5_empty", false);
-            else Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("x", true), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit - 0) * 1);
+            else Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("x", true), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 1);
 
-            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("Button Turquoise A2", true), (int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 1, (int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 0);
+            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("Button Turquoise A2", true), (int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1, (int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 0);
         }
 
         // Each craft bonus adds a talent level times a fixed factor to the base bonus; with a base
