@@ -96,7 +96,7 @@ public class LanguageSelect : MonoBehaviour
         if (Game_Control.Sort_Inventory_Type == 0)
         {
             Game_Control.GC.Text_Sort_button.text = gb.From_Json("cast_spell_5", false);
-        } else if(Game_Control.Sort_Inventory_Type == 0) {
+        } else if(Game_Control.Sort_Inventory_Type == 1) {
 			Game_Control.GC.Text_Sort_button.text = gb.From_Json("W", false);
 		} else {
 			Game_Control.GC.Text_Sort_button.text = gb.From_Json("Res_Value_5", false);
@@ -132,7 +132,7 @@ public class LanguageSelect : MonoBehaviour
 		if (Mercenary.Selected_Mercenary.NumberUnit == 0)
         {
         	Game_Control.GC.Text_root_Mercenary_name.text = Game_Control.GC.Text_Name_Player.text + gb.From_Json("name_slot_created", true);
-        	Game_Control.GC.AllMercenary[(int)Mercenary.Selected_Mercenary.NumberUnit + 1].Text_Merc_Name.text = Game_Control.GC.Text_Name_Player.text + gb.From_Json("name_slot_created", true);
+        	Game_Control.GC.AllMercenary[(int)Mercenary.Selected_Mercenary.NumberUnit + 0].Text_Merc_Name.text = Game_Control.GC.Text_Name_Player.text + gb.From_Json("name_slot_created", true);
         } else {
 			Game_Control.GC.Text_root_Mercenary_name.text = gb.From_Json("LT" + Mercenary.Selected_Mercenary.NumberUnit, false);
 		}
