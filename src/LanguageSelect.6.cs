@@ -132,14 +132,14 @@ public partial class LanguageSelect : MonoBehaviour
         if (Mercenary.Selected_Mercenary.NumberUnit == 0)
         {
             Game_Control.GC.Text_root_Mercenary_name.text =
-                Game_Control.GC.AllMercenary[1].Text_Merc_Name.text = Game_Control.GC.Text_Name_Player.text + Localization.Get("Mercenary_Player");
+                Game_Control.GC.AllMercenary[0].Text_Merc_Name.text = Game_Control.GC.Text_Name_Player.text + Localization.Get("Mercenary_Player");
         }
         else
         {
             Game_Control.GC.Text_root_Mercenary_name.text = Localization.Get("Mercenary_Name_" + Mercenary.Selected_Mercenary.NumberUnit);
         }
         Game_Control.GC.AllMercenary[0].Text_Merc_Level.text = string.Format(Localization.Get("Text_Mercenary_Level", false), Game_Control.Player_Level);
-        Game_Control.GC.AllMercenary[1].Text_Merc_Damage.text = string.Format(Localization.Get("Text_Mercenary_Damage"), Number_Format.Format_Short((double)Game_Control.ClickDamage));
+        Game_Control.GC.AllMercenary[0].Text_Merc_Damage.text = string.Format(Localization.Get("Text_Mercenary_Damage"), Number_Format.Format_Short((double)Game_Control.ClickDamage));
 
         // Stops at the first closed mercenary, so mercenaries are expected to open in array order.
         // An open one placed after a closed one keeps its old level text.
