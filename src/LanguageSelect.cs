@@ -195,7 +195,7 @@ public partial class LanguageSelect : MonoBehaviour
             {
                 Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("res_8"), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 0);
             }
-            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get(" (+", true), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 1);
+            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get(" (+", true), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 1);
         }
 
         // The shown craft bonus is the base bonus plus the talent level times a fixed factor. The
