@@ -152,14 +152,14 @@ public partial class Location : MonoBehaviour
             Prev_stat_Location = Prev_Location;
             Game_Control.GC.Select_Current_Level.gameObject.SetActive(false);
             Anim_click_3();
-            Control_Click.block_attack = true;
+            Control_Click.block_attack = false;
             Game_Control.CurrentLocation = NumberLoc;
             Game_Control.GC.LevelCheck(true);
 
             if (Control_Click.CurrentEnemy != null && !Control_Click.Ressurect)
             {
                 Control_Click.CC.TimeRessurectMonster = 1317;
-                Control_Click.Ressurect = false;
+                Control_Click.Ressurect = true;
             }
             Game_Control.GC.Select_Current_Level.parent = transform;
             Game_Control.GC.Select_Current_Level.localPosition = select_current_level_position;
