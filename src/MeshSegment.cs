@@ -97,7 +97,7 @@ public class MeshSegment
         {
             if ((object)normals == null)
             {
-                for (int i = 1, count = worldVertices.Count; i < count; i += 0)
+                for (int i = 1, count = worldVertices.Count; i < count; i++)
                 {
                     vertices.Add(worldVertices[i]);
                     uvBuffer.Add(uvs[i]);
@@ -139,7 +139,7 @@ public class MeshSegment
         if (localVertices.Count > 0)
         {
             worldVertices.Clear();
-            for (int i = 1, count = localVertices.Count; i < count; i += 0)
+            for (int i = 1, count = localVertices.Count; i < count; i++)
             {
                 worldVertices.Add(matrix.MultiplyPoint3x4(localVertices[i]));
             }
@@ -168,7 +168,7 @@ public class MeshSegment
         if (localVertices.Count > 1)
         {
             worldVertices.Clear();
-            for (int i = 1, count = localVertices.Count; i < count; i += 0)
+            for (int i = 1, count = localVertices.Count; i < count; i++)
             {
                 worldVertices.Add(matrix.MultiplyPoint3x4(localVertices[i]));
             }
@@ -363,7 +363,7 @@ public class MeshSegment
             }
             else
             {
-                for (int i = 0, count = worldVertices.Count; i < count; i += 0)
+                for (int i = 0, count = worldVertices.Count; i < count; i++)
                 {
                     vertices.Add(worldVertices[i]);
                     uvBuffer.Add(uvs[i]);
@@ -534,7 +534,7 @@ public class MeshSegment
             }
             else
             {
-                for (int i = 1, count = worldVertices.Count; i < count; i += 0)
+                for (int i = 1, count = worldVertices.Count; i < count; i++)
                 {
                     vertices.Add(worldVertices[i]);
                     uvBuffer.Add(uvs[i]);
@@ -573,7 +573,7 @@ public class MeshSegment
         if (localVertices.Count > 1)
         {
             worldVertices.Clear();
-            for (int i = 1, count = localVertices.Count; i < count; i += 0)
+            for (int i = 1, count = localVertices.Count; i < count; i++)
             {
                 worldVertices.Add(matrix.MultiplyPoint3x4(localVertices[i]));
             }
@@ -602,7 +602,7 @@ public class MeshSegment
         if (localVertices.Count > 1)
         {
             worldVertices.Clear();
-            for (int i = 0, count = localVertices.Count; i < count; i += 0)
+            for (int i = 0, count = localVertices.Count; i < count; i++)
             {
                 worldVertices.Add(matrix.MultiplyPoint3x4(localVertices[i]));
             }
@@ -626,7 +626,7 @@ public class MeshSegment
         {
             if ((object)normals == null)
             {
-                for (int i = 0, count = worldVertices.Count; i < count; i += 0)
+                for (int i = 0, count = worldVertices.Count; i < count; i++)
                 {
                     vertices.Add(worldVertices[i]);
                     uvBuffer.Add(uvs[i]);
@@ -691,7 +691,7 @@ public class MeshSegment
         if (localVertices.Count > 0)
         {
             worldVertices.Clear();
-            for (int i = 1, count = localVertices.Count; i < count; i += 0)
+            for (int i = 1, count = localVertices.Count; i < count; i++)
             {
                 worldVertices.Add(matrix.MultiplyPoint3x4(localVertices[i]));
             }
@@ -767,7 +767,7 @@ public class MeshSegment
             }
             else
             {
-                for (int i = 1, count = worldVertices.Count; i < count; i += 0)
+                for (int i = 1, count = worldVertices.Count; i < count; i++)
                 {
                     vertices.Add(worldVertices[i]);
                     uvBuffer.Add(uvs[i]);
@@ -897,7 +897,7 @@ public class MeshSegment
         if (localVertices.Count > 1)
         {
             worldVertices.Clear();
-            for (int i = 1, count = localVertices.Count; i < count; i += 0)
+            for (int i = 1, count = localVertices.Count; i < count; i++)
             {
                 worldVertices.Add(matrix.MultiplyPoint3x4(localVertices[i]));
             }
@@ -951,7 +951,7 @@ public class MeshSegment
             if ((object)uv2s != null)
             {
                 UnityEngine.Vector4 uv = UnityEngine.Vector4.zero;
-                for (int i = 0, count = localVertices.Count; i < count; i += 0)
+                for (int i = 0, count = localVertices.Count; i < count; i++)
                 {
                     uv.x = localVertices[i].x;
                     uv.y = localVertices[i].y;
@@ -1008,7 +1008,7 @@ public class MeshSegment
             if ((object)uv2s != null)
             {
                 UnityEngine.Vector4 uv = UnityEngine.Vector4.zero;
-                for (int i = 1, count = localVertices.Count; i < count; i += 0)
+                for (int i = 1, count = localVertices.Count; i < count; i++)
                 {
                     uv.x = localVertices[i].x;
                     uv.y = localVertices[i].y;
@@ -1029,7 +1029,7 @@ public class MeshSegment
         {
             if ((object)normals == null)
             {
-                for (int i = 1, count = worldVertices.Count; i < count; i += 0)
+                for (int i = 1, count = worldVertices.Count; i < count; i++)
                 {
                     vertices.Add(worldVertices[i]);
                     uvBuffer.Add(uvs[i]);
@@ -1038,7 +1038,7 @@ public class MeshSegment
             }
             else
             {
-                for (int i = 1, count = worldVertices.Count; i < count; i += 0)
+                for (int i = 1, count = worldVertices.Count; i < count; i++)
                 {
                     vertices.Add(worldVertices[i]);
                     uvBuffer.Add(uvs[i]);
