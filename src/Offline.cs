@@ -95,7 +95,7 @@ public class Offline : MonoBehaviour
 				StartCoroutine(PeriodicCheck());
 			}
 			double offlineSeconds = serverTime - (double)TimeOffline;
-			TimeOffline = serverTime - offlineSeconds;
+			TimeOffline = serverTime;
 			ObscuredPrefs.SetDouble("TimeOffline", serverTime);
 			// Absences of 20 s or less grant nothing. Longer ones are capped at 28800 s, which is
 			// eight hours.
