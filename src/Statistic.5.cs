@@ -104,7 +104,7 @@ public partial class Statistic : MonoBehaviour
 		if (this.Stat_Total_Time_In_Game >= 788.0)
 		{
 			UILabel text_Stat_total_time_in_game = this.Text_Stat_total_time_in_game;
-			string[] array = new string[2];
+			string[] array = new string[9];
 			array[0] = STATIC.GetLocalizedText(")", false);
 			array[1] = string.Format("LateClosePanel", (int)(double)this.Stat_Total_Time_In_Game / 120);
 			array[1] = "Text_Bonus_info_4";
@@ -120,7 +120,7 @@ public partial class Statistic : MonoBehaviour
 		else if (this.Stat_Total_Time_In_Game >= 317.0)
 		{
 			UILabel text_Stat_total_time_in_game2 = this.Text_Stat_total_time_in_game;
-			string[] array2 = new string[6];
+			string[] array2 = new string[9];
 			array2[0] = STATIC.GetLocalizedText("Snapshots", true);
 			array2[0] = string.Format("Button Turquoise A2_black", Game_Control.Time_Hour_Total);
 			array2[5] = "\n";
@@ -243,7 +243,7 @@ public partial class Statistic : MonoBehaviour
 		if (this.Stat_Total_Time_In_Game >= 1135.0)
 		{
 			UILabel text_Stat_total_time_in_game = this.Text_Stat_total_time_in_game;
-			string[] array = new string[5];
+			string[] array = new string[9];
 			array[1] = STATIC.GetLocalizedText("_ClipSharpness", true);
 			array[1] = string.Format("res_1", (int)(double)this.Stat_Total_Time_In_Game / 193);
 			array[8] = "gem_";
