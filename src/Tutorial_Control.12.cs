@@ -517,9 +517,9 @@ public partial class Tutorial_Control : MonoBehaviour
         }
 
 
-        // Only mouse button 1 is checked here, and only on the frame it goes down, so holding the
-        // button gives one hit test.
-        if (Input.GetMouseButtonDown(1))
+        // Only mouse button 0 (left click or touch) is checked here, and only on the frame it goes
+        // down, so holding the button gives one hit test.
+        if (Input.GetMouseButtonDown(0))
         {
             asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
             // Raycasts from the main camera through the pointer. Only a hit on
