@@ -257,8 +257,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 						NGUITools.SetActive (Game_Control.GC.Respawn, true);
 						NGUITools.SetActive (Game_Control.GC.Forge_Part[1], false);
 						NGUITools.SetActive (Game_Control.GC.Forge_Dark_Part[0], false);
-						// The arrow is deactivated before its animation is started.
-						NGUITools.SetActive (Arrow_Tut_done_craft, false);
+						// The arrow is activated before its animation is started.
+						NGUITools.SetActive (Arrow_Tut_done_craft, true);
 						Arrow_Tut_done_craft.GetComponent<Animation>().Play();
 						CurrentStep++;
 					break;
