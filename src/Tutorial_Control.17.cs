@@ -97,14 +97,13 @@ public partial class Tutorial_Control : MonoBehaviour
                         ŶˉëƵ.ťū͟Ȱ(Icon_Frank, true);
                         CurrentStep++;
                         break;
-                    // Unlike the other phases, this resets CurrentStep to 1, not 0. Phase 1
-                    // therefore begins at its case 1, and its case 0 runs only if CurrentStep is 0
-                    // by some other route.
+                    // Like the other phases, this resets CurrentStep to 0. Phase 1
+                    // therefore begins at its case 0.
                     case 12:
                         // Increment before saving, so the stored value is the phase to resume at,
                         // not the one just finished.
                         Game_Control.Tutorial_Step++;
-                        CurrentStep = 1;
+                        CurrentStep = 0;
                         ObscuredPrefs.SetInt("Stat_Use_Skill_4", Game_Control.Tutorial_Step);
                         aui();
                         GetComponent<Control_Panel>().ue();
