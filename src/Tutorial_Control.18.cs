@@ -490,9 +490,9 @@ public partial class Tutorial_Control : MonoBehaviour
 			ata -= Time.deltaTime;
 
 		}
-		// GetMouseButtonDown(1) is the right mouse button, and it is true only on the frame the
+		// GetMouseButtonDown(0) is the left mouse button or a tap, and it is true only on the frame the
 		// button goes down.
-		if (Input.GetMouseButtonDown(1))
+		if (Input.GetMouseButtonDown(0))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(asz, out ЃƿƎƋ))
