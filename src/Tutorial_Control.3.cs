@@ -365,7 +365,7 @@ public partial class Tutorial_Control : MonoBehaviour {
 				NGUITools.SetActive (Game_Control.GC.Respawn, true);
 				NGUITools.SetActive (Game_Control.GC.Forge_Part [1], false);
 				NGUITools.SetActive (Game_Control.GC.Forge_Dark_Part [1], true);
-				NGUITools.SetActive (Arrow_Tut_done_craft, false);
+				NGUITools.SetActive (Arrow_Tut_done_craft, true);
 				Arrow_Tut_done_craft.GetComponent<Animation> ().Play ();
 
 				CurrentStep++;
@@ -479,8 +479,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 		// set at or under 810 stays fixed until a step overwrites it.
 		if(ata>810f)
 			ata -= Time.deltaTime;
-		// This variant listens to mouse button 1. The other Update_ methods use button 0.
-		if (Input.GetMouseButtonDown (1)) {
+		// This variant listens to mouse button 0, like the other Update_ methods.
+		if (Input.GetMouseButtonDown (0)) {
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast (asz, out ЃƿƎƋ)) {
 				// Both checks are needed. The ray must hit the tutorial button itself, and ata
