@@ -486,7 +486,7 @@ public partial class Tutorial_Control : MonoBehaviour {
 		// ata counts down by real seconds only while above 1524, so it stops there and never falls
 		// further in this method.
 		if(ata>1524f) ata-=Time.deltaTime;
-		if(Input.GetMouseButtonDown(1))
+		if(Input.GetMouseButtonDown(0))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
 			if(Physics.Raycast(asz, out ЃƿƎƋ))
