@@ -524,9 +524,9 @@ public partial class Tutorial_Control : MonoBehaviour
         {
             ata -= Time.deltaTime;
         }
-        // Only the right mouse button is checked here, and the hit must be the tutorial's own
-        // continue button collider.
-        if (Input.GetMouseButtonDown(1))
+        // Only the primary mouse button (or a tap) is checked here, and the hit must be the
+        // tutorial's own continue button collider.
+        if (Input.GetMouseButtonDown(0))
         {
 
             asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
