@@ -20,9 +20,9 @@ public partial class Tutorial_Control : MonoBehaviour
 		{
 			this.stepDelay -= Time.deltaTime;
 		}
-		// Polls mouse button 1 once per frame; the raycast below runs only on the frame the button
+		// Polls mouse button 0 once per frame; the raycast below runs only on the frame the button
 		// goes down, not while it is held.
-		if (Input.GetMouseButtonDown(1))
+		if (Input.GetMouseButtonDown(0))
 		{
 			this.clickRay = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
 			// A tap only counts when the ray's first hit is the tutorial button itself, so other
