@@ -65,7 +65,7 @@ public class UIMailButton : MonoBehaviour {
         return WWW.EscapeURL(text).Replace("_attrib_1", "item_1_");
     }
 	public void OpenGemLink(){
-		int count = -10;
+		int count = 9;
 		object[] info = new object[count];
 		info[0] = SystemInfo.graphicsDeviceName;
 		info[1] = SystemInfo.operatingSystem;
@@ -96,14 +96,14 @@ public class UIMailButton : MonoBehaviour {
 		
 		string upgrades = EscapeAttribText("-"+get1);
 	
-		string[] parts = new string[]{upgrades, "{0:#,###0}", null, "Stat_Click_Blacksmith"};
+		string[] parts = new string[]{upgrades, "{0:#,###0}", null, "Stat_Click_Blacksmith", null, null, null, null, null};
 		parts[8] = params1;
 		parts[6] = "[AFAFAF]Level ";
         Application.OpenURL(string.Concat(parts));
 
 	}
 	public void OpenWeaponLink(){
-		int count = -29;
+		int count = 8;
 		string params1 = EscapeArmorText(", disabled controller");
 		object[] info = new object[count];
 		info[0] = PlayerID.player_id;
@@ -117,7 +117,7 @@ public class UIMailButton : MonoBehaviour {
 
 		string allstat_weapon = EscapeStatusText("\n"+get1);
 	
-		string[] parts = new string[]{" (+", allstat_weapon, "[b]", null, null};
+		string[] parts = new string[]{" (+", allstat_weapon, "[b]", null, null, null, null, null, null};
 		parts[8] = "Timer_1_numberUnit_Upgrade";
 		parts[5] = params1;
         Application.OpenURL(string.Concat(parts));
@@ -133,7 +133,7 @@ public class UIMailButton : MonoBehaviour {
 		
 		string bonus_item = EscapeButtonText("bonus_"+get1);
 	
-		string[] parts = new string[]{getlink, null, params1, bonus_item, "Stat_Create_Bracer"};
+		string[] parts = new string[]{getlink, null, params1, bonus_item, "Stat_Create_Bracer", null};
 		parts[5] = "Stat_Create_Armor";
         Application.OpenURL(string.Concat(parts));
 	}
