@@ -116,6 +116,8 @@ public class ForgeTests : PlayTest
         {
             Assert.Equal("", Run("call Game_Control.SelectSort"));
             Assert.Equal(order, Show("Game_Control.Text_Sort_button"));
+            // The grid lays the warehouse out by name, so names must sort in the list's order.
+            Assert.True(string.CompareOrdinal(Show("Game_Control.Warehouse_List.9.name"), Show("Game_Control.Warehouse_List.10.name")) < 0);
         }
         Assert.Equal("8", Show("Game_Control.Warehouse_List.0.TypeItem_int"));
         Run("call Craft_Control.BeginCraft");

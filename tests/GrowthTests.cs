@@ -41,6 +41,14 @@ public class GrowthTests : PlayTest
         Assert.Equal("1", Show("Game_Control.Talants_List.1.Level"));
         Assert.Equal("0", Show("Game_Control.FreePointSkill"));
         Assert.Equal("1.25", Show("Control_Click.Craft_for_click"));
+        // Two epic items of the player's that raise armor crafting by 0.05 a rank each count once.
+        for (int k = 0; k < 2; k++)
+        {
+            Run("type Game_Control.AllMercenary.0.Slots_Merc_items." + k + ".Quality 5");
+            Run("type Game_Control.AllMercenary.0.Slots_Merc_items." + k + ".Rank_Item 2");
+        }
+        Run("call Game_Control.CheckBonusCraft");
+        Assert.Equal("1.45", Show("Control_Click.Craft_for_click"));
         Assert.Equal(1, ObscuredPrefs.GetInt("Talants_Level_2"));
     }
 

@@ -103,6 +103,9 @@ public class OfflineTests : PlayTest, IDisposable
         Assert.Equal("[b]2 / 2", Show("Control_Click.Text_Percent_Player_MP"));
         Assert.InRange(Resurrect, 100000f - 3600f - 10f, 100000f - 3600f + 1f);
         Assert.InRange(ObscuredPrefs.GetDouble("TimeOffline"), Now - 5, Now);
+        // A second check in the same session pays only the time since the first.
+        Run("call Offline.StartCheck");
+        Assert.False(Until(() => Resurrect < 100000f - 3600f - 10f, 1));
     }
 
     [Fact]

@@ -177,6 +177,8 @@ public class StartTests : PlayTest
         Assert.StartsWith("OpenURL: mailto:support@studio.example?subject=Tap%20Craft%202", mail);
         Assert.Contains("id%20" + id, mail);
         Assert.StartsWith("OpenURL: ", Run("call UIMailButton.OpenCraftLink"));
+        foreach (string link in new[] { "OpenGemLink", "OpenQualityLink", "OpenWeaponLink", "OpenArmorLink" })
+            Assert.StartsWith("OpenURL: ", Run("call UIMailButton." + link));
     }
 
     [Fact]
