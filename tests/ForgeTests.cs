@@ -2,7 +2,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The forge and the items (issue 5): craft, inventory, forge upgrade and gems, from a save past the tutorial.</summary>
+/// <summary>The forge and the items: craft, inventory, forge upgrade and gems, from a save past the tutorial.</summary>
 public class ForgeTests : PlayTest
 {
     /// <summary>Restarts on a save past the tutorial holding this much gold (and the given extra values).</summary>

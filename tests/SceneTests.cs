@@ -1,7 +1,7 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using Xunit;
 
-/// <summary>Play's own scene (issue 20): enough slots, each element's own number and the objects fields share, with no scene value typed.</summary>
+/// <summary>Play's own scene: enough slots, each element's own number and the objects fields share, with no scene value typed.</summary>
 public class SceneTests : PlayTest
 {
     [Fact]
