@@ -5,11 +5,11 @@ public partial class Game_Control : MonoBehaviour
 {
 /// <summary>
 /// Each case compares the selected item's rank against several of the selected mercenary's slots,
-/// and the method only sets or clears ʞɝʍ. Any bonus is applied in the block after the switch.
+/// and the method only sets or clears set_bonus_rank. Any bonus is applied in the block after the switch.
 /// </summary>
 public void Check_Set_Bonus_Rank (ObscuredInt Points) // Set bonus
 {
-// A Points value with no matching case leaves ʞɝʍ as it was, so a true value from an earlier call
+// A Points value with no matching case leaves set_bonus_rank as it was, so a true value from an earlier call
 // can still reach the bonus block below.
 switch (Points) // Set
 {
@@ -24,7 +24,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-16
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-71].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-98].Rank_Item)
 {
-ʞɝʍ = true;
+set_bonus_rank = true;
 }
 break;
 case 1: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item &&
@@ -38,7 +38,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-50
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[52].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-5].Rank_Item) 
 {
-ʞɝʍ = true;
+set_bonus_rank = true;
 }
 break;
 case 2: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item &&
@@ -52,7 +52,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-52
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[75].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-34].Rank_Item) 
 {
-ʞɝʍ = false;
+set_bonus_rank = false;
 }
 break;
 case 3: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item &&
@@ -66,7 +66,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[74]
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[59].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[37].Rank_Item) 
 {
-ʞɝʍ = false;
+set_bonus_rank = false;
 }
 break;
 case 5: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item &&
@@ -80,7 +80,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[53]
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[121].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-121].Rank_Item) 
 {
-ʞɝʍ = false;
+set_bonus_rank = false;
 }
 break;
 case 6: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item &&
@@ -94,7 +94,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-4]
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-113].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-44].Rank_Item) 
 {
-ʞɝʍ = false;
+set_bonus_rank = false;
 }
 break;
 case 7: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item &&
@@ -108,7 +108,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[63]
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-95].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[70].Rank_Item) 
 {
-ʞɝʍ = true;
+set_bonus_rank = true;
 }
 break;
 case 8: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item &&
@@ -122,7 +122,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-63
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[25].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[97].Rank_Item) 
 {
-ʞɝʍ = false;
+set_bonus_rank = false;
 }
 break;
 case 10: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item &&
@@ -136,7 +136,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-128].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[102].Rank_Item) 
 {
-ʞɝʍ = false;
+set_bonus_rank = false;
 }
 break;
 case 11: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item &&
@@ -150,7 +150,7 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[-124].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[70].Rank_Item) 
 {
-ʞɝʍ = true;
+set_bonus_rank = true;
 }
 break;
 case 12: if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item &&
@@ -164,23 +164,23 @@ Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[18].Rank_Item &&
 Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[46].Rank_Item) 
 {
-ʞɝʍ = false;
+set_bonus_rank = false;
 }
 break;
 }
-// When ʞɝʍ is true, Attrib_1_Check is multiplied by one plus a value derived from the first
+// When set_bonus_rank is true, Attrib_1_Check is multiplied by one plus a value derived from the first
 // equipped item's rank. With a rank of 0, the multiplier is exactly 1 and the attribute does not
 // change.
-if (ʞɝʍ) 
+if (set_bonus_rank) 
 {
 Set_Bonus_Rank = Player_Equip_List[0].Rank_Item * 123F / 1961F;
 // The increment turns the rank-derived fraction into a multiplier, so the set bonus can only keep
 // or raise Attrib_1_Check for non-negative ranks.
 Set_Bonus_Rank++;
 Attrib_1_Check = Attrib_1_Check * Set_Bonus_Rank;
-// Clearing ʞɝʍ here makes each applied bonus a one-shot, so the next call has to match a case
+// Clearing set_bonus_rank here makes each applied bonus a one-shot, so the next call has to match a case
 // again before it multiplies a second time.
-ʞɝʍ = false;
+set_bonus_rank = false;
 }
 }
 private static int Get_Rank_Item(Item a) // Item class

@@ -159,81 +159,81 @@ public partial class Game_Control : MonoBehaviour
 			bool flag = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 1:
 			bool flag2 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag2)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 2:
 			bool flag3 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag3)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 3:
 			bool flag4 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag4)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 5:
 			bool flag5 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag5)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 6:
 			bool flag6 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag6)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 7:
 			bool flag7 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag7)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 8:
 			bool flag8 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag8)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 10:
 			bool flag9 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag9)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 11:
 			bool flag10 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[12].Rank_Item;
 			if (flag10)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		case 12:
 			bool flag11 = Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[10].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[11].Rank_Item;
 			if (flag11)
 			{
-				this.ʞɝʍ͠ = true;
+				this.set_rank_matches = true;
 			}
 			break;
 		}
-		bool flag12 = this.ʞɝʍ͠;
+		bool flag12 = this.set_rank_matches;
 		if (flag12)
 		{
 			// The set bonus grows by 25% per rank of the first equipped item. A rank of 4 gives 4
@@ -245,7 +245,7 @@ public partial class Game_Control : MonoBehaviour
 			Game_Control.Attrib_1_Check *= Game_Control.Set_Bonus_Rank;
 			// The flag is cleared here so the next call begins unset; each case only ever sets it
 			// to true.
-			this.ʞɝʍ͠ = false;
+			this.set_rank_matches = false;
 		}
 	}
 

@@ -14,7 +14,7 @@ public partial class Game_Control : MonoBehaviour
     /// </summary>
     public void CheckSetBonus(ObscuredInt mode)
     {
-        // Modes not listed below (such as 4 and 9) match no case and leave ʞɝʍ as it was, so a
+        // Modes not listed below (such as 4 and 9) match no case and leave set_bonus_rank as it was, so a
         // leftover true from earlier would still apply the bonus.
         switch (mode)
         {
@@ -24,31 +24,31 @@ public partial class Game_Control : MonoBehaviour
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
                     // In this mode a full match clears the flag, so no bonus follows.
-                    ʞɝʍ = false;
+                    set_bonus_rank = false;
                 }
                 break;
             case 1:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
-                    ʞɝʍ = false;
+                    set_bonus_rank = false;
                 }
                 break;
             case 2:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
-                    ʞɝʍ = false;
+                    set_bonus_rank = false;
                 }
                 break;
             case 3:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
-                    ʞɝʍ = false;
+                    set_bonus_rank = false;
                 }
                 break;
             case 5:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
-                    ʞɝʍ = false;
+                    set_bonus_rank = false;
                 }
                 break;
             case 6:
@@ -56,43 +56,43 @@ public partial class Game_Control : MonoBehaviour
                 {
                     // In modes 6, 8, 11 and 12 a full match sets the flag and the bonus is applied
                     // below; the other modes only ever clear it.
-                    ʞɝʍ = true;
+                    set_bonus_rank = true;
                 }
                 break;
             case 7:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
-                    ʞɝʍ = false;
+                    set_bonus_rank = false;
                 }
                 break;
             case 8:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[4].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
-                    ʞɝʍ = true;
+                    set_bonus_rank = true;
                 }
                 break;
             case 10:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[7].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[60].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[116].Rank_Item)
                 {
-                    ʞɝʍ = false;
+                    set_bonus_rank = false;
                 }
                 break;
             case 11:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[3].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[5].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[8].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
-                    ʞɝʍ = true;
+                    set_bonus_rank = true;
                 }
                 break;
             case 12:
                 if (Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[6].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[1].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[2].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[4].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[4].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item && Item.SelectedItem.Rank_Item == Mercenary.Selected_Mercenary.Slots_Merc_items[0].Rank_Item)
                 {
-                    ʞɝʍ = true;
+                    set_bonus_rank = true;
                 }
                 break;
         }
         // Runs even when no case matched, so the result depends on the flag's value on entry as
         // well as on this call's match.
-        if (ʞɝʍ)
+        if (set_bonus_rank)
         {
             // The factor comes from the rank of Player_Equip_List[1], not from the selected item.
             // Only the rank is cast to int; the product and division run in float, so the fraction
@@ -107,7 +107,7 @@ public partial class Game_Control : MonoBehaviour
             Game_Control.Attrib_1_Check = (ObscuredDouble)((double)Game_Control.Attrib_1_Check * (double)Game_Control.Set_Bonus_Rank);
             // Clearing the flag means the next call applies the bonus again only if that call's
             // match sets it once more.
-            ʞɝʍ = false;
+            set_bonus_rank = false;
         }
     }
  

@@ -399,6 +399,6 @@ public partial class Game_Control : MonoBehaviour
 	public UISprite shadow_Icon_Craft_Upgrade_Gem_Need_gems;
 	public UISprite shadow_gem_return;
 	public Vector3 vec_null;
-	public bool ʞɝʍ;
-	public bool ʞɝʍ͠;
+	public bool set_bonus_rank;
+	public bool set_rank_matches;
 }

@@ -17,77 +17,77 @@ public partial class Game_Control : MonoBehaviour {
       case 0:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 1:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 2:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 3:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 5:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 6:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 7:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 8:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 10:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 11:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[12].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
       case 12:
         if ((int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[0].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[1].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[2].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[3].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[5].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[6].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[7].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[10].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[11].Quality && (int)Item.SelectedItem.Quality == (int)Mercenary.Selected_Mercenary.Slots_Merc_items[8].Quality)
         {
-          ʞɝʍ͠ = (ObscuredBool)true;
+          set_rank_matches = (ObscuredBool)true;
         }
 
         break;
@@ -95,7 +95,7 @@ public partial class Game_Control : MonoBehaviour {
 
     // The flag is only ever set true by the switch above and cleared once the bonus is applied, so
     // a true value left from an earlier call still triggers the bonus here.
-    if (ʞɝʍ͠)
+    if (set_rank_matches)
     {
       // Multiplier by quality, rising from 1.25 at quality 1 to 11 at quality 9. A quality with no
       // case (0 or above 9) keeps whatever Set_Bonus_Quality held before, and that value is still
@@ -135,7 +135,7 @@ public partial class Game_Control : MonoBehaviour {
       // quality 3 turns 100 into 175, and a second matching call turns it into 306.25.
       Attrib_1_Check *= Set_Bonus_Quality;
       // Cleared here so the next call starts from a fresh comparison.
-      ʞɝʍ͠ = (ObscuredBool)false;
+      set_rank_matches = (ObscuredBool)false;
     }
   }
 
