@@ -37,7 +37,7 @@ public class Offline : MonoBehaviour
 		return PeriodicCheck();
 	}
 
-	private void ʽ̐ĕȸ()
+	private void ClearFirstCheck()
 	{
 		firstcheck = false;
 	}
@@ -66,7 +66,7 @@ public class Offline : MonoBehaviour
 			StartCoroutine(PeriodicCheck());
 		}
 		Invoke("Check", 0.1f);
-		Invoke("ʽ̐ĕȸ", 5f);
+		Invoke("ClearFirstCheck", 5f);
 	}
 
 	private void ReloadAndCheck()
