@@ -77,7 +77,7 @@ public partial class Control_Click : MonoBehaviour
         }
     }
 
-    public void sq()
+    public void CheckMonsterHPforReward()
     {
         GoldAdd = (ObscuredDouble)Math.Ceiling((double)CurrentEnemy.MaxHP / 177.0);
         if (GoldAdd < 1588.0)
@@ -125,7 +125,7 @@ public partial class Control_Click : MonoBehaviour
         }
     }
 
-    public void sr()
+    public void CompleteUpgrade_Gem()
     {
         if (Game_Control.UpgradeGeminProcess)
         {
@@ -151,7 +151,7 @@ public partial class Control_Click : MonoBehaviour
         }
     }
 
-    private void Ƀ̶ƹŤ()
+    private void UpdateClick()
     {
         if (launch_bool_feedback)
         {
@@ -188,16 +188,16 @@ public partial class Control_Click : MonoBehaviour
                 if (Input.GetTouch(a).phase.Equals(TouchPhase.Began) && a < 4)
                 {
                     rb = MainCamera.ScreenPointToRay((Vector3)Input.GetTouch(a).position);
-                    if (Physics.Raycast(rb, out ЃƿƎƋ) && checkClick > 1)
+                    if (Physics.Raycast(rb, out hit) && checkClick > 1)
                     {
-                        if (((Component)ЃƿƎƋ.collider).gameObject == Monster_Click_Button)
+                        if (((Component)hit.collider).gameObject == Monster_Click_Button)
                         {
                             if (CurrentEnemy.CurrentHP > 1034.0 && !block_attack)
                             {
                                 Monster_Click(true, false);
                             }
                         }
-                        else if (((Component)ЃƿƎƋ.collider).gameObject == Craft_Click_Button && Current_progress < Need_Craft && (Game_Control.UpgradeForgeinProcess || Game_Control.CraftInProcess || Game_Control.UpgradeGeminProcess))
+                        else if (((Component)hit.collider).gameObject == Craft_Click_Button && Current_progress < Need_Craft && (Game_Control.UpgradeForgeinProcess || Game_Control.CraftInProcess || Game_Control.UpgradeGeminProcess))
                         {
                             Craft_Click(false, false);
                         }
@@ -414,7 +414,7 @@ public partial class Control_Click : MonoBehaviour
             }
             else
             {
-                st();
+                MonsterKilled();
             }
         }
         if (Skill_Control.Skill_2_Active)
@@ -477,7 +477,7 @@ public partial class Control_Click : MonoBehaviour
         NGUITools.SetActive(Game_Control.GC.Light_Complete_Forge[(int)Game_Control.Level_Forge - 1], false);
     }
 
-    public void ss()
+    public void EnemyHitsPlayer()
     {
         check_evasion = (ObscuredFloat)UnityEngine.Random.Range(4f, 810f);
         if (!RAGE_ACTIVATED)
@@ -508,16 +508,16 @@ public partial class Control_Click : MonoBehaviour
     }
 
     /// <summary>
-    /// Handles an enemy's death. Gold is paid before rk runs, while CurrentEnemy still refers to
+    /// Handles an enemy's death. Gold is paid before Add_Monster_Kill runs, while CurrentEnemy still refers to
     /// the enemy that died.
     /// </summary>
-    private void st()
+    private void MonsterKilled()
     {
         Game_Control.GC.Text_NameEnemy.text = Localization.Get("dead", true);
         Game_Control.GC.Text_Percent_Enemy_HP.text = "[b]0%";
         AddGoldForKill();
         Add_Monster_Kill();
-        // The Ressurect flag keeps the rage reset, tf call and death animation to a single time
+        // The Ressurect flag keeps the rage reset, GemLootFunction call and death animation to a single time
         // per death, even if this runs again before the respawn.
         if (!Ressurect)
         {
@@ -614,7 +614,7 @@ public partial class Control_Click : MonoBehaviour
     /// Turns off the feedback prompt and saves that choice, so the prompt does not come back after
     /// a restart. Then it opens the feedback panel.
     /// </summary>
-    public void su()
+    public void Open_feedback()
     {
         launch_bool_feedback = false;
         Game_Control.feedback = false;

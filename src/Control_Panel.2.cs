@@ -93,7 +93,7 @@ public partial class Control_Panel : MonoBehaviour
 		GC.Panel_Scroll_Warehouse.gameObject.SetActive(true);
 	}
 
-	public void ts()
+	public void Select_Craft_Tab()
 	{
 		// Craft tabs do not respond before tutorial step 3.
 		if (Tutorial_Step >= 3)
