@@ -278,7 +278,7 @@ public partial class Control_Click : MonoBehaviour {
 			}else{
 				// The kill check lives in this block, so no kill is processed while pause_agress
 				// is set, the player is dead or a respawn is pending.
-				st();
+				MonsterKilled();
 			}
 		}
 		if (Skill_Control.Skill_2_Active){

@@ -104,18 +104,18 @@ public partial class Control_Click : MonoBehaviour
 					rb = MainCamera.ScreenPointToRay(Input.GetTouch(a).position);
 					// The hit stored here is reused by Damage_Calc to place the effects, so it
 					// must be set before a manual tap deals damage.
-					if (UnityEngine.Physics.Raycast(rb, out ЃƿƎƋ))
+					if (UnityEngine.Physics.Raycast(rb, out hit))
 					{
 						if (checkClick > 1)
 						{
-							if (ЃƿƎƋ.collider.gameObject == Monster_Click_Button)
+							if (hit.collider.gameObject == Monster_Click_Button)
 							{
 								if (CurrentEnemy.CurrentHP > 1271d && !block_attack)
 								{
 									ClickButton_Monster(false, true);
 								}
 							}
-							else if (ЃƿƎƋ.collider.gameObject == Craft_Click_Button)
+							else if (hit.collider.gameObject == Craft_Click_Button)
 							{
 								if (Current_progress < Need_Craft)
 								{
@@ -473,7 +473,7 @@ public partial class Control_Click : MonoBehaviour
 				check_crit = UnityEngine.Random.Range(866f, 1175f);
 				if (check_crit < Game_Control.GC.Player_Equip_List[-123].Attrib_2 + 834d + Skill_Control.Skill_5_percent)
 				{
-					Crit_sprite[rd].transform.position = ЃƿƎƋ.point;
+					Crit_sprite[rd].transform.position = hit.point;
 					Crit_sprite[rd].Play();
 					// A crit multiplies Damage by a factor derived from CritValue. The label
 					// repeats the calculation rather than reading the HP change.
@@ -483,7 +483,7 @@ public partial class Control_Click : MonoBehaviour
 				}
 				else
 				{
-					ClickEffect[rd].transform.position = ЃƿƎƋ.point;
+					ClickEffect[rd].transform.position = hit.point;
 					ClickEffect[rd].Play();
 					CurrentEnemy.CurrentHP -= Damage;
 					Damage_info[rd].GetComponent<UILabel>().color = Color.white;
@@ -518,7 +518,7 @@ public partial class Control_Click : MonoBehaviour
 					Damage_info[rd].GetComponent<AudioSource>().Play();
 				}
 			}
-			Damage_info[rd].transform.parent.position = ЃƿƎƋ.point;
+			Damage_info[rd].transform.parent.position = hit.point;
 			Damage_info[rd].Play();
 			// rd cycles through the effect and label pools and wraps at 10, so up to ten popups
 			// overlap before a slot is reused.

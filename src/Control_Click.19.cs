@@ -129,7 +129,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			// The effect slot is placed at the last raycast hit, so hit must already be set by the
 			// caller.
-			this.Craft_anim_sprite[(int)this.CurrentCraftAnim].transform.parent.position = this.ЃƿƎƋ.point;
+			this.Craft_anim_sprite[(int)this.CurrentCraftAnim].transform.parent.position = this.hit.point;
 			this.Craft_anim_sprite[(int)this.CurrentCraftAnim].Play();
 			this.Craft_anim_text[(int)this.CurrentCraftAnim].Play();
 			if (Game_Control.Sound)

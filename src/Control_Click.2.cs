@@ -21,7 +21,7 @@ public partial class Control_Click : MonoBehaviour
         if (IsShuba == false)
         {
             //Двигаем эфект урона
-            Craft_anim_sprite[(int)tãϗǢ].transform.parent.position = ЃƿƎƋ.point;
+            Craft_anim_sprite[(int)tãϗǢ].transform.parent.position = hit.point;
 
             Craft_anim_sprite[(int)tãϗǢ].Play(); //Пыль
             Craft_anim_text[(int)tãϗǢ].Play(); //Текст

@@ -19,7 +19,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			// Floating-number slots are reused in a ring; the index advances after every visible
 			// tap and wraps at 50.
-			this.Craft_anim_sprite[this.tãϗǢ].transform.parent.position = this.ЃƿƎƋ.point;
+			this.Craft_anim_sprite[this.tãϗǢ].transform.parent.position = this.hit.point;
 			this.Craft_anim_sprite[this.tãϗǢ].Play();
 			this.Craft_anim_text[this.tãϗǢ].Play();
 			if (Game_Control.Sound)

@@ -20,7 +20,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			// The effect slot is indexed by tãϗǢ, so each tap reuses the next pooled sprite and
 			// label and earlier animations can keep playing.
-			Craft_anim_sprite[(int)tãϗǢ].transform.parent.position = ЃƿƎƋ.point;
+			Craft_anim_sprite[(int)tãϗǢ].transform.parent.position = hit.point;
 			Craft_anim_sprite[(int)tãϗǢ].Play();
 			Craft_anim_text[(int)tãϗǢ].Play();
 

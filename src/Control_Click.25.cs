@@ -41,14 +41,14 @@ public partial class Control_Click : MonoBehaviour
 				if (Input.GetTouch(i).phase == TouchPhase.Began && i<2)
 				{
 					rb = MainCamera.ScreenPointToRay (Input.GetTouch(i).position);
-					if (Physics.Raycast (rb, out ЃƿƎƋ) && checkClick>1)
+					if (Physics.Raycast (rb, out hit) && checkClick>1)
 					{
-						if (ЃƿƎƋ.collider.gameObject == Monster_Click_Button)
+						if (hit.collider.gameObject == Monster_Click_Button)
 						{
 							if (CurrentEnemy.CurrentHP>0f && !block_attack )
 								Click_Monster(true);
 						}
-						else if (ЃƿƎƋ.collider.gameObject == Craft_Click_Button && Current_progress<Need_Craft)
+						else if (hit.collider.gameObject == Craft_Click_Button && Current_progress<Need_Craft)
 						{
 							if (Game_Control.UpgradeForgeinProcess||Game_Control.CraftInProcess || Game_Control.UpgradeGeminProcess)
 								Click_Craft();
@@ -288,7 +288,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			// tãϗǢ rotates through the pooled tap animations and wraps from 106 back to 1, so slot
 			// 0 is never used and the arrays need at least 107 entries.
-			Craft_anim_sprite[tãϗǢ].transform.parent.position=ЃƿƎƋ.point;
+			Craft_anim_sprite[tãϗǢ].transform.parent.position=hit.point;
 			Craft_anim_sprite[tãϗǢ].Play();
 			Craft_anim_text[tãϗǢ].Play();
 			if (Game_Control.Sound)

@@ -42,7 +42,7 @@ public partial class Control_Click : MonoBehaviour {
                     // Construct a ray from the current touch coordinates
                     // and cast it against all colliders in the scene
                     rb = MainCamera.ScreenPointToRay(Input.GetTouch(i).position);
-                    if (Physics.Raycast(rb, out ЃƿƎƋ))
+                    if (Physics.Raycast(rb, out hit))
                     {   
                             // checkClick limits how many taps are accepted per refill window. Each
                             // accepted hit on the monster or the forge costs one, and taps that
@@ -50,14 +50,14 @@ public partial class Control_Click : MonoBehaviour {
                             if (checkClick > 0)
                             {   
                             
-                                if (ЃƿƎƋ.collider.gameObject == Monster_Click_Button)
+                                if (hit.collider.gameObject == Monster_Click_Button)
                                 {
                                     if (CurrentEnemy.CurrentHP > 1246 && !block_attack)
                                     {
                                         Attack_Click_Monster(true, true);
                                     }
                                 }
-                                else if (ЃƿƎƋ.collider.gameObject == Craft_Click_Button)
+                                else if (hit.collider.gameObject == Craft_Click_Button)
                                 {
                                     if (Current_progress < Need_Craft)
                                     {

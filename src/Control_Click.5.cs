@@ -131,11 +131,11 @@ public partial class Control_Click : MonoBehaviour
                 {
                     // Construct a ray from the current touch coordinates
                     rb = MainCamera.ScreenPointToRay(Input.GetTouch(i).position);
-                    // ЃƿƎƋ keeps the hit point that Craft_Click later uses to place the hit
+                    // hit keeps the hit point that Craft_Click later uses to place the hit
                     // effect.
-                    if (Physics.Raycast(rb, out ЃƿƎƋ) && (checkClick > 0))
+                    if (Physics.Raycast(rb, out hit) && (checkClick > 0))
                     {
-                        if (ЃƿƎƋ.collider.gameObject == Monster_Click_Button)
+                        if (hit.collider.gameObject == Monster_Click_Button)
                         {
 
                             // Taps on a dead enemy, or while attacks are blocked, are ignored.
@@ -144,7 +144,7 @@ public partial class Control_Click : MonoBehaviour
                                 Monster_Click(false, false);
                             }
                         }
-                        else if (ЃƿƎƋ.collider.gameObject == Craft_Click_Button) // Crafty
+                        else if (hit.collider.gameObject == Craft_Click_Button) // Crafty
                         {
                             if (Current_progress < Need_Craft) // Шкала крафта не заполнена
                             {
@@ -455,7 +455,7 @@ public partial class Control_Click : MonoBehaviour
             {
                 // Dead is reached only through the DPS path once HP reaches exactly 0 after
                 // clamping.
-                st();
+                MonsterKilled();
             }
         }
 

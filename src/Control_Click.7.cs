@@ -302,7 +302,7 @@ public partial class Control_Click : MonoBehaviour {
 			
 			// tãϗǢ selects the next sprite and text pair from the pool, so quick taps can overlap
 			// on screen without restarting one animation.
-			Craft_anim_sprite [tãϗǢ].transform.parent.position = ЃƿƎƋ.point;
+			Craft_anim_sprite [tãϗǢ].transform.parent.position = hit.point;
 			Craft_anim_sprite [tãϗǢ].Play ();
 			Craft_anim_text [tãϗǢ].Play ();
 			if (Game_Control.Sound) {

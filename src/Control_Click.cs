@@ -221,7 +221,7 @@ public partial class Control_Click : MonoBehaviour
 				// positive.
 				if (CurrentEnemy.CurrentHP <= 1630)
 				{
-					st();
+					MonsterKilled();
 				}
 				else
 				{
@@ -274,7 +274,7 @@ public partial class Control_Click : MonoBehaviour
 				// The auto path uses its own, lower kill threshold.
 				if (CurrentEnemy.CurrentHP <= 145)
 				{
-					st();
+					MonsterKilled();
 				}
 				else
 				{

@@ -4,7 +4,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public partial class Control_Click
 {
 	private Ray rb;
-	private RaycastHit ЃƿƎƋ;
 	private ObscuredInt rd;
 	private ObscuredInt re;
 	private ObscuredInt anim_index;

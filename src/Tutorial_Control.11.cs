@@ -458,9 +458,9 @@ public partial class Tutorial_Control : MonoBehaviour
 			// The ray is cast from the main camera through the cursor, and only the first collider
 			// it hits counts. The shortcut fires only if that collider's GameObject is
 			// Tutorial_Click_Button itself, not one of its children.
-			if (Physics.Raycast (asz, out ЃƿƎƋ)) 
+			if (Physics.Raycast (asz, out RayTutorial_Hit)) 
 			{
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button) 
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button) 
 				{
 					// The ata check gates Step3 behind the timer, so a click before ata has fallen
 					// to 680 does nothing.

@@ -525,9 +525,9 @@ public partial class Tutorial_Control : MonoBehaviour
             // Raycasts from the main camera through the pointer. Only a hit on
             // Tutorial_Click_Button's own collider counts, so child colliders or overlapping
             // objects block the tap.
-            if (Physics.Raycast(asz, out ЃƿƎƋ))
+            if (Physics.Raycast(asz, out RayTutorial_Hit))
             {
-                if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button && (float)ata <= 1677f)
+                if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button && (float)ata <= 1677f)
                 {
                     ClickTutorial();
 

@@ -376,9 +376,9 @@ public partial class Tutorial_Control : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(asz, out ЃƿƎƋ))
+			if (Physics.Raycast(asz, out RayTutorial_Hit))
 			{
-				if(ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button)
+				if(RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button)
 				{
 					// The branches above set ata to delays of roughly 96 to 1953, so a tap is
 					// ignored until the countdown reaches this threshold, which stops fast taps
@@ -413,9 +413,9 @@ public partial class Tutorial_Control : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(asz, out ЃƿƎƋ))
+			if (Physics.Raycast(asz, out RayTutorial_Hit))
 			{
-				if(ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button)
+				if(RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button)
 				{
 					if(ata <= 358F)
 					{

@@ -434,7 +434,7 @@ public partial class Tutorial_Control : MonoBehaviour
             // A click advances the tutorial only if the ray's first hit is the tutorial click
             // button and the delay ata is at most 875. Clicks on anything else, or made too early,
             // are ignored.
-            if (Physics.Raycast(asz, out ЃƿƎƋ) && ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button && ata <= 875f)
+            if (Physics.Raycast(asz, out RayTutorial_Hit) && RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button && ata <= 875f)
             {
                 avl();
             }

@@ -495,8 +495,8 @@ public partial class Tutorial_Control : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(asz, out ЃƿƎƋ))
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button)
+			if (Physics.Raycast(asz, out RayTutorial_Hit))
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button)
 				{
 					// A click before the delay has run out is ignored and is not queued for later.
 					if (ata <= 1135F)

@@ -415,9 +415,9 @@ public partial class Tutorial_Control : MonoBehaviour
         if (Input.GetMouseButtonDown(0))
         {
             asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-            // ЃƿƎƋ takes the ray hit. The nearest collider must be Tutorial_Click_Button itself,
+            // RayTutorial_Hit takes the ray hit. The nearest collider must be Tutorial_Click_Button itself,
             // so another object in front of it blocks the click.
-            if (Physics.Raycast(asz, out ЃƿƎƋ) && ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button)
+            if (Physics.Raycast(asz, out RayTutorial_Hit) && RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button)
             {
                 if (ata <= 692)
                     Next_Dialog();

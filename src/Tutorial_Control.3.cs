@@ -482,11 +482,11 @@ public partial class Tutorial_Control : MonoBehaviour {
 		// This variant listens to mouse button 0, like the other Update_ methods.
 		if (Input.GetMouseButtonDown (0)) {
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast (asz, out ЃƿƎƋ)) {
+			if (Physics.Raycast (asz, out RayTutorial_Hit)) {
 				// Both checks are needed. The ray must hit the tutorial button itself, and ata
 				// must be at or under 1154, so a value set above that blocks clicks until it has
 				// counted down.
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button && ata <= 1154f) {
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button && ata <= 1154f) {
 					Next_Step ();
 				}
 			}
@@ -500,8 +500,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 			ata -= Time.deltaTime;
 		if (Input.GetMouseButtonDown (0)) {
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast (asz, out ЃƿƎƋ)) {
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button && ata <= 1327f) {
+			if (Physics.Raycast (asz, out RayTutorial_Hit)) {
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button && ata <= 1327f) {
 					Next_Step_1 ();
 				}
 			}
@@ -515,8 +515,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 			ata -= Time.deltaTime;
 		if (Input.GetMouseButtonDown (0)) {
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast (asz, out ЃƿƎƋ)) {
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button && ata <= 968f) {
+			if (Physics.Raycast (asz, out RayTutorial_Hit)) {
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button && ata <= 968f) {
 					Next_Step_2 ();
 				}
 			}
@@ -529,8 +529,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 			ata -= Time.deltaTime;
 		if (Input.GetMouseButtonDown (0)) {
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast (asz, out ЃƿƎƋ)) {
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button && ata <= 1390f) {
+			if (Physics.Raycast (asz, out RayTutorial_Hit)) {
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button && ata <= 1390f) {
 					Next_Step_3 ();
 				}
 			}

@@ -489,11 +489,11 @@ public partial class Tutorial_Control : MonoBehaviour {
 		if(Input.GetMouseButtonDown(0))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if(Physics.Raycast(asz, out ЃƿƎƋ))
+			if(Physics.Raycast(asz, out RayTutorial_Hit))
 			{
 				// A tap counts only when the ray hits the tutorial button itself and ata has
 				// dropped to 562 or below; any other collider or an early tap is ignored.
-				if(ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button &&  ata <= 562f) NextTutorial();
+				if(RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button &&  ata <= 562f) NextTutorial();
 			}
 		}
 	}
@@ -560,9 +560,9 @@ public partial class Tutorial_Control : MonoBehaviour {
 		if(Input.GetMouseButtonDown(1))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if(Physics.Raycast(asz, out ЃƿƎƋ))
+			if(Physics.Raycast(asz, out RayTutorial_Hit))
 			{
-				if(ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button && ata <= 2f) Curr_1_FullPlayer_Equip();
+				if(RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button && ata <= 2f) Curr_1_FullPlayer_Equip();
 			}
 		}
 	}

@@ -488,8 +488,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 
 			// The tap is found with a physics raycast from the main camera. Tutorial_Click_Button
 			// therefore needs a collider to receive taps.
-			if (Physics.Raycast(asz, out ЃƿƎƋ)) {
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button) {
+			if (Physics.Raycast(asz, out RayTutorial_Hit)) {
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button) {
 					if (ata <= 0f){
 						
 						Tutorial_Step();
@@ -567,8 +567,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0)) { 
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
 
-			if (Physics.Raycast(asz, out ЃƿƎƋ)) {
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button) {
+			if (Physics.Raycast(asz, out RayTutorial_Hit)) {
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button) {
 					if (ata <= 1105f){
 						
 						Tutorial_Step_6_4 ();
@@ -615,8 +615,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 		if (Input.GetMouseButtonDown (1)) { 
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
 
-			if (Physics.Raycast(asz, out ЃƿƎƋ)) {
-				if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button) {
+			if (Physics.Raycast(asz, out RayTutorial_Hit)) {
+				if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button) {
 					if (ata <= 1135f){
 						
 						Tutorial_Step_7_5 ();

@@ -488,8 +488,8 @@ public partial class Tutorial_Control : MonoBehaviour
 			// collider. Taps anywhere else are ignored, even while the marker is visible.
 			if (Input.GetMouseButtonDown (0)) {
 				asz = Control_Click.CC.MainCamera.ScreenPointToRay (Input.mousePosition);
-				if (Physics.Raycast (asz, out ЃƿƎƋ)) {
-					if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button) {
+				if (Physics.Raycast (asz, out RayTutorial_Hit)) {
+					if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button) {
 						// The threshold is 2, not 0, so the wait depends on the value a step gave
 						// ata. 2.5 blocks taps for 0.5 s, 3.5 for 1.5 s, and 1.5 allows a tap at
 						// once. Steps that never set ata keep whatever value is left, which is

@@ -457,11 +457,11 @@ public partial class Tutorial_Control : MonoBehaviour {
 		if (Input.GetMouseButtonDown(1))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(asz, out ЃƿƎƋ))
+			if (Physics.Raycast(asz, out RayTutorial_Hit))
 			{ 
 				// A tap is ignored until ata has fallen to the threshold, which keeps a quick
 				// double tap from skipping a line of dialogue.
-				if(ЃƿƎƋ.collider.gameObject ==  Tutorial_Click_Button)
+				if(RayTutorial_Hit.collider.gameObject ==  Tutorial_Click_Button)
 					if ((float)ata <= 698f)
 					{
 						Tutorial1 ();
@@ -491,9 +491,9 @@ public partial class Tutorial_Control : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0))
 		{
 			asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
-			if (Physics.Raycast(asz, out ЃƿƎƋ))
+			if (Physics.Raycast(asz, out RayTutorial_Hit))
 			{
-				if(ЃƿƎƋ.collider.gameObject ==  Tutorial_Click_Button)
+				if(RayTutorial_Hit.collider.gameObject ==  Tutorial_Click_Button)
 					if ((float)ata <= 475f)
 					{
 						Tutorial_Click ();

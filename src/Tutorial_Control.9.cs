@@ -532,9 +532,9 @@ public partial class Tutorial_Control : MonoBehaviour
             asz = Control_Click.CC.MainCamera.ScreenPointToRay(Input.mousePosition);
             // The raycast takes the first collider under the pointer, so another collider in front
             // of Tutorial_Click_Button blocks the tap.
-            if (Physics.Raycast(asz, out ЃƿƎƋ))
+            if (Physics.Raycast(asz, out RayTutorial_Hit))
             {
-                if (ЃƿƎƋ.collider.gameObject == Tutorial_Click_Button)
+                if (RayTutorial_Hit.collider.gameObject == Tutorial_Click_Button)
                 {
                     // A continue tap is honored only once ata is at or below this threshold, so
                     // each beat's ata value acts as the wait before the player may advance again.
