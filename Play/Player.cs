@@ -67,12 +67,12 @@ namespace Play
                     if (caps.TryGetValue(Tuple.Create(((Tuple<MethodBase, int>)walk.Key).Item1, walk.Value), out int cap)) bounds[walk.Key] = Math.Max(bounds.TryGetValue(walk.Key, out int b) ? b : 0, cap);
                 foreach (var use in indexedBy)
                     if (!lengthRead.Contains(use.Key) && bounds.TryGetValue(use.Value, out int bound)) indexed[use.Key] = Math.Max(indexed.TryGetValue(use.Key, out int n) ? n : 0, bound);
-                // Counts that no index shows: the warehouse holds Warehouse_Max items, which stops at 100 (Game_Control.15.cs:360);
-                // the units are the player and mercenaries 1 to 24 (Game_Control.31.cs:184, Load_Items). A unit's equipment is also the
+                // Counts that no index shows: the warehouse holds Warehouse_Max items, which stops at 100 (Game_Control.Awake.cs:360);
+                // the units are the player and mercenaries 1 to 24 (Game_Control.TalentsAndSetBonus.cs:184, Load_Items). A unit's equipment is also the
                 // player's or a Panel_Merc_i_slots (Join): it holds what each of them reaches.
                 indexed[typeof(Game_Control).GetField("Warehouse_List")] = 100;
                 indexed[typeof(Game_Control).GetField("AllMercenary")] = 25;
-                // One break-all toggle a quality: checkbox_bool's 9 (Game_Control.28.cs:195).
+                // One break-all toggle a quality: checkbox_bool's 9 (Game_Control.BreakItems.cs:195).
                 indexed[typeof(Game_Control).GetField("checkbox_quality")] = 9;
                 FieldInfo equipment = typeof(Mercenary).GetField("Slots_Merc_items");
                 indexed[equipment] = Math.Max(indexed[equipment], indexed[typeof(Game_Control).GetField("Player_Equip_List")]);
@@ -115,16 +115,16 @@ namespace Play
             Skill_Control sc = (Skill_Control)scene[typeof(Skill_Control)];
             gc.Monter_Click_Button = Same(gc.Monter_Click_Button, cc.Monster_Click_Button);
             gc.Craft_Click_Button = Same(gc.Craft_Click_Button, cc.Craft_Click_Button);
-            // The back key registers the exit window's closer as the open panel (Control_Click.5.cs:309): it is the window's own.
+            // The back key registers the exit window's closer as the open panel (Control_Click.Update.cs:309): it is the window's own.
             cc.Button_Close_ExitGame = Same(cc.Button_Close_ExitGame, cc.Panel_ExitGame.GetComponent<Control_Panel>());
             for (int i = 0; i < sc.Slots_Panel.Length; i++) sc.Skill_act[i] = Same(sc.Skill_act[i], sc.Slots_Panel[i].Skill_active_scripts);
-            // Unit i's equipment is the set Load_Items loads for it: the player's, then Panel_Merc_i_slots (Game_Control.3.cs:102).
+            // Unit i's equipment is the set Load_Items loads for it: the player's, then Panel_Merc_i_slots (Game_Control.LoadItems.cs:102).
             for (int i = 0; i < gc.AllMercenary.Length; i++)
             {
                 FieldInfo set = typeof(Game_Control).GetField(i == 0 ? "Player_Equip_List" : "Panel_Merc_" + i + "_slots");
                 set.SetValue(gc, Same((Item[])set.GetValue(gc), gc.AllMercenary[i].Slots_Merc_items));
             }
-            // Dying steps back to the tile before; from the page's first tile that is its last, Loc_Scene[4] (Game_Control.2.cs:285).
+            // Dying steps back to the tile before; from the page's first tile that is its last, Loc_Scene[4] (Game_Control.GemSlotsAndDeath.cs:285).
             for (int i = 0; i < gc.Loc_Scene.Length; i++) gc.Loc_Scene[i].Prev_Location = gc.Loc_Scene[i == 0 ? 4 : i - 1];
         }
 
@@ -140,10 +140,10 @@ namespace Play
         static readonly Dictionary<string, int> numberedFrom = new Dictionary<string, int>
         {
             { "NumberUnit", 0 },            // AllMercenary[NumberUnit] is the unit itself, 0 the player (Mercenary.cs:52, 60)
-            { "NumberTalant", 1 },          // talent 11 is Talants_List[10] (Talants.cs:87, Control_Click.5.cs:331)
+            { "NumberTalant", 1 },          // talent 11 is Talants_List[10] (Talants.cs:87, Control_Click.Update.cs:331)
             { "Number_Slot", 1 },           // skill N reads Time_Active_Skill[N - 1] (Skill_Slots.cs:41)
-            { "NumberLoc", 1 },             // LevelCheck numbers the five tiles from 1 (Game_Control.5.cs:432)
-            { "CurrentRank_ItemCraft", 1 }, // forge level N opens the slots 0 to N-1 for ranks 1 to N (Craft_Control.17.cs:56)
+            { "NumberLoc", 1 },             // LevelCheck numbers the five tiles from 1 (Game_Control.TakeItemAndLevel.cs:432)
+            { "CurrentRank_ItemCraft", 1 }, // forge level N opens the slots 0 to N-1 for ranks 1 to N (Craft_Control.InitCraft.cs:56)
         };
 
         /// <summary>What each element holds for its place: its own number, its item type, its save key, its name.</summary>
@@ -162,26 +162,26 @@ namespace Play
                 int type = (int)typeof(AllEnum.Type_Item).GetFields().First(t => f.Name.Substring("Craft_Slot_".Length).StartsWith(t.Name)).GetValue(null);
                 foreach (Craft_Control slot in (Craft_Control[])f.GetValue(gc)) slot.CurrentType_ItemCraft = type;
             }
-            // Items are saved under their Slot_ID: the warehouse's from 1 (Slot_ID > 0 is a warehouse item, Item.2.cs:169), the
-            // units' equipment from 0 down, so that no two slots share a key (Game_Control.3.cs:122).
+            // Items are saved under their Slot_ID: the warehouse's from 1 (Slot_ID > 0 is a warehouse item, Item.ShowInfo.cs:169), the
+            // units' equipment from 0 down, so that no two slots share a key (Game_Control.LoadItems.cs:122).
             for (int i = 0; i < gc.Warehouse_List.Count; i++) gc.Warehouse_List[i].Slot_ID = i + 1;
             int next = 0;
             foreach (Mercenary unit in gc.AllMercenary) foreach (Item slot in unit.Slots_Merc_items) slot.Slot_ID = next--;
             // A mercenary's slot in the training panel stands for AllMercenary[Number_Slot + 1] (Skill_Slots.cs:66). Unit 0, the
-            // player's, is open from the start: the code opens mercenaries from 1 (Game_Control.15.cs:949) and pages back to 0.
+            // player's, is open from the start: the code opens mercenaries from 1 (Game_Control.Awake.cs:949) and pages back to 0.
             for (int i = 1; i < gc.AllMercenary.Length; i++) gc.AllMercenary[i].Skill_ramka_dublicate.GetComponent<Skill_Slots>().Number_Slot = i - 1;
             gc.AllMercenary[0].is_open = true;
-            // The break-all toggles are named by their index, which their change reads as checkbox_bool's (Game_Control.6.cs:293).
+            // The break-all toggles are named by their index, which their change reads as checkbox_bool's (Game_Control.SortAndCraftBonus.cs:293).
             for (int i = 0; i < gc.checkbox_quality.Length; i++)
             {
                 gc.checkbox_quality[i].name = i.ToString();
                 EventDelegate.Add(gc.checkbox_quality[i].onChange, () => gc.Change_checkbox_delete_all(UIToggle.current));
             }
-            // The gem-slot filter of break all saves its own change (Game_Control.11.cs:271).
+            // The gem-slot filter of break all saves its own change (Game_Control.Disassemble.cs:271).
             EventDelegate.Add(gc.checkbox_have_slot.onChange, gc.Change_checkbox_slot_gem);
-            // Each window opens from the main screen: its closer lifts the fight's pause (LateClosePanel, Control_Panel.3.cs:8).
+            // Each window opens from the main screen: its closer lifts the fight's pause (LateClosePanel, Control_Panel.SubMenus.cs:8).
             foreach (Control_Panel closer in StandIn.Objects.SelectMany(g => g.GetComponents<Control_Panel>())) closer.is_root_close = true;
-            // The windows that the code knows by name, each the Target of the button that opens it (Control_Panel.7.cs:36, 71, 94-131).
+            // The windows that the code knows by name, each the Target of the button that opens it (Control_Panel.OpenClose.cs:36, 71, 94-131).
             foreach (string window in new[] { "DoneCraft", "Cancel_Craft" })
                 StandIn.Objects.Select(g => g.GetComponent<Control_Panel>()).First(p => p != null && p.name == "Button_" + window).Target.name = "Panel_" + window;
         }

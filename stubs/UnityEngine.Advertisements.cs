@@ -34,5 +34,5 @@ namespace UnityEngine.Advertisements
     }
 }
 
-// Game_Control.18.cs names the Android part of Unity Ads where UNITY_ANDROID is set; it uses no type of it.
+// Game_Control.CheckBonusCraft.cs names the Android part of Unity Ads where UNITY_ANDROID is set; it uses no type of it.
 namespace UnityEngine.Advertisements.Android { }
