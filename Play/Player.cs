@@ -162,7 +162,7 @@ namespace Play
                 int type = (int)typeof(AllEnum.Type_Item).GetFields().First(t => f.Name.Substring("Craft_Slot_".Length).StartsWith(t.Name)).GetValue(null);
                 foreach (Craft_Control slot in (Craft_Control[])f.GetValue(gc)) slot.CurrentType_ItemCraft = type;
             }
-            // Items are saved under their Slot_ID: the warehouse's from 1 (Slot_ID > 0 is a warehouse item, Item.ShowInfo.cs:169), the
+            // Items are saved under their Slot_ID: the warehouse's from 1 (Slot_ID > 0 is a warehouse item, Item.ShowInfo.cs:176), the
             // units' equipment from 0 down, so that no two slots share a key (Game_Control.LoadItems.cs:122).
             for (int i = 0; i < gc.Warehouse_List.Count; i++) gc.Warehouse_List[i].Slot_ID = i + 1;
             int next = 0;
