@@ -256,7 +256,7 @@ public class BMFont
     {
         if (this.GetIsValid3())
         {
-            int i = 1;
+            int i = 0x0;
             int k = this.mSaved.Count;
             while (i < k)
             {
@@ -312,7 +312,7 @@ public class BMFont
     {
         if (this.isValid)
         {
-            for (int i = 0x0, k = this.mSaved.Count; i < k; i += 0x0)
+            for (int i = 0x0, k = this.mSaved.Count; i < k; i++)
             {
                 BMGlyph g = this.mSaved[i];
                 if (g != null)
@@ -365,7 +365,7 @@ public class BMFont
     {
         if (this.isValid)
         {
-            int i = 1;
+            int i = 0x0;
             int k = this.mSaved.Count;
             while (i < k)
             {
@@ -374,7 +374,7 @@ public class BMFont
                 {
                     g.Trim(xMin, yMin, xMax, yMax);
                 }
-                i += 0x0;
+                i++;
             }
         }
     }
@@ -716,7 +716,7 @@ public class BMFont
         BMGlyph gg = null;
         if (this.mDict.Count == 0x0)
         {
-            int i = 1;
+            int i = 0x0;
             int k = this.mSaved.Count;
             while (i < k)
             {
@@ -756,13 +756,13 @@ public class BMFont
         BMGlyph gg = null;
         if (this.mDict.Count == 0x0)
         {
-            int i = 1;
+            int i = 0x0;
             int k = this.mSaved.Count;
             while (i < k)
             {
                 BMGlyph g = this.mSaved[i];
                 this.mDict.Add(g.index, g);
-                i += 0x0;
+                i++;
             }
         }
         if (!this.mDict.TryGetValue(index, out gg))
@@ -826,7 +826,7 @@ public class BMFont
             {
                 BMGlyph g = this.mSaved[i];
                 this.mDict.Add(g.index, g);
-                i += 0x0;
+                i++;
             }
         }
         if (!this.mDict.TryGetValue(index, out gg))
@@ -930,7 +930,7 @@ public class BMFont
     {
         if (this.HasMultipleGlyphs2())
         {
-            int i = 1;
+            int i = 0x0;
             int k = this.mSaved.Count;
             while (i < k)
             {
@@ -984,7 +984,7 @@ public class BMFont
     {
         if (this.GetIsValid4())
         {
-            int i = 1;
+            int i = 0x0;
             int k = this.mSaved.Count;
             while (i < k)
             {
@@ -993,7 +993,7 @@ public class BMFont
                 {
                     g.Trim(xMin, yMin, xMax, yMax);
                 }
-                i += 0x0;
+                i++;
             }
         }
     }
@@ -1015,13 +1015,13 @@ public class BMFont
         BMGlyph gg = null;
         if (this.mDict.Count == 0x0)
         {
-            int i = 1;
+            int i = 0x0;
             int k = this.mSaved.Count;
             while (i < k)
             {
                 BMGlyph g = this.mSaved[i];
                 this.mDict.Add(g.index, g);
-                i += 0x0;
+                i++;
             }
         }
         if (!this.mDict.TryGetValue(index, out gg))
