@@ -38,9 +38,9 @@ public partial class CheckAchievement : MonoBehaviour
         block_repeat = false;
         for (int i = 0; i < Achievements.Length; i++)
         {
-            // The flag starts each achievement as set. Each case below may change it, and whatever
+            // The flag starts each achievement as unset. Each case below may change it, and whatever
             // value remains after the switch decides whether this achievement unlocks.
-            nu = true;
+            nu = false;
             // Achievements already open, or marked as old, are never checked again. This stops a
             // reward from being paid twice.
             if (!Achievements[i].isOpen && !Achievements[i].is_old_ach)
@@ -53,7 +53,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Click_Monster >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -61,7 +61,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Click_Blacksmith >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -69,7 +69,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Game_Control.Player_Level >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -77,7 +77,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Mercenary.Value_Opened_Mercenery >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -105,7 +105,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Kill_Monster >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -121,7 +121,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Dead_Player >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -137,7 +137,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Total_Razobrano >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -145,7 +145,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Total_Hell >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -161,7 +161,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Total_Weapon >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -177,7 +177,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Total_ShinPad >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -185,7 +185,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Total_Helmet >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -193,7 +193,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Total_ShoulderPad >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -201,7 +201,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Total_Bracer >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -217,7 +217,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Total_Belt >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -241,7 +241,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Use_Skill_1 >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -249,7 +249,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Use_Skill_2 >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -265,7 +265,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Use_Skill_4 >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -273,7 +273,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Use_Skill_5 >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -281,7 +281,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Use_Skill_6 >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -289,7 +289,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Statistic.Stat_Use_Skill_7 >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
@@ -313,7 +313,7 @@ public partial class CheckAchievement : MonoBehaviour
                         if (Game_Control.LocationComplete >=
                             (ObscuredInt) Achievements[i].Int_NeedForAch)
                         {
-                            nu = false;
+                            nu = true;
                         }
 
                         break;
