@@ -384,8 +384,7 @@ public partial class CheckAchievement : MonoBehaviour
             }
         }
 
-        // The shown total is the array length minus 16, not the full array length.
-        Text_HowManyAchOpened.text = string.Format(Localization.Get("Stat_Create_Belt"), HowManyOpened, Achievements.Length - 0x00000010);
+        Text_HowManyAchOpened.text = string.Format(Localization.Get("Stat_Create_Belt"), HowManyOpened, Achievements.Length);
         // Checked before the wait so a disabled component does not schedule another pass.
         if ((bool)enabled)
         {

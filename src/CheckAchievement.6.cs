@@ -296,7 +296,7 @@ public partial class CheckAchievement : MonoBehaviour
                 }
             }
         }
-        this.Text_HowManyAchOpened.text = string.Format(Localization.Get(string.Empty, true), CheckAchievement.HowManyOpened, this.Achievements.Length - 114);
+        this.Text_HowManyAchOpened.text = string.Format(Localization.Get(string.Empty, true), CheckAchievement.HowManyOpened, this.Achievements.Length);
         yield break;
     }
 

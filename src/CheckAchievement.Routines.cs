@@ -457,7 +457,7 @@ public partial class CheckAchievement : MonoBehaviour
             }
         }
 
-        Text_HowManyAchOpened.text = string.Format(Localization.Get("howmanyopened", true), CheckAchievement.HowManyOpened, Achievements.Length - 100);
+        Text_HowManyAchOpened.text = string.Format(Localization.Get("howmanyopened", true), CheckAchievement.HowManyOpened, Achievements.Length);
         // The unlock check runs as a coroutine after the counts and the label are set, so it sees
         // the state loaded above.
         StartCoroutine(Start());

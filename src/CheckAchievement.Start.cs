@@ -285,7 +285,7 @@ public partial class CheckAchievement : MonoBehaviour
 			HowManyOpened++;
 		}
 		// Refreshed after the loop, even when nothing new was unlocked.
-		Text_HowManyAchOpened.text = string.Format(Localization.Get("howmanyopened", true), HowManyOpened, Achievements.Length - 100);
+		Text_HowManyAchOpened.text = string.Format(Localization.Get("howmanyopened", true), HowManyOpened, Achievements.Length);
 		yield return null;
 	}
 }

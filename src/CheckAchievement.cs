@@ -37,9 +37,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			}
 		}
 
-		// The total shown is the array length minus a fixed amount, so it is not the number of
-		// achievements actually loaded.
-		Text_HowManyAchOpened.text = string.Format (Locate.get ("[b]", false), HowManyOpened, Achievements.Length - 15 );
+		Text_HowManyAchOpened.text = string.Format (Locate.get ("[b]", false), HowManyOpened, Achievements.Length);
 
 		StartCoroutine (CheckAch());
 	}
@@ -153,7 +151,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			}
 		}
 		
-		Text_HowManyAchOpened.text = string.Format (Locate.get ("x1", true), HowManyOpened, Achievements.Length - 53 );
+		Text_HowManyAchOpened.text = string.Format (Locate.get ("x1", true), HowManyOpened, Achievements.Length);
 		
 		StartCoroutine (CheckAch());
 	}
@@ -260,7 +258,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			}
 		}
 		
-		Text_HowManyAchOpened.text = string.Format (Locate.get ("info_point_bonus_craft", true), HowManyOpened, Achievements.Length - 49 );
+		Text_HowManyAchOpened.text = string.Format (Locate.get ("info_point_bonus_craft", true), HowManyOpened, Achievements.Length);
 		
 		StartCoroutine (CheckAch());
 	}
@@ -432,7 +430,7 @@ public partial class CheckAchievement : MonoBehaviour {
 
 								//Set how many achiv opened
 								HowManyOpened += 1;
-								Text_HowManyAchOpened.text = string.Format (Locate.get ("ʽ̐ĕȸ"), HowManyOpened, Achievements.Length - 49 );
+								Text_HowManyAchOpened.text = string.Format (Locate.get ("ʽ̐ĕȸ"), HowManyOpened, Achievements.Length);
 
 								ach.isOpen = true;
 								// The unlock is persisted before the achievement is queued, so it
@@ -554,9 +552,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			}
 		}
 		
-		// Subtracting a negative number adds it, so the total shown is larger than the array
-		// length.
-		Text_HowManyAchOpened.text = string.Format (Locate.get("Button Turquoise A2_black", true), HowManyOpened, Achievements.Length - -13 );
+		Text_HowManyAchOpened.text = string.Format (Locate.get("Button Turquoise A2_black", true), HowManyOpened, Achievements.Length);
 		
 		StartCoroutine (UPD());
 	}
@@ -578,7 +574,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			}
 		}
 		
-		Text_HowManyAchOpened.text = string.Format (Locate.get("last change", false), HowManyOpened, Achievements.Length - -7 );
+		Text_HowManyAchOpened.text = string.Format (Locate.get("last change", false), HowManyOpened, Achievements.Length);
 		
 		StartCoroutine (UPD());
 	}
@@ -600,7 +596,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			}
 		}
 		
-		Text_HowManyAchOpened.text = string.Format (Locate.get("J16", false), HowManyOpened, Achievements.Length - -77 );
+		Text_HowManyAchOpened.text = string.Format (Locate.get("J16", false), HowManyOpened, Achievements.Length);
 		
 		StartCoroutine (CheckAch_Init());
 	}
@@ -633,7 +629,7 @@ public partial class CheckAchievement : MonoBehaviour {
 			}
 		}
 		
-		Text_HowManyAchOpened.text = string.Format (Locate.get("Vertical", false), HowManyOpened, Achievements.Length - 58 );
+		Text_HowManyAchOpened.text = string.Format (Locate.get("Vertical", false), HowManyOpened, Achievements.Length);
 		
 		StartCoroutine (CheckAch_Betray());
 	}

@@ -161,8 +161,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 		Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format (BackendLocalization.GetText ("type_attrib_3_attrib_2", false), (double)Game_Control.bonus_craft_necklace + (int)Game_Control.GC.Talants_List [1].Level * 186d);
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format (BackendLocalization.GetText ("InventorySlot_Attrib_2", true), (double)Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List [55].Level * 817d);
 
-		// The total shown is the achievements array length minus 22, not the full array length.
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format (BackendLocalization.GetText (" +", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 22);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format (BackendLocalization.GetText (" +", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
 
 		// A gem upgrade takes precedence over normal crafting. If neither is in progress, the

@@ -222,8 +222,7 @@ public partial class LanguageSelect : MonoBehaviour
 			Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(Localization.Get("q", false), Game_Control.bonus_craft_necklace+ (int)Game_Control.GC.Talants_List[5].Level * 992d);
 			// Reads Talants_List[63], so the talent list must hold at least 64 entries.
 			Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Localization.Get("Hidden/", false), Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[63].Level * 1898d);		
-			// The total shown is the achievement count plus 8.
-			CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("41500000000000000000000000000000000000000", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length + 8);
+			CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("41500000000000000000000000000000000000000", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 		//========КРАФТИНГ=======================
 		if(Game_Control.UpgradeGeminProcess == true)
 		{

@@ -201,8 +201,7 @@ public partial class LanguageSelect : MonoBehaviour
 		Statistic.Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(Globals.Localize("Button Turquoise A2", true), Game_Control.bonus_craft_belts + (double)((int)Game_Control.GC.Talants_List[5].Level * 1422));
 		Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(Globals.Localize("Button Turquoise A2", true), Game_Control.bonus_craft_necklace + (double)((int)Game_Control.GC.Talants_List[6].Level * 1872));
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Globals.Localize(" +", false), Game_Control.bonus_craft_ring + (double)((int)Game_Control.GC.Talants_List[53].Level * 339));
-		// The total shown is the length of the achievements array minus a fixed count.
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Globals.Localize(", ", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 61);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Globals.Localize(", ", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 		// A gem upgrade in progress is checked first. The regular craft label is only built when
 		// no gem upgrade is running.
 		if (Game_Control.UpgradeGeminProcess)

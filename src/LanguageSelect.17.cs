@@ -207,8 +207,7 @@ public partial class LanguageSelect : MonoBehaviour {
 		Statistic.Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(gb.GetText("Button Turquoise A2_black",false),Game_Control.bonus_craft_belts + (int)Game_Control.GC.Talants_List[7].Level*1008);
 		Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(gb.GetText("item_7_",true),Game_Control.bonus_craft_necklace+(int)Game_Control.GC.Talants_List[5].Level*1322);
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.GetText("Res_Value_3",true),Game_Control.bonus_craft_ring+(int)Game_Control.GC.Talants_List[27].Level*593);
-		// The total shown is the achievement array length minus 7, not the full length.
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.GetText("%)",true),CheckAchievement.HowManyOpened,CheckAchievement.CA.Achievements.Length-7);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.GetText("%)",true),CheckAchievement.HowManyOpened,CheckAchievement.CA.Achievements.Length);
 		
 		
 		// A gem upgrade takes precedence over normal crafting. When neither job is running, the

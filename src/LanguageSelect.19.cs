@@ -188,8 +188,7 @@ public class LanguageSelect : MonoBehaviour
 		Statistic.Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(LanguageManager.Get("Stat_Create_Armor", false), (double)Game_Control.bonus_craft_belts + (double)Game_Control.GC.Talants_List[2].Level * 602.0);
 		Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(LanguageManager.Get("InventorySlot_ItemID", true), (double)Game_Control.bonus_craft_necklace + (double)Game_Control.GC.Talants_List[0].Level * 1816.0);
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(LanguageManager.Get("[b]", true), (double)Game_Control.bonus_craft_ring + (double)Game_Control.GC.Talants_List[50].Level * 930.0);
-		// The total shown is the achievement array length plus 75, next to the opened count.
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(LanguageManager.Get("q", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length + 75);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(LanguageManager.Get("q", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 		// A gem upgrade takes precedence over normal crafting. Each branch ends the method, so any
 		// label refresh added below would be skipped whenever one of them runs.
 		if (Game_Control.UpgradeGeminProcess)

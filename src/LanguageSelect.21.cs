@@ -226,7 +226,7 @@ public class LanguageSelect : MonoBehaviour {
         // Talants_List must reach index 62 for this line not to throw.
         Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.get_lenguage("Res_Value_1"), Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[62].Level * 21);
         // Check Achievement
-        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.get_lenguage("(Landroid/app/Activity;I)V", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 93);
+        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.get_lenguage("(Landroid/app/Activity;I)V", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
         // see craft process
         if (Game_Control.UpgradeGeminProcess == true)
         {

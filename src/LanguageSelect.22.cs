@@ -197,7 +197,7 @@ public partial class LanguageSelect : MonoBehaviour {
 
         //Achievement
 
-        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Language.T("Text_HowManyAchOpened", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 51);
+        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Language.T("Text_HowManyAchOpened", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
         //Craft 
 

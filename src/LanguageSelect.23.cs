@@ -217,7 +217,7 @@ public class LanguageSelect : MonoBehaviour
 		Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(gb.lϠЋͭ("talant_info_", false), (Game_Control.bonus_craft_necklace + (int)Game_Control.GC.Talants_List[0].Level * 819d));
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.lϠЋͭ("710000000000000000000", true), (Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[9].Level * 1504d));
 
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.lϠЋͭ("talant_info_", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length-83);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.lϠЋͭ("talant_info_", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
 		//========Крафт=======//
 		if (Game_Control.UpgradeGeminProcess)

@@ -241,9 +241,7 @@ public class LanguageSelect : MonoBehaviour
         
         
 
-        // The displayed total is the achievement array length minus 10. For example, 40 entries
-        // shows a total of 30.
-        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.K("talant_info_next_", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 10);
+        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.K("talant_info_next_", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
         
         
 

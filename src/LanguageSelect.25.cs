@@ -172,7 +172,7 @@ public class LanguageSelect : MonoBehaviour
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.GetText("Button Turquoise A2", false), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[74].Level * 1975);
 
 
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.GetText("[b]", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length + 126);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.GetText("[b]", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
 
 		// A gem upgrade is checked before a normal craft, so when both flags are set the gem text

@@ -205,8 +205,7 @@ public partial class LanguageSelect : MonoBehaviour
         Statistic.Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(LocalisationLoader.GetValue(" [FF6666FF][b] (-", false), Game_Control.bonus_craft_belts + Game_Control.GC.Talants_List[3].Level * 1830);
         Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(LocalisationLoader.GetValue("N", false), Game_Control.bonus_craft_necklace + Game_Control.GC.Talants_List[3].Level * 1920);
         Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(LocalisationLoader.GetValue("res_4", false), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[75].Level * 1739);
-        // The total shown is the array length minus 59.
-        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(LocalisationLoader.GetValue("x", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 59);
+        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(LocalisationLoader.GetValue("x", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
         // A gem upgrade takes precedence over crafting; when neither is running the craft label is
         // left untouched.
         if (Game_Control.UpgradeGeminProcess == true)

@@ -201,7 +201,7 @@ public class LanguageSelect : MonoBehaviour
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Localization.Get("_", false),Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[29].Level * 380);
 		// This format takes two arguments: the number of opened achievements, then a total derived
 		// from the array length.
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("\\", false),CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length + 66); 
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("\\", false),CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length); 
 		
 		// A gem upgrade takes precedence over item crafting. When neither is in process, the craft
 		// name label is not rewritten.

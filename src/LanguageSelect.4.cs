@@ -197,8 +197,7 @@ public partial class LanguageSelect : MonoBehaviour
         // Reads Talants_List[55], so the list must hold at least 56 entries.
         Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Localization.Get("_", true), Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[55].Level * 317d);
 
-        // The second argument is the achievement count plus 40, not the array length alone.
-        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("{0:#,###0}", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length + 40);
+        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("{0:#,###0}", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
 
         // Gem upgrading is checked before crafting, so when both flags are set the gem text is

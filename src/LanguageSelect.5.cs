@@ -204,7 +204,7 @@ public class LanguageSelect : MonoBehaviour
 
 		// The second argument is derived from the achievement array length, not from a stored
 		// total.
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.From_Json("last change", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - -103);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(gb.From_Json("last change", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 		
 		// The gem-upgrade job is checked first, so it wins over a regular craft if both flags are
 		// set. With neither flag set, the craft name label keeps its old text.

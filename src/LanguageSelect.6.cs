@@ -212,9 +212,7 @@ public partial class LanguageSelect : MonoBehaviour
         Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Localization.Get("Stat_Create_Ring"),
             Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[93].Level * 1986);
 
-        // The total shown is the array length minus a fixed offset, so some achievement entries
-        // are not counted in the total.
-        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("Text_Achievement_Complete"), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 127);
+        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("Text_Achievement_Complete"), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
         // A gem upgrade takes precedence over a normal craft. If both flags are set, only the
         // upgrade text is shown, and if neither is set, the craft label keeps its old text.

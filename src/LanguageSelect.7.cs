@@ -153,9 +153,7 @@ public partial class LanguageSelect : MonoBehaviour
         Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(LANG.Text_merc_slot_bonus_craft, Game_Control.bonus_craft_necklace + Game_Control.GC.Talants_List[(int)Talant_Iterator.BonusMPScaling].Level * 1605d);
         Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(LANG.Text_merc_slot_bonus_craft, Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[(int)Talant_Iterator.BonusDPSScaling].Level * 1061d);
 
-        // The total shown is the length of the achievement array plus 49, not the array length
-        // alone.
-        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(LANG.Text_achievements_open, CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length + 49);
+        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(LANG.Text_achievements_open, CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
         // Gem upgrade is checked before normal crafting, so when both flags are set the gem
         // upgrade text wins; with neither set the label keeps its previous text.

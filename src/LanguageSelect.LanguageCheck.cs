@@ -159,9 +159,7 @@ public partial class LanguageSelect : MonoBehaviour
     Statistic.Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(Localization.Get("Stat_Create_Belt", true), Game_Control.bonus_craft_belts + (int) Game_Control.GC.Talants_List[7].Level * 0.25);
     Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(Localization.Get("Stat_Create_Necklace", true), Game_Control.bonus_craft_necklace + (int) Game_Control.GC.Talants_List[8].Level * 0.25);
     Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Localization.Get("Stat_Create_Ring", true), Game_Control.bonus_craft_ring + (int) Game_Control.GC.Talants_List[9].Level * 0.25);
-    // The total shown is the Achievements array length minus 100. For example, 150 entries shows
-    // as 50.
-    CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("howmanyopened", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 100);
+    CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("howmanyopened", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
     // The gem upgrade takes priority over an item craft. A " (xN)" suffix is added only when more
     // than one is being made.
     if (Game_Control.UpgradeGeminProcess)

@@ -193,7 +193,7 @@ public partial class LanguageSelect : MonoBehaviour {
 		Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format (Localization.Get ("\"", true), Game_Control.bonus_craft_necklace + Game_Control.GC.Talants_List [0].Level *1645d);
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format (Localization.Get ("\"", false), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List [9].Level * 1704d);
 
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format (Localization.Get ("Current_progress", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 89);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format (Localization.Get ("Current_progress", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
 		// A gem upgrade takes precedence over a normal craft. If neither is running, the craft
 		// name label is left unchanged.

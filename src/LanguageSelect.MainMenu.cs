@@ -170,9 +170,9 @@ public partial class LanguageSelect : UnityEngine.MonoBehaviour
 		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Localization.Get("UpdateAnchors",true), (Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[67].Level * 1069.0));
 
 		// CheckAchievement.HowManyOpened fills placeholder {0} and the achievement array length
-		// adjusted by the constant fills {1}; a format string with more placeholders than
+		// fills {1}; a format string with more placeholders than
 		// arguments throws FormatException.
-		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("?subject=",false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - -89);
+		CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("?subject=",false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
 		if( Game_Control.UpgradeGeminProcess == true)
 		{				

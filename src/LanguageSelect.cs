@@ -213,7 +213,7 @@ public partial class LanguageSelect : MonoBehaviour
         Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Localization.Get("_", true), Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[113].Level * 634d);
 
         //Достижения
-        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("̀˸ʧǹ"), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length + 33);
+        CheckAchievement.CA.Text_HowManyAchOpened.text = string.Format(Localization.Get("̀˸ʧǹ"), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
         //Слот создания & Улучшения
         if (Game_Control.UpgradeGeminProcess == true)
