@@ -18,10 +18,8 @@ public partial class CheckAchievement : MonoBehaviour
         // Starts at index 1, so the entry at index 0 is never checked or unlocked here.
         for (int b = 1; b < Achievements.Length; b += 1)
         {
-            // Reset for each achievement. An entry stays locked only if its case below clears this
-            // flag. A null typeAch or a type missing from the map leaves it set, so that
-            // achievement unlocks on this pass.
-            nu = true;
+            // Reset for each achievement. An entry unlocks only if its case below sets this flag.
+            nu = false;
             if (!Achievements[b].isOpen && !Achievements[b].is_old_ach)
             {
                 string d = Achievements[b].typeAch;
@@ -75,16 +73,16 @@ public partial class CheckAchievement : MonoBehaviour
                         switch (g)
                         {
                             case 0:
-                                if (Statistic.Stat_Click_Monster >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Click_Monster >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 1:
-                                if (Statistic.Stat_Click_Blacksmith >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Click_Blacksmith >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 2:
-                                if (Game_Control.Player_Level >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Game_Control.Player_Level >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 3:
-                                if (Mercenary.Value_Opened_Mercenery >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Mercenary.Value_Opened_Mercenery >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 4:
                                 // This achievement's flag is cleared as soon as any one opened
@@ -93,16 +91,16 @@ public partial class CheckAchievement : MonoBehaviour
                                 {
                                     if (Game_Control.GC.AllMercenary[l].is_open && Game_Control.GC.AllMercenary[l].Level_Unit >= Achievements[b].Int_NeedForAch)
                                     {
-                                        nu = false;
+                                        nu = true;
                                         break;
                                     }
                                 }
                                 break;
                             case 5:
-                                if (Statistic.Stat_Kill_Monster >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Kill_Monster >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 6:
-                                if (Statistic.Stat_Kill_Mimic >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Kill_Mimic >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 7:
                                 if (Statistic.Stat_Dead_Player >= Achievements[b].Int_NeedForAch) nu = true;
@@ -114,25 +112,25 @@ public partial class CheckAchievement : MonoBehaviour
                                 if (Statistic.Stat_Total_Razobrano >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 10:
-                                if (Statistic.Stat_Total_Hell >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Total_Hell >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 11:
-                                if (Game_Control.Level_Forge >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Game_Control.Level_Forge >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 12:
-                                if (Statistic.Stat_Total_Weapon >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Total_Weapon >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 13:
                                 if (Statistic.Stat_Total_Armor >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 14:
-                                if (Statistic.Stat_Total_ShinPad >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Total_ShinPad >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 15:
                                 if (Statistic.Stat_Total_Helmet >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 16:
-                                if (Statistic.Stat_Total_ShoulderPad >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Total_ShoulderPad >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 17:
                                 if (Statistic.Stat_Total_Bracer >= Achievements[b].Int_NeedForAch) nu = true;
@@ -141,19 +139,19 @@ public partial class CheckAchievement : MonoBehaviour
                                 if (Statistic.Stat_Total_Boots >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 19:
-                                if (Statistic.Stat_Total_Belt >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Total_Belt >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 20:
                                 if (Statistic.Stat_Total_Ring >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 21:
-                                if (Statistic.Stat_Total_Necklace >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Total_Necklace >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 22:
                                 if (Statistic.Stat_Use_Skill_1 >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 23:
-                                if (Statistic.Stat_Use_Skill_2 >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Use_Skill_2 >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 24:
                                 if (Statistic.Stat_Use_Skill_3 >= Achievements[b].Int_NeedForAch) nu = true;
@@ -162,22 +160,22 @@ public partial class CheckAchievement : MonoBehaviour
                                 if (Statistic.Stat_Use_Skill_4 >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 26:
-                                if (Statistic.Stat_Use_Skill_5 >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Use_Skill_5 >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 27:
-                                if (Statistic.Stat_Use_Skill_6 >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Use_Skill_6 >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 28:
-                                if (Statistic.Stat_Use_Skill_7 >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Use_Skill_7 >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 29:
-                                if (Statistic.Stat_Use_Skill_8 >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Use_Skill_8 >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 30:
-                                if (Statistic.Stat_Use_Skill_9 >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Statistic.Stat_Use_Skill_9 >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 31:
-                                if (Game_Control.LocationComplete >= Achievements[b].Int_NeedForAch) nu = false;
+                                if (Game_Control.LocationComplete >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                         }
                     }
