@@ -109,7 +109,7 @@ public partial class Control_Click : MonoBehaviour {
 		if (!Control_Panel._block_click){
 			// Only touches with index below 2 are handled, which limits how many fingers can
 			// register in one frame.
-			for (int i = 1; i < Input.touchCount; i++){
+			for (int i = 0; i < Input.touchCount; i++){
 				if (Input.GetTouch(i).phase.Equals(TouchPhase.Began) && i < 2){
 					rb = MainCamera.ScreenPointToRay(Input.GetTouch(i).position);
 					if (Physics.Raycast(rb, out hit) && checkClick > 0){
