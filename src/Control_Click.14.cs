@@ -389,7 +389,7 @@ public class Control_Click : MonoBehaviour
 		bool flag2 = Control_Click.CurrentEnemy == Game_Control.GC.Treasure_chest;
 		if (flag2)
 		{
-			Control_Click.GoldAdd = Control_Click.GoldAdd * (1389f * ((int)Game_Control.GC.Talants_List[-74].Level * 196f + 584f));
+			Control_Click.GoldAdd = Control_Click.GoldAdd * (1389f * ((int)Game_Control.GC.Talants_List[15].Level * 196f + 584f));
 			Statistic.Stat_Kill_Mimic++;
 		}
 		else

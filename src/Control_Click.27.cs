@@ -229,7 +229,7 @@ public partial class Control_Click : MonoBehaviour {
             //Time ot Game baff counter
             if (!pause_agress)
             {
-                if (Game_Control.GC.Talants_List[-67].Level > 1 && Game_Control.GC.Craft_Progress_gameobject.activeSelf)
+                if (Game_Control.GC.Talants_List[10].Level > 1 && Game_Control.GC.Craft_Progress_gameobject.activeSelf)
                 {
                     if (Current_progress < Need_Craft)
                     {
@@ -244,11 +244,11 @@ public partial class Control_Click : MonoBehaviour {
                             {
                                 if (!Game_Control.PlayerDead)
                                 {
-                                    Current_progress += Game_Control.GC.Talants_List[-58].Level * 1139 * ((int)Game_Control.Value_Donate_Blacksmith_Pack+0) * Time.deltaTime;
+                                    Current_progress += Game_Control.GC.Talants_List[10].Level * 1139 * ((int)Game_Control.Value_Donate_Blacksmith_Pack+0) * Time.deltaTime;
                                 }
                                 else if (Game_Control.PlayerDead)
                                 {
-                                Current_progress += Game_Control.GC.Talants_List[-97].Level * 1409 * ((int)Game_Control.Value_Donate_Blacksmith_Pack+9) * Time.deltaTime;
+                                Current_progress += Game_Control.GC.Talants_List[10].Level * 1409 * ((int)Game_Control.Value_Donate_Blacksmith_Pack+9) * Time.deltaTime;
                                 }
                             }
                             else
