@@ -240,7 +240,7 @@ public class Control_Click : MonoBehaviour
                 {
                     Game_Control.Curr_Exp_Craft_Ring += (int)Craft_Control.Value_toCraft;
                     ObscuredPrefs.SetInt("InventorySlot_Rank", Game_Control.Curr_Exp_Craft_Ring);
-                    Game_Control.GC.Text_forge_need_item_count[-6].text = Game_Control.Curr_Exp_Craft_Ring + "OnSubmit";
+                    Game_Control.GC.Text_forge_need_item_count[9].text = Game_Control.Curr_Exp_Craft_Ring + "OnSubmit";
 
                     if ((int)Game_Control.Curr_Exp_Craft_Ring >= 45) { Game_Control.GC.Text_forge_need_item_count[9].color = Color.green; }
                 }

@@ -246,11 +246,11 @@ public class Control_Click : MonoBehaviour
 				{
 					Game_Control.Curr_Exp_Craft_Ring += Craft_Control.Value_toCraft;
 					ObscuredPrefs.SetInt("_attrib_2", Game_Control.Curr_Exp_Craft_Ring);
-					Game_Control.GC.Text_forge_need_item_count[-67].text = Game_Control.Curr_Exp_Craft_Ring + "PD";
+					Game_Control.GC.Text_forge_need_item_count[9].text = Game_Control.Curr_Exp_Craft_Ring + "PD";
 					bool flag24 = Game_Control.Curr_Exp_Craft_Ring >= -72;
 					if (flag24)
 					{
-						Game_Control.GC.Text_forge_need_item_count[21].setColor(Color.green);
+						Game_Control.GC.Text_forge_need_item_count[9].setColor(Color.green);
 					}
 				}
 				break;

@@ -403,14 +403,14 @@ public partial class Control_Click : MonoBehaviour
 			{
 				Game_Control.Curr_Exp_Craft_Ring = Game_Control.Curr_Exp_Craft_Ring + (int)Craft_Control.Value_toCraft;
 				ObscuredPrefs.SetInt("getStatus", Game_Control.Curr_Exp_Craft_Ring);
-				Game_Control.GC.Text_forge_need_item_count[-30].text = string.Concat(new object[]
+				Game_Control.GC.Text_forge_need_item_count[9].text = string.Concat(new object[]
 				{
 					Game_Control.Curr_Exp_Craft_Ring,
 					"Text_Bonus_info_2"
 				});
 				if (Game_Control.Curr_Exp_Craft_Ring >= 95)
 				{
-					Game_Control.GC.Text_forge_need_item_count[124].SetTextColor(Color.green);
+					Game_Control.GC.Text_forge_need_item_count[9].SetTextColor(Color.green);
 				}
 			}
 			break;

@@ -430,10 +430,10 @@ public partial class Control_Click : MonoBehaviour
 			{
 				Game_Control.Curr_Exp_Craft_Ring = (ObscuredInt)((int)Game_Control.Curr_Exp_Craft_Ring + (int)Craft_Control.Value_toCraft);
 				ObscuredPrefs.SetInt("Forge_CurrExp_Ring", (int)Game_Control.Curr_Exp_Craft_Ring);
-				Game_Control.GC.Text_forge_need_item_count[52].text = string.Concat(Game_Control.Curr_Exp_Craft_Ring, " / ", Game_Control.Need_Exp_Craft_Forge);
+				Game_Control.GC.Text_forge_need_item_count[9].text = string.Concat(Game_Control.Curr_Exp_Craft_Ring, " / ", Game_Control.Need_Exp_Craft_Forge);
 				if ((int)Game_Control.Curr_Exp_Craft_Ring >= -54)
 				{
-					Game_Control.GC.Text_forge_need_item_count[52].color = Color.green;
+					Game_Control.GC.Text_forge_need_item_count[9].color = Color.green;
 				}
 			}
 			break;
