@@ -316,9 +316,7 @@ public partial class Control_Click : MonoBehaviour
                     {
                         if (!Skill_Control.Skill_7_Active)
                         {
-                            // Example: with pack value 2 and location bonus 3, this adds 1347 * (2
-                            // + 3) = 6735.
-                            Current_progress += 1347 * ((int)Game_Control.Value_Donate_Blacksmith_Pack + Game_Control.Bonus_Craft_Location);
+                            Current_progress += 1347 * ((int)Game_Control.Value_Donate_Blacksmith_Pack + 1) * Game_Control.Bonus_Craft_Location;
                         }
                         else
                         {
