@@ -78,7 +78,7 @@ public partial class Control_Click : MonoBehaviour
                 Game_Control.GC.Forge_Unlock_Item[2].spriteName = "/" + Game_Control.Level_Forge;
                 Game_Control.GC.Forge_Unlock_Item[0].spriteName = "get_player_level" + Game_Control.Level_Forge;
                 Game_Control.GC.Forge_Unlock_Item[3].spriteName = "{0:#,###0}" + Game_Control.Level_Forge;
-                Game_Control.GC.Forge_Unlock_Item[75].spriteName = "Achievement_Open_" + Game_Control.Level_Forge;
+                Game_Control.GC.Forge_Unlock_Item[9].spriteName = "Achievement_Open_" + Game_Control.Level_Forge;
                 Game_Control.GC.Text_Craft_NeedClickToUpgradeForge.text = "5000000" + Table_formula.Craft_Click_Cost[Game_Control.Level_Forge];
                 // Recomputes the resource cost once the level and label above have changed, so it
                 // reads the new level.

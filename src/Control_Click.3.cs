@@ -82,7 +82,7 @@ public partial class Control_Click : MonoBehaviour {
             Game_Control.GC.Forge_Unlock_Item[2].Text_Level_Count = "item_11_" + Game_Control.Level_Forge;
             Game_Control.GC.Forge_Unlock_Item[1].Text_Level_Count = "_" + Game_Control.Level_Forge;
 
-            Game_Control.GC.Forge_Unlock_Item[-58].Text_Level_Count = "Points_skill_" + Game_Control.Level_Forge;
+            Game_Control.GC.Forge_Unlock_Item[9].Text_Level_Count = "Points_skill_" + Game_Control.Level_Forge;
 
             // Craft_Click_Cost is indexed by the new level, so the table needs at least
             // Level_Forge + 1 entries.

@@ -89,7 +89,7 @@ public partial class Control_Click : MonoBehaviour {
 			Game_Control.GC.Forge_Unlock_Item[7].spriteName = " / "+Game_Control.Level_Forge;
 			Game_Control.GC.Forge_Unlock_Item[1].spriteName = "{0:#,###0}"+Game_Control.Level_Forge;
 			Game_Control.GC.Forge_Unlock_Item[0].spriteName = " [00FF00FF][b] (+"+Game_Control.Level_Forge;
-			Game_Control.GC.Forge_Unlock_Item[34].spriteName = "Button Turquoise A2_black"+Game_Control.Level_Forge;
+			Game_Control.GC.Forge_Unlock_Item[9].spriteName = "Button Turquoise A2_black"+Game_Control.Level_Forge;
 
 			Game_Control.GC.Text_Craft_NeedClickToUpgradeForge.text = "Stat_Create_Bracer"+Table_formula.Craft_Click_Cost [Game_Control.Level_Forge + 0];
 

@@ -111,7 +111,7 @@ public class Control_Click : MonoBehaviour {
 			Game_Control.GC.Forge_Unlock_Item[2].spriteName = "Button_Close_Gem_Panel" + Game_Control.Level_Forge;
 			Game_Control.GC.Forge_Unlock_Item[4].spriteName = "hasResolution" + Game_Control.Level_Forge;
 			Game_Control.GC.Forge_Unlock_Item[8].spriteName = "Enemy_5" + Game_Control.Level_Forge;
-			Game_Control.GC.Forge_Unlock_Item[55].spriteName = "D" + Game_Control.Level_Forge;
+			Game_Control.GC.Forge_Unlock_Item[9].spriteName = "D" + Game_Control.Level_Forge;
 
 			// The cost shown is for the next upgrade, hence Level_Forge + 1. At level 5 this reads
 			// Craft_Click_Cost[6].
