@@ -471,11 +471,10 @@ public partial class Control_Click : MonoBehaviour {
       {
         CurrentEnemy.CurrentHP = CurrentEnemy.CurrentHP - (DPS * Time.deltaTime);
 
-        // Continuous DPS never kills the enemy: HP below zero is reset to 5, so the Kill_CallBack
-        // branch below is reached only when HP lands exactly on 0.
+        // HP is clamped at 0, so the Kill_CallBack branch below is reached once DPS empties it.
         if(CurrentEnemy.CurrentHP < 0)
         {
-          CurrentEnemy.CurrentHP = 5;
+          CurrentEnemy.CurrentHP = 0;
         }
 
         Game_Control.GC.Slider_Enemy_hp.sliderValue = (float)(CurrentEnemy.CurrentHP/CurrentEnemy.MaxHP);
@@ -497,10 +496,10 @@ public partial class Control_Click : MonoBehaviour {
           }
 
           // A fractional remainder under 1 would read as 00% yet keep the enemy alive, so HP is
-          // lifted to 5 here as well.
+          // set to 0 here as well.
           if(CurrentEnemy.CurrentHP < 1)
           {
-            CurrentEnemy.CurrentHP = 5;
+            CurrentEnemy.CurrentHP = 0;
           }
           Game_Control.GC.Text_Percent_Enemy_HP.text = "[b]"+ string.Format("{0:00}", (((float)CurrentEnemy.CurrentHP/(float)CurrentEnemy.MaxHP)*100) ) + "% [u]";
         }
