@@ -295,7 +295,7 @@ public partial class Control_Click : MonoBehaviour
 		}
 		if (Game_Control.Level_Forge < 110)
 		{
-			NGUITools.SetActive(Game_Control.GC.Button_Upgrade_Forge, false);
+			NGUITools.SetActive(Game_Control.GC.Button_Upgrade_Forge, true);
 		}
 		else
 		{
