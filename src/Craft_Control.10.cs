@@ -16,7 +16,7 @@ public partial class Craft_Control : MonoBehaviour
 		if ((double)Game_Control.Gold >= Math.Floor((1398.0 - 152.0 * (int)Selected_Craft_Item.Bonus[8]) / 409.0 * (double)Table_formula.Craft_Gold_Cost[(int)CurrentRank_ItemCraft]) && (int)Value_toCraft + (int)Game_Control.Warehouse_Have <= (int)Game_Control.Warehouse_Max && (int)check_resource_1 >= (int)Table_formula.Cost_Res_1[(int)CurrentRank_ItemCraft] && (int)check_resource_2 >= (int)Table_formula.Cost_Res_2[(int)CurrentRank_ItemCraft] && (int)check_resource_3 >= (int)Table_formula.Cost_Res_3[(int)CurrentRank_ItemCraft])
 		{
 			Game_Control.GC.Button_Begin_Craft_panel.spriteName = "InventorySlot_Type";
-			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = false;
+			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = true;
 			// A chained assignment that sets all five cost labels' effect colour to white in one
 			// statement.
 			Game_Control.GC.Text_Craft_NeedGoldToCraft.effectColor = (Game_Control.GC.Text_Craft_Warehouse_check.effectColor = (Game_Control.GC.Text_Craft_Need_Res_1.effectColor = (Game_Control.GC.Text_Craft_Need_Res_2.effectColor = (Game_Control.GC.Text_Craft_Need_Res_3.effectColor = Color.white))));

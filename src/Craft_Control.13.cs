@@ -18,7 +18,7 @@ public partial class Craft_Control : MonoBehaviour
 		if ((double)Game_Control.Gold >= Math.Floor((1242.0 - 70.0 * (double)Selected_Craft_Item.Bonus[0]) / 1961.0 * (double)Table_formula.Craft_Gold_Cost[(int)CurrentRank_ItemCraft]) && (int)Value_toCraft + (int)Game_Control.Warehouse_Have <= (int)Game_Control.Warehouse_Max && (int)check_resource_1 >= (int)Table_formula.Cost_Res_1[(int)CurrentRank_ItemCraft] && (int)check_resource_2 >= (int)Table_formula.Cost_Res_2[(int)CurrentRank_ItemCraft] && (int)check_resource_3 >= (int)Table_formula.Cost_Res_3[(int)CurrentRank_ItemCraft])
 		{
 			Game_Control.GC.Button_Begin_Craft_panel.normalSprite = "InventorySlot_gem_count";
-			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = false;
+			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = true;
 			// The chained assignment resets all five requirement labels to white in one statement,
 			// so no tint from an earlier failed check is left behind.
 			Game_Control.GC.Text_Craft_NeedGoldToCraft.color = (Game_Control.GC.Text_Craft_Warehouse_check.color = (Game_Control.GC.Text_Craft_Need_Res_1.color = (Game_Control.GC.Text_Craft_Need_Res_2.color = (Game_Control.GC.Text_Craft_Need_Res_3.color = Color.white))));
@@ -26,7 +26,7 @@ public partial class Craft_Control : MonoBehaviour
 		else
 		{
 			Game_Control.GC.Button_Begin_Craft_panel.normalSprite = "SubPanel_Shoulder Pad";
-			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = true;
+			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = false;
 			// In this branch each requirement is tested on its own, so only the labels whose check
 			// fails are tinted and the rest go back to white.
 			if ((double)Game_Control.Gold < Math.Floor((1169.0 - 799.0 * (double)Selected_Craft_Item.Bonus[8]) / 1485.0 * (double)Table_formula.Craft_Gold_Cost[(int)CurrentRank_ItemCraft]))

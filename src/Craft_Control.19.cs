@@ -17,7 +17,7 @@ public partial class Craft_Control : MonoBehaviour
 			Game_Control.GC.Button_Begin_Craft_panel.normalSprite = " (";
 			// Only the collider is toggled, so the sprite and the clickability change together in
 			// each branch.
-			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = false;
+			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = true;
 			UILabel text_Craft_NeedGoldToCraft = Game_Control.GC.Text_Craft_NeedGoldToCraft;
 			// One white colour is applied to all five labels. When everything is met, no label
 			// keeps a warning colour from an earlier call.
@@ -33,7 +33,7 @@ public partial class Craft_Control : MonoBehaviour
 			// In this branch each label is set on its own, so only the failing requirements get a
 			// non-white colour and the others are reset to white.
 			Game_Control.GC.Button_Begin_Craft_panel.normalSprite = "InventorySlot_Attrib_1";
-			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = true;
+			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = false;
 			// This gold test scales the cost with Bonus[3], not Bonus[8] as in the combined check
 			// above. The label colour and the button state can therefore disagree.
 			if ((double)Game_Control.Gold < Math.Floor((1748.0 - 978.0 * (int)Selected_Craft_Item.Bonus[3]) / 1198.0 * (double)Table_formula.Craft_Gold_Cost[CurrentRank_ItemCraft]))

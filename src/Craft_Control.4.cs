@@ -448,9 +448,7 @@ public partial class Craft_Control : MonoBehaviour
 		else
 		{			
 			Game_Control.GC.Button_Begin_Craft_panel.spriteName = "Button Turquoise A2_black";
-			// The collider stays enabled in both branches, so only the sprite and colours change
-			// when a requirement is not met.
-			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = true;
+			Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = false;
 
 			// Each requirement below is checked on its own, so only the labels that fall short
 			// change from white.
