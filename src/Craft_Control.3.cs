@@ -11,7 +11,7 @@ public partial class Craft_Control : MonoBehaviour {
     void Update_Craft_Resources() {
 
              // divider is the denominator for the first resource's sprite index below.
-             int divider = 0;
+             int divider = 4;
 
              if (CurrentRank_ItemCraft >= 1) { 
 
