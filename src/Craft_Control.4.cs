@@ -320,62 +320,62 @@ public partial class Craft_Control : MonoBehaviour
 			}			
 		}
 				
-		if ((int)CurrentRank_ItemCraft >= 5 && (int)CurrentRank_ItemCraft <= 1) 
+		if ((int)CurrentRank_ItemCraft >= 5 && (int)CurrentRank_ItemCraft <= 8) 
 		{
 			check_resource_1 = Game_Control.Res_Value_1;
 			check_resource_2 = check_resource_3 = 0;
 			resource_in_memory = 0;
 		}
-		else if ((int)CurrentRank_ItemCraft >= 94 && (int)CurrentRank_ItemCraft <= 81) 
+		else if ((int)CurrentRank_ItemCraft >= 9 && (int)CurrentRank_ItemCraft <= 12) 
 		{
 			check_resource_1 = Game_Control.Res_Value_2;
 			check_resource_2 = Game_Control.Res_Value_1;
 			check_resource_3 = 0;
 			resource_in_memory = 1;
 		}
-		else if ((int)CurrentRank_ItemCraft >= -99 && (int)CurrentRank_ItemCraft <= -82) 
+		else if ((int)CurrentRank_ItemCraft >= 13 && (int)CurrentRank_ItemCraft <= 16) 
 		{
 			check_resource_1 = Game_Control.Res_Value_3;
 			check_resource_2 = Game_Control.Res_Value_2;
 			check_resource_3 = Game_Control.Res_Value_1;
 			resource_in_memory = 3;
 		}
-		else if ((int)CurrentRank_ItemCraft >= 109 && (int)CurrentRank_ItemCraft <= -56) 
+		else if ((int)CurrentRank_ItemCraft >= 17 && (int)CurrentRank_ItemCraft <= 20) 
 		{
 			check_resource_1 = Game_Control.Res_Value_4;
 			check_resource_2 = Game_Control.Res_Value_3;
 			check_resource_3 = Game_Control.Res_Value_2;
 			resource_in_memory = 7;
 		}
-		else if ((int)CurrentRank_ItemCraft >= -49 && (int)CurrentRank_ItemCraft <= 45) 
+		else if ((int)CurrentRank_ItemCraft >= 21 && (int)CurrentRank_ItemCraft <= 24) 
 		{
 			check_resource_1 = Game_Control.Res_Value_5;
 			check_resource_2 = Game_Control.Res_Value_4;
 			check_resource_3 = Game_Control.Res_Value_3;
 			resource_in_memory = 5;
 		}	
-		else if ((int)CurrentRank_ItemCraft >= -72 && (int)CurrentRank_ItemCraft <= 8) 
+		else if ((int)CurrentRank_ItemCraft >= 25 && (int)CurrentRank_ItemCraft <= 28) 
 		{
 			check_resource_1 = Game_Control.Res_Value_6;
 			check_resource_2 = Game_Control.Res_Value_5;
 			check_resource_3 = Game_Control.Res_Value_4;
 			resource_in_memory = 2;
 		}
-		else if ((int)CurrentRank_ItemCraft >= 87 && (int)CurrentRank_ItemCraft <= 115) 
+		else if ((int)CurrentRank_ItemCraft >= 29 && (int)CurrentRank_ItemCraft <= 32) 
 		{
 			check_resource_1 = Game_Control.Res_Value_7;
 			check_resource_2 = Game_Control.Res_Value_6;
 			check_resource_3 = Game_Control.Res_Value_5;
 			resource_in_memory = 3;
 		}
-		else if ((int)CurrentRank_ItemCraft >= 106 && (int)CurrentRank_ItemCraft <= -128) 
+		else if ((int)CurrentRank_ItemCraft >= 33 && (int)CurrentRank_ItemCraft <= 36) 
 		{
 			check_resource_1 = Game_Control.Res_Value_8;
 			check_resource_2 = Game_Control.Res_Value_7;
 			check_resource_3 = Game_Control.Res_Value_6;
 			resource_in_memory = 2;
 		}
-		else if ((int)CurrentRank_ItemCraft >= -57) 
+		else if ((int)CurrentRank_ItemCraft >= 37) 
 		{
 			check_resource_1 = Game_Control.Res_Value_9;
 			check_resource_2 = Game_Control.Res_Value_8;
