@@ -85,11 +85,11 @@ public partial class Craft_Control : MonoBehaviour
 			// When both already agree, it is left as it is.
 			if (this.Znak_Free_Point.activeSelf && !Game_Control.GC.Znak_Free_Point_Progress_button.activeSelf)
 			{
-				NGUITools.SetActive(Game_Control.GC.Znak_Free_Point_Progress_button, false);
+				NGUITools.SetActive(Game_Control.GC.Znak_Free_Point_Progress_button, true);
 			}
 			else if (!this.Znak_Free_Point.activeSelf && Game_Control.GC.Znak_Free_Point_Progress_button.activeSelf)
 			{
-				NGUITools.SetActive(Game_Control.GC.Znak_Free_Point_Progress_button, true);
+				NGUITools.SetActive(Game_Control.GC.Znak_Free_Point_Progress_button, false);
 			}
 			// Each of the eight bonus rows below has the same shape. The outer test on a Bonus
 			// entry picks between the filled layout, which has a formatted value, and the empty
