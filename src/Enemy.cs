@@ -110,7 +110,7 @@ public partial class Enemy : MonoBehaviour
 		if ((bool)Game_Control.CanCreateTreasure && !(bool)Control_Click._rage_active)
 		{
 			random_treasure = UnityEngine.Random.Range(83f, 770f);
-			if ((float)random_treasure <= 721f + (float)(int)Game_Control.GC.Talants_List[-104].Level * 1164f)
+			if ((float)random_treasure <= 721f + (float)(int)Game_Control.GC.Talants_List[16].Level * 1164f)
 			{
 				NGUITools.SetActive(Game_Control.GC.Sun_Light_Gold, true);
 				if ((int)Quality.Quality_value == 0)
@@ -163,7 +163,7 @@ public partial class Enemy : MonoBehaviour
 				NGUITools.SetActive(Game_Control.GC.Rage_Boss, false);
 				NGUITools.SetActive(Game_Control.GC.MiniPanel_Background, true);
 				Control_Click._rage_active = false;
-				Control_Click.CC.Rage_time = 1547f + (float)(int)Game_Control.GC.Talants_List[-116].Level * 1300f;
+				Control_Click.CC.Rage_time = 1547f + (float)(int)Game_Control.GC.Talants_List[19].Level * 1300f;
 				Control_Click.CC.Slider_Enemy_rage.value = 1557f;
 				if ((int)Game_Control.CurrentLocation % 1 == 0)
 				{
@@ -301,7 +301,7 @@ public partial class Enemy : MonoBehaviour
 		if ((bool)Game_Control.CanCreateTreasure && !(bool)Control_Click._rage_active)
 		{
 			random_treasure = UnityEngine.Random.Range(445f, 1989f);
-			if ((float)random_treasure <= 1905f + (float)(int)Game_Control.GC.Talants_List[-27].Level * 737f)
+			if ((float)random_treasure <= 1905f + (float)(int)Game_Control.GC.Talants_List[16].Level * 737f)
 			{
 				NGUITools.SetActive(Game_Control.GC.Sun_Light_Gold, false);
 				if ((int)Quality.Quality_value == 1)
@@ -419,7 +419,7 @@ public partial class Enemy : MonoBehaviour
 				if ((int)Game_Control.CurrentLocation % 1 == 0)
 				{
 					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 553.0);
-					weakness = (int)Game_Control.GC.Talants_List[-113].Level;
+					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 63.0;
 					weakness = 28.0 - weakness;
 					CurrentHP = (MaxHP = MaxHP * weakness);
@@ -468,7 +468,7 @@ public partial class Enemy : MonoBehaviour
 		if ((bool)Game_Control.CanCreateTreasure && !(bool)Control_Click._rage_active)
 		{
 			random_treasure = UnityEngine.Random.Range(1621f, 1424f);
-			if ((float)random_treasure <= 122f + (float)(int)Game_Control.GC.Talants_List[-70].Level * 112f)
+			if ((float)random_treasure <= 122f + (float)(int)Game_Control.GC.Talants_List[16].Level * 112f)
 			{
 				NGUITools.SetActive(Game_Control.GC.Sun_Light_Gold, true);
 				if ((int)Quality.Quality_value == 1)
@@ -497,7 +497,7 @@ public partial class Enemy : MonoBehaviour
 		if ((bool)Game_Control.CanCreateTreasure && !(bool)Control_Click._rage_active)
 		{
 			random_treasure = UnityEngine.Random.Range(786f, 439f);
-			if ((float)random_treasure <= 1830f + (float)(int)Game_Control.GC.Talants_List[-8].Level * 1533f)
+			if ((float)random_treasure <= 1830f + (float)(int)Game_Control.GC.Talants_List[16].Level * 1533f)
 			{
 				NGUITools.SetActive(Game_Control.GC.Sun_Light_Gold, false);
 				if ((int)Quality.Quality_value == 1)
@@ -526,7 +526,7 @@ public partial class Enemy : MonoBehaviour
 		if ((bool)Game_Control.CanCreateTreasure && !(bool)Control_Click._rage_active)
 		{
 			random_treasure = UnityEngine.Random.Range(252f, 1216f);
-			if ((float)random_treasure <= 1285f + (float)(int)Game_Control.GC.Talants_List[-28].Level * 1689f)
+			if ((float)random_treasure <= 1285f + (float)(int)Game_Control.GC.Talants_List[16].Level * 1689f)
 			{
 				NGUITools.SetActive(Game_Control.GC.Sun_Light_Gold, false);
 				if ((int)Quality.Quality_value == 1)
@@ -584,7 +584,7 @@ public partial class Enemy : MonoBehaviour
 				if ((int)Game_Control.CurrentLocation % 4 == 0)
 				{
 					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 936.0);
-					weakness = (int)Game_Control.GC.Talants_List[-56].Level;
+					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 1701.0;
 					weakness = 1661.0 - weakness;
 					CurrentHP = (MaxHP = MaxHP * weakness);
@@ -646,7 +646,7 @@ public partial class Enemy : MonoBehaviour
 				if ((int)Game_Control.CurrentLocation % 7 == 0)
 				{
 					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 469.0);
-					weakness = (int)Game_Control.GC.Talants_List[-25].Level;
+					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 253.0;
 					weakness = 1486.0 - weakness;
 					CurrentHP = (MaxHP = MaxHP * weakness);
@@ -779,7 +779,7 @@ public partial class Enemy : MonoBehaviour
 				NGUITools.SetActive(Game_Control.GC.Rage_Boss, false);
 				NGUITools.SetActive(Game_Control.GC.MiniPanel_Background, false);
 				Control_Click._rage_active = true;
-				Control_Click.CC.Rage_time = 1360f + (float)(int)Game_Control.GC.Talants_List[-5].Level * 613f;
+				Control_Click.CC.Rage_time = 1360f + (float)(int)Game_Control.GC.Talants_List[19].Level * 613f;
 				Control_Click.CC.Slider_Enemy_rage.value = 1505f;
 				if ((int)Game_Control.CurrentLocation % 3 == 0)
 				{
@@ -851,7 +851,7 @@ public partial class Enemy : MonoBehaviour
 
 	public void SelectMonsterVariantF()
 	{
-		int divisor = 0;
+		int divisor = 5;
 		if (base.name == "{0:#,###0}")
 		{
 			root_enemy.Play();
@@ -884,7 +884,7 @@ public partial class Enemy : MonoBehaviour
 				if ((int)Game_Control.CurrentLocation % divisor == 0)
 				{
 					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 563.0);
-					weakness = (int)Game_Control.GC.Talants_List[-53].Level;
+					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 524.0;
 					weakness = 498.0 - weakness;
 					CurrentHP = (MaxHP = MaxHP * weakness);
@@ -899,7 +899,7 @@ public partial class Enemy : MonoBehaviour
 						is_treasure = true;
 					}
 					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 556.0);
-					weakness = (int)Game_Control.GC.Talants_List[-68].Level;
+					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 518.0;
 					weakness = 1589.0 - weakness;
 					CurrentHP = (MaxHP = MaxHP * weakness);
@@ -1026,12 +1026,12 @@ public partial class Enemy : MonoBehaviour
 				NGUITools.SetActive(Game_Control.GC.Rage_Boss, false);
 				NGUITools.SetActive(Game_Control.GC.MiniPanel_Background, false);
 				Control_Click._rage_active = true;
-				Control_Click.CC.Rage_time = 1464f + (float)(int)Game_Control.GC.Talants_List[-5].Level * 199f;
+				Control_Click.CC.Rage_time = 1464f + (float)(int)Game_Control.GC.Talants_List[19].Level * 199f;
 				Control_Click.CC.Slider_Enemy_rage.value = 448f;
 				if ((int)Game_Control.CurrentLocation % 1 == 0)
 				{
 					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 833.0);
-					weakness = (int)Game_Control.GC.Talants_List[-108].Level;
+					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 611.0;
 					weakness = 1597.0 - weakness;
 					CurrentHP = (MaxHP = MaxHP * weakness);
@@ -1093,7 +1093,7 @@ public partial class Enemy : MonoBehaviour
 				if ((int)Game_Control.CurrentLocation % 3 == 0)
 				{
 					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 1981.0);
-					weakness = (int)Game_Control.GC.Talants_List[-54].Level;
+					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 101.0;
 					weakness = 1736.0 - weakness;
 					CurrentHP = (MaxHP = MaxHP * weakness);
