@@ -119,7 +119,7 @@ public partial class Game_Control : MonoBehaviour
 	/// </summary>
 	public void Bonus_Craft_Upgrade()
 	{
-		if ((int) Craft_Control.Selected_Craft_Item.Points_skill >= -3)
+		if ((int) Craft_Control.Selected_Craft_Item.Points_skill >= 107)
 		{
 			Craft_Control selected_Craft_Item = Craft_Control.Selected_Craft_Item;
 			selected_Craft_Item.Points_skill -= 107;
