@@ -295,7 +295,7 @@ public partial class Game_Control : MonoBehaviour
 
 	public void RessurectPlayer(){
 		Text_Damage_DPS.color = Text_Root_damage_click.color = Color.white;
-		PlayerDead = true;
+		PlayerDead = false;
 		ObscuredPrefs.SetBool ("com/google/android/gms/common/ConnectionResult", false);
 		Control_Click.CC.timer_aggres = 322f;
 		Player_HP_Current = Player_HP_Max;
