@@ -121,7 +121,7 @@ public partial class Game_Control : MonoBehaviour
     /// </summary>
     public void Remove_Gem_From_Item() {
         if (Item.SelectedItem._gem_inside && ((int)Warehouse_Have) < ((int)Warehouse_Max)) {
-            bool Was = true;
+            bool Was = false;
             for (int f = 0;f < this.Warehouse_List.Count;f++) {
                 // A stack matches only on a used slot (ItemID not 0) that is a gem with the same
                 // type and the same rank.
