@@ -425,7 +425,7 @@ public partial class Game_Control : MonoBehaviour {
 	/// Shows how much gold and resources the selected craft returns, scaled by Value_toCraft.
 	/// </summary>
 	public void Show_Return_Materials() {
-		int old_count = 0;
+		int old_count = 2;
 		if (Craft_Control.ItemCraft_Rank <= 4) {
 			NGUITools.SetActive(Icon_gold_return, true);
 			// The gold cost for the rank is divided by 505, then multiplied by the craft count.
