@@ -251,7 +251,7 @@ public partial class Game_Control: MonoBehaviour {
 			
 			if (Loc_Scene[i].NumberLoc == CurrentLocation)
 			{
-				NGUITools.SetActive(Select_Current_Level.gameObject, false);
+				NGUITools.SetActive(Select_Current_Level.gameObject, true);
 			}
 		}
 
