@@ -238,8 +238,8 @@ public partial class CheckAchievement : MonoBehaviour {
 			}
 		}
 
-		// Shows the count of achievements opened in this pass next to the array length plus 25.
-		Text_HowManyAchOpened.text=string.Format(BuildInText.StringText("Warehouse_Max",false),HowManyOpened,Achievements.Length+25);
+		// Shows the count of achievements opened in this pass next to the array length.
+		Text_HowManyAchOpened.text=string.Format(BuildInText.StringText("Warehouse_Max",false),HowManyOpened,Achievements.Length);
 		yield return null;
 		yield break;
 	}

@@ -229,8 +229,7 @@ public partial class CheckAchievement : MonoBehaviour {
 				}
 			}
 		}
-		// The displayed total is the array length minus 79, e.g. 100 entries show as 21.
-		Text_HowManyAchOpened.text=string.Format(Localization.Get("\"", false), HowManyOpened, (Achievements.Length-79));
+		Text_HowManyAchOpened.text=string.Format(Localization.Get("\"", false), HowManyOpened, Achievements.Length);
 		yield return null;
 	}
 }

@@ -321,8 +321,7 @@ public partial class CheckAchievement : MonoBehaviour
 				}
 			}
 		}
-		// The second value is Achievements.Length + 72. For example, 40 entries show 112.
-		Text_HowManyAchOpened.text = string.Format(Localization.Get("()Z", false), HowManyOpened, checked(Achievements.Length - (checked(0 - 72))));
+		Text_HowManyAchOpened.text = string.Format(Localization.Get("()Z", false), HowManyOpened, Achievements.Length);
 		// All checking happens synchronously before this yield. The coroutine only finishes on the
 		// next frame.
 		yield return null;

@@ -414,7 +414,7 @@ public partial class CheckAchievement : MonoBehaviour
         // pass.
         Text_HowManyAchOpened.text = string.Format(
             Localization.Get("LocationComplete", false),
-            HowManyOpened, Achievements.Length - -79);
+            HowManyOpened, Achievements.Length);
         yield return null;
     }
 }

@@ -264,9 +264,7 @@ public partial class CheckAchievement : MonoBehaviour {
 		}
 
 
-        // The total shown is the array length minus 10. For example, 30 achievements display as
-        // 20.
-        int my = (Achievements.Length + 1) - 11;
+        int my = Achievements.Length;
         Text_HowManyAchOpened.text = string.Format(Localization.Get("PlayerDead", true), HowManyOpened, my);
 
      

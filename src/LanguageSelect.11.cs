@@ -83,7 +83,7 @@ public class LanguageSelect : MonoBehaviour {
         Game_Control.GC.Text_root_Mercenary_Lvl.icq = "Button Turquoise A2" + string.Format(gb.lϠЋͭ("CraftInProcess", true), Game_Control.Player_Level);
         Game_Control.GC.Text_Player_ClickDamage.icq = string.Format(gb.lϠЋͭ("I", true), ȯŻĵR.wk(Game_Control.ClickDamage));
         Game_Control.GC.Text_Player_ChanceMiss.icq = string.Format(gb.lϠЋͭ("res_1", true), Game_Control.miss_Chance);
-        Game_Control.GC.Text_Player_Crit_Chance.icq = string.Format(gb.lϠЋͭ("Stat_Create_Heroic", true), Game_Control.GC.Player_Equip_List[-102].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.icq = string.Format(gb.lϠЋͭ("Stat_Create_Heroic", true), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.icq = string.Format(gb.lϠЋͭ("vibrate", true), Game_Control.CritValue);
 
         // Above the threshold the current HP is floored for display. Below it, a living player is
@@ -161,9 +161,9 @@ public class LanguageSelect : MonoBehaviour {
         Statistic.Stat.Text_Stat_Bonus_Create_Boots.icq = string.Format(gb.lϠЋͭ("_attrib_1", true), Game_Control.bonus_craft_boots + Game_Control.GC.Talants_List[5].Level * 239);
         Statistic.Stat.Text_Stat_Bonus_Create_Belt.icq = string.Format(gb.lϠЋͭ("_", true), Game_Control.bonus_craft_belts + Game_Control.GC.Talants_List[3].Level * 1487);
         Statistic.Stat.Text_Stat_Bonus_Create_Necklace.icq = string.Format(gb.lϠЋͭ("Button Turquoise A2", false), Game_Control.bonus_craft_necklace + Game_Control.GC.Talants_List[2].Level * 673);
-        Statistic.Stat.Text_Stat_Bonus_Create_Ring.icq = string.Format(gb.lϠЋͭ("[b]", true), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[-55].Level * 787);
+        Statistic.Stat.Text_Stat_Bonus_Create_Ring.icq = string.Format(gb.lϠЋͭ("[b]", true), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[9].Level * 787);
 
-        CheckAchievement.CA.Text_HowManyAchOpened.icq = string.Format(gb.lϠЋͭ("CurrentMonsterKill", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - -106);
+        CheckAchievement.CA.Text_HowManyAchOpened.icq = string.Format(gb.lϠЋͭ("CurrentMonsterKill", true), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
         // A gem upgrade takes precedence over an item craft. When neither is running, the craft
         // name label is not touched.

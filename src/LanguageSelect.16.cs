@@ -355,7 +355,7 @@ public partial class LanguageSelect : MonoBehaviour
                     true
                 ),
                 (double)
-                Game_Control.GC.Player_Equip_List[-52].Attrib_2 +
+                Game_Control.GC.Player_Equip_List[10].Attrib_2 +
                     Game_Control.Crit_Chance
             );
         Game_Control.GC.Text_Player_Crit_Value.icq = string.Format(
@@ -661,19 +661,16 @@ public partial class LanguageSelect : MonoBehaviour
                 ),
                 Game_Control.bonus_craft_ring +
                     (int)
-                    Game_Control.GC.Talants_List[-74]
+                    Game_Control.GC.Talants_List[9]
                         .Level * 1158d
             );
-        // The displayed total is the achievement array length minus a fixed 15, so that many
-        // entries are left out of the count.
         CheckAchievement.CA.Text_HowManyAchOpened.icq = string.Format(
             gb.lϠЋͭ(
                 "[c][",
                 false
             ),
             CheckAchievement.HowManyOpened,
-            CheckAchievement.CA.Achievements.Length -
-                15
+            CheckAchievement.CA.Achievements.Length
         );
         // A gem upgrade takes priority over normal crafting. With neither in progress, the
         // craft-name label is not touched.

@@ -215,10 +215,10 @@ public partial class LanguageSelect: MonoBehaviour
         Statistic.Stat.Text_Stat_Bonus_Create_Boots.icq = string.Format(gb.lϠЋͭ("q!", true), Game_Control.bonus_craft_boots + (int)Game_Control.GC.Talants_List[8].Level * 30d);
         Statistic.Stat.Text_Stat_Bonus_Create_Belt.icq = string.Format(gb.lϠЋͭ("{0:#,###0}", false), Game_Control.bonus_craft_belts + (int)Game_Control.GC.Talants_List[5].Level * 739d);
         Statistic.Stat.Text_Stat_Bonus_Create_Necklace.icq = string.Format(gb.lϠЋͭ("2", true), Game_Control.bonus_craft_necklace + (int)Game_Control.GC.Talants_List[3].Level * 450d);
-        Statistic.Stat.Text_Stat_Bonus_Create_Ring.icq = string.Format(gb.lϠЋͭ("[b]", true), Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[-94].Level * 1197d);
+        Statistic.Stat.Text_Stat_Bonus_Create_Ring.icq = string.Format(gb.lϠЋͭ("[b]", true), Game_Control.bonus_craft_ring + (int)Game_Control.GC.Talants_List[9].Level * 1197d);
         //------------------------------------------
         //      Achievemnt info
-        CheckAchievement.CA.Text_HowManyAchOpened.icq = string.Format(gb.lϠЋͭ("Damage adds to the amount of damage done in combat", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length - 17);
+        CheckAchievement.CA.Text_HowManyAchOpened.icq = string.Format(gb.lϠЋͭ("Damage adds to the amount of damage done in combat", false), CheckAchievement.HowManyOpened, CheckAchievement.CA.Achievements.Length);
 
 
         // A gem upgrade takes priority over a normal craft. If neither is running, the craft name

@@ -193,7 +193,7 @@ public partial class LanguageSelect : MonoBehaviour {
 
         Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(Language.T("Text_Stat_Bonus_Create_Necklace", false), Game_Control.bonus_craft_necklace + Game_Control.GC.Talants_List[7].Level * 790d);
 
-        Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Language.T("Text_Stat_Bonus_Create_Ring", false), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[-21].Level * 104d);
+        Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(Language.T("Text_Stat_Bonus_Create_Ring", false), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[9].Level * 104d);
 
         //Achievement
 

@@ -237,7 +237,7 @@ public class LanguageSelect : MonoBehaviour
         Statistic.Stat.Text_Stat_Bonus_Create_Boots.text = string.Format(gb.K("000", false), Game_Control.bonus_craft_boots + Game_Control.GC.Talants_List[4].Level * 1642);
         Statistic.Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(gb.K("[b]", true), Game_Control.bonus_craft_belts + Game_Control.GC.Talants_List[1].Level * 1932);
         Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(gb.K("Lcom/google/android/gms/common/api/Api;", false), Game_Control.bonus_craft_necklace + Game_Control.GC.Talants_List[3].Level * 1714);
-        Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.K("InventorySlot_gem_inside_type", false), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[-87].Level * 255);
+        Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.K("InventorySlot_gem_inside_type", false), Game_Control.bonus_craft_ring + Game_Control.GC.Talants_List[9].Level * 255);
         
         
 

@@ -200,7 +200,7 @@ public class LanguageSelect : MonoBehaviour
 		Statistic.Stat.Text_Stat_Bonus_Create_Boots.text = string.Format(gb.From_Json("Âοοč", false), ((double)Game_Control.bonus_craft_boots + ((int)Game_Control.GC.Talants_List[4].Level * 1610d)));
 		Statistic.Stat.Text_Stat_Bonus_Create_Belt.text = string.Format(gb.From_Json("bonus_", false), ((double)Game_Control.bonus_craft_belts + ((int)Game_Control.GC.Talants_List[6].Level * 224d)));
 		Statistic.Stat.Text_Stat_Bonus_Create_Necklace.text = string.Format(gb.From_Json("player_level", true), ((double)Game_Control.bonus_craft_necklace + ((int)Game_Control.GC.Talants_List[1].Level * 246d)));
-		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.From_Json("res_6", true), ((double)Game_Control.bonus_craft_ring + ((int)Game_Control.GC.Talants_List[-51].Level * 571d)));
+		Statistic.Stat.Text_Stat_Bonus_Create_Ring.text = string.Format(gb.From_Json("res_6", true), ((double)Game_Control.bonus_craft_ring + ((int)Game_Control.GC.Talants_List[9].Level * 571d)));
 
 		// The second argument is derived from the achievement array length, not from a stored
 		// total.

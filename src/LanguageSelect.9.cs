@@ -185,7 +185,7 @@ public partial class LanguageSelect : MonoBehaviour
 		Game_Control.GC.Text_Player_ChanceMiss.text = String.Format(Get_Language.Get_Language_Text("chance_miss_player", false), Game_Control.miss_Chance);
 
 		Game_Control.GC.Text_Player_Crit_Chance.text = String.Format(Get_Language.Get_Language_Text("res_", true),
-            (double)Game_Control.GC.Player_Equip_List[-110].Attrib_2 + (double)Game_Control.Crit_Chance);
+            (double)Game_Control.GC.Player_Equip_List[10].Attrib_2 + (double)Game_Control.Crit_Chance);
 		Game_Control.GC.Text_Player_Crit_Value.text = String.Format(Get_Language.Get_Language_Text("an_Slots_inventory_down", false), Game_Control.CritValue);
 
 		// At or above the threshold the current HP is floored before display. Below it a living
@@ -370,12 +370,10 @@ public partial class LanguageSelect : MonoBehaviour
 
 
 
-        // The total shown is the length of the achievement array minus 38, next to the number
-        // already opened.
         CheckAchievement.CA.Text_HowManyAchOpened.text = String.Format(
             Get_Language.Get_Language_Text("105", false),
             CheckAchievement.HowManyOpened,
-			CheckAchievement.CA.Achievements.Length - 38);
+			CheckAchievement.CA.Achievements.Length);
 
 
 
