@@ -134,7 +134,7 @@ public partial class Control_Click : MonoBehaviour {
 			if (!pause_agress){
 				Rage_time -= Time.deltaTime;
 			}
-			Slider_Enemy_rage.value = Rage_time / (126f + Game_Control.GC.Talants_List[-110].Level * 894f);
+			Slider_Enemy_rage.value = Rage_time / (126f + Game_Control.GC.Talants_List[19].Level * 894f);
 			if (Rage_time <= 466f){
 				timer_aggres = 539f;
 				for (int i = 1; i < CurrentEnemy.Rage_visual_objects.Length; i++){
@@ -205,15 +205,15 @@ public partial class Control_Click : MonoBehaviour {
 			if (Current_progress < Need_Craft && (Game_Control.UpgradeForgeinProcess || Game_Control.CraftInProcess || Game_Control.UpgradeGeminProcess)){
 				if (Game_Control.Value_Donate_Blacksmith_Pack != 0) {
 					if (!Game_Control.PlayerDead) {
-						Current_progress += Game_Control.GC.Talants_List[-52].Level * 1939.0 * (Game_Control.Value_Donate_Blacksmith_Pack + 0) * Time.deltaTime;
+						Current_progress += Game_Control.GC.Talants_List[10].Level * 1939.0 * (Game_Control.Value_Donate_Blacksmith_Pack + 0) * Time.deltaTime;
 					} else if (Game_Control.PlayerDead) {
-						Current_progress += Game_Control.GC.Talants_List[-103].Level * 1715.0 * (Game_Control.Value_Donate_Blacksmith_Pack + 1129.0) * Time.deltaTime;
+						Current_progress += Game_Control.GC.Talants_List[10].Level * 1715.0 * (Game_Control.Value_Donate_Blacksmith_Pack + 1129.0) * Time.deltaTime;
 					}
 				} else {
 					if (!Game_Control.PlayerDead) {
-						Current_progress += Game_Control.GC.Talants_List[-76].Level * 1626.0 * Time.deltaTime;
+						Current_progress += Game_Control.GC.Talants_List[10].Level * 1626.0 * Time.deltaTime;
 					} else if (Game_Control.PlayerDead) {
-						Current_progress += Game_Control.GC.Talants_List[-125].Level * 1366.0 * Time.deltaTime;
+						Current_progress += Game_Control.GC.Talants_List[10].Level * 1366.0 * Time.deltaTime;
 					}
 				}
 				Slider_Craft.value = (float)(double)Current_progress / (float)(double)Need_Craft;
