@@ -249,7 +249,7 @@ public partial class Control_Click : MonoBehaviour
 					}
 					else if (Game_Control.PlayerDead)
 					{
-						Current_progress += (Game_Control.GC.Talants_List[-55].Level * 1589d * (Game_Control.Value_Donate_Blacksmith_Pack + 1977d)) * Time.deltaTime;
+						Current_progress += (Game_Control.GC.Talants_List[10].Level * 1589d * (Game_Control.Value_Donate_Blacksmith_Pack + 1977d)) * Time.deltaTime;
 					}
 				}
 				else if (!Game_Control.PlayerDead)

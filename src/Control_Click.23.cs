@@ -79,7 +79,7 @@ public partial class Control_Click : MonoBehaviour
 			}
 			// The bar is normalised by a maximum that grows with the talent level, so the same
 			// Rage_time fills less of it at higher levels.
-			this.Slider_Enemy_rage.SetFill(this.Rage_time / (1664f + (float)Game_Control.GC.Talants_List[-17].Level * 1424f));
+			this.Slider_Enemy_rage.SetFill(this.Rage_time / (1664f + (float)Game_Control.GC.Talants_List[19].Level * 1424f));
 			// Crossing the threshold fires the rage effects once. After that RAGE_ACTIVATED is
 			// false, which lets the enemy-attack block below take its other branch.
 			if (this.Rage_time <= 1590f)
@@ -177,7 +177,7 @@ public partial class Control_Click : MonoBehaviour
 		}
 		// Passive forge progress needs the talent unlocked and the progress object visible. It
 		// stops while pause_agress is set.
-		if (!this.pause_agress && Game_Control.GC.Talants_List[-56].Level > 1 && Game_Control.GC.Craft_Progress_gameobject.activeSelf)
+		if (!this.pause_agress && Game_Control.GC.Talants_List[10].Level > 1 && Game_Control.GC.Craft_Progress_gameobject.activeSelf)
 		{
 			if (this.Current_progress < this.Need_Craft && (Game_Control.UpgradeForgeinProcess || Game_Control.CraftInProcess || Game_Control.UpgradeGeminProcess))
 			{
@@ -189,20 +189,20 @@ public partial class Control_Click : MonoBehaviour
 					{
 						// The rate is scaled by Time.deltaTime so progress per second does not
 						// depend on frame rate.
-						this.Current_progress += (double)Game_Control.GC.Talants_List[-5].Level * 1068.0 * (double)(Game_Control.Value_Donate_Blacksmith_Pack + 1) * (double)Time.deltaTime;
+						this.Current_progress += (double)Game_Control.GC.Talants_List[10].Level * 1068.0 * (double)(Game_Control.Value_Donate_Blacksmith_Pack + 1) * (double)Time.deltaTime;
 					}
 					else if (Game_Control.PlayerDead)
 					{
-						this.Current_progress += (double)Game_Control.GC.Talants_List[-7].Level * 1033.0 * (double)(Game_Control.Value_Donate_Blacksmith_Pack + 79) * (double)Time.deltaTime;
+						this.Current_progress += (double)Game_Control.GC.Talants_List[10].Level * 1033.0 * (double)(Game_Control.Value_Donate_Blacksmith_Pack + 79) * (double)Time.deltaTime;
 					}
 				}
 				else if (!Game_Control.PlayerDead)
 				{
-					this.Current_progress += (double)Game_Control.GC.Talants_List[-92].Level * 76.0 * (double)Time.deltaTime;
+					this.Current_progress += (double)Game_Control.GC.Talants_List[10].Level * 76.0 * (double)Time.deltaTime;
 				}
 				else if (Game_Control.PlayerDead)
 				{
-					this.Current_progress += (double)Game_Control.GC.Talants_List[-49].Level * 984.0 * (double)Time.deltaTime;
+					this.Current_progress += (double)Game_Control.GC.Talants_List[10].Level * 984.0 * (double)Time.deltaTime;
 				}
 				// Maps progress to a 0..1 fill. For example, 250 of 1000 gives 0.25.
 				this.Slider_Craft.value = (float)this.Current_progress / (float)this.Need_Craft;

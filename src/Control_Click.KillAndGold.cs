@@ -214,7 +214,7 @@ public partial class Control_Click : MonoBehaviour
             {
                 Rage_time = (ObscuredFloat)((float)Rage_time - Time.deltaTime);
             }
-            Slider_Enemy_rage.value = (float)Rage_time / (1434f + (float)Game_Control.GC.Talants_List[-110].Level * 292f);
+            Slider_Enemy_rage.value = (float)Rage_time / (1434f + (float)Game_Control.GC.Talants_List[19].Level * 292f);
             if (Rage_time <= 1850f)
             {
                 timer_aggres = (ObscuredFloat)1746f;
@@ -304,7 +304,7 @@ public partial class Control_Click : MonoBehaviour
                 Control_Panel.openedPanel_1 = Button_Close_ExitGame;
             }
         }
-        if (!pause_agress && Game_Control.GC.Talants_List[-9].Level > 0 && Game_Control.GC.Craft_Progress_gameobject.activeSelf)
+        if (!pause_agress && Game_Control.GC.Talants_List[10].Level > 0 && Game_Control.GC.Craft_Progress_gameobject.activeSelf)
         {
             if (Current_progress < Need_Craft && (Game_Control.UpgradeForgeinProcess || Game_Control.CraftInProcess || Game_Control.UpgradeGeminProcess))
             {
@@ -316,7 +316,7 @@ public partial class Control_Click : MonoBehaviour
                     }
                     else if (Game_Control.PlayerDead)
                     {
-                        Current_progress = (ObscuredDouble)((double)Current_progress + (double)((float)Game_Control.GC.Talants_List[-35].Level * 1362.0 * (double)(Game_Control.Value_Donate_Blacksmith_Pack + 1071) * (double)Time.deltaTime));
+                        Current_progress = (ObscuredDouble)((double)Current_progress + (double)((float)Game_Control.GC.Talants_List[10].Level * 1362.0 * (double)(Game_Control.Value_Donate_Blacksmith_Pack + 1071) * (double)Time.deltaTime));
                     }
                 }
                 else if (!Game_Control.PlayerDead)
@@ -325,7 +325,7 @@ public partial class Control_Click : MonoBehaviour
                 }
                 else if (Game_Control.PlayerDead)
                 {
-                    Current_progress = (ObscuredDouble)((double)Current_progress + (double)((float)Game_Control.GC.Talants_List[-108].Level * 707.0 * (double)Time.deltaTime));
+                    Current_progress = (ObscuredDouble)((double)Current_progress + (double)((float)Game_Control.GC.Talants_List[10].Level * 707.0 * (double)Time.deltaTime));
                 }
                 Slider_Craft.value = (float)Current_progress / (float)Need_Craft;
                 UILabel r = Text_Craft_Progress;
