@@ -85,7 +85,7 @@ public partial class CheckAchievement : MonoBehaviour
                                 if (Mercenary.Value_Opened_Mercenery >= Achievements[b].Int_NeedForAch) nu = true;
                                 break;
                             case 4:
-                                // This achievement's flag is cleared as soon as any one opened
+                                // This achievement's flag is set as soon as any one opened
                                 // mercenary reaches the level; the break stops the scan there.
                                 for (int l = 0; l < Game_Control.GC.AllMercenary.Length; l += 1)
                                 {
