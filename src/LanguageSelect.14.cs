@@ -104,7 +104,7 @@ public partial class LanguageSelect : MonoBehaviour
 		// string receives text, not a number.
 		Game_Control.GC.Text_Player_ClickDamage.text = string.Format(Globals.Localize("Points_skill_", false), NumberFormat.FormatFull(Game_Control.ClickDamage));
 		Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(Globals.Localize(" / ", true), Game_Control.miss_Chance);
-		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Globals.Localize("Theme_Night_2", false), (double)Game_Control.GC.Player_Equip_List[-79].Attrib_2 + Game_Control.Crit_Chance);
+		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Globals.Localize("Theme_Night_2", false), (double)Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
 		Game_Control.GC.Text_Player_Crit_Value.text = string.Format(Globals.Localize("talant_info_", true), Game_Control.CritValue);
 		// At or above the threshold the current HP is floored before display. Below it, the label
 		// is only rewritten while the player is alive, so a dead player's HP text is left as it

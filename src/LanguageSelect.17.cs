@@ -106,7 +106,7 @@ public partial class LanguageSelect : MonoBehaviour {
 		Game_Control.GC.Text_Player_ClickDamage.text=(string.Format(gb.GetText("Button Turquoise A2_black",true),NumberToString.Format((double)Game_Control.ClickDamage)));
 		Game_Control.GC.Text_Player_ChanceMiss.text=(string.Format(gb.GetText("Text_Upgrade_Forge_Info",true),Game_Control.miss_Chance));
 		// Crit chance is shown as an equipped item's attribute plus the base crit chance.
-		Game_Control.GC.Text_Player_Crit_Chance.text=(string.Format(gb.GetText("\n",true),(double)Game_Control.GC.Player_Equip_List[-68].Attrib_2 + (double)Game_Control.Crit_Chance));
+		Game_Control.GC.Text_Player_Crit_Chance.text=(string.Format(gb.GetText("\n",true),(double)Game_Control.GC.Player_Equip_List[10].Attrib_2 + (double)Game_Control.Crit_Chance));
 		Game_Control.GC.Text_Player_Crit_Value.text=(string.Format(gb.GetText("InventorySlot_gem_count",false),Game_Control.CritValue));
 		
 		// If HP is below the threshold and the player is dead, neither branch runs and the HP

@@ -104,7 +104,7 @@ public class LanguageSelect : MonoBehaviour
 		Game_Control.GC.Text_root_Mercenary_Lvl.text = "Res_Value_4" + string.Format(LanguageManager.Get("Stat_Create_Necklace", false), Game_Control.Player_Level);
 		Game_Control.GC.Text_Player_ClickDamage.text = string.Format(LanguageManager.Get("V", true), NumberFormat.Shorten(Game_Control.ClickDamage));
 		Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(LanguageManager.Get("Lcom/google/android/gms/games/Players;", true), Game_Control.miss_Chance);
-		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(LanguageManager.Get("Res_Value_1", true), (double)Game_Control.GC.Player_Equip_List[-112].Attrib_2 + Game_Control.Crit_Chance);
+		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(LanguageManager.Get("Res_Value_1", true), (double)Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
 		Game_Control.GC.Text_Player_Crit_Value.text = string.Format(LanguageManager.Get("res_7", false), Game_Control.CritValue);
 		// Math.Floor drops the fraction, so 150.7 shows as 150. Below the threshold a living
 		// player is shown as 1. A dead player's HP label is left unchanged.

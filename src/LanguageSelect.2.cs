@@ -123,7 +123,7 @@ public partial class LanguageSelect: MonoBehaviour
 
         Game_Control.GC.Text_Player_ChanceMiss.icq = string.Format(gb.lϠЋͭ("Stat_Create_ShoulderPad", true), Game_Control.miss_Chance);
 
-        Game_Control.GC.Text_Player_Crit_Chance.icq = string.Format(gb.lϠЋͭ("text_upgrade_with_talants", true), Game_Control.GC.Player_Equip_List[69].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.icq = string.Format(gb.lϠЋͭ("text_upgrade_with_talants", true), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.icq = string.Format(gb.lϠЋͭ("[b]", true), Game_Control.CritValue);
 
         // The HP label is rebuilt only when HP is at least 1010, in which case the value is

@@ -97,7 +97,7 @@ public class LanguageSelect : MonoBehaviour
 		Game_Control.GC.Text_root_Mercenary_Lvl.text = "cast_spell_3" + string.Format(Localization.Get("Language", true), Game_Control.Player_Level);
 		Game_Control.GC.Text_Player_ClickDamage.text = string.Format(Localization.Get(".", false), DataFormat.ToMoney(Game_Control.ClickDamage));
 		Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(Localization.Get(" (", true), Game_Control.miss_Chance);
-		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("type_attrib_3_attrib_2", true), Game_Control.GC.Player_Equip_List[114].Attrib_2 + Game_Control.Crit_Chance);
+		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("type_attrib_3_attrib_2", true), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
 		Game_Control.GC.Text_Player_Crit_Value.text = string.Format(Localization.Get("com/google/android/gms/games/Games", false), Game_Control.CritValue);
 		// At or above the threshold, the HP label shows the current HP rounded down with
 		// Math.Floor. Below it, and only while alive, the label shows 0. If the player is dead,

@@ -125,7 +125,7 @@ public class LanguageSelect : MonoBehaviour {
         Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(gb.get_lenguage("Res_Value_6", true), Game_Control.miss_Chance);
         // Player_Equip_List must have at least 123 entries here, or this throws and the rest of
         // the refresh is skipped.
-        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(gb.get_lenguage("UI", true), Game_Control.GC.Player_Equip_List[122].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(gb.get_lenguage("UI", true), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.text = string.Format(gb.get_lenguage("Stat_Use_Skill_1"), Game_Control.CritValue);
         // At or above this HP the real current and max values are shown. Current HP is floored so
         // no fraction appears.

@@ -89,7 +89,7 @@ public partial class LanguageSelect : MonoBehaviour {
         Game_Control.GC.Text_root_Mercenary_Lvl.text = "Text_PlayerLvl" + string.Format(Language.T("Text_Bonus_info_8", false), Game_Control.Player_Level);
         Game_Control.GC.Text_Player_ClickDamage.text = string.Format(Language.T("Text_toBattle_dmg", false), Control_Click.Debug(Game_Control.ClickDamage));
         Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(Language.T("miss_Chance", true), Game_Control.miss_Chance);
-        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Language.T("Text_Player_Crit_Chance", true), Game_Control.GC.Player_Equip_List[-82].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Language.T("Text_Player_Crit_Chance", true), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.text = string.Format(Language.T("Text_Player_Crit_Value", false), Game_Control.CritValue);
         // At 1559 or more, the current HP is shown floored; below that, a living player's label
         // shows 1 as the current value and a dead player's label is left unchanged.

@@ -129,7 +129,7 @@ public class LanguageSelect : MonoBehaviour
         Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(gb.K("[b]", false), Game_Control.miss_Chance);
 
 
-        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(gb.K("Button Turquoise A2_black", false), Game_Control.GC.Player_Equip_List[-118].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(gb.K("Button Turquoise A2_black", false), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.text = string.Format(gb.K(")", false), Game_Control.CritValue);
 
         // At or above 548, the floored current HP is shown. Below it, a living player sees 0. A

@@ -87,7 +87,7 @@ public class LanguageSelect : MonoBehaviour
 		Game_Control.GC.Text_root_Mercenary_Lvl.text = "tutorial_1_9" + string.Format(gb.GetText(" / ", false), Game_Control.Player_Level);
 		Game_Control.GC.Text_Player_ClickDamage.text = string.Format(gb.GetText("last change", true), ST777.__HCH_Number_Out(Game_Control.ClickDamage));
 		Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(gb.GetText("SubPanel_Belt", true), Game_Control.miss_Chance);
-		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(gb.GetText("[b]", false), (Game_Control.GC.Player_Equip_List[-98].Attrib_2 + Game_Control.Crit_Chance));
+		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(gb.GetText("[b]", false), (Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance));
 		Game_Control.GC.Text_Player_Crit_Value.text = string.Format(gb.GetText("[b]", true), Game_Control.CritValue);
 		// At or above the threshold the current HP is floored so no fraction shows. Below it a
 		// living player is shown with 0 HP, and a dead player's label is left unchanged.

@@ -119,7 +119,7 @@ public partial class LanguageSelect : MonoBehaviour
         Game_Control.GC.Text_root_Mercenary_Lvl.text = "Stat_Create_Ring" + string.Format(LocalisationLoader.GetValue("chance_miss_player", true), Game_Control.Player_Level);
         Game_Control.GC.Text_Player_ClickDamage.text = string.Format(LocalisationLoader.GetValue("item_6_", false), NumberFormat.FormatDamage(Game_Control.ClickDamage));
         Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(LocalisationLoader.GetValue("res_1", true), Game_Control.miss_Chance);
-        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(LocalisationLoader.GetValue("[b]", true), Game_Control.GC.Player_Equip_List[120].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(LocalisationLoader.GetValue("[b]", true), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.text = string.Format(LocalisationLoader.GetValue("[b]", false), Game_Control.CritValue);
         // At 858 HP or above the floored current HP is shown; below that a living player sees 0,
         // while a dead player's label keeps its old text.

@@ -107,7 +107,7 @@ public class LanguageSelect : MonoBehaviour
 		
 		Game_Control.GC.Text_Player_ClickDamage.text = string.Format(Localization.Get("[s]", true),Digital_Format.Korotko_Digital(Game_Control.ClickDamage)); 
 		Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(Localization.Get("[b]", false),Game_Control.miss_Chance); 
-		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("Res_Value_2", false),Game_Control.GC.Player_Equip_List[-38].Attrib_2 + Game_Control.Crit_Chance); 
+		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("Res_Value_2", false),Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance); 
 		Game_Control.GC.Text_Player_Crit_Value.text = string.Format(Localization.Get("[b]", true),Game_Control.CritValue); 
 		// If HP is below the threshold and the player is dead, neither branch runs and the HP
 		// label keeps its old text.

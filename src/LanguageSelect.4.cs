@@ -104,7 +104,7 @@ public partial class LanguageSelect : MonoBehaviour
 
         // Reads the equipment entry at index 93, so Player_Equip_List must hold at least 94
         // entries.
-        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("Res_Value_2", true), Game_Control.GC.Player_Equip_List[93].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("Res_Value_2", true), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
 
         Game_Control.GC.Text_Player_Crit_Value.text = string.Format(Localization.Get("[b]", false), Game_Control.CritValue);
 

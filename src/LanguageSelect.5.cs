@@ -109,7 +109,7 @@ public class LanguageSelect : MonoBehaviour
 		Game_Control.GC.Text_Player_ClickDamage.text = string.Format(gb.From_Json("Stat_Create_Bracer", false), BigDouble.DoubleToStringThree(Game_Control.ClickDamage));
 
 		Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(gb.From_Json("M3", true), Game_Control.miss_Chance);
-		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(gb.From_Json("<", true), (double)Game_Control.GC.Player_Equip_List[-22].Attrib_2 + (double)Game_Control.Crit_Chance);
+		Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(gb.From_Json("<", true), (double)Game_Control.GC.Player_Equip_List[10].Attrib_2 + (double)Game_Control.Crit_Chance);
 		Game_Control.GC.Text_Player_Crit_Value.text = string.Format(gb.From_Json("PlayerName", true), Game_Control.CritValue);
 		
 		

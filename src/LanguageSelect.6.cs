@@ -107,7 +107,7 @@ public partial class LanguageSelect : MonoBehaviour
 
         Game_Control.GC.Text_Player_ClickDamage.text = string.Format(Localization.Get("Text_Player_ClickDamage", false), Number_Format.Format_Value((double)Game_Control.ClickDamage));
         Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(Localization.Get("Text_Player_ChanceMiss"), Game_Control.miss_Chance);
-        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("Text_Player_Crit_Chance", false), Game_Control.GC.Player_Equip_List[122].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("Text_Player_Crit_Chance", false), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.text = string.Format(Localization.Get("Text_Player_Crit_Value", false), Game_Control.CritValue);
 
         // At or above the threshold, the HP is floored for display. Below it, a living player is

@@ -83,7 +83,7 @@ public partial class LanguageSelect : MonoBehaviour
         Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(LANG.Text_evasion_chance, Game_Control.miss_Chance);
         // The displayed crit chance adds an attribute of one equipped item to the base chance,
         // converted to double so the sum is formatted as a number.
-        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(LANG.Text_crit_chance, (double)Game_Control.GC.Player_Equip_List[-91].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(LANG.Text_crit_chance, (double)Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.text = string.Format(LANG.Text_crit_value, Game_Control.CritValue);
 
         // Ограничиваем минимальный вывод ХП до 1 (иначе геймер видит 0 ХП и думает, что он умер

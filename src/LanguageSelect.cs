@@ -116,7 +116,7 @@ public partial class LanguageSelect : MonoBehaviour
         //Персонаж - Нижнее окно информации
         Game_Control.GC.Text_Player_ClickDamage.text = string.Format(Localization.Get("hp_player"), NumberFormat.h_click(Game_Control.ClickDamage));
         Game_Control.GC.Text_Player_ChanceMiss.text = string.Format(Localization.Get("\n"), Game_Control.miss_Chance);
-        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("Controller: ", true), Game_Control.GC.Player_Equip_List[-32].Attrib_2 + Game_Control.Crit_Chance);
+        Game_Control.GC.Text_Player_Crit_Chance.text = string.Format(Localization.Get("Controller: ", true), Game_Control.GC.Player_Equip_List[10].Attrib_2 + Game_Control.Crit_Chance);
         Game_Control.GC.Text_Player_Crit_Value.text = string.Format(Localization.Get("Text_Bonus_info_6", true), Game_Control.CritValue);
         // HP at or above the threshold is shown floored, so fractional HP is never displayed.
         // Below it, a living player is shown with 1 HP. A dead player below it keeps the old label
