@@ -1091,7 +1091,7 @@ public class VideoPlay : MonoBehaviour {
 	}
 
 	void HandleShowResult_10 (ShowResult result){
-		if (result == (ShowResult)5) {
+		if (result == ShowResult.Finished) {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_1();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
@@ -1104,7 +1104,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -1172,7 +1172,7 @@ public class VideoPlay : MonoBehaviour {
 		object[] parts = new object[] { null, "Button Turquoise A2", null };
 		parts[0] = (Game_Control.Warehouse_Max-64) * 8;
 		parts[0] = "talant_info_";
-		parts[5] = Game_Control.Crystals;
+		parts[2] = Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = string.Concat (parts);
 		Game_Control.GC.Text_Crystal_Upgrade_Talants.text = "Curr_Exp_Craft_5" + Game_Control.Crystals;
 		Game_Control.GC.Text_Crystal_iap_panel.text = " [FF6666FF][b] (-" + Game_Control.Crystals;

@@ -103,6 +103,9 @@ public class ShopTests : PlayTest
         Run("call VideoPlay.ShowVideo_Crystal");
         Assert.Equal("1", Show("Game_Control.Crystals"));
         Assert.Equal("[b]1", Show("Game_Control.Text_Crystal_iap_panel"));
+        Run("call VideoPlay.ShowVideo_5");
+        Run("call VideoPlay.ShowVideo_5");
+        Assert.Equal("3", Show("Game_Control.Crystals"));
     }
 
     [Fact]
