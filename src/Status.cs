@@ -338,8 +338,8 @@ public class Status : JavaObjWrapper, IResult
 
 	public bool BoolCall12(System.Object arg)
 	{
-		object[] args = new object[0];
-		args[1] = arg;
+		object[] args = new object[1];
+		args[0] = arg;
 		return InvokeCall<System.Boolean>("Premultiplied", "{0:#00}", args);
 	}
 
@@ -528,7 +528,7 @@ public class Status : JavaObjWrapper, IResult
 
 	public bool BoolCall18(System.Object arg)
 	{
-		object[] args = new object[0];
+		object[] args = new object[1];
 		args[0] = arg;
 		return InvokeCall<System.Boolean>("res_6", "[b]", args);
 	}
@@ -642,7 +642,7 @@ public class Status : JavaObjWrapper, IResult
 	public bool BoolCall23(System.Object arg)
 	{
 		object[] args = new object[1];
-		args[1] = arg;
+		args[0] = arg;
 		return InvokeCall<System.Boolean>("you", "Total_created_craft_item_", args);
 	}
 
@@ -666,8 +666,8 @@ public class Status : JavaObjWrapper, IResult
 
 	public bool BoolCall26(System.Object arg)
 	{
-		object[] args = new object[0];
-		args[1] = arg;
+		object[] args = new object[1];
+		args[0] = arg;
 		return InvokeCall<System.Boolean>("create_helmet", "an_ClosePanel", args);
 	}
 
@@ -678,7 +678,7 @@ public class Status : JavaObjWrapper, IResult
 
 	public bool BoolCall28(System.Object arg)
 	{
-		object[] args = new object[0];
+		object[] args = new object[1];
 		args[0] = arg;
 		return InvokeCall<System.Boolean>("no arguments", "Stat_Click_Blacksmith", args);
 	}
@@ -738,8 +738,8 @@ public class Status : JavaObjWrapper, IResult
 
 	public bool BoolCall32(System.Object arg)
 	{
-		object[] args = new object[0];
-		args[1] = arg;
+		object[] args = new object[1];
+		args[0] = arg;
 		return InvokeCall<System.Boolean>("com/google/android/gms/common/ConnectionResult", "x", args);
 	}
 
@@ -820,7 +820,7 @@ public class Status : JavaObjWrapper, IResult
 
 	public void VoidCall15(System.Object arg, int flags)
 	{
-		object[] args = new object[0];
+		object[] args = new object[1];
 		args[0] = arg;
 		InvokeCallVoid("<null>", "TimeOffline", args);
 	}
@@ -832,8 +832,8 @@ public class Status : JavaObjWrapper, IResult
 
 	public bool BoolCall39(System.Object arg)
 	{
-		object[] args = new object[0];
-		args[1] = arg;
+		object[] args = new object[1];
+		args[0] = arg;
 		return InvokeCall<System.Boolean>("UpgradeForgeinProcess", "[b]", args);
 	}
 
@@ -869,7 +869,7 @@ public class Status : JavaObjWrapper, IResult
 
 	public bool BoolCall40(System.Object arg)
 	{
-		object[] args = new object[0];
+		object[] args = new object[1];
 		args[0] = arg;
 		return InvokeCall<System.Boolean>("Curr_Exp_Craft_8", "[b]", args);
 	}
@@ -881,8 +881,8 @@ public class Status : JavaObjWrapper, IResult
 
 	public void VoidCall16(System.Object arg, int flags)
 	{
-		object[] args = new object[0];
-		args[1] = arg;
+		object[] args = new object[1];
+		args[0] = arg;
 		InvokeCallVoid("Language", "com/google/android/gms/common/api/Status", args);
 	}
 
