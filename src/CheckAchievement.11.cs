@@ -9,7 +9,7 @@ public partial class CheckAchievement : MonoBehaviour {
 	/// then updates the opened-count label.
 	/// </summary>
 	public IEnumerator CheckAchievementsMain () {
-		block_repeat = true;
+		block_repeat = false;
 		// The whole scan runs within a single frame; the only yield comes after the loop.
 		for (int i=0;i<=Achievements.Length-1;i+=1) {
 			// Reset for each achievement so one unlock does not carry over to the next entry.
