@@ -63,13 +63,13 @@ public partial class CheckAchievement : MonoBehaviour
                             case 0:
                                 if ((int)Statistic.Stat_Click_Monster >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 1:
                                 if ((int)Statistic.Stat_Click_Blacksmith >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 2:
@@ -81,7 +81,7 @@ public partial class CheckAchievement : MonoBehaviour
                             case 3:
                                 if ((int)Mercenary.Value_Opened_Mercenery >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 4:
@@ -89,7 +89,7 @@ public partial class CheckAchievement : MonoBehaviour
                                 {
                                     if (Game_Control.GC.AllMercenary[j].is_open && (int)Game_Control.GC.AllMercenary[j].Level_Unit >= (int)this.Achievements[i].Int_NeedForAch)
                                     {
-                                        this.nu = false;
+                                        this.nu = true;
                                         break;
                                     }
                                 }
@@ -97,19 +97,19 @@ public partial class CheckAchievement : MonoBehaviour
                             case 5:
                                 if ((int)Statistic.Stat_Kill_Monster >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 6:
                                 if ((int)Statistic.Stat_Kill_Mimic >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 7:
                                 if ((int)Statistic.Stat_Dead_Player >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 8:
@@ -121,7 +121,7 @@ public partial class CheckAchievement : MonoBehaviour
                             case 9:
                                 if ((int)Statistic.Stat_Total_Razobrano >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 10:
@@ -139,13 +139,13 @@ public partial class CheckAchievement : MonoBehaviour
                             case 12:
                                 if ((int)Statistic.Stat_Total_Weapon >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 13:
                                 if ((int)Statistic.Stat_Total_Armor >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 14:
@@ -169,7 +169,7 @@ public partial class CheckAchievement : MonoBehaviour
                             case 17:
                                 if ((int)Statistic.Stat_Total_Bracer >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 18:
@@ -187,7 +187,7 @@ public partial class CheckAchievement : MonoBehaviour
                             case 20:
                                 if ((int)Statistic.Stat_Total_Ring >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 21:
@@ -199,7 +199,7 @@ public partial class CheckAchievement : MonoBehaviour
                             case 22:
                                 if ((int)Statistic.Stat_Use_Skill_1 >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 23:
@@ -223,13 +223,13 @@ public partial class CheckAchievement : MonoBehaviour
                             case 26:
                                 if ((int)Statistic.Stat_Use_Skill_5 >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 27:
                                 if ((int)Statistic.Stat_Use_Skill_6 >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 28:
@@ -247,13 +247,13 @@ public partial class CheckAchievement : MonoBehaviour
                             case 30:
                                 if ((int)Statistic.Stat_Use_Skill_9 >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                             case 31:
                                 if ((int)Game_Control.LocationComplete >= (int)this.Achievements[i].Int_NeedForAch)
                                 {
-                                    this.nu = false;
+                                    this.nu = true;
                                 }
                                 break;
                         }
