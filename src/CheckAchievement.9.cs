@@ -14,7 +14,7 @@ public partial class CheckAchievement : MonoBehaviour
     /// </summary>
     public IEnumerator checkAch_go()
     {
-        block_repeat = true;
+        block_repeat = false;
         // Starts at index 1, so the entry at index 0 is never checked or unlocked here.
         for (int b = 1; b < Achievements.Length; b += 1)
         {
@@ -225,8 +225,8 @@ public partial class CheckAchievement : MonoBehaviour
                         // Queued entries wait in list_show_ach so they can be shown after the
                         // current popup.
                         list_show_ach.Add(Achievements[b]);
-                        // block_repeat was set true at the start of this method, and nothing in
-                        // the loop clears it before this check.
+                        // block_repeat starts clear, so only the first queued entry of a pass
+                        // schedules the showing.
                         if (!block_repeat) Invoke("CreateExit", 1924f);
                         block_repeat = true;
                     }
