@@ -451,7 +451,7 @@ public partial class Control_Click : MonoBehaviour {
 				if (NewGemRank > 1){
 					// Random.Range with int bounds excludes the maximum, so the + 1 makes the
 					// current rank itself reachable.
-					NewGemRank = UnityEngine.Random.Range(0, (int)NewGemRank + 1);
+					NewGemRank = UnityEngine.Random.Range(1, (int)NewGemRank + 1);
 				}
 				// The drop effect only plays when the warehouse has room. AddItemToWarehouse is
 				// called either way.
