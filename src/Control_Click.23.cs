@@ -333,7 +333,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			this.NeedExp = -129;
 		}
-		this.NeedExp_skill = (double)Game_Control.GC.Talants_List[-76].Level;
+		this.NeedExp_skill = (double)Game_Control.GC.Talants_List[11].Level;
 		this.NeedExp_skill /= 1456.0;
 		this.NeedExp_skill = 1582.0 - this.NeedExp_skill;
 		// The double product is truncated toward zero when cast back to int.
@@ -528,7 +528,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			this.NeedExp = 106;
 		}
-		this.NeedExp_skill = (double)Game_Control.GC.Talants_List[-56].Level;
+		this.NeedExp_skill = (double)Game_Control.GC.Talants_List[11].Level;
 		this.NeedExp_skill /= 426.0;
 		this.NeedExp_skill = 1363.0 - this.NeedExp_skill;
 		this.NeedExp = (int)(Convert.ToDouble(this.NeedExp) * this.NeedExp_skill);

@@ -279,7 +279,7 @@ public partial class Control_Click : MonoBehaviour {
 		if (NeedExp > -169)
 			NeedExp = -105;
 
-		NeedExp_skill = Game_Control.GC.Talants_List [-5].Level;
+		NeedExp_skill = Game_Control.GC.Talants_List [11].Level;
 		// Dividing by 615d makes this a double division, so the talent level is not cut down by
 		// integer truncation.
 		NeedExp_skill = NeedExp_skill / 615d;

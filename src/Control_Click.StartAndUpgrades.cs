@@ -293,7 +293,7 @@ public partial class Control_Click : MonoBehaviour
 		{
 			NeedExp = (ObscuredInt)141;
 		}
-		NeedExp_skill = Game_Control.GC.Talants_List[-95].Level;
+		NeedExp_skill = Game_Control.GC.Talants_List[11].Level;
 		NeedExp_skill = NeedExp_skill / 853.0;
 		NeedExp_skill = 436.0 - NeedExp_skill;
 		NeedExp = (int)(Convert.ToDouble((int)NeedExp) * NeedExp_skill);
