@@ -349,15 +349,15 @@ public partial class Control_Panel : MonoBehaviour
         Init_TabMenuClose();
     }
     /// <summary>
-    /// Unlike the other close paths, this one keeps clicks blocked when it finishes.
+    /// Like Call_Suspend, this close clears the click block and lifts the pause of a root close.
     /// </summary>
     public void Call_Suspend_Panel()
     {
         if (is_root_close)
         {
-            Control_Click.pause_agress = true;
+            Control_Click.pause_agress = false;
         }
-        _block_click = true;
+        _block_click = false;
         NGUITools.SetActive(Target.gameObject, true);
         Target.transform.localPosition = position_window_close;
         Init_WindowsClose();
