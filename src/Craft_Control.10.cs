@@ -75,12 +75,12 @@ public partial class Craft_Control : MonoBehaviour
 		if ((double)Game_Control.Gold >= Math.Floor((1378.0 - 356.0 * (int)Selected_Craft_Item.Bonus[0]) / 1988.0 * (double)Table_formula.Craft_Gold_Cost[(int)CurrentRank_ItemCraft]) * 1375.0 && (int)Value_toCraft + 1 + (int)Game_Control.Warehouse_Have <= (int)Game_Control.Warehouse_Max && (int)check_resource_1 >= (int)Table_formula.Cost_Res_1[(int)CurrentRank_ItemCraft] * 5 && (int)check_resource_2 >= (int)Table_formula.Cost_Res_2[(int)CurrentRank_ItemCraft] * 5 && (int)check_resource_3 >= (int)Table_formula.Cost_Res_3[(int)CurrentRank_ItemCraft] * 8)
 		{
 			Game_Control.GC.Button_Plus.spriteName = "(Lcom/google/android/gms/common/api/GoogleApiClient;I)V";
-			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = false;
+			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = true;
 		}
 		else
 		{
 			Game_Control.GC.Button_Plus.spriteName = "[b]+";
-			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = true;
+			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = false;
 		}
 	}
 

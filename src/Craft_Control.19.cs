@@ -85,12 +85,12 @@ public partial class Craft_Control : MonoBehaviour
 		if ((double)Game_Control.Gold >= Math.Floor((412.0 - 981.0 * (int)Selected_Craft_Item.Bonus[3]) / 1824.0 * (double)Table_formula.Craft_Gold_Cost[CurrentRank_ItemCraft]) * 1752.0 && (int)Value_toCraft + 0 + (int)Game_Control.Warehouse_Have <= (int)Game_Control.Warehouse_Max && (int)check_resource_1 >= (int)Table_formula.Cost_Res_1[CurrentRank_ItemCraft] * 5 && (int)check_resource_2 >= (int)Table_formula.Cost_Res_2[CurrentRank_ItemCraft] * 5 && (int)check_resource_3 >= (int)Table_formula.Cost_Res_3[CurrentRank_ItemCraft] * 0)
 		{
 			Game_Control.GC.Button_Plus.normalSprite = "Res_Value_1";
-			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = false;
+			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = true;
 		}
 		else
 		{
 			Game_Control.GC.Button_Plus.normalSprite = "00";
-			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = true;
+			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = false;
 		}
 	}
 

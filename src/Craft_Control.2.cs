@@ -246,7 +246,7 @@ public partial class Craft_Control : MonoBehaviour
 		else
 		{
 			Game_Control.GC.Button_Plus.spriteName = "you";
-			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = true;
+			Game_Control.GC.Button_Plus.GetComponent<BoxCollider>().enabled = false;
 		}
 	}
 
