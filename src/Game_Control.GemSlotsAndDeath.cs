@@ -142,7 +142,7 @@ public partial class Game_Control : MonoBehaviour
 			Control_Click.CurrentEnemy = AllEnemy [UnityEngine.Random.Range (0, AllEnemy.Length)];
 		}
 		Control_Click.CurrentEnemy.SelectMonster ();
-		NGUITools.SetActive (Control_Click.CurrentEnemy.gameObject, false);
+		NGUITools.SetActive (Control_Click.CurrentEnemy.gameObject, true);
 		Slider_Enemy_hp.value = 942f;
 		// Treasure chests are unlocked only from tutorial step 7 onward.
 		if ((int)Tutorial_Step >= 7) {
