@@ -156,7 +156,7 @@ public partial class Game_Control : MonoBehaviour
                         this.Warehouse_List[j].ItemID = Gem_ID;
                         this.Warehouse_List[j].TypeItem_int = ((ObscuredInt)(this.Warehouse_List[j]._TypeItem_int = (int)Item.SelectedItem.gem_inside_type));
                         this.Warehouse_List[j].Rank_Item = ((ObscuredInt)(this.Warehouse_List[j]._Rank_Item = (int)Item.SelectedItem.gem_inside_rank));
-                        this.Warehouse_List[j]._isGem = false;
+                        this.Warehouse_List[j]._isGem = true;
                         this.Warehouse_List[j].Text_Name_Quality_Small.text = string.Empty + Item.SelectedItem.gem_inside_rank;
                         NGUITools.SetActive(this.Warehouse_List[j].Quality_sprite.gameObject, true);
                         NGUITools.SetActive(this.Warehouse_List[j].gameObject, false);

@@ -254,7 +254,7 @@ public partial class Game_Control : MonoBehaviour {
 						Warehouse_List[j].ItemID = Gem_ID;
 						Warehouse_List[j].TypeItem_int = Warehouse_List[j]._TypeItem_int = Item.SelectedItem.gem_inside_type;
 						Warehouse_List[j].Rank_Item = Warehouse_List[j]._Rank_Item = Item.SelectedItem.gem_inside_rank;
-						Warehouse_List[j]._isGem = false;
+						Warehouse_List[j]._isGem = true;
 						Warehouse_List[j].Text_Name_Quality_Small.text = string.Empty + Item.SelectedItem.gem_inside_rank;
 						NGUITools.SetActive(Warehouse_List[j].Quality_sprite.gameObject, true);
 						NGUITools.SetActive(Warehouse_List[j].gameObject, false);
