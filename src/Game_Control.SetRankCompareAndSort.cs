@@ -32,14 +32,16 @@ public partial class Game_Control : MonoBehaviour
 				NGUITools.SetActive(this.Znak_Free_Point_Progress_button, false);
 				NGUITools.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, false);
 			}
-			// The click-damage bonus level is kept in Bonus[4]. The value saved just below is
-			// Bonus[0], under a key made of type and rank alone.
+			// The click-damage bonus level is kept in Bonus[4] and saved under the key that
+			// Awake loads it from.
 			Craft_Control.Selected_Craft_Item.Bonus[4] += 1;
 			ObscuredPrefs.SetInt(string.Concat(new object[]
 			{
+				"bonus_4_",
 				Craft_Control.ItemCraft_Type,
+				"_",
 				Craft_Control.ItemCraft_Rank
-			}), Craft_Control.Selected_Craft_Item.Bonus[0]);
+			}), Craft_Control.Selected_Craft_Item.Bonus[4]);
 			// The player's total click bonus goes up by a fixed step and is saved right away, so
 			// the stats label and the stored value stay the same.
 			Statistic.Stat_Bonus_Click += 526.0;
