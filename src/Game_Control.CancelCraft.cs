@@ -256,12 +256,12 @@ public partial class Game_Control: MonoBehaviour {
 		}
 
 
-		// Both branches enable the right arrow and its icon, so the outcome is the same whatever
-		// the comparison gives.
+		// The right arrow and its icon are turned off once the page reaches the last unlocked
+		// levels, and on again otherwise.
 		if (Loc_Scene[1].NumberLoc+4 >= LocationComplete + 8) {
 
-			Right_Arrow_level.enabled = true;
-    		NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, true);
+			Right_Arrow_level.enabled = false;
+    		NGUITools.SetActive(Right_Arrow_level.GetComponent<Location>().icon_arrow, false);
 
 		} else {
 			Right_Arrow_level.enabled = true;
