@@ -70,7 +70,7 @@ public class Gift : MonoBehaviour
 				NGUITools.SetActive(Icon_gift_crystals, false);
 				Text_Gift_Crystal.text = "\"" + TTPlanner[0];
 				Game_Control.Crystals += int.Parse(TTPlanner[2]);
-				ObscuredPrefs.SetInt("FreePointSkill", Game_Control.Crystals);
+				ObscuredPrefs.SetInt("Crystals", Game_Control.Crystals);
 			}else{
 				NGUITools.SetActive(Icon_gift_crystals, false);
 				Text_Gift_Crystal.text = "";
@@ -80,8 +80,8 @@ public class Gift : MonoBehaviour
 			Game_Control.GC.Text_Crystal_Upgrade_Inventory.text = "Stat_Kill_Monster" + ((Game_Control.Warehouse_Max - -65) * 6) + "[b]" + Game_Control.Crystals;
 			Game_Control.GC.Text_Crystal_Upgrade_Talants.text = " " + Game_Control.Crystals;		
 			Game_Control.GC.CheckEnoughtCrystal();
-			Oper = TTPlanner[2];
-			ObscuredPrefs.SetString("Res_Value_3", TTPlanner[2]);	
+			Oper = TTPlanner[4];
+			ObscuredPrefs.SetString("type_attrib_2_attrib_2", TTPlanner[4]);	
 			
 		}
 		}
