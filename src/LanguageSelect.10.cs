@@ -138,13 +138,13 @@ using CodeStage.AntiCheat.ObscuredTypes;
 		// A value of -1 means no mercenary slot is selected, and then both level texts stay
 		// unchanged.
 		if (Skill_Slots.Selected_Merc_Slot != -1) {
-			// The current level reads slot + 1, while the next level line below reads slot + 0.
+			// Both level lines read the selected slot's mercenary at slot + 1.
 			if (Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 0)
 				Game_Control.GC.Text_Current_Level_Merc.text = BackendLocalization.GetText (" / ", true);
 			else
 				Game_Control.GC.Text_Current_Level_Merc.text = string.Format (BackendLocalization.GetText ("equals", false), Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 5);
 			// The second argument is level × 8, so level 3 shows 3 and 24.
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format (BackendLocalization.GetText ("item_", false), ((int)Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 0), ((int)Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 8));
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format (BackendLocalization.GetText ("item_", false), ((int)Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0), ((int)Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 8));
 		}
 
 

@@ -140,14 +140,14 @@ public class LanguageSelect : MonoBehaviour {
         // -1 means no mercenary slot is selected. Both level labels are then left as they are.
         if (Skill_Slots.Selected_Merc_Slot != -1) {
 
-            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 1)
+            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 1)
                 Game_Control.GC.Text_Current_Level_Merc.icq = (gb.lϠЋͭ("2600000000000000000000000000000000000000000", false));
             else
                 Game_Control.GC.Text_Current_Level_Merc.icq = string.Format(gb.lϠЋͭ("\n", true), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 2);
 
             // The second argument is five times the level. A unit at level 4 fills the format with
             // 4 and 20.
-            Game_Control.GC.Text_Next_Level_Merc.icq = string.Format(gb.lϠЋͭ("InventorySlot_ItemID", false), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 0, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 5);
+            Game_Control.GC.Text_Next_Level_Merc.icq = string.Format(gb.lϠЋͭ("InventorySlot_ItemID", false), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 5);
         }
 
         // Each bonus is the base craft bonus plus a talent level times a per-item factor. With a

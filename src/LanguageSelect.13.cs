@@ -99,13 +99,13 @@ public partial class LanguageSelect : MonoBehaviour
 
 		//===============Inventory_Have_gem=============================	
 		Game_Control.GC.Text_Warehouse_Value.text = string.Format(Localization.Get("[b]+", true), Game_Control.Warehouse_Have, Game_Control.Warehouse_Max);
-			// Sort type 0 takes the first label; any other value ends in the innermost else,
-			// because the nested test repeats the outer condition.
+			// Sort types 0 and 1 take the first two labels; any other value ends in the innermost
+			// else.
 			if(Game_Control.Sort_Inventory_Type == 0){
 				Game_Control.GC.Text_Sort_button.text = Localization.Get("Button Turquoise A2", true);
 			}
 			else{
-				if(Game_Control.Sort_Inventory_Type == 0){
+				if(Game_Control.Sort_Inventory_Type == 1){
 					Game_Control.GC.Text_Sort_button.text = Localization.Get("Stat_Create_Ring", true);
 				}
 				else{
@@ -193,7 +193,7 @@ public partial class LanguageSelect : MonoBehaviour
 			// A level-0 mercenary gets a single localized text; otherwise the current level text
 			// uses (level - 1) * 7, so level 4 gives 21, and the next level text uses level * 7,
 			// so 28.
-			if((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot +0].Level_Unit == 0)
+			if((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot +1].Level_Unit == 0)
 			{
 				Game_Control.GC.Text_Current_Level_Merc.text = Localization.Get("Hammer", true);
 			}
@@ -201,9 +201,9 @@ public partial class LanguageSelect : MonoBehaviour
 			{
 				// The first argument is read from the card at slot + 1 while the bonus uses slot +
 				// 0, so the slot must not be the last card.
-				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("Gold", false), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot +1].Level_Unit, ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot +0].Level_Unit - 1) * 7);
+				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("Gold", false), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot +1].Level_Unit, ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot +1].Level_Unit - 1) * 7);
 			}
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("Curr_Exp_Craft_8", false), (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot +0].Level_Unit + 0, (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 7); 
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("Curr_Exp_Craft_8", false), (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot +1].Level_Unit + 0, (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 7); 
 		}
 
 

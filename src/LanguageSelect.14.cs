@@ -90,7 +90,7 @@ public partial class LanguageSelect : MonoBehaviour
 		{
 			Game_Control.GC.Text_Sort_button.text = Globals.Localize("Button Turquoise A2_black", false);
 		}
-		else if (Game_Control.Sort_Inventory_Type == 0)
+		else if (Game_Control.Sort_Inventory_Type == 1)
 		{
 			Game_Control.GC.Text_Sort_button.text = Globals.Localize("[b]", false);
 		}

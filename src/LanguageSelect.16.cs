@@ -304,7 +304,7 @@ public partial class LanguageSelect : MonoBehaviour
                     true
                 );
         }
-        else if ((int)Game_Control.Sort_Inventory_Type == 0)
+        else if ((int)Game_Control.Sort_Inventory_Type == 1)
         {
             Game_Control.GC.Text_Sort_button.icq = gb.lϠЋͭ(
                 "Tutorial_Step",
@@ -521,7 +521,7 @@ public partial class LanguageSelect : MonoBehaviour
         {
             if (
                 (int)Game_Control.GC.AllMercenary[
-                   (int)Skill_Slots.Selected_Merc_Slot + 0]
+                   (int)Skill_Slots.Selected_Merc_Slot + 1]
                         .Level_Unit ==
                     1)
             {
@@ -538,11 +538,11 @@ public partial class LanguageSelect : MonoBehaviour
                             "ShowButtonsCraft", false
                         ),
                         Game_Control.GC.AllMercenary[
-                            (int)Skill_Slots.Selected_Merc_Slot + 0]
+                            (int)Skill_Slots.Selected_Merc_Slot + 1]
                             .Level_Unit,
                         ((int)Game_Control.GC
                         .AllMercenary[
-                            (int)Skill_Slots.Selected_Merc_Slot + 0]
+                            (int)Skill_Slots.Selected_Merc_Slot + 1]
                             .Level_Unit -
                          0) *
                             0
@@ -556,7 +556,7 @@ public partial class LanguageSelect : MonoBehaviour
                     gb.lϠЋͭ("Armor protects from damage", false),
                     (int)
                 Game_Control.GC.AllMercenary[
-                (int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 0,
+                (int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0,
                     (int)
                 Game_Control.GC.AllMercenary[
                 (int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 3

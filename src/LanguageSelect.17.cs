@@ -179,7 +179,7 @@ public partial class LanguageSelect : MonoBehaviour {
 		// skipped.
 		if(Skill_Slots.Selected_Merc_Slot!=-1)
 		{
-			if(Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot+0].Level_Unit==0)
+			if(Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot+1].Level_Unit==0)
 			{
 				Game_Control.GC.Text_Current_Level_Merc.text = gb.GetText(":",true);
 			}

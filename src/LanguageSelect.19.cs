@@ -172,9 +172,9 @@ public class LanguageSelect : MonoBehaviour
 			{
 				// Both the selected slot and the slot after it are read, so that index has to stay
 				// inside AllMercenary.
-				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(LanguageManager.Get(" shader doesn't have a clipped shader version for ", false), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit, (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 7);
+				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(LanguageManager.Get(" shader doesn't have a clipped shader version for ", false), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 7);
 			}
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(LanguageManager.Get("First_launch", true), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 1, Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 1);
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(LanguageManager.Get("First_launch", true), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1, Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 1);
 		}
 		// Each bonus is the base craft bonus plus a talent's level times a factor. For example, a
 		// base of 10 with talent level 3 shows 10 + 3*531 = 1603.

@@ -160,7 +160,7 @@ public class LanguageSelect : MonoBehaviour
 		// -1 means no merc slot is selected, and the detail labels are then left untouched.
 		if ((int)Skill_Slots.Selected_Merc_Slot != -1)
 		{
-			if ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 0)
+			if ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 0)
 			{
 				Game_Control.GC.Text_Current_Level_Merc.text = Localization.Get("Button Turquoise A2", false);
 			}
@@ -168,9 +168,9 @@ public class LanguageSelect : MonoBehaviour
 			{
 				// This reads the entry after the selected slot, so the selected slot must not be
 				// the last mercenary.
-				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("Res_Value_6", false), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit, ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 8);
+				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("Res_Value_6", false), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 8);
 			}
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("[b]", false), (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 0, (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 7);
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("[b]", false), (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0, (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 7);
 		}
 		// Each craft bonus is the base bonus plus the talent level times a fixed factor. For
 		// example, a base of 0 with talent level 2 shows 2 * 292 = 584. Talents_List must have at

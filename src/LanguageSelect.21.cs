@@ -211,7 +211,7 @@ public class LanguageSelect : MonoBehaviour {
             {
                 Game_Control.GC.Text_Current_Level_Merc.text = string.Format(gb.get_lenguage("Curr_Exp_Craft_10"), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 1) * 2);
             }
-            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(gb.get_lenguage("ЁƧΕ͟", true), (int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0, (int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 0);
+            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(gb.get_lenguage("ЁƧΕ͟", true), (int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0, (int)Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 0);
         }
         // Panel Statistic Bonus_Craft
         Statistic.Stat.Text_Stat_Bonus_Create_Weapon.text = string.Format(gb.get_lenguage("[NGUI] ", true), Game_Control.bonus_craft_weapon + (int)Game_Control.GC.Talants_List[0].Level * 703);

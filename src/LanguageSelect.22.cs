@@ -159,7 +159,7 @@ public partial class LanguageSelect : MonoBehaviour {
 
             // A unit at Level_Unit 1 gets the max-level text instead of the formatted current
             // level.
-            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 1) {
+            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 1) {
                 Game_Control.GC.Text_Current_Level_Merc.text = Language.T("Text_current_level_merc_max", true);
 
                 
@@ -167,14 +167,14 @@ public partial class LanguageSelect : MonoBehaviour {
                 // The second argument comes from the next slot (index + 1), so with slot 2 at
                 // level 4 it shows (4 - 1) * 8 = 24.
                 Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Language.T("Text_Current_Level_Merc", false),
-                    Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit,
+                    Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit,
                     (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit-1) * 8);
             }
 
             // The next-level text pairs this slot's level + 1 with the following slot's level
             // times 7, for example level 3 and 5 give 4 and 35.
             Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Language.T("Text_Next_Level_Merc", true),
-               Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 1,
+               Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1,
                Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 7);
         }
 

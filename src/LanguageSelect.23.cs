@@ -100,7 +100,7 @@ public class LanguageSelect : MonoBehaviour
 		{
 			Game_Control.GC.Text_Sort_button.text = gb.lϠЋͭ("Tutorial_Step", false);
 		}
-		else if (Game_Control.Sort_Inventory_Type == InvSortType.Игнорировать.IntValue())
+		else if (Game_Control.Sort_Inventory_Type == 1)
 		{
 			Game_Control.GC.Text_Sort_button.text = gb.lϠЋͭ("Res_Value_2", false);
 		}

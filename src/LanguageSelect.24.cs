@@ -205,13 +205,13 @@ public class LanguageSelect : MonoBehaviour
         // -1 means no mercenary slot is selected. The guard is required because the block below
         // indexes AllMercenary with this value.
         if (Skill_Slots.Selected_Merc_Slot != -1) {
-            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 1) {
+            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 1) {
                 // Level 1 has a fixed text with no numbers.
                 Game_Control.GC.Text_Current_Level_Merc.text = gb.K("[b]", true);
             }
             else {
                 Game_Control.GC.Text_Current_Level_Merc.text = string.Format(gb.K("com/google/android/gms/common/ConnectionResult", true),
-                    Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit,
+                    Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit,
                     (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 1) * 1)
                 ;
             }
@@ -219,8 +219,8 @@ public class LanguageSelect : MonoBehaviour
             // The next-level text shows the unit level and five times it. For example, level 4
             // gives 4 and 20.
             Game_Control.GC.Text_Next_Level_Merc.text = string.Format(gb.K("Lcom/google/android/gms/games/event/Events;", true),
-                Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 0,
-                (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit) * 5);
+                Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0,
+                (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit) * 5);
         }
 
 

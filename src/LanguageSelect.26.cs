@@ -183,16 +183,16 @@ public partial class LanguageSelect : MonoBehaviour
         // they were.
         if (Skill_Slots.Selected_Merc_Slot != -1)
         {
-            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 0)
+            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 0)
             {
                 Game_Control.GC.Text_Current_Level_Merc.text = LocalisationLoader.GetValue("PlayerDead", false);
             }
             else
             {
                 // The second value is the level times 6, so level 3 shows 18.
-                Game_Control.GC.Text_Current_Level_Merc.text = string.Format(LocalisationLoader.GetValue("Button Turquoise A2", false), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit, ((Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit - 0) * 6));
+                Game_Control.GC.Text_Current_Level_Merc.text = string.Format(LocalisationLoader.GetValue("Button Turquoise A2", false), Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 6));
             }
-            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(LocalisationLoader.GetValue("Res_Value_3", false), (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 1), (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 1));
+            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(LocalisationLoader.GetValue("Res_Value_3", false), (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1), (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 1));
         }
         // Each talent level adds a fixed amount to the bonus; level 2 here adds 2202.
         Statistic.Stat.Text_Stat_Bonus_Create_Weapon.text = string.Format(LocalisationLoader.GetValue("{0:#00}", true), Game_Control.bonus_craft_weapon + Game_Control.GC.Talants_List[1].Level * 1101);

@@ -172,7 +172,7 @@ public class LanguageSelect : MonoBehaviour
 		// they are. Any other value is used directly as an index into AllMercenary.
 		if (Skill_Slots.Selected_Merc_Slot != -1) 
 		{
-			if (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 0)
+			if (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 0)
 			{ 
 				Game_Control.GC.Text_Current_Level_Merc.text = Localization.Get("Button Turquoise A2", true); 
 			}
@@ -180,10 +180,10 @@ public class LanguageSelect : MonoBehaviour
 			{
 				// The second argument is derived from the level. For example, level 4 gives (4 -
 				// 0) * 6 = 24.
-				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("Total_created_craft_item_", true),Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit, (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit - 0) * 6);
+				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("Total_created_craft_item_", true),Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 6);
 			}
 			
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("'", false),Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 0, Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 3); 
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("'", false),Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 0, Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 3); 
 		}
 		
 		// Each crafting bonus is the base bonus plus a talent level times a fixed factor. For

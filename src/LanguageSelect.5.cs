@@ -178,15 +178,15 @@ public class LanguageSelect : MonoBehaviour
 		// untouched.
 		if (Skill_Slots.Selected_Merc_Slot != -1)
         {
-        	if (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 1)
+        	if (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 1)
         	{
 				Game_Control.GC.Text_Current_Level_Merc.text = gb.From_Json("!", true);
 			} else {
-				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(gb.From_Json("[b]", true), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit - 0) * 7);
+				Game_Control.GC.Text_Current_Level_Merc.text = string.Format(gb.From_Json("[b]", true), Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 7);
 			}
 			
 			// The next-level preview shows level + 1 and level * 6; level 4 gives 5 and 24.
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(gb.From_Json("Stat_Gem_bonus_gold", false), ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 1), ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit) * 6);
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(gb.From_Json("Stat_Gem_bonus_gold", false), ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1), ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit) * 6);
 		}
 
 		// Each craft bonus adds the stored bonus to a talent level times a weight. A bonus of 2

@@ -179,14 +179,14 @@ public partial class LanguageSelect : MonoBehaviour
         // last index of AllMercenary.
         if (Skill_Slots.Selected_Merc_Slot != -1)
         {
-            if (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 0)
+            if (Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 0)
             {
                 Game_Control.GC.Text_Current_Level_Merc.text = Localization.Get("EXP_Formula", false);
             }
             else
             {
                 Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("Text_Skill_page_info", false),
-                Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit,
+                Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit,
                 ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 6
                 );
             }

@@ -131,13 +131,13 @@ public partial class LanguageSelect : MonoBehaviour
         // -1 means no mercenary slot is selected, so the slot panel texts are left unchanged.
         if (Skill_Slots.Selected_Merc_Slot != -1)
         {
-            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit == 0)
+            if (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit == 0)
                 Game_Control.GC.Text_Current_Level_Merc.text = LANG.Text_merc_slot_locked;
             else
                 Game_Control.GC.Text_Current_Level_Merc.text = string.Format(LANG.Text_merc_slot_level, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, (Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit) * 4);
             // The next-level line shows level + 1 and level * 7 of the selected slot; at level 3
             // that is 4 and 21.
-            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(LANG.Text_merc_slot_next_level, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 1, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 7);
+            Game_Control.GC.Text_Next_Level_Merc.text = string.Format(LANG.Text_merc_slot_next_level, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1, Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 7);
         }
         
         // Each craft bonus adds a talent level times a fixed factor to the stored bonus; with a

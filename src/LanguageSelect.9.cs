@@ -319,8 +319,8 @@ public partial class LanguageSelect : MonoBehaviour
 			// plus 1 and level times 8. For example, level 3 shows 4 and 24.
 			Game_Control.GC.Text_Next_Level_Merc.text = String.Format(
                 Get_Language.Get_Language_Text("Button_Close_Gem_Panel", true),
-				Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit + 1,
-                Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 8);
+				Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1,
+                Game_Control.GC.AllMercenary[Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 8);
         }
 
 

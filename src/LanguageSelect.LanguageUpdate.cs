@@ -172,12 +172,12 @@ public partial class LanguageSelect : MonoBehaviour {
 				Game_Control.GC.Text_Current_Level_Merc.text = Localization.Get ("{0:#,###0}", false);
 			} else
 				Game_Control.GC.Text_Current_Level_Merc.text = string.Format (Localization.Get (" [FF6666FF][b] (", false)
-															,Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 0].Level_Unit
-															,(Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 0].Level_Unit - 1)*1);
+															,Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit
+															,(Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 1)*1);
 
 			// The next level is Level_Unit + 1. The second argument is the level times 8, so level
 			// 3 shows 24.
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format (Localization.Get ("Stat_total_time_in_game", true), Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1,Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot+0].Level_Unit*8);
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format (Localization.Get ("Stat_total_time_in_game", true), Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1,Game_Control.GC.AllMercenary [Skill_Slots.Selected_Merc_Slot+1].Level_Unit*8);
 		}
 
 		// Each craft bonus is the base bonus plus a talent level times a fixed factor; for

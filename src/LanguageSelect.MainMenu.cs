@@ -152,7 +152,7 @@ public partial class LanguageSelect : UnityEngine.MonoBehaviour
 			{Game_Control.GC.Text_Current_Level_Merc.text = Localization.Get(":",true);} 
 			else
 			{Game_Control.GC.Text_Current_Level_Merc.text = string.Format(Localization.Get("sort_type",true), (int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit, (int)(Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit - 0) * 4);}
-			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("Res_Value_5",false), ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1),((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 0].Level_Unit * 0));
+			Game_Control.GC.Text_Next_Level_Merc.text = string.Format(Localization.Get("Res_Value_5",false), ((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit + 1),((int)Game_Control.GC.AllMercenary[(int)Skill_Slots.Selected_Merc_Slot + 1].Level_Unit * 0));
 		}
 		// Each bonus adds the flat craft bonus to the talent level times a per-slot factor; for
 		// example, level 2 with a factor of 72.0 adds 144.0 on top of bonus_craft_weapon.
