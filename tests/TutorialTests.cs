@@ -197,6 +197,7 @@ public class TutorialTests : PlayTest
             ObscuredPrefs.SetDouble("Stat_Total_Time_In_Game", 4000);
             ObscuredPrefs.SetInt("Stat_Kill_Monster", 12);
         });
+        Assert.StartsWith("[/i]", Show("Statistic.Text_Stat_total_time_in_game"));
         Run("frames 600");
         Assert.InRange(double.Parse(Show("Statistic.Stat_Total_Time_In_Game")), 4009.9, 4010.1);
         Run("call Game_Control.Save");
