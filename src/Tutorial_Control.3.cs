@@ -167,8 +167,8 @@ public partial class Tutorial_Control : MonoBehaviour {
 			// runs, so a restart resumes at the new chapter.
 			case 12:
 				Game_Control.Tutorial_Step++;
-				// The next chapter starts its lines at 1, not 0.
-				CurrentStep = 1;
+				// The next chapter starts its lines at 0.
+				CurrentStep = 0;
 				ObscuredPrefs.SetInt ("res_", Game_Control.Tutorial_Step);
 				End_Intro ();
 				GetComponent<Control_Panel> ().ClosePanel ();
@@ -266,7 +266,7 @@ public partial class Tutorial_Control : MonoBehaviour {
 				// Raises, saves, then moves on to the next chapter's setup. Keep this order so the
 				// saved value matches the chapter that is shown.
 				Game_Control.Tutorial_Step++;
-				CurrentStep = 1;
+				CurrentStep = 0;
 				ObscuredPrefs.SetInt (" / ", Game_Control.Tutorial_Step);
 				Tutorial_Step ();
 				break;
