@@ -167,7 +167,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -225,7 +225,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -402,7 +402,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -453,7 +453,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -571,7 +571,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -991,7 +991,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -1037,7 +1037,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -1215,7 +1215,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 
@@ -1334,7 +1334,7 @@ public class VideoPlay : MonoBehaviour {
 			}
 		}
 		
-		f_Block =  f_Button_1 = f_Button_2 = true;
+		f_Block =  f_Button_1 = f_Button_2 = false;
 		Control_Panel.openedPanel_2 = null;
 	}
 

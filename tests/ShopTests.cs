@@ -106,6 +106,9 @@ public class ShopTests : PlayTest
         Run("call VideoPlay.ShowVideo_5");
         Run("call VideoPlay.ShowVideo_5");
         Assert.Equal("3", Show("Game_Control.Crystals"));
+        Run("call VideoPlay.ShowVideo_3");
+        Run("call VideoPlay.ShowVideo_3");
+        Assert.Equal("5", Show("Game_Control.Crystals"));
     }
 
     [Fact]
