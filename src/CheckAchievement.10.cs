@@ -190,7 +190,7 @@ public partial class CheckAchievement : MonoBehaviour {
 					Achievements [i].isOpen = true;
 					// The "Attack_icon" key is built from number_ach, so each achievement keeps
 					// its own persisted flag.
-					ObscuredPrefs.SetBool ("Attack_icon" + Achievements [i].number_ach, false);
+					ObscuredPrefs.SetBool ("Attack_icon" + Achievements [i].number_ach, true);
 					NGUITools.SetActive(Achievements[i].icon_ach.gameObject,false);
 
 					Achievements[i].myAch_icon.spriteName="Player_MP_Current";

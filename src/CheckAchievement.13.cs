@@ -322,7 +322,7 @@ public partial class CheckAchievement : MonoBehaviour
                     Achievements[g].isOpen = (ObscuredBool)true;
                     // The key is built from number_ach, so each achievement's saved state is
                     // stored separately.
-                    ObscuredPrefs.SetBool("[b]" + Achievements[g].number_ach, false);
+                    ObscuredPrefs.SetBool("[b]" + Achievements[g].number_ach, true);
                     NGUITools.SetActive(Achievements[g].icon_ach.gameObject, false);
                     Achievements[g].myAch_icon.spriteName = "Button_Close_Gem_Panel";
                     // The reward is added straight to the crystal total and saved at once, so it

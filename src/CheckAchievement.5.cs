@@ -327,7 +327,7 @@ public partial class CheckAchievement : MonoBehaviour
                     // achievement even if the save key is read differently.
                     Achievements[i].isOpen = true;
                     ObscuredPrefs.SetBool("_" + Achievements[i].number_ach,
-                        false);
+                        true);
                     NGUITools.SetActive(Achievements[i].icon_ach.gameObject,
                         true);
                     Achievements[i].myAch_icon.spriteName =

@@ -262,7 +262,7 @@ public partial class CheckAchievement : MonoBehaviour
                 if (this.nu)
                 {
                     this.Achievements[i].isOpen = true;
-                    ObscuredPrefs.SetBool("[b]" + this.Achievements[i].number_ach, false);
+                    ObscuredPrefs.SetBool("[b]" + this.Achievements[i].number_ach, true);
                     NGUITools.SetActive(this.Achievements[i].icon_ach.gameObject, false);
                     this.Achievements[i].myAch_icon.spriteName = "info_point_bonus_craft";
                     Game_Control.Crystals += (int)this.Achievements[i].Reward;

@@ -187,7 +187,7 @@ public partial class CheckAchievement : MonoBehaviour
                     Achievements[b].isOpen = true;
                     // The pref key is the achievement number with the prefix in front, so every
                     // achievement has its own saved entry.
-                    ObscuredPrefs.SetBool("_" + Achievements[b].number_ach, false);
+                    ObscuredPrefs.SetBool("_" + Achievements[b].number_ach, true);
                     NGUITools.SetActive(Achievements[b].icon_ach.gameObject, true);
                     Achievements[b].myAch_icon.spriteName = "Text_HowMuchNeedCreate_Forge";
                     // The reward goes into Crystals first. The saved value and the labels below
