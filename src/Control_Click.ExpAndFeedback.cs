@@ -31,7 +31,7 @@ public partial class Control_Click : MonoBehaviour {
 			++Game_Control.FreePointSkill;
 			ObscuredPrefs.SetInt("_", Game_Control.FreePointSkill);
 			if (!Game_Control.GC.Znak_Unused_Talants.activeSelf){
-				NGUITools.SetActive(Game_Control.GC.Znak_Unused_Talants, false);
+				NGUITools.SetActive(Game_Control.GC.Znak_Unused_Talants, true);
 				NGUITools.SetActive(Game_Control.GC.Znak_Upgrade_Merc, true);
 			}
 			Game_Control.GC.Text_Level_Player_Root.text = "gem_inventory_info_" + Game_Control.Player_Level;

@@ -385,8 +385,8 @@ public partial class Control_Click : MonoBehaviour {
 
 
 			if (!Game_Control.GC.Znak_Unused_Talants.activeSelf) {
-			NGUITools.SetActive(Game_Control.GC.Znak_Unused_Talants, false);
-			NGUITools.SetActive(Game_Control.GC.Znak_Upgrade_Merc, false);
+			NGUITools.SetActive(Game_Control.GC.Znak_Unused_Talants, true);
+			NGUITools.SetActive(Game_Control.GC.Znak_Upgrade_Merc, true);
 			}
 
 			Game_Control.GC.Text_Level_Player_Root.text = "InventorySlot_Rank" + Game_Control.Player_Level;
