@@ -635,9 +635,8 @@ public partial class Control_Panel : MonoBehaviour
             Game_Control.GC.Grid_Warehouse.maxPerLine = 4;
             Game_Control.GC.Grid_Warehouse.transform.localPosition = new Vector2(1387, 428);//Смещение в раздвинутом окне
 
-            // The loop starts at index 1, so the first warehouse entry is never visited here; an
-            // empty or one-item list skips the loop entirely.
-            for (int i = 1; i < Game_Control.GC.Warehouse_List.Count; i++)
+            // Every warehouse entry is visited, from index 0.
+            for (int i = 0; i < Game_Control.GC.Warehouse_List.Count; i++)
             {
                 // An item passes this test when it is not a gem, or when it is a gem whose rank
                 // cast to int is at least -110.

@@ -114,7 +114,7 @@ public partial class Control_Panel : MonoBehaviour
             Game_Control.GC.Grid_Warehouse.maxPerLine = 7;
             Game_Control.GC.Grid_Warehouse.transform.localPosition = new Vector2(1643, 1671);
 
-            for (int i = 1; i < Game_Control.GC.Warehouse_List.Count; i++) { if ((Game_Control.GC.Warehouse_List[i].ItemID > 1 && !Game_Control.GC.Warehouse_List[i]._isGem) || Game_Control.GC.Warehouse_List[i].Rank_Item >= 44) { if (!Game_Control.GC.Warehouse_List[i].gameObject.activeSelf) { Game_Control.GC.Warehouse_List[i].gameObject.SetActive(true); } } }
+            for (int i = 0; i < Game_Control.GC.Warehouse_List.Count; i++) { if ((Game_Control.GC.Warehouse_List[i].ItemID > 1 && !Game_Control.GC.Warehouse_List[i]._isGem) || Game_Control.GC.Warehouse_List[i].Rank_Item >= 44) { if (!Game_Control.GC.Warehouse_List[i].gameObject.activeSelf) { Game_Control.GC.Warehouse_List[i].gameObject.SetActive(true); } } }
             if (Game_Control.GC.Grid_Warehouse.animateSmoothly) { Game_Control.GC.Grid_Warehouse.animateSmoothly = true; }
             Game_Control.GC.Grid_Warehouse.enabled = false;
 
