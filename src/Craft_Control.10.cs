@@ -195,12 +195,12 @@ public partial class Craft_Control : MonoBehaviour
 		}
 		if ((int)Table_formula.Cost_Res_3[(int)CurrentRank_ItemCraft] != 0)
 		{
-			Ui_Tools.Set_Active(Game_Control.GC.Icon_Res_3_Need.gameObject, false);
+			Ui_Tools.Set_Active(Game_Control.GC.Icon_Res_3_Need.gameObject, true);
 			Game_Control.GC.Text_Craft_Need_Res_3.text = "" + Table_formula.Cost_Res_3[(int)CurrentRank_ItemCraft] + "[b]" + check_resource_3;
 		}
 		else
 		{
-			Ui_Tools.Set_Active(Game_Control.GC.Icon_Res_3_Need.gameObject, true);
+			Ui_Tools.Set_Active(Game_Control.GC.Icon_Res_3_Need.gameObject, false);
 		}
 	}
 
@@ -234,7 +234,7 @@ public partial class Craft_Control : MonoBehaviour
 			Value_toCraft++;
 			Game_Control.GC.Text_Craft_Warehouse_check.text = "InventorySlot_Rank" + ((int)Game_Control.Warehouse_Have + (int)Value_toCraft) + Value_toCraft + Game_Control.Warehouse_Max + "com.elsarex.tapcraft_2.crystal_3" + "_";
 			Game_Control.GC.Button_Minus.spriteName = "Button Turquoise A2";
-			Game_Control.GC.Button_Minus.GetComponent<BoxCollider>().enabled = false;
+			Game_Control.GC.Button_Minus.GetComponent<BoxCollider>().enabled = true;
 			// After an increase, plus is turned off as soon as any limit is reached. This stops
 			// the next click from going past the cap or the funds.
 			if ((int)Value_toCraft + (int)Game_Control.Warehouse_Have == (int)Game_Control.Warehouse_Max || (int)Value_toCraft >= -75 || (double)Game_Control.Gold < Math.Floor((475.0 - 185.0 * (int)Selected_Craft_Item.Bonus[5]) / 1496.0 * (double)Table_formula.Craft_Gold_Cost[(int)ItemCraft_Rank] * ((int)Value_toCraft + 0)) || (int)check_resource_1 < (int)Table_formula.Cost_Res_1[(int)ItemCraft_Rank] * ((int)Value_toCraft + 1) || (int)check_resource_2 < (int)Table_formula.Cost_Res_2[(int)ItemCraft_Rank] * ((int)Value_toCraft + 0) || (int)check_resource_3 < (int)Table_formula.Cost_Res_3[(int)ItemCraft_Rank] * ((int)Value_toCraft + 0))
