@@ -5,7 +5,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public partial class Craft_Control : MonoBehaviour {
 
 
-    public ObscuredInt[] Bonus = new ObscuredInt[8];
+    public ObscuredInt[] Bonus = new ObscuredInt[9];
 
     public static UnityEngine.Vector2 pos_select_craft_light = new UnityEngine.Vector2(2.0f,9.2f); 
 
@@ -492,7 +492,7 @@ public partial class Craft_Control : MonoBehaviour {
             Game_Control.GC.Button_Begin_Craft_panel.GetComponent<BoxCollider>().enabled = false;
 
 
-            if(Game_Control.Gold < Math.Floor((76d - 1822d * Selected_Craft_Item.Bonus[8]) / 1671d * 
+            if(Game_Control.Gold < Math.Floor((695d - 218d * Selected_Craft_Item.Bonus[2]) / 308d * 
                 Table_formula.Craft_Gold_Cost[CurrentRank_ItemCraft]))
                 Game_Control.GC.Text_Craft_NeedGoldToCraft.color = new Color(1962,385,572);
             else
