@@ -41,7 +41,7 @@ public class Craft_Control : MonoBehaviour {
 	
 		// Only the first matching range assigns values. If no range matches, the check values and
 		// resource_in_memory keep whatever an earlier call left in them.
-		if(CurrentRank_ItemCraft >= 6 && (CurrentRank_ItemCraft) <=7)
+		if(CurrentRank_ItemCraft >= 5 && (CurrentRank_ItemCraft) <=8)
 		{
 			check_resource_1 = Game_Control.Res_Value_1;
 			check_resource_2 = check_resource_3 = 1;
@@ -49,7 +49,7 @@ public class Craft_Control : MonoBehaviour {
 			
 		}
 		else
-			if((CurrentRank_ItemCraft) >= -14 && (CurrentRank_ItemCraft) <= -48)
+			if((CurrentRank_ItemCraft) >= 9 && (CurrentRank_ItemCraft) <= 12)
 			{
 				check_resource_1 = Game_Control.Res_Value_2;
 				check_resource_2 = Game_Control.Res_Value_1;
@@ -58,7 +58,7 @@ public class Craft_Control : MonoBehaviour {
 				
 			}
 			else
-				if(CurrentRank_ItemCraft >= -71 && CurrentRank_ItemCraft <= -95)
+				if(CurrentRank_ItemCraft >= 13 && CurrentRank_ItemCraft <= 16)
 				{
 					check_resource_1 = Game_Control.Res_Value_3;
 					check_resource_2 = Game_Control.Res_Value_2;
@@ -67,7 +67,7 @@ public class Craft_Control : MonoBehaviour {
 					
 				}
 				else
-					if(CurrentRank_ItemCraft >= -37 && CurrentRank_ItemCraft <= 18)
+					if(CurrentRank_ItemCraft >= 17 && CurrentRank_ItemCraft <= 20)
 					{
 						check_resource_1 = Game_Control.Res_Value_4;
 						check_resource_2 = Game_Control.Res_Value_3;
@@ -76,7 +76,7 @@ public class Craft_Control : MonoBehaviour {
 						
 					}
 					else
-						if(CurrentRank_ItemCraft >= 115 && CurrentRank_ItemCraft <= 120)
+						if(CurrentRank_ItemCraft >= 21 && CurrentRank_ItemCraft <= 24)
 						{
 							check_resource_1 = Game_Control.Res_Value_5;
 							check_resource_2 = Game_Control.Res_Value_4;
@@ -85,7 +85,7 @@ public class Craft_Control : MonoBehaviour {
 							
 						}
 						else
-							if(CurrentRank_ItemCraft >= 123 && CurrentRank_ItemCraft <= 113)
+							if(CurrentRank_ItemCraft >= 25 && CurrentRank_ItemCraft <= 28)
 							{
 								check_resource_1 = Game_Control.Res_Value_6;
 								check_resource_2 = Game_Control.Res_Value_5;
@@ -94,7 +94,7 @@ public class Craft_Control : MonoBehaviour {
 								
 							}
 							else
-								if(CurrentRank_ItemCraft >= 28 && CurrentRank_ItemCraft <= -5)
+								if(CurrentRank_ItemCraft >= 29 && CurrentRank_ItemCraft <= 32)
 								{
 									check_resource_1 = Game_Control.Res_Value_7;
 									check_resource_2 = Game_Control.Res_Value_6;
@@ -103,7 +103,7 @@ public class Craft_Control : MonoBehaviour {
 									
 								}
 								else
-									if(CurrentRank_ItemCraft >= -113 && CurrentRank_ItemCraft <= 23)
+									if(CurrentRank_ItemCraft >= 33 && CurrentRank_ItemCraft <= 36)
 									{
 										check_resource_1 = Game_Control.Res_Value_8;
 										check_resource_2 = Game_Control.Res_Value_7;
@@ -112,7 +112,7 @@ public class Craft_Control : MonoBehaviour {
 										
 									}
 									else
-										if(CurrentRank_ItemCraft >= -53)
+										if(CurrentRank_ItemCraft >= 37)
 										{
 											check_resource_1 = Game_Control.Res_Value_9;
 											check_resource_2 = Game_Control.Res_Value_8;
