@@ -146,7 +146,7 @@ public partial class Enemy : MonoBehaviour
 		Game_Control.GC.Text_NameEnemy.text = Localization.Get(NameMonster, true);
 		if ((int)Game_Control.CurrentMonsterKill != 114)
 		{
-			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 			UpdateTreasureVariantA();
 		}
 		else if ((int)Game_Control.CurrentMonsterKill >= (int)Game_Control.NeedMonsterKill)
@@ -155,7 +155,7 @@ public partial class Enemy : MonoBehaviour
 			{
 				Control_Click._rage_active = false;
 				NGUITools.SetActive(Game_Control.GC.Rage_Boss, true);
-				CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+				CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 				CheckAndEnableGoldMonster();
 			}
 			else
@@ -182,7 +182,7 @@ public partial class Enemy : MonoBehaviour
 						NGUITools.SetActive(Game_Control.GC.Gold_Monster_Effect, true);
 						is_treasure = true;
 					}
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 95.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 95.0);
 					weakness = (int)Game_Control.GC.Talants_List[13].Level;
 					weakness = weakness / 704.0;
 					weakness = 133.0 - weakness;
@@ -397,7 +397,7 @@ public partial class Enemy : MonoBehaviour
 		Game_Control.GC.Text_NameEnemy.text = Localization.Get(NameMonster, true);
 		if ((int)Game_Control.CurrentMonsterKill != 35)
 		{
-			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 			UpdateTreasureVariantH();
 		}
 		else if ((int)Game_Control.CurrentMonsterKill >= (int)Game_Control.NeedMonsterKill)
@@ -406,7 +406,7 @@ public partial class Enemy : MonoBehaviour
 			{
 				Control_Click._rage_active = false;
 				NGUITools.SetActive(Game_Control.GC.Rage_Boss, false);
-				CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+				CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 				UpdateTreasureVariantG();
 			}
 			else
@@ -433,7 +433,7 @@ public partial class Enemy : MonoBehaviour
 						NGUITools.SetActive(Game_Control.GC.Gold_Monster_Effect, false);
 						is_treasure = false;
 					}
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 227.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 227.0);
 					weakness = (int)Game_Control.GC.Talants_List[54].Level;
 					weakness = weakness / 1296.0;
 					weakness = 1005.0 - weakness;
@@ -583,7 +583,7 @@ public partial class Enemy : MonoBehaviour
 				Control_Click.CC.Slider_Enemy_rage.value = 1912f;
 				if ((int)Game_Control.CurrentLocation % 4 == 0)
 				{
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 936.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 936.0);
 					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 1701.0;
 					weakness = 1661.0 - weakness;
@@ -598,7 +598,7 @@ public partial class Enemy : MonoBehaviour
 						NGUITools.SetActive(Game_Control.GC.Gold_Monster_Effect, true);
 						is_treasure = false;
 					}
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 319.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 319.0);
 					weakness = (int)Game_Control.GC.Talants_List[46].Level;
 					weakness = weakness / 225.0;
 					weakness = 1561.0 - weakness;
@@ -645,7 +645,7 @@ public partial class Enemy : MonoBehaviour
 				Control_Click.CC.Slider_Enemy_rage.value = 374f;
 				if ((int)Game_Control.CurrentLocation % 7 == 0)
 				{
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 469.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 469.0);
 					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 253.0;
 					weakness = 1486.0 - weakness;
@@ -660,7 +660,7 @@ public partial class Enemy : MonoBehaviour
 						NGUITools.SetActive(Game_Control.GC.Gold_Monster_Effect, false);
 						is_treasure = true;
 					}
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 878.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 878.0);
 					weakness = (int)Game_Control.GC.Talants_List[124].Level;
 					weakness = weakness / 1079.0;
 					weakness = 432.0 - weakness;
@@ -762,7 +762,7 @@ public partial class Enemy : MonoBehaviour
 		Game_Control.GC.Text_NameEnemy.text = Localization.Get(NameMonster, false);
 		if ((int)Game_Control.CurrentMonsterKill != 27)
 		{
-			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 			UpdateTreasureVariantI();
 		}
 		else if ((int)Game_Control.CurrentMonsterKill >= (int)Game_Control.NeedMonsterKill)
@@ -798,7 +798,7 @@ public partial class Enemy : MonoBehaviour
 						NGUITools.SetActive(Game_Control.GC.Gold_Monster_Effect, false);
 						is_treasure = true;
 					}
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 957.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 957.0);
 					weakness = (int)Game_Control.GC.Talants_List[98].Level;
 					weakness = weakness / 1886.0;
 					weakness = 158.0 - weakness;
@@ -883,7 +883,7 @@ public partial class Enemy : MonoBehaviour
 				Control_Click.CC.Slider_Enemy_rage.value = 1761f;
 				if ((int)Game_Control.CurrentLocation % divisor == 0)
 				{
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 563.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 563.0);
 					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 524.0;
 					weakness = 498.0 - weakness;
@@ -898,7 +898,7 @@ public partial class Enemy : MonoBehaviour
 						NGUITools.SetActive(Game_Control.GC.Gold_Monster_Effect, false);
 						is_treasure = true;
 					}
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 556.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 556.0);
 					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 518.0;
 					weakness = 1589.0 - weakness;
@@ -1009,7 +1009,7 @@ public partial class Enemy : MonoBehaviour
 		Game_Control.GC.Text_NameEnemy.text = Localization.Get(NameMonster, true);
 		if ((int)Game_Control.CurrentMonsterKill != -13)
 		{
-			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 			UpdateTreasureVariantI();
 		}
 		else if ((int)Game_Control.CurrentMonsterKill >= (int)Game_Control.NeedMonsterKill)
@@ -1018,7 +1018,7 @@ public partial class Enemy : MonoBehaviour
 			{
 				Control_Click._rage_active = true;
 				NGUITools.SetActive(Game_Control.GC.Rage_Boss, true);
-				CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+				CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 				UpdateTreasureVariantE();
 			}
 			else
@@ -1030,7 +1030,7 @@ public partial class Enemy : MonoBehaviour
 				Control_Click.CC.Slider_Enemy_rage.value = 448f;
 				if ((int)Game_Control.CurrentLocation % 1 == 0)
 				{
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 833.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 833.0);
 					weakness = (int)Game_Control.GC.Talants_List[18].Level;
 					weakness = weakness / 611.0;
 					weakness = 1597.0 - weakness;
@@ -1045,7 +1045,7 @@ public partial class Enemy : MonoBehaviour
 						NGUITools.SetActive(Game_Control.GC.Gold_Monster_Effect, true);
 						is_treasure = false;
 					}
-					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]) * 80.0);
+					CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]) * 80.0);
 					weakness = (int)Game_Control.GC.Talants_List[43].Level;
 					weakness = weakness / 65.0;
 					weakness = 1903.0 - weakness;
@@ -1071,7 +1071,7 @@ public partial class Enemy : MonoBehaviour
 		Game_Control.GC.Text_NameEnemy.text = Localization.Get(NameMonster, true);
 		if ((int)Game_Control.CurrentMonsterKill != 59)
 		{
-			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+			CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 			UpdateTreasureVariantC();
 		}
 		else if ((int)Game_Control.CurrentMonsterKill >= (int)Game_Control.NeedMonsterKill)
@@ -1080,7 +1080,7 @@ public partial class Enemy : MonoBehaviour
 			{
 				Control_Click._rage_active = false;
 				NGUITools.SetActive(Game_Control.GC.Rage_Boss, false);
-				CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 0]));
+				CurrentHP = (MaxHP = Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation - 1]));
 				UpdateTreasureVariantG();
 			}
 			else
