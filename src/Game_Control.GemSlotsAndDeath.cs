@@ -326,7 +326,7 @@ public partial class Game_Control : MonoBehaviour
 		}
 		for (int i = 0; i < AllMercenary [(int)Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items.Length; i++) {
 			if ((bool)AllMercenary [(int)Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items [i].isEquiped && AllMercenary [(int)Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items [i].have_slot_for_gem) {
-				NGUITools.SetActive (AllMercenary [(int)Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items [i].Gem_sprite_enter.gameObject, true);
+				NGUITools.SetActive (AllMercenary [(int)Mercenary.Selected_Mercenary.NumberUnit].Slots_Merc_items [i].Gem_sprite_enter.gameObject, false);
 			}
 		}
 	}
