@@ -95,7 +95,7 @@ public partial class Game_Control : MonoBehaviour
         }
         else if ((bool)Needed_Item.have_slot_for_gem)
         {
-            NGUITools.SetActive(Needed_Item.Gem_sprite.gameObject, false);
+            NGUITools.SetActive(Needed_Item.Gem_sprite.gameObject, true);
             Needed_Item.Gem_sprite.color = color_empty_gem;
             Needed_Item.Gem_sprite.GetComponent<UISprite>().spriteName = "item_6";
         }
@@ -103,7 +103,7 @@ public partial class Game_Control : MonoBehaviour
         {
             // все дело в фиксе соотвествует игре с ранее существующими сохранениями (этот фикс используется в разных местах игры, только ибо я написал достаточно грязный к сожалению код)
             if ((bool)Needed_Item.Gem_sprite.gameObject.activeSelf)
-                    NGUITools.SetActive(Needed_Item.Gem_sprite.gameObject, true);
+                    NGUITools.SetActive(Needed_Item.Gem_sprite.gameObject, false);
         }
 
         // для тех вещей что выше 6 качества
@@ -288,7 +288,7 @@ public partial class Game_Control : MonoBehaviour
         else
         {
             NGUITools.SetActive(Needed_Item.Quality_sprite.gameObject, true);
-            NGUITools.SetActive(Needed_Item.Sprite_Hell.gameObject, true);
+            NGUITools.SetActive(Needed_Item.Sprite_Hell.gameObject, false);
             NGUITools.SetActive(Needed_Item.Quality_back.gameObject, true);
         }
 
