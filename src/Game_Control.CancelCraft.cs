@@ -236,11 +236,11 @@ public partial class Game_Control: MonoBehaviour {
 
 		NGUITools.SetActive(Select_Current_Level.gameObject, false);
 
-		// The loop runs only for index 0, so only Loc_Scene[0] is shifted and relabelled here.
-		for(int i = 0; i < 1; i += 1)
+		// The loop runs over the page's five tiles, so each is shifted and relabelled here.
+		for(int i = 0; i < 5; i += 1)
 		{
-			// The shown level number moves forward by 2 per press.
-			Loc_Scene[i].NumberLoc = (ObscuredInt)(Loc_Scene[i].NumberLoc +2);
+			// The shown level number moves forward by 5 per press.
+			Loc_Scene[i].NumberLoc = (ObscuredInt)(Loc_Scene[i].NumberLoc +5);
 			
 			// Only levels up to one past LocationComplete get a label, and later ones are blank.
 			// With LocationComplete 5, levels 1-6 are labelled.
