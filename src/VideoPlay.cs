@@ -389,7 +389,7 @@ public class VideoPlay : MonoBehaviour {
 	}
 
 	void HandleShowResult_3 (ShowResult result){
-		if (result == (ShowResult)8) {
+		if (result == ShowResult.Finished) {
 			if(f_Button_1){
 				Talant_Upgrade_AdsPoints_8();
 				Panel_Ads.transform.localPosition = Control_Panel.position_window_close;
