@@ -24,9 +24,9 @@ public partial class Control_Click : MonoBehaviour
 		if (Control_Click.CurrentExp >= Control_Click.NeedExp)
 		{
 			Game_Control.Player_Level++;
-			// The mercenary in slot 1 levels up together with the player, so its level follows
-			// Player_Level.
-			Game_Control.GC.AllMercenary[1].Level_Unit += 1;
+			// The player's own unit in slot 0 levels up together with the player, so its level
+			// follows Player_Level.
+			Game_Control.GC.AllMercenary[0].Level_Unit += 1;
 			Game_Control.GC.Text_Level_Player_Root.text = "[b]" + Game_Control.Player_Level;
 			ObscuredPrefs.SetInt("[b]", Game_Control.Player_Level);
 			// Health is refilled only for a living player, so levelling up never revives a dead

@@ -16,7 +16,7 @@ public partial class Control_Click : MonoBehaviour {
 		}
 		if (CurrentExp >= NeedExp){
 			++Game_Control.Player_Level;
-			++Game_Control.GC.AllMercenary[1].Level_Unit;
+			++Game_Control.GC.AllMercenary[0].Level_Unit;
 			Game_Control.GC.Text_Level_Player_Root.text = "SubPanel_Belt" + Game_Control.Player_Level;
 			ObscuredPrefs.SetInt("text_upgrade_with_talants", Game_Control.Player_Level);
 			// A dead player is not healed by levelling up. MP is still refilled below.
@@ -221,7 +221,7 @@ public partial class Control_Click : MonoBehaviour {
 			}
 			else if (Game_Control.CraftInProcess){
 				NGUITools.SetActive(Game_Control.GC.Craft_Progress_gameobject, true);
-				NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, false);
+				NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, true);
 				Game_Control.GC.Save();
 			}else if (Game_Control.UpgradeForgeinProcess){
 				CompleteUpgradeForge();
@@ -376,7 +376,7 @@ public partial class Control_Click : MonoBehaviour {
 					if (Game_Control.Tutorial_Step == 6){
 						Tutorial_Control.TC.Tutorial_Step();
 					}
-					NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, false);
+					NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, true);
 				}else if (Game_Control.UpgradeForgeinProcess){
 					CompleteUpgradeForge();
 				}else if (Game_Control.UpgradeGeminProcess){
@@ -411,9 +411,9 @@ public partial class Control_Click : MonoBehaviour {
 				Text_Craft_Progress.text = "163000000000000000000000000000000000000000000" + "[SUB]" + string.Format("(Landroid/app/Activity;I)V", (double)Current_progress / (double)Need_Craft * 883.0) + string.Format(" / ", Need_Craft) + "gem_inventory_info_";
 			}
 			if (Current_progress >= Need_Craft){
-				NGUITools.SetActive(Game_Control.GC.Craft_Progress_gameobject, true);
+				NGUITools.SetActive(Game_Control.GC.Craft_Progress_gameobject, false);
 				if (Game_Control.CraftInProcess){
-					NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, false);
+					NGUITools.SetActive(Game_Control.GC.Button_DoneCraft, true);
 				}else if (Game_Control.UpgradeForgeinProcess){
 					CompleteUpgradeForge();
 				}else if (Game_Control.UpgradeGeminProcess){

@@ -364,8 +364,8 @@ public partial class Control_Click : MonoBehaviour {
 		if (CurrentExp >= NeedExp) {
 
 			Game_Control.Player_Level ++;
-			// The mercenary at index 1 gains a level together with the player.
-			Game_Control.GC.AllMercenary [1].Level_Unit++;
+			// The player's own unit, at index 0, gains a level together with the player.
+			Game_Control.GC.AllMercenary [0].Level_Unit++;
 			Game_Control.GC.Text_Level_Player_Root.text = "disconnect" + Game_Control.Player_Level;
 
 			ObscuredPrefs.SetInt("type_attrib_10_attrib_1" ,Game_Control.Player_Level);
