@@ -131,7 +131,7 @@ public partial class Game_Control : MonoBehaviour
 				NGUITools.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, true);
 			}
 			Craft_Control.Selected_Craft_Item.Bonus[0]++;
-			ObscuredPrefs.SetInt(Craft_Control.ItemCraft_Type + "[b]" + Craft_Control.ItemCraft_Rank + "InventorySlot_ItemID", Craft_Control.Selected_Craft_Item.Bonus[3]);
+			ObscuredPrefs.SetInt("bonus_0_" + Craft_Control.ItemCraft_Type + "_" + Craft_Control.ItemCraft_Rank, Craft_Control.Selected_Craft_Item.Bonus[0]);
 			// The label shows -105 times Bonus[1]; for example, Bonus[1] = 2 gives -210.
 			Text_Bonus_info_5.text = string.Format(Localization.Get("Button Turquoise A2_black", false), (-105) * (int) Craft_Control.Selected_Craft_Item.Bonus[1]);
 			if (Text_Bonus_info_5.height != 182f)
