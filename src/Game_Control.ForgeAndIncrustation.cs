@@ -277,10 +277,10 @@ public partial class Game_Control : MonoBehaviour
         ObscuredPrefs.SetInt("writeToParcel" + Item.SelectedItem.Slot_ID, 0);
         ObscuredPrefs.SetInt("Button Turquoise A2" + Item.SelectedItem.Slot_ID, 0);
 
-        // ItemID, both rank fields and Quality are set to 1 and the type fields to -1. Other code
-        // may compare against these values to tell that a slot is empty.
+        // ItemID and both rank fields are set to 0, Quality to 1 and the type fields to -1. Other
+        // code compares ItemID against 0 to tell that a slot is empty.
         Item.SelectedItem.ItemID = Item.SelectedItem._Rank_Item =
-        Item.SelectedItem.Rank_Item = 1;
+        Item.SelectedItem.Rank_Item = 0;
         Item.SelectedItem.isHell = Item.SelectedItem._isHell = false;
 
         Item.SelectedItem.TypeItem_int = Item.SelectedItem._TypeItem_int = -1;
