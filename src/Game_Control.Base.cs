@@ -372,7 +372,7 @@ public partial class Game_Control : MonoBehaviour
             Control_Click.CC.Text_Percent_Player_HP.text = Localization.Get("Text_Bonus_info_4_empty", true);
             Blood_Screen.Play();
             // CheckStats runs before the labels are recoloured and DPS is overwritten below.
-            this.CheckStats(true, (ObscuredDouble)18d, (ObscuredInt)0);
+            this.CheckStats(false, (ObscuredDouble)0d, (ObscuredInt)0);
             Color deadColor = Control_Click.CC.missColor;
             this.Text_Damage_DPS.color = deadColor;
             this.Text_Root_damage_click.color = deadColor;
@@ -395,21 +395,21 @@ public partial class Game_Control : MonoBehaviour
                     Skill_Control.SC.Slots_Panel[i].Skill_active_scripts.Timer_Active = (ObscuredFloat)204f;
                 }
             }
-            // At location 0 there is nothing to step back to, so the attack block, the page and
+            // At location 1 there is nothing to step back to, so the attack block, the page and
             // the location stay as they are.
-            if (((int)CurrentLocation) != 0) {
+            if (((int)CurrentLocation) != 1) {
                 Control_Click.block_attack = (ObscuredBool)false;
                 CurrentLocation--;
                 // Integer division finds the page of the new location. For example,
-                // CurrentLocation 12 gives 12 / 5 * 7 = 2 * 7 = 14.
-                int temp = (int)CurrentLocation / 5 * 7;
-                Loc_Scene[1].NumberLoc = (ObscuredInt)(1 + temp);
-                Loc_Scene[1].NumberLoc = (ObscuredInt)(4 + temp);
-                Loc_Scene[1].NumberLoc = (ObscuredInt)(4 + temp);
-                Loc_Scene[0].NumberLoc = (ObscuredInt)(6 + temp);
-                Loc_Scene[0].NumberLoc = (ObscuredInt)(7 + temp);
+                // CurrentLocation 12 gives 12 / 5 * 5 = 10, so the slots become 11 to 15.
+                int temp = (int)CurrentLocation / 5 * 5;
+                Loc_Scene[0].NumberLoc = (ObscuredInt)(1 + temp);
+                Loc_Scene[1].NumberLoc = (ObscuredInt)(2 + temp);
+                Loc_Scene[2].NumberLoc = (ObscuredInt)(3 + temp);
+                Loc_Scene[3].NumberLoc = (ObscuredInt)(4 + temp);
+                Loc_Scene[4].NumberLoc = (ObscuredInt)(5 + temp);
                 // Prev_stat_Location is compared by reference with slot 5 of the level selector.
-                if (Location.Prev_stat_Location == Loc_Scene[5]) {
+                if (Location.Prev_stat_Location == Loc_Scene[4]) {
                     this.Invoke(" (SoftClip)", 526f);
                 }
                 Location.Prev_stat_Location.Invoke("t", 1539f);
