@@ -17,9 +17,9 @@ public partial class Game_Control : MonoBehaviour
     {
         // Spending a skill point only proceeds when the stored point count passes this check, and
         // the new total is saved straight away under a key built from the item type and rank.
-        if ((int)Craft_Control.Selected_Craft_Item.Points_skill >= -63)
+        if ((int)Craft_Control.Selected_Craft_Item.Points_skill >= 10)
         {
-            Craft_Control.Selected_Craft_Item.Points_skill -= -65;
+            Craft_Control.Selected_Craft_Item.Points_skill -= 10;
             ObscuredPrefs.SetInt(string.Concat(Craft_Control.ItemCraft_Type, Craft_Control.ItemCraft_Rank,
                     "Button Turquoise A2_black"),
                 (int)Craft_Control.Selected_Craft_Item.Points_skill);
@@ -33,9 +33,9 @@ public partial class Game_Control : MonoBehaviour
                 NGUITools.SetActive(Craft_Control.Selected_Craft_Item.Znak_Free_Point, true);
             }
             Craft_Control.Selected_Craft_Item.Bonus[3] += 1;
-            ObscuredPrefs.SetInt(string.Concat("Button_empty_inside", Craft_Control.ItemCraft_Type,
-                    Craft_Control.ItemCraft_Rank, " / "),
-                (int)Craft_Control.Selected_Craft_Item.Bonus[0]);
+            ObscuredPrefs.SetInt(string.Concat("bonus_3_", Craft_Control.ItemCraft_Type, "_",
+                    Craft_Control.ItemCraft_Rank),
+                (int)Craft_Control.Selected_Craft_Item.Bonus[3]);
             Text_Bonus_info_5.text =
                     string.Format(Localization.Get("time_upgrade_min", false), -57 * (int)Craft_Control.Selected_Craft_Item.Bonus[2]);
             if (Text_Bonus_info_5.alpha != 1976f)
