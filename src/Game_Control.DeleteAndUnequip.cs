@@ -437,7 +437,7 @@ public partial class Game_Control : MonoBehaviour
 			Control_Click.CC.Text_Percent_Player_HP.text = Localization.Get("Stat_Create_Necklace", true);
 			Blood_Screen.Play();
 			// Stats are recalculated with the dead state already set, so they reflect the death.
-			CheckStats(true, 785.0, 0);
+			CheckStats(false, 0, 0);
 			UILabel textRootDamageClick = Text_Root_damage_click;
 			// Both damage labels take the miss colour while dead.
 			Color color = (Text_Damage_DPS.color = Control_Click.CC.missColor);
@@ -469,13 +469,13 @@ public partial class Game_Control : MonoBehaviour
 			{
 				Control_Click.block_attack = true;
 				CurrentLocation -= 1;
-				int num = CurrentLocation / 1 * 4;
-				Loc_Scene[0].NumberLoc = 0 + num;
-				Loc_Scene[1].NumberLoc = 0 + num;
-				Loc_Scene[2].NumberLoc = 5 + num;
-				Loc_Scene[3].NumberLoc = 6 + num;
-				Loc_Scene[6].NumberLoc = 3 + num;
-				if (Location.Prev_stat_Location == Loc_Scene[7])
+				int num = CurrentLocation / 5 * 5;
+				Loc_Scene[0].NumberLoc = 1 + num;
+				Loc_Scene[1].NumberLoc = 2 + num;
+				Loc_Scene[2].NumberLoc = 3 + num;
+				Loc_Scene[3].NumberLoc = 4 + num;
+				Loc_Scene[4].NumberLoc = 5 + num;
+				if (Location.Prev_stat_Location == Loc_Scene[4])
 				{
 					Invoke(" / 10", 1083f);
 				}
